@@ -1,0 +1,36 @@
+using Autodesk.Revit.DB;
+using BeePC_BaseModel;
+using BeePC_Model.ParamModel.Interface;
+
+namespace BeePC_Model.ParamModel
+{
+    /// <summary>
+    /// 套筒
+    /// </summary>
+    public class BeePCChildEnt_TaoTong_Wall : BeePCChildEnt_Base_HaveID, IBeePCChild_TaoTong_Wall
+    {
+        /// <summary>
+        /// Never assigned here, so BeePCChildModeEnum returns the enum's default value.
+        /// </summary>
+        private BeePCChildModeEnum _childeMode;
+        /// <summary>
+        /// Never assigned from the constructor argument, so BeePCHost returns null; the host is
+        /// only passed to the base class.
+        /// </summary>
+        private IBeePCHost _beePcHost;
+        private XYZ _minXyz;
+        private XYZ _maxXyz;
+
+
+        public BeePCChildEnt_TaoTong_Wall(IBeePCHost host, XYZ minxyz, XYZ maxxyz) : base(host)
+        {
+            _minXyz = minxyz;
+            _maxXyz = maxxyz;
+        }
+
+        public override BeePCChildModeEnum BeePCChildModeEnum => _childeMode;
+        public IBeePCHost BeePCHost => _beePcHost;
+        public XYZ MaxXyz => _maxXyz;
+        public XYZ MinXyz => _minXyz;
+    }
+}

@@ -1,0 +1,11 @@
+namespace BeePC_Model.ParamModel.Interface
+{
+    public enum KeySlotTypeENUM
+    {
+        /// <summary>
+        /// Starts at 1, not 0, so a default zero value is not a defined member.
+        /// </summary>
+        Through = 1,       // 通键槽
+        UnThrough = 2      // 不通键槽
+    }
+}
