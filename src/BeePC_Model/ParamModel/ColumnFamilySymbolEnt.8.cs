@@ -9,7 +9,7 @@ using System.Collections.Generic;
 
 namespace BeePC_Model.ParamModel
 {
-    public class ColumnFamilySymbolEnt : BeePCFamilySymbolEnt_Sleeve_Hoist<ColumnFamilyEnt>, IBeePCHost_Column
+    public partial class ColumnFamilySymbolEnt : BeePCFamilySymbolEnt_Sleeve_Hoist<ColumnFamilyEnt>, IBeePCHost_Column
     {
 		 #region IBeePCHost
 		public IEnumerable<IBeePCChild_Dimension> GetDimension_FromRight()

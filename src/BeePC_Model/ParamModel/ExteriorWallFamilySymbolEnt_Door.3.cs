@@ -15,7 +15,7 @@ namespace BeePC_Model.ParamModel
     /// <summary>
     /// 门 族符号明细表
     /// </summary>
-    public class ExteriorWallFamilySymbolEnt_Door : ExteriorWallFamilySymbolEnt, IBeePCHost_ExteriorWall_Door
+    public partial class ExteriorWallFamilySymbolEnt_Door : ExteriorWallFamilySymbolEnt, IBeePCHost_ExteriorWall_Door
     {
         #region 垂直钢筋外露长度
         public double RebarV_OutLength

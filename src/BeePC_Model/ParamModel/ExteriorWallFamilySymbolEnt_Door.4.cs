@@ -13,7 +13,7 @@ using BeePC_ResourceLibrary.Utils;
 
 namespace BeePC_Model.ParamModel
 {
-    public class ExteriorWallFamilySymbolEnt_Door : ExteriorWallFamilySymbolEnt, IBeePCHost_ExteriorWall_Door
+    public partial class ExteriorWallFamilySymbolEnt_Door : ExteriorWallFamilySymbolEnt, IBeePCHost_ExteriorWall_Door
     {
         protected override void OnPC_ParamChanged(ParamChangedEventArgs e)
         {

@@ -9,7 +9,7 @@ using static BeePC_ResourceLibrary.CommonLibrary.CommonExpand;
 
 namespace BeePC_Model.ParamModel
 {
-    public class ExteriorWallFamilySymbolEnt_Door : ExteriorWallFamilySymbolEnt, IBeePCHost_ExteriorWall_Door
+    public partial class ExteriorWallFamilySymbolEnt_Door : ExteriorWallFamilySymbolEnt, IBeePCHost_ExteriorWall_Door
     {
         /// <summary>
         /// 工艺参数-门下混凝土整浇厚度

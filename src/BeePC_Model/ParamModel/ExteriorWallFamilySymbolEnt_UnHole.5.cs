@@ -16,7 +16,7 @@ namespace BeePC_Model.ParamModel
     /// <summary>
     /// BeePC外墙非开洞模块实体类
     /// </summary>
-    public class ExteriorWallFamilySymbolEnt_UnHole: ExteriorWallFamilySymbolEnt, IBeePCHost_ExteriorWall_UnHole
+    public partial class ExteriorWallFamilySymbolEnt_UnHole: ExteriorWallFamilySymbolEnt, IBeePCHost_ExteriorWall_UnHole
     {
         #region IBeeHost属性
         protected override void OnPC_ParamChanged(ParamChangedEventArgs e)

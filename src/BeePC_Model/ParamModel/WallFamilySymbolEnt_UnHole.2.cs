@@ -9,7 +9,7 @@ using BeePC_Model.SlabReinManager.ToolModels;
 
 namespace BeePC_Model.ParamModel
 {
-    public class WallFamilySymbolEnt_UnHole:WallFamilySymbolEnt,IBeePCHost_Wall_UnHole
+    public partial class WallFamilySymbolEnt_UnHole:WallFamilySymbolEnt,IBeePCHost_Wall_UnHole
     {
 
         #region 参数重定义

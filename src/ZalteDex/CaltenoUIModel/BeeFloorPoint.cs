@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Windows;
 
-namespace ZalteDex.CaltenoUIModel
+namespace BeePC_Model.CaltenoUIModel
 {
     public class BeeFloorPoint
     {

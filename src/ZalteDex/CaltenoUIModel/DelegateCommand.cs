@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Input;
 
-namespace ZalteDex.CaltenoUIModel
+namespace BeePC_Model.CaltenoUIModel
 {
 	public class DelegateCommand : ICommand	
 	{

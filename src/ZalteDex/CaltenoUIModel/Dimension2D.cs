@@ -1,6 +1,6 @@
-using RalneNix_ResourceLibrary.RalneNixExSet;
-using RalneNix_ResourceLibrary.CommonLibrary;
-using RalneNix_ResourceLibrary.CaltenoMathLibrary;
+using BeePC_ResourceLibrary.BeePCExSet;
+using BeePC_ResourceLibrary.CommonLibrary;
+using BeePC_ResourceLibrary.CaltenoMathLibrary;
 
 using System;
 using System.Collections.Generic;
@@ -13,7 +13,7 @@ using System.Windows.Input;
 using System.Windows.Media;
 using System.Windows.Shapes;
 
-namespace ZalteDex.CaltenoUIModel
+namespace BeePC_Model.CaltenoUIModel
 { 
 	/// <summary>
 	/// One dimension annotation. CreateDimension builds its lines and label into DimensionElements

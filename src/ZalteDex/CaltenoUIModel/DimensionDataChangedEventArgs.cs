@@ -1,6 +1,6 @@
 using System;
 
-namespace ZalteDex.CaltenoUIModel
+namespace BeePC_Model.CaltenoUIModel
 {
     public class DimensionDataChangedEventArgs : EventArgs
     {

@@ -1,6 +1,6 @@
 using System;
 
-namespace ZalteDex.CaltenoUIModel
+namespace BeePC_Model.CaltenoUIModel
 {
     /// <summary>
     /// Handlers set Cancel to true to veto the change and may adjust Value; OldValue stays

@@ -1,10 +1,10 @@
-using RalneNix_ResourceLibrary.CommonLibrary;
+using BeePC_ResourceLibrary.CommonLibrary;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
 
-namespace ZalteDex.CaltenoUIModel
+namespace BeePC_Model.CaltenoUIModel
 {
     /// <summary>
     /// 楼面2D标注类
@@ -85,7 +85,7 @@ namespace ZalteDex.CaltenoUIModel
             }
             catch (Exception ex)
             {
-                RalneNixMessageBox.Show(ex.ToString());
+                BeePCMessageBox.Show(ex.ToString());
             }
         }
 
@@ -238,7 +238,7 @@ namespace ZalteDex.CaltenoUIModel
             }
             catch (Exception ex)
             {
-                RalneNixMessageBox.Show(ex.ToString());
+                BeePCMessageBox.Show(ex.ToString());
             }
 
         }

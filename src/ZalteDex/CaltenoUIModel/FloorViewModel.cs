@@ -4,8 +4,8 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using System.Windows.Input;
-using RalneNix_READ_BEAM;
-namespace ZalteDex.CaltenoUIModel
+using BeePC_READ_BEAM;
+namespace BeePC_Model.CaltenoUIModel
 {
     public class FloorViewModel : BaseViewModel<FloorFamilyInstance>, INotifyPropertyChanged
     {

@@ -2,17 +2,17 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Autodesk.Revit.DB;
-using RalneNix_BaseModel.CommonInterface.Serial;
-using RalneNix_BaseModel.CommonModel;
-using RalneNix_ResourceLibrary.RevitLibrary;
-using ZalteDex.ParamModel.Interface;
-using ZalteDex.ParamModel;
-using RalneNix_BaseModel.Enum;
-using ZalteDex.PCDataModel.BaseRaberData;
-using ZalteDex.PCDataModel.GjDataModel;
-using ZalteDex.PCDataModel.Interface;
+using BeePC_BaseModel.CommonInterface.Serial;
+using BeePC_BaseModel.CommonModel;
+using BeePC_ResourceLibrary.RevitLibrary;
+using BeePC_Model.ParamModel.Interface;
+using BeePC_Model.ParamModel;
+using BeePC_BaseModel.Enum;
+using BeePC_Model.PCDataModel.BaseRaberData;
+using BeePC_Model.PCDataModel.GjDataModel;
+using BeePC_Model.PCDataModel.Interface;
 
-namespace ZalteDex.PCDataModel
+namespace BeePC_Model.PCDataModel
 {
     /// <summary>
     /// Wraps one placed precast column instance and its family symbol data. Symbol values are
@@ -291,7 +291,7 @@ namespace ZalteDex.PCDataModel
         {
             get
             {
-                List<IRalneNixChild_Hooping_Column> sleeveHoops = _columnSymbolEnt.GetHoopings_B_Sleeve().ToList();
+                List<IBeePCChild_Hooping_Column> sleeveHoops = _columnSymbolEnt.GetHoopings_B_Sleeve().ToList();
                 return HoopRebarSet(sleeveHoops);
             }
         }
@@ -299,7 +299,7 @@ namespace ZalteDex.PCDataModel
         {
             get
             {
-                List<IRalneNixChild_Hooping_Column> sleeveHoops = _columnSymbolEnt.GetHoopings_B_Rebar().ToList();
+                List<IBeePCChild_Hooping_Column> sleeveHoops = _columnSymbolEnt.GetHoopings_B_Rebar().ToList();
                 return HoopRebarSet(sleeveHoops);
             }
         }
@@ -307,7 +307,7 @@ namespace ZalteDex.PCDataModel
         {
             get
             {
-                List<IRalneNixChild_Hooping_Column> sleeveHoops = _columnSymbolEnt.GetHoopings_H_Sleeve().ToList();
+                List<IBeePCChild_Hooping_Column> sleeveHoops = _columnSymbolEnt.GetHoopings_H_Sleeve().ToList();
                 return HoopRebarSet(sleeveHoops);
             }
         }
@@ -315,7 +315,7 @@ namespace ZalteDex.PCDataModel
         {
             get
             {
-                List<IRalneNixChild_Hooping_Column> sleeveHoops = _columnSymbolEnt.GetHoopings_H_Rebar().ToList();
+                List<IBeePCChild_Hooping_Column> sleeveHoops = _columnSymbolEnt.GetHoopings_H_Rebar().ToList();
                 return HoopRebarSet(sleeveHoops);
             }
         }
@@ -328,8 +328,8 @@ namespace ZalteDex.PCDataModel
                 foreach (var item in _columnSymbolEnt.GetRebars_Corner())
                 {
                     LineRaber lineRaber = new LineRaber();
-                    lineRaber.RaberSp = TransfromPt(item.RalneNixLine.XYZ1);
-                    lineRaber.RaberEp = TransfromPt(item.RalneNixLine.XYZ2);
+                    lineRaber.RaberSp = TransfromPt(item.BeePCLine.XYZ1);
+                    lineRaber.RaberEp = TransfromPt(item.BeePCLine.XYZ2);
                     lineRabers.Add(lineRaber);
                 }
                 return lineRabers;
@@ -344,13 +344,13 @@ namespace ZalteDex.PCDataModel
             get
             {
                 List<LineRaber> lineRabers = new List<LineRaber>();
-                List<IRalneNixChild_Rebar> bHorns = _columnSymbolEnt.GetRebars_B_Top().ToList();
+                List<IBeePCChild_Rebar> bHorns = _columnSymbolEnt.GetRebars_B_Top().ToList();
                 bHorns.AddRange(_columnSymbolEnt.GetRebars_B_Bottom());
                 foreach (var item in bHorns)
                 {
                     LineRaber lineRaber = new LineRaber();
-                    lineRaber.RaberSp = TransfromPt(item.RalneNixLine.XYZ1);
-                    lineRaber.RaberEp = TransfromPt(item.RalneNixLine.XYZ2);
+                    lineRaber.RaberSp = TransfromPt(item.BeePCLine.XYZ1);
+                    lineRaber.RaberEp = TransfromPt(item.BeePCLine.XYZ2);
                     lineRabers.Add(lineRaber);
                 }
                 return lineRabers;
@@ -365,13 +365,13 @@ namespace ZalteDex.PCDataModel
             get
             {
                 List<LineRaber> lineRabers = new List<LineRaber>();
-                List<IRalneNixChild_Rebar> bHorns = _columnSymbolEnt.GetRebars_H_Left().ToList();
+                List<IBeePCChild_Rebar> bHorns = _columnSymbolEnt.GetRebars_H_Left().ToList();
                 bHorns.AddRange(_columnSymbolEnt.GetRebars_H_Right());
                 foreach (var item in bHorns)
                 {
                     LineRaber lineRaber = new LineRaber();
-                    lineRaber.RaberSp = TransfromPt(item.RalneNixLine.XYZ1);
-                    lineRaber.RaberEp = TransfromPt(item.RalneNixLine.XYZ2);
+                    lineRaber.RaberSp = TransfromPt(item.BeePCLine.XYZ1);
+                    lineRaber.RaberEp = TransfromPt(item.BeePCLine.XYZ2);
                     lineRabers.Add(lineRaber);
                 }
                 return lineRabers;
@@ -412,7 +412,7 @@ namespace ZalteDex.PCDataModel
         /// Converts the symbol's lacing bars into instance coordinates, with sizes converted from
         /// millimetres to feet.
         /// </summary>
-        private List<BraceRebar> GetInstanceBraceRebars(IEnumerable<IRalneNixChild_Lacing_Column> bracerebars)
+        private List<BraceRebar> GetInstanceBraceRebars(IEnumerable<IBeePCChild_Lacing_Column> bracerebars)
         {
             List<BraceRebar> braceRebars = new List<BraceRebar>();
             foreach (var item in bracerebars)
@@ -468,8 +468,8 @@ namespace ZalteDex.PCDataModel
                 foreach (var item in _columnSymbolEnt.GetRebars_B_Top())
                 {
                     LineRaber lineRaber = new LineRaber();
-                    lineRaber.RaberSp = TransfromPt(item.RalneNixLine.XYZ1);
-                    lineRaber.RaberEp = TransfromPt(item.RalneNixLine.XYZ2);
+                    lineRaber.RaberSp = TransfromPt(item.BeePCLine.XYZ1);
+                    lineRaber.RaberEp = TransfromPt(item.BeePCLine.XYZ2);
                     lineRabers.Add(lineRaber);
                 }
                 return lineRabers;
@@ -483,8 +483,8 @@ namespace ZalteDex.PCDataModel
                 foreach (var item in _columnSymbolEnt.GetRebars_B_Bottom())
                 {
                     LineRaber lineRaber = new LineRaber();
-                    lineRaber.RaberSp = TransfromPt(item.RalneNixLine.XYZ1);
-                    lineRaber.RaberEp = TransfromPt(item.RalneNixLine.XYZ2);
+                    lineRaber.RaberSp = TransfromPt(item.BeePCLine.XYZ1);
+                    lineRaber.RaberEp = TransfromPt(item.BeePCLine.XYZ2);
                     lineRabers.Add(lineRaber);
                 }
                 return lineRabers;
@@ -498,8 +498,8 @@ namespace ZalteDex.PCDataModel
                 foreach (var item in _columnSymbolEnt.GetRebars_H_Left())
                 {
                     LineRaber lineRaber = new LineRaber();
-                    lineRaber.RaberSp = TransfromPt(item.RalneNixLine.XYZ1);
-                    lineRaber.RaberEp = TransfromPt(item.RalneNixLine.XYZ2);
+                    lineRaber.RaberSp = TransfromPt(item.BeePCLine.XYZ1);
+                    lineRaber.RaberEp = TransfromPt(item.BeePCLine.XYZ2);
                     lineRabers.Add(lineRaber);
                 }
                 return lineRabers;
@@ -513,8 +513,8 @@ namespace ZalteDex.PCDataModel
                 foreach (var item in _columnSymbolEnt.GetRebars_H_Right())
                 {
                     LineRaber lineRaber = new LineRaber();
-                    lineRaber.RaberSp = TransfromPt(item.RalneNixLine.XYZ1);
-                    lineRaber.RaberEp = TransfromPt(item.RalneNixLine.XYZ2);
+                    lineRaber.RaberSp = TransfromPt(item.BeePCLine.XYZ1);
+                    lineRaber.RaberEp = TransfromPt(item.BeePCLine.XYZ2);
                     lineRabers.Add(lineRaber);
                 }
                 return lineRabers;
@@ -525,7 +525,7 @@ namespace ZalteDex.PCDataModel
         {
             get
             {
-                IRalneNixChild_KeySlot_Column keySlot = _columnSymbolEnt.GetKeySlot();
+                IBeePCChild_KeySlot_Column keySlot = _columnSymbolEnt.GetKeySlot();
                 // Length is the X span and Width is the Y span of the slot's min/max points.
                 return new KeySlot()
                 {
@@ -549,7 +549,7 @@ namespace ZalteDex.PCDataModel
         {
             get
             {
-                IRalneNixChild_KeySlot_Column keySlot = _columnSymbolEnt.GetKeySlot_Top();
+                IBeePCChild_KeySlot_Column keySlot = _columnSymbolEnt.GetKeySlot_Top();
                 return new KeySlot()
                 {
                     Width = (keySlot.Max.Y - keySlot.Min.Y).MMToFeet(),
@@ -611,7 +611,7 @@ namespace ZalteDex.PCDataModel
                         // its axis. This runs after the transform, so the length is in feet along
                         // the placed curve.
                         if (i == 0)
-                            curves[i] = curves[i].Extend_RalneNix(-xbtsleeve / 2, 0);
+                            curves[i] = curves[i].Extend_BeePC(-xbtsleeve / 2, 0);
                     }
                     listCurves.Add(curves);
                 }
@@ -776,9 +776,9 @@ namespace ZalteDex.PCDataModel
         /// <summary>
         /// Filters the hoops by type before converting them. An empty input gives an empty list.
         /// </summary>
-        private List<HoopRebar> ChangeHoopDataModel(Column_HoopingTypeENUM hoopType, IEnumerable<IRalneNixChild_Hooping_Column> sleeveHoops)
+        private List<HoopRebar> ChangeHoopDataModel(Column_HoopingTypeENUM hoopType, IEnumerable<IBeePCChild_Hooping_Column> sleeveHoops)
         {
-            List<IRalneNixChild_Hooping_Column> hoops = sleeveHoops.ToList().FindAll(x => x.HoopingType == hoopType);
+            List<IBeePCChild_Hooping_Column> hoops = sleeveHoops.ToList().FindAll(x => x.HoopingType == hoopType);
             return HoopRebarSet(hoops);
         }
 
@@ -786,7 +786,7 @@ namespace ZalteDex.PCDataModel
         /// Moves min and max into instance coordinates, while Width and Height stay as raw symbol
         /// spans converted to feet.
         /// </summary>
-        private List<HoopRebar> HoopRebarSet(List<IRalneNixChild_Hooping_Column> hoops)
+        private List<HoopRebar> HoopRebarSet(List<IBeePCChild_Hooping_Column> hoops)
         {
             List<HoopRebar> hoopRebars = new List<HoopRebar>();
 

@@ -1,19 +1,19 @@
 using Autodesk.Revit.DB;
-using RalneNix_BaseModel.CommonModel;
-using RalneNix_BaseModel.Enum;
-using RalneNix_BraleNo_UI.GemotryAssits;
-using ZalteDex.ParamModel;
-using ZalteDex.ParamModel.Interface;
-using ZalteDex.PCDataModel;
-using ZalteDex.PCDataModel.BaseRaberData;
-using ZalteDex.PCDataModel.CommonTool;
-using static ZalteDex.PCDataModel.CommonTool.DataChangeAssist;
-using ZalteDex.PCDataModel.GjDataModel;
-using RalneNix_ResourceLibrary.RevitLibrary;
+using BeePC_BaseModel.CommonModel;
+using BeePC_BaseModel.Enum;
+using BeePC_BraleNo_UI.GemotryAssits;
+using BeePC_Model.ParamModel;
+using BeePC_Model.ParamModel.Interface;
+using BeePC_Model.PCDataModel;
+using BeePC_Model.PCDataModel.BaseRaberData;
+using BeePC_Model.PCDataModel.CommonTool;
+using static BeePC_Model.PCDataModel.CommonTool.DataChangeAssist;
+using BeePC_Model.PCDataModel.GjDataModel;
+using BeePC_ResourceLibrary.RevitLibrary;
 using System.Collections.Generic;
 using System.Linq;
 
-namespace ZalteDex.PCDataModel
+namespace BeePC_Model.PCDataModel
 {
     public class ExteriorWallDataModelNoHole : ExteriorWallBaseDataModel
     {
@@ -281,7 +281,7 @@ namespace ZalteDex.PCDataModel
         {
             get
             {
-                List<IRalneNixChild_KeySlot> viewLeftKeySlots = ExteriorWallNoHole.GetLeftKeySolts();
+                List<IBeePCChild_KeySlot> viewLeftKeySlots = ExteriorWallNoHole.GetLeftKeySolts();
                 // Height is taken as the Z extent and width as the Y extent of each slot's bounds.
                 return KeySlotDataChange(viewLeftKeySlots, k => k.Max.Z - k.Min.Z, c => c.Max.Y - c.Min.Y);
             }
@@ -543,7 +543,7 @@ namespace ZalteDex.PCDataModel
             return newSlRebar;
         }
 
-        public override System.Collections.Generic.List<ZalteDex.PCDataModel.BaseRaberData.LineRaber> OutLeafLineRebarV
+        public override System.Collections.Generic.List<BeePC_Model.PCDataModel.BaseRaberData.LineRaber> OutLeafLineRebarV
         {
             get
             {
@@ -681,7 +681,7 @@ namespace ZalteDex.PCDataModel
         {
             get
             {
-                List<IRalneNixChild_Lacing> lacing = ExteriorWallNoHole.GetLacingRaber3La();
+                List<IBeePCChild_Lacing> lacing = ExteriorWallNoHole.GetLacingRaber3La();
                 // The X of the first 3La lacing point is treated as a millimetre value; this
                 // throws if there is no 3La lacing.
                 return lacing[0].XYZ1.X.MMToFeet();

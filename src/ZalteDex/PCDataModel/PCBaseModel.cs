@@ -1,20 +1,20 @@
 using Autodesk.Revit.DB;
-using RalneNix_BaseModel;
-using RalneNix_BaseModel.CommonModel;
-using RalneNix_BaseModel.Enum;
-using RalneNix_BaseModel.Extenstion;
-using ZalteDex.EngineeringQuantityStatistics;
-using ZalteDex.ParamModel;
-using ZalteDex.ParamModel.Interface;
-using ZalteDex.PCDataModel.BaseRaberData;
-using ZalteDex.PCDataModel.CommonTool;
-using ZalteDex.PCDataModel.GjDataModel;
-using ZalteDex.PCDataModel.SleeveProductSelection.SleeveProductIni;
-using ZalteDex.PCDataModel.SleeveProductSelection.SleeveRuler;
-using ZalteDex.PCDataModel.SleeveRuler;
-using ZalteDex.PCDataModel.SyncDataModel;
-using RalneNix_ResourceLibrary.CommonLibrary;
-using RalneNix_ResourceLibrary.RevitLibrary;
+using BeePC_BaseModel;
+using BeePC_BaseModel.CommonModel;
+using BeePC_BaseModel.Enum;
+using BeePC_BaseModel.Extenstion;
+using BeePC_Model.EngineeringQuantityStatistics;
+using BeePC_Model.ParamModel;
+using BeePC_Model.ParamModel.Interface;
+using BeePC_Model.PCDataModel.BaseRaberData;
+using BeePC_Model.PCDataModel.CommonTool;
+using BeePC_Model.PCDataModel.GjDataModel;
+using BeePC_Model.PCDataModel.SleeveProductSelection.SleeveProductIni;
+using BeePC_Model.PCDataModel.SleeveProductSelection.SleeveRuler;
+using BeePC_Model.PCDataModel.SleeveRuler;
+using BeePC_Model.PCDataModel.SyncDataModel;
+using BeePC_ResourceLibrary.CommonLibrary;
+using BeePC_ResourceLibrary.RevitLibrary;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;
 using Newtonsoft.Json.Serialization;
@@ -26,12 +26,12 @@ using System.Linq;
 using System.Reflection;
 using System.Runtime.CompilerServices;
 
-namespace ZalteDex.PCDataModel
+namespace BeePC_Model.PCDataModel
 {
     public class PCBaseModel : BaseModel
     {
         protected double _bulkdesityP;
-        private IRalneNixHost _ibeepcHost;
+        private IBeePCHost _ibeepcHost;
         protected double _dwidth;
 
         protected double _dlength;
@@ -153,7 +153,7 @@ namespace ZalteDex.PCDataModel
         /// the service factory and the volume getter uses it later. RectDataIni reads only the host
         /// cube and leaves width, length and height at 0 when there is no host.
         /// </summary>
-        public PCBaseModel(FamilyInstance instance, FMode fmode, IRalneNixHost ibeepcHost)
+        public PCBaseModel(FamilyInstance instance, FMode fmode, IBeePCHost ibeepcHost)
         {
             _fmode = fmode;
             _ibeepcHost = ibeepcHost;
@@ -220,7 +220,7 @@ namespace ZalteDex.PCDataModel
         }
 
         /// <summary>
-        /// Loads RalneNix_Service.dll from the plugin folder by reflection and reads two project
+        /// Loads BeePC_Service.dll from the plugin folder by reflection and reads two project
         /// settings. The density comes from "容重" and the volume mode from "叠合板工程量设置". A missing
         /// volume-mode setting throws ArgumentNullException, and a value that is not "True" or
         /// "False" makes Convert.ToBoolean throw FormatException. Either way the component cannot
@@ -231,8 +231,8 @@ namespace ZalteDex.PCDataModel
             // 配置参数
             _instance = instance;
 
-            var myAssembly = Assembly.LoadFrom(Path.Combine(RelatePathManager.CurrentDllPath, "RalneNix_Service.dll"));
-            var formType = myAssembly.CreateInstance("RalneNix_Service.DBFactoryService", false, BindingFlags.CreateInstance, null, new object[] { (Doc as object) }, null, null);
+            var myAssembly = Assembly.LoadFrom(Path.Combine(RelatePathManager.CurrentDllPath, "BeePC_Service.dll"));
+            var formType = myAssembly.CreateInstance("BeePC_Service.DBFactoryService", false, BindingFlags.CreateInstance, null, new object[] { (Doc as object) }, null, null);
 
             //获取数据库工厂的属性
             var dataBaseProperty = formType.GetType().GetProperty("IProjectSet").GetGetMethod();
@@ -448,7 +448,7 @@ namespace ZalteDex.PCDataModel
             return curve;
         }
 
-        protected List<KeySlot> KeySlotDataChange(List<IRalneNixChild_KeySlot> vkeyslots, Func<IRalneNixChild_KeySlot, double> widthFunc, Func<IRalneNixChild_KeySlot, double> lengthFunc)
+        protected List<KeySlot> KeySlotDataChange(List<IBeePCChild_KeySlot> vkeyslots, Func<IBeePCChild_KeySlot, double> widthFunc, Func<IBeePCChild_KeySlot, double> lengthFunc)
         {
             List<KeySlot> keySlots = new List<KeySlot>();
             foreach (var vslot in vkeyslots)
@@ -596,7 +596,7 @@ namespace ZalteDex.PCDataModel
             return "";
         }
 
-        protected List<HoistModel> ChangeVHoistToDicHoist(IEnumerable<IRalneNixChild_Hoist> vHoists,IRalneNixChild_Hoist_RingSetting hoist_RingSetting=null)
+        protected List<HoistModel> ChangeVHoistToDicHoist(IEnumerable<IBeePCChild_Hoist> vHoists,IBeePCChild_Hoist_RingSetting hoist_RingSetting=null)
         {
             List<HoistModel> hoists = new List<HoistModel>();
             foreach (var vHois in vHoists)
@@ -635,7 +635,7 @@ namespace ZalteDex.PCDataModel
             return hoists;
         }
 
-        protected List<HoopRebar> ChangeViewDatatoAtlaData(List<IRalneNixChild_Hooping_Wall> hoopRebarsp, Func<XYZ, XYZ, double> funcW, Func<XYZ, XYZ, double> funcL)
+        protected List<HoopRebar> ChangeViewDatatoAtlaData(List<IBeePCChild_Hooping_Wall> hoopRebarsp, Func<XYZ, XYZ, double> funcW, Func<XYZ, XYZ, double> funcL)
         {
             List<HoopRebar> hoopRebars = new List<HoopRebar>();
             if (hoopRebarsp != null)
@@ -689,7 +689,7 @@ namespace ZalteDex.PCDataModel
         /// <param name="hoopRebarsp"></param>
         /// <param name="isvertical">是否垂直于坐标轴，是取Z值</param>
         /// <returns></returns>
-        protected List<HoopRebar> ChangeViewDatatoAtlaData(List<IRalneNixChild_Hooping_Ex> hoopRebarsp, bool isvertical = false)
+        protected List<HoopRebar> ChangeViewDatatoAtlaData(List<IBeePCChild_Hooping_Ex> hoopRebarsp, bool isvertical = false)
         {
             List<HoopRebar> hoopRebars = new List<HoopRebar>();
             if (hoopRebarsp != null)
@@ -732,7 +732,7 @@ namespace ZalteDex.PCDataModel
         /// <param name="hoopRebarsp"></param>
         /// <param name="isvertical">是否垂直于坐标轴，是取Z值</param>
         /// <returns></returns>
-        protected List<HoopRebar> ChangeViewDatatoAtlaData(List<IRalneNixChild_Hooping_Wall> hoopRebarsp, bool isvertical = false)
+        protected List<HoopRebar> ChangeViewDatatoAtlaData(List<IBeePCChild_Hooping_Wall> hoopRebarsp, bool isvertical = false)
         {
             List<HoopRebar> hoopRebars = new List<HoopRebar>();
             if (hoopRebarsp != null)
@@ -791,7 +791,7 @@ namespace ZalteDex.PCDataModel
         /// </summary>
         /// <param name="viewRebars"></param>
         /// <returns></returns>
-        protected List<BraceRebar> ChangeViewBraceToAtlaBrace(List<IRalneNixChild_Lacing> viewRebars)
+        protected List<BraceRebar> ChangeViewBraceToAtlaBrace(List<IBeePCChild_Lacing> viewRebars)
         {
             List<BraceRebar> braceRebars = new List<BraceRebar>();
             if (viewRebars != null)
@@ -831,7 +831,7 @@ namespace ZalteDex.PCDataModel
         /// <param name="viewRebars"></param>
         /// <param name="dataChangeAssist"></param>
         /// <returns></returns>
-        protected List<LineRaber> ChangeViewRebarToAtlaLineRaber(List<IRalneNixChild_Rebar> viewRebars, DataChangeAssist.AssortmentRebar<LineRaber> dataChangeAssist = null)
+        protected List<LineRaber> ChangeViewRebarToAtlaLineRaber(List<IBeePCChild_Rebar> viewRebars, DataChangeAssist.AssortmentRebar<LineRaber> dataChangeAssist = null)
         {
             List<LineRaber> lineRaber = new List<LineRaber>();
             if (viewRebars != null)
@@ -839,8 +839,8 @@ namespace ZalteDex.PCDataModel
                 foreach (var p in viewRebars)
                 {
                     LineRaber r1 = new LineRaber();
-                    r1.RaberSp = TransfromPt(p.RalneNixLine.XYZ1);
-                    r1.RaberEp = TransfromPt(p.RalneNixLine.XYZ2);
+                    r1.RaberSp = TransfromPt(p.BeePCLine.XYZ1);
+                    r1.RaberEp = TransfromPt(p.BeePCLine.XYZ2);
                     r1.Dia = RoutineMathod.MMToFeet(p.Diameter);
                     r1.Name = FindRebarName(p.ID);
                     lineRaber.Add(r1);
@@ -863,7 +863,7 @@ namespace ZalteDex.PCDataModel
         /// <summary>
         /// 梁的上下筋
         /// </summary>
-        protected List<DiRebar> ChangeViewRebarToAtlaLineRaber(List<IRalneNixChild_Rebar_Beam> viewRebars)
+        protected List<DiRebar> ChangeViewRebarToAtlaLineRaber(List<IBeePCChild_Rebar_Beam> viewRebars)
         {
             List<DiRebar> lineRaber = new List<DiRebar>();
             if (viewRebars != null)
@@ -878,7 +878,7 @@ namespace ZalteDex.PCDataModel
         /// 墙身水平筋重构
         /// </summary>
         /// <param name="viewRebars"></param>
-        protected List<LineRaber> ChangeViewRebarToAtlaLineRaber(List<IRalneNixChild_RebarV_Wall> viewRebars, bool isOrderTag = true)
+        protected List<LineRaber> ChangeViewRebarToAtlaLineRaber(List<IBeePCChild_RebarV_Wall> viewRebars, bool isOrderTag = true)
         {
             List<WallSpecialLineRebar> lineRaber = new List<WallSpecialLineRebar>();
             if (viewRebars != null)
@@ -888,8 +888,8 @@ namespace ZalteDex.PCDataModel
                     WallSpecialLineRebar rebar = new WallSpecialLineRebar();
                     rebar.Dia = RoutineMathod.MMToFeet(p.Diameter);
 
-                    rebar.RaberSp = TransfromPt(p.RalneNixLine.XYZ1);
-                    rebar.RaberEp = TransfromPt(p.RalneNixLine.XYZ2);
+                    rebar.RaberSp = TransfromPt(p.BeePCLine.XYZ1);
+                    rebar.RaberEp = TransfromPt(p.BeePCLine.XYZ2);
                     
                     rebar.Name = FindRebarName(p.ID);
                    
@@ -941,7 +941,7 @@ namespace ZalteDex.PCDataModel
         /// 墙身拉筋重构
         /// </summary>
         /// <param name="viewRebars"></param>
-        protected List<LineRaber> ChangeViewRebarToAtlaLineRaber(List<IRalneNixChild_RebarH_Wall> viewRebars)
+        protected List<LineRaber> ChangeViewRebarToAtlaLineRaber(List<IBeePCChild_RebarH_Wall> viewRebars)
         {
             List<WallSpecialLineRebar> lineRaber = new List<WallSpecialLineRebar>();
             if (viewRebars != null)
@@ -949,8 +949,8 @@ namespace ZalteDex.PCDataModel
                 foreach (var p in viewRebars)
                 {
                     WallSpecialLineRebar lineR = new WallSpecialLineRebar();
-                    lineR.RaberSp = TransfromPt(p.RalneNixLine.XYZ1);
-                    lineR.RaberEp = TransfromPt(p.RalneNixLine.XYZ2);
+                    lineR.RaberSp = TransfromPt(p.BeePCLine.XYZ1);
+                    lineR.RaberEp = TransfromPt(p.BeePCLine.XYZ2);
                     lineR.Dia = RoutineMathod.MMToFeet(p.Diameter);
                     lineR.Name = FindRebarName(p.ID);
 
@@ -1058,14 +1058,14 @@ namespace ZalteDex.PCDataModel
         /// </summary>
         /// <param name="bottom0"></param>
         /// <returns></returns>
-        protected IEnumerable<DiRebar> GetDiRebar(IEnumerable<IRalneNixChild_Rebar_Beam> bottom0)
+        protected IEnumerable<DiRebar> GetDiRebar(IEnumerable<IBeePCChild_Rebar_Beam> bottom0)
         {
             return bottom0.Select(ar => new DiRebar
             {
                 RebarSp = new AnchorRebarXYZ
                 {
                     AnchorPt = TransfromPt(ar.BeePCXYZ1.XYZ),
-                    RebarPt = TransfromPt(ar.RalneNixLine.XYZ1),
+                    RebarPt = TransfromPt(ar.BeePCLine.XYZ1),
                     RebarOutPt = TransfromPt(ar.BeePCXYZ1_Out.XYZ),
                     bottomRebarDia = RoutineMathod.MMToFeet(ar.Diameter),
                     LastAngel = Math.PI / 180 * ar.LeftOut_Angle,
@@ -1076,7 +1076,7 @@ namespace ZalteDex.PCDataModel
                 RebarEp = new AnchorRebarXYZ
                 {
                     AnchorPt = TransfromPt(ar.BeePCXYZ2.XYZ),
-                    RebarPt = TransfromPt(ar.RalneNixLine.XYZ2),
+                    RebarPt = TransfromPt(ar.BeePCLine.XYZ2),
                     RebarOutPt = TransfromPt(ar.BeePCXYZ2_Out.XYZ),
                     bottomRebarDia = RoutineMathod.MMToFeet(ar.Diameter),
                     LastAngel = Math.PI / 180 * ar.RightOut_Angle,
@@ -1094,7 +1094,7 @@ namespace ZalteDex.PCDataModel
         /// </summary>
         /// <param name="rebarBeam"></param>
         /// <returns></returns>
-        protected double GetEndLength(IRalneNixChild_Rebar_Beam rebarBeam, int startOrend)
+        protected double GetEndLength(IBeePCChild_Rebar_Beam rebarBeam, int startOrend)
         {
             // Only out type 0 has an end length, measured along family X between the anchor and
             // outer points in millimetres. The left end uses anchor minus outer, and the right end

@@ -1,16 +1,16 @@
 using Autodesk.Revit.DB;
-using RalneNix_BaseModel.CommonModel;
-using ZalteDex.ParamModel;
-using ZalteDex.ParamModel.Interface;
-using ZalteDex.PCDataModel.BaseRaberData;
-using ZalteDex.PCDataModel.GjDataModel;
-using RalneNix_ResourceLibrary.RevitLibrary;
+using BeePC_BaseModel.CommonModel;
+using BeePC_Model.ParamModel;
+using BeePC_Model.ParamModel.Interface;
+using BeePC_Model.PCDataModel.BaseRaberData;
+using BeePC_Model.PCDataModel.GjDataModel;
+using BeePC_ResourceLibrary.RevitLibrary;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
 
-namespace ZalteDex.PCDataModel
+namespace BeePC_Model.PCDataModel
 {
     public class WallDataModelDoorHole : WallBaseDataModel
     {
@@ -37,7 +37,7 @@ namespace ZalteDex.PCDataModel
                 {
                     rebars = _wallViewDoorHole.GetRebarVs_2ZaL().ToList();
                 }
-                IRalneNixChild_RebarV_Wall rebar = null;
+                IBeePCChild_RebarV_Wall rebar = null;
                 // With exactly two bars the first is used; any other count takes the second. So a
                 // count of 0 or 1 throws, and with three or more it is always index 1, not the
                 // middle bar.
@@ -51,7 +51,7 @@ namespace ZalteDex.PCDataModel
                 }
                 // The bar start X comes from the view data in millimetres. It is converted to feet
                 // here without TransfromPt, so it stays a local offset, not a model coordinate.
-                return RoutineMathod.MMToFeet(rebar.RalneNixLine.XYZ1.X);
+                return RoutineMathod.MMToFeet(rebar.BeePCLine.XYZ1.X);
             }
         }
         public double DisCenter1GToLeft
@@ -59,7 +59,7 @@ namespace ZalteDex.PCDataModel
             get
             {
                 var hooprebar = _wallViewDoorHole.GetHoopingVs_1G().ToList();
-                IRalneNixChild_Hooping_Wall hoopr = null;
+                IBeePCChild_Hooping_Wall hoopr = null;
                 // With two or more hoops the middle one is picked by integer division: 4 hoops
                 // give index 2, 5 give index 2. An empty list throws on hooprebar[0].
                 if (hooprebar.Count >= 2)
@@ -104,7 +104,7 @@ namespace ZalteDex.PCDataModel
         {
             get
             {
-                IRalneNixChild_Hooping_Wall iRalneNixChild_Hooping_Wall = null;
+                IBeePCChild_Hooping_Wall iBeePCChild_Hooping_Wall = null;
                 var rebar = _wallViewDoorHole.GetHoopingHs_2GbL().ToList();
                 // Falls back to the right-side R2GbL hoops when the left list is empty. If both
                 // are empty, rebar[0] below throws.
@@ -116,15 +116,15 @@ namespace ZalteDex.PCDataModel
                 {
                     // This uses the same middle-element rule as DisCenter1GToLeft: Count / 2,
                     // rounded down.
-                    iRalneNixChild_Hooping_Wall = rebar[rebar.Count / 2];
+                    iBeePCChild_Hooping_Wall = rebar[rebar.Count / 2];
                 }
                 else
                 {
-                    iRalneNixChild_Hooping_Wall = rebar[0];
+                    iBeePCChild_Hooping_Wall = rebar[0];
                 }
                 // The Z value here goes through TransfromPt, unlike the X distances above, so it
                 // is in the transformed frame.
-                return TransfromPt(iRalneNixChild_Hooping_Wall.Min).Z;
+                return TransfromPt(iBeePCChild_Hooping_Wall.Min).Z;
             }
         }
 
@@ -133,7 +133,7 @@ namespace ZalteDex.PCDataModel
             get
             {
                 var rebar = _wallViewDoorHole.GetHoopingHs_2GdL_Bottom().ToList();
-                IRalneNixChild_Hooping_Wall iRalneNixChild_Hooping_Wall = null;
+                IBeePCChild_Hooping_Wall iBeePCChild_Hooping_Wall = null;
                 if (rebar.Count is 0)
                 {
                     rebar = _wallViewDoorHole.GetHoopingHs_R2GdL_Bottom().ToList();
@@ -142,19 +142,19 @@ namespace ZalteDex.PCDataModel
                 // lists without throwing.
                 if (rebar.Count >= 2)
                 {
-                    iRalneNixChild_Hooping_Wall = rebar[rebar.Count / 2];
+                    iBeePCChild_Hooping_Wall = rebar[rebar.Count / 2];
                 }
                 else if (rebar.Count is 1)
                 {
-                    iRalneNixChild_Hooping_Wall = rebar[0];
+                    iBeePCChild_Hooping_Wall = rebar[0];
                 }
-                if (iRalneNixChild_Hooping_Wall is null)
+                if (iBeePCChild_Hooping_Wall is null)
                 {
                     // -1 is the sentinel for no bottom 2GdL hoop on either side. A 0 result is a
                     // real position.
                     return -1;
                 }
-                return TransfromPt(iRalneNixChild_Hooping_Wall.Min).Z;
+                return TransfromPt(iBeePCChild_Hooping_Wall.Min).Z;
             }
         }
 
@@ -215,7 +215,7 @@ namespace ZalteDex.PCDataModel
         {
             get
             {
-                var rebars = new List<IRalneNixChild_Hooping_Wall>();
+                var rebars = new List<IBeePCChild_Hooping_Wall>();
                 // Only body types 3 and 4 fill this list, together with the bottom 2GdL hoops. For
                 // other types the result is empty and not null.
                 if (HoleWallType == 3 || HoleWallType == 4)
@@ -231,7 +231,7 @@ namespace ZalteDex.PCDataModel
         {
             get
             {
-                var rebars = new List<IRalneNixChild_Hooping_Wall>();
+                var rebars = new List<IBeePCChild_Hooping_Wall>();
                 // Only types 2 and 4 fill this list. It is the counterpart to the type split in
                 // HoopRebar2gblR.
                 if (HoleWallType == 2 || HoleWallType == 4)
@@ -339,7 +339,7 @@ namespace ZalteDex.PCDataModel
         {
             get
             {
-                var rebars = new List<IRalneNixChild_Hooping_Wall>();
+                var rebars = new List<IBeePCChild_Hooping_Wall>();
                 // The bottom 2GdL hoops show up here as 3e only for types 1 and 2. Types 3 and 4
                 // already include them in HoopRebar2gdl, so they are not listed twice.
                 if (HoleWallType == 2 || HoleWallType == 1)
@@ -353,7 +353,7 @@ namespace ZalteDex.PCDataModel
         {
             get
             {
-                var rebars = new List<IRalneNixChild_Hooping_Wall>();
+                var rebars = new List<IBeePCChild_Hooping_Wall>();
                 // The right-side bottom hoops count as 3e only for types 1 and 3. Types 2 and 4
                 // get them in HoopRebar2gdlR.
                 if (HoleWallType == 3 || HoleWallType == 1)
@@ -720,7 +720,7 @@ namespace ZalteDex.PCDataModel
             _boundBox = new ModelBoundBox(bLDPt, bRDPt, bRUPt, bLUPt, WallHeight);
             // Bound takes the corners in the order BLU, BLD, BRU, BRD, which is not the order
             // ModelBoundBox uses. Keep this order when editing.
-            this.art = new RalneNix_BaseModel.CommonModel.Bound(this._boundBox.BLUPt, this._boundBox.BLDPt, this._boundBox.BRUPt, this._boundBox.BRDPt);
+            this.art = new BeePC_BaseModel.CommonModel.Bound(this._boundBox.BLUPt, this._boundBox.BLDPt, this._boundBox.BRUPt, this._boundBox.BRDPt);
             // The center line runs diagonally from the lower-left to the upper-right corner of the
             // base rectangle.
             CenLine = Line.CreateBound(_boundBox.BLDPt, _boundBox.BRUPt);

@@ -1,20 +1,20 @@
 using Autodesk.Revit.DB;
-using RalneNix_BaseModel;
-using ZalteDex.ParamModel.Interface;
-using RalneNix_ResourceLibrary;
+using BeePC_BaseModel;
+using BeePC_Model.ParamModel.Interface;
+using BeePC_ResourceLibrary;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using Autodesk.Revit;
 using Autodesk.Revit.DB.Mechanical;
-using ZalteDex.Model;
-using ZalteDex;
-using ZalteDex.ParamModel.Base;
-using ZalteDex.ParamModel.Package;
+using BeePC_Model.Model;
+using BeePC_Model;
+using BeePC_Model.ParamModel.Base;
+using BeePC_Model.ParamModel.Package;
 
-namespace ZalteDex.ParamModel
+namespace BeePC_Model.ParamModel
 {
-    public partial class BalconyFloorFamilySymbolEnt : RalneNixFamilySymbolEnt<BalconyFloorFamilyEnt, BalconyFloorFamilyInstanceEnt>, IRalneNixHost_BalconyFloor, IRalneNixHost
+    public partial class BalconyFloorFamilySymbolEnt : BeePCFamilySymbolEnt<BalconyFloorFamilyEnt, BalconyFloorFamilyInstanceEnt>, IBeePCHost_BalconyFloor, IBeePCHost
     {
         /// <summary>
         /// Returns the side-view dimensions for the given view type: 0 gives the section
@@ -22,9 +22,9 @@ namespace ZalteDex.ParamModel
         /// extensions, and 3 adds edge rebar extensions plus stirrup spacing. Any other value
         /// returns an empty list.
         /// </summary>
-        public IEnumerable<IRalneNixChild_Dimension> GetDimensions_Side(int type)
+        public IEnumerable<IBeePCChild_Dimension> GetDimensions_Side(int type)
         {
-            List<IRalneNixChild_Dimension> children = new List<IRalneNixChild_Dimension>();
+            List<IBeePCChild_Dimension> children = new List<IBeePCChild_Dimension>();
             if (type == 0)
             {
                 // The text side follows DimSideDirection, and the inner dimensions further down
@@ -34,50 +34,50 @@ namespace ZalteDex.ParamModel
                 // otherwise they are measured from -Q2 and show the editable heights.
                 if (BalconyType == 2)
                 {
-                    children.Add(new RalneNixChildEnt_Dimension(this, new XYZ(Cube.XLength_Start, Cube.YLength_Start, -Q3), new XYZ(Cube.XLength_Start, Cube.YLength_Start, 0), 0.2, Q3Property, Q3, dimensionMode));
-                    children.Add(new RalneNixChildEnt_Dimension(this, new XYZ(Cube.XLength_Start, Cube.YLength_Start, -Q3), new XYZ(Cube.XLength_Start, Cube.YLength_Start, Cube.ZLength_Start), 0.4, RevitParamProperty.Register_Double("BeamHeight_Real"), BeamHeight_Real, dimensionMode));
-                    children.Add(new RalneNixChildEnt_Dimension(this, new XYZ(Cube.XLength_Start, Cube.YLength_Start, -Q3), new XYZ(Cube.XLength_Start, Cube.YLength_Start, Cube.ZLength_End), 0.4, RevitParamProperty.Register_Double("EdgebandingHeight_Real"), EdgebandingHeight_Real, dimensionMode));
+                    children.Add(new BeePCChildEnt_Dimension(this, new XYZ(Cube.XLength_Start, Cube.YLength_Start, -Q3), new XYZ(Cube.XLength_Start, Cube.YLength_Start, 0), 0.2, Q3Property, Q3, dimensionMode));
+                    children.Add(new BeePCChildEnt_Dimension(this, new XYZ(Cube.XLength_Start, Cube.YLength_Start, -Q3), new XYZ(Cube.XLength_Start, Cube.YLength_Start, Cube.ZLength_Start), 0.4, RevitParamProperty.Register_Double("BeamHeight_Real"), BeamHeight_Real, dimensionMode));
+                    children.Add(new BeePCChildEnt_Dimension(this, new XYZ(Cube.XLength_Start, Cube.YLength_Start, -Q3), new XYZ(Cube.XLength_Start, Cube.YLength_Start, Cube.ZLength_End), 0.4, RevitParamProperty.Register_Double("EdgebandingHeight_Real"), EdgebandingHeight_Real, dimensionMode));
                 }
                 else
                 {
-                    children.Add(new RalneNixChildEnt_Dimension(this, new XYZ(Cube.XLength_Start, Cube.YLength_Start, -Q2), new XYZ(Cube.XLength_Start, Cube.YLength_Start, Cube.ZLength_Start), 0.4, RevitParamProperty.Register_Double("BeamHeight"), BeamHeight, dimensionMode));
-                    children.Add(new RalneNixChildEnt_Dimension(this, new XYZ(Cube.XLength_Start, Cube.YLength_Start, -Q2), new XYZ(Cube.XLength_Start, Cube.YLength_Start, Cube.ZLength_End), 0.4, EdgebandingHeightProperty, EdgebandingHeight, dimensionMode));
+                    children.Add(new BeePCChildEnt_Dimension(this, new XYZ(Cube.XLength_Start, Cube.YLength_Start, -Q2), new XYZ(Cube.XLength_Start, Cube.YLength_Start, Cube.ZLength_Start), 0.4, RevitParamProperty.Register_Double("BeamHeight"), BeamHeight, dimensionMode));
+                    children.Add(new BeePCChildEnt_Dimension(this, new XYZ(Cube.XLength_Start, Cube.YLength_Start, -Q2), new XYZ(Cube.XLength_Start, Cube.YLength_Start, Cube.ZLength_End), 0.4, EdgebandingHeightProperty, EdgebandingHeight, dimensionMode));
                 }
     
                 // The total height is shown as BeamHeight + EdgebandingHeight with an unnamed
                 // parameter, so it is read-only and is not bound to a family parameter.
-                children.Add(new RalneNixChildEnt_Dimension(this, new XYZ(Cube.XLength_Start, Cube.YLength_Start, Cube.ZLength_End), new XYZ(Cube.XLength_Start, Cube.YLength_Start, Cube.ZLength_Start), 0.7, RevitParamProperty.Register_Double(), BeamHeight + EdgebandingHeight, dimensionMode));
+                children.Add(new BeePCChildEnt_Dimension(this, new XYZ(Cube.XLength_Start, Cube.YLength_Start, Cube.ZLength_End), new XYZ(Cube.XLength_Start, Cube.YLength_Start, Cube.ZLength_Start), 0.7, RevitParamProperty.Register_Double(), BeamHeight + EdgebandingHeight, dimensionMode));
  
          
                 // The top and bottom width dimensions both show EdgebandingWidthAll, but this one
                 // spans EdgebandingWidth and the bottom one spans BeamWidth, so the drawn length
                 // and the text can differ.
-                children.Add(new RalneNixChildEnt_Dimension(this, new XYZ(Cube.XLength_Start, Cube.YLength_Start, Cube.ZLength_End), new XYZ(Cube.XLength_Start, Cube.YLength_Start + EdgebandingWidth, Cube.ZLength_End), 0.4, RevitParamProperty.Register_Double("EdgebandingWidthAll"), EdgebandingWidthAll, DimensionTextLocationModeENUM.Top));
+                children.Add(new BeePCChildEnt_Dimension(this, new XYZ(Cube.XLength_Start, Cube.YLength_Start, Cube.ZLength_End), new XYZ(Cube.XLength_Start, Cube.YLength_Start + EdgebandingWidth, Cube.ZLength_End), 0.4, RevitParamProperty.Register_Double("EdgebandingWidthAll"), EdgebandingWidthAll, DimensionTextLocationModeENUM.Top));
                 // This measures back from YLength_End by Q1_Top. The tip says that value is the
                 // bearing length plus the exterior finish and insulation thickness plus the gap
                 // between the edge band and the wall.
-                children.Add(new RalneNixChildEnt_Dimension(this, new XYZ(Cube.XLength_Start, Cube.YLength_End, 0), new XYZ(Cube.XLength_Start, Cube.YLength_End - Q1_Top, 0), 0.4, RevitParamProperty.Register_Double("Q1_Top"), Q1_Top, DimensionTextLocationModeENUM.Top) { TipInfoEx = "搁置长度+外墙饰面和保温层厚度+封边与外墙距离" });
+                children.Add(new BeePCChildEnt_Dimension(this, new XYZ(Cube.XLength_Start, Cube.YLength_End, 0), new XYZ(Cube.XLength_Start, Cube.YLength_End - Q1_Top, 0), 0.4, RevitParamProperty.Register_Double("Q1_Top"), Q1_Top, DimensionTextLocationModeENUM.Top) { TipInfoEx = "搁置长度+外墙饰面和保温层厚度+封边与外墙距离" });
 
-                children.Add(new RalneNixChildEnt_Dimension(this, new XYZ(Cube.XLength_Start, Cube.YLength_Start, Cube.ZLength_Start), new XYZ(Cube.XLength_Start, Cube.YLength_Start + BeamWidth, Cube.ZLength_Start), 0.4, RevitParamProperty.Register_Double("EdgebandingWidthAll"), EdgebandingWidthAll, DimensionTextLocationModeENUM.Bottom));
-                children.Add(new RalneNixChildEnt_Dimension(this, new XYZ(Cube.XLength_Start, Cube.YLength_Start + BeamWidth, Cube.ZLength_Start), new XYZ(Cube.XLength_Start, Cube.YLength_Start + BeamWidth + Q6, Cube.ZLength_Start), 0.4, Q6Property, Q6, DimensionTextLocationModeENUM.Bottom));
+                children.Add(new BeePCChildEnt_Dimension(this, new XYZ(Cube.XLength_Start, Cube.YLength_Start, Cube.ZLength_Start), new XYZ(Cube.XLength_Start, Cube.YLength_Start + BeamWidth, Cube.ZLength_Start), 0.4, RevitParamProperty.Register_Double("EdgebandingWidthAll"), EdgebandingWidthAll, DimensionTextLocationModeENUM.Bottom));
+                children.Add(new BeePCChildEnt_Dimension(this, new XYZ(Cube.XLength_Start, Cube.YLength_Start + BeamWidth, Cube.ZLength_Start), new XYZ(Cube.XLength_Start, Cube.YLength_Start + BeamWidth + Q6, Cube.ZLength_Start), 0.4, Q6Property, Q6, DimensionTextLocationModeENUM.Bottom));
                 var dimensionMode1 = DimSideDirection ? DimensionTextLocationModeENUM.Left : DimensionTextLocationModeENUM.Right;
                 // Q5 is measured downward from the top of the edge band, at the inner face
                 // YLength_Start + EdgebandingWidth.
-                children.Add(new RalneNixChildEnt_Dimension(this, new XYZ(Cube.XLength_Start, Cube.YLength_Start + EdgebandingWidth, Cube.ZLength_End), new XYZ(Cube.XLength_Start, Cube.YLength_Start + EdgebandingWidth, Cube.ZLength_End - Q5), 0.2, Q5Property, Q5, dimensionMode1));
+                children.Add(new BeePCChildEnt_Dimension(this, new XYZ(Cube.XLength_Start, Cube.YLength_Start + EdgebandingWidth, Cube.ZLength_End), new XYZ(Cube.XLength_Start, Cube.YLength_Start + EdgebandingWidth, Cube.ZLength_End - Q5), 0.2, Q5Property, Q5, dimensionMode1));
 
-                children.Add(new RalneNixChildEnt_Dimension(this, new XYZ(Cube.XLength_Start, Cube.YLength_Start + EdgebandingWidth, -Q2), new XYZ(Cube.XLength_Start, Cube.YLength_Start + EdgebandingWidth, 0), 0.2, Q2Property, Q2, dimensionMode1));
+                children.Add(new BeePCChildEnt_Dimension(this, new XYZ(Cube.XLength_Start, Cube.YLength_Start + EdgebandingWidth, -Q2), new XYZ(Cube.XLength_Start, Cube.YLength_Start + EdgebandingWidth, 0), 0.2, Q2Property, Q2, dimensionMode1));
                 // The slab thickness is dimensioned only when BalconyType is 2 or there are no
                 // truss rows, the same condition that picks the straight rebar 1 extension in type
                 // 1.
                 if (BalconyType == 2 || TrussRows == 0)
                 {
-                    children.Add(new RalneNixChildEnt_Dimension(this, new XYZ(Cube.XLength_Start, Cube.YLength_Start + EdgebandingWidth, -Q2), new XYZ(Cube.XLength_Start, Cube.YLength_Start + EdgebandingWidth, -Q2 - BalconyThickness), 0.2, BalconyThicknessProperty, BalconyThickness, dimensionMode1));
+                    children.Add(new BeePCChildEnt_Dimension(this, new XYZ(Cube.XLength_Start, Cube.YLength_Start + EdgebandingWidth, -Q2), new XYZ(Cube.XLength_Start, Cube.YLength_Start + EdgebandingWidth, -Q2 - BalconyThickness), 0.2, BalconyThicknessProperty, BalconyThickness, dimensionMode1));
                 }
             }
             else if (type == 1 || type == 3)
             {
-                children.Add(new RalneNixChildEnt_Dimension(this, new XYZ(Cube.XLength_Start, Cube.YLength_Start, Cube.ZLength_End), new XYZ(Cube.XLength_Start, Cube.YLength_Start, Cube.ZLength_Start), 0.4, RevitParamProperty.Register_Double(), BeamHeight + EdgebandingHeight, DimensionTextLocationModeENUM.Left));
-                children.Add(new RalneNixChildEnt_Dimension(this, new XYZ(Cube.XLength_Start, Cube.YLength_Start, Cube.ZLength_End), new XYZ(Cube.XLength_Start, Cube.YLength_End, Cube.ZLength_End), 0.4, BalconyLengthProperty, BalconyLength, DimensionTextLocationModeENUM.Top) { IsEditable = false });
+                children.Add(new BeePCChildEnt_Dimension(this, new XYZ(Cube.XLength_Start, Cube.YLength_Start, Cube.ZLength_End), new XYZ(Cube.XLength_Start, Cube.YLength_Start, Cube.ZLength_Start), 0.4, RevitParamProperty.Register_Double(), BeamHeight + EdgebandingHeight, DimensionTextLocationModeENUM.Left));
+                children.Add(new BeePCChildEnt_Dimension(this, new XYZ(Cube.XLength_Start, Cube.YLength_Start, Cube.ZLength_End), new XYZ(Cube.XLength_Start, Cube.YLength_End, Cube.ZLength_End), 0.4, BalconyLengthProperty, BalconyLength, DimensionTextLocationModeENUM.Top) { IsEditable = false });
     
     
                 if (type == 1)
@@ -87,10 +87,10 @@ namespace ZalteDex.ParamModel
                     // 0.01 and Q2 of 0.02 give -0.085.
                     var Rebar_Hz = -ProtectBoardThickness - Rebar1Diameter / 2 - Q2;
 
-                    RalneNixChildEnt_Dimension dim00;
+                    BeePCChildEnt_Dimension dim00;
                     if (BalconyType == 2 || TrussRows == 0)
                     {
-                        dim00 = new RalneNixChildEnt_Dimension(this, new XYZ(Cube.XLength_Start, Cube.YLength_End, Rebar_Hz), new XYZ(Cube.XLength_Start, Cube.YLength_End + Rebar1OutLength, Rebar_Hz), 0.2, RevitParamProperty.Register_Double("Rebar1OutLength"), Rebar1OutLength, DimensionTextLocationModeENUM.Top)
+                        dim00 = new BeePCChildEnt_Dimension(this, new XYZ(Cube.XLength_Start, Cube.YLength_End, Rebar_Hz), new XYZ(Cube.XLength_Start, Cube.YLength_End + Rebar1OutLength, Rebar_Hz), 0.2, RevitParamProperty.Register_Double("Rebar1OutLength"), Rebar1OutLength, DimensionTextLocationModeENUM.Top)
                         {
                             Distance_First = 10,
                             Distance_Second = 10
@@ -107,7 +107,7 @@ namespace ZalteDex.ParamModel
                     {
                         // With trusses, rebar 1 is measured from the inner edge-band face over
                         // Rebar1Length - Rebar1LineLength, and the text shows Rebar1Length_Other.
-                        dim00 = new RalneNixChildEnt_Dimension(this, new XYZ(Cube.XLength_Start, Cube.YLength_Start + EdgebandingWidth, Rebar_Hz), new XYZ(Cube.XLength_Start, Cube.YLength_Start + EdgebandingWidth + Rebar1Length - Rebar1LineLength, Rebar_Hz), 0.2, RevitParamProperty.Register_Double("Rebar1Length_Other"), Rebar1Length_Other, DimensionTextLocationModeENUM.Top)
+                        dim00 = new BeePCChildEnt_Dimension(this, new XYZ(Cube.XLength_Start, Cube.YLength_Start + EdgebandingWidth, Rebar_Hz), new XYZ(Cube.XLength_Start, Cube.YLength_Start + EdgebandingWidth + Rebar1Length - Rebar1LineLength, Rebar_Hz), 0.2, RevitParamProperty.Register_Double("Rebar1Length_Other"), Rebar1Length_Other, DimensionTextLocationModeENUM.Top)
                         {
                             Distance_First = 10,
                             Distance_Second = 10
@@ -122,7 +122,7 @@ namespace ZalteDex.ParamModel
                     // added before the variable is reassigned.
                     children.Add(dim00);
 
-                    children.Add(new RalneNixChildEnt_Dimension(this, new XYZ(Cube.XLength_Start, Cube.YLength_Start, Cube.ZLength_Start), new XYZ(Cube.XLength_Start, Cube.YLength_Start + BeamWidth, Cube.ZLength_Start), 0.4, RevitParamProperty.Register_Double("EdgebandingWidthAll"), EdgebandingWidthAll, DimensionTextLocationModeENUM.Bottom) { IsEditable = false });
+                    children.Add(new BeePCChildEnt_Dimension(this, new XYZ(Cube.XLength_Start, Cube.YLength_Start, Cube.ZLength_Start), new XYZ(Cube.XLength_Start, Cube.YLength_Start + BeamWidth, Cube.ZLength_Start), 0.4, RevitParamProperty.Register_Double("EdgebandingWidthAll"), EdgebandingWidthAll, DimensionTextLocationModeENUM.Bottom) { IsEditable = false });
 
                     // Height of the centre of bottom rebar 3: up from the slab underside by the
                     // board, the full rebar 4 diameter and half a rebar 3 diameter, then shifted
@@ -133,7 +133,7 @@ namespace ZalteDex.ParamModel
                         // the nested lock check below never runs.
                         if (BalconyType == 2)
                         {
-                            dim00 = new RalneNixChildEnt_Dimension(this, new XYZ(Cube.XLength_Start, Cube.YLength_Start + EdgebandingWidth, Rebar_Hz2), new XYZ(Cube.XLength_Start, Cube.YLength_Start + EdgebandingWidth - Rebar3LineLength, Rebar_Hz2), 0.2, RevitParamProperty.Register_Double("Rebar3InLength"), Rebar3InLength, DimensionTextLocationModeENUM.Top)
+                            dim00 = new BeePCChildEnt_Dimension(this, new XYZ(Cube.XLength_Start, Cube.YLength_Start + EdgebandingWidth, Rebar_Hz2), new XYZ(Cube.XLength_Start, Cube.YLength_Start + EdgebandingWidth - Rebar3LineLength, Rebar_Hz2), 0.2, RevitParamProperty.Register_Double("Rebar3InLength"), Rebar3InLength, DimensionTextLocationModeENUM.Top)
                             {
                                 Distance_First = 10,
                                 Distance_Second = 10
@@ -145,7 +145,7 @@ namespace ZalteDex.ParamModel
                             children.Add(dim00);
                         }
                        
-                    dim00 = new RalneNixChildEnt_Dimension(this, new XYZ(Cube.XLength_Start, Cube.YLength_End, Rebar_Hz2), new XYZ(Cube.XLength_Start, Cube.YLength_End + Rebar3OutLength, Rebar_Hz2), 0.2, RevitParamProperty.Register_Double("Rebar3OutLength"), Rebar3OutLength, DimensionTextLocationModeENUM.Bottom)
+                    dim00 = new BeePCChildEnt_Dimension(this, new XYZ(Cube.XLength_Start, Cube.YLength_End, Rebar_Hz2), new XYZ(Cube.XLength_Start, Cube.YLength_End + Rebar3OutLength, Rebar_Hz2), 0.2, RevitParamProperty.Register_Double("Rebar3OutLength"), Rebar3OutLength, DimensionTextLocationModeENUM.Bottom)
                     {
                         Distance_First = 10,
                         Distance_Second = 10
@@ -164,7 +164,7 @@ namespace ZalteDex.ParamModel
                     // for Edgebanding00 and Edgebanding10, each shifted down by Q2.
                     var Rebar_Hz3 = - Edgebanding.GetEdgebanding_Height(Edgebanding.EdgebandingLeft, Edgebanding.EdgebandingLeft.Edgebanding00) - Q2;
 
-                    var dim00 = new RalneNixChildEnt_Dimension(this, new XYZ(Cube.XLength_Start, Cube.YLength_End, Rebar_Hz3), new XYZ(Cube.XLength_Start, Cube.YLength_End + Rebar5OutLength, Rebar_Hz3), 0.2, RevitParamProperty.Register_Double("Rebar5OutLength"), Rebar5OutLength, DimensionTextLocationModeENUM.Top)
+                    var dim00 = new BeePCChildEnt_Dimension(this, new XYZ(Cube.XLength_Start, Cube.YLength_End, Rebar_Hz3), new XYZ(Cube.XLength_Start, Cube.YLength_End + Rebar5OutLength, Rebar_Hz3), 0.2, RevitParamProperty.Register_Double("Rebar5OutLength"), Rebar5OutLength, DimensionTextLocationModeENUM.Top)
                     {
                         Distance_First = 10,
                         Distance_Second = 10
@@ -174,7 +174,7 @@ namespace ZalteDex.ParamModel
 
                     var Rebar_Hz6 = - Edgebanding.GetEdgebanding_Height(Edgebanding.EdgebandingLeft, Edgebanding.EdgebandingLeft.Edgebanding10) - Q2;
 
-                    dim00 = new RalneNixChildEnt_Dimension(this, new XYZ(Cube.XLength_Start, Cube.YLength_End, Rebar_Hz6), new XYZ(Cube.XLength_Start, Cube.YLength_End + Rebar6OutLength, Rebar_Hz6), 0.2, RevitParamProperty.Register_Double("Rebar6OutLength"), Rebar6OutLength, DimensionTextLocationModeENUM.Top)
+                    dim00 = new BeePCChildEnt_Dimension(this, new XYZ(Cube.XLength_Start, Cube.YLength_End, Rebar_Hz6), new XYZ(Cube.XLength_Start, Cube.YLength_End + Rebar6OutLength, Rebar_Hz6), 0.2, RevitParamProperty.Register_Double("Rebar6OutLength"), Rebar6OutLength, DimensionTextLocationModeENUM.Top)
                     {
                         Distance_First = 10,
                         Distance_Second = 10
@@ -185,9 +185,9 @@ namespace ZalteDex.ParamModel
                     // This builds a dimension chain that runs from YLength_End to YLength_Start
                     // across the stirrup Y positions. It expects the last point to lie nearest
                     // YLength_End and the first point nearest YLength_Start.
-                    Func<List<XYZ>, RevitParamProperty, RevitParamProperty, RevitParamProperty, double, double, double, List<IRalneNixChild_Dimension>> dis = (xyzs, startRevitParam, spaceRevitParam, endRevitParam, startVal, spaceVal, endVal) =>
+                    Func<List<XYZ>, RevitParamProperty, RevitParamProperty, RevitParamProperty, double, double, double, List<IBeePCChild_Dimension>> dis = (xyzs, startRevitParam, spaceRevitParam, endRevitParam, startVal, spaceVal, endVal) =>
                     {
-                        var list = new List<IRalneNixChild_Dimension>();
+                        var list = new List<IBeePCChild_Dimension>();
                         // The chain is added only when at least one top Q1 is shorter than the
                         // balcony length. It also needs at least three points; otherwise the list
                         // is empty.
@@ -196,22 +196,22 @@ namespace ZalteDex.ParamModel
                             var ptsCount = xyzs.Count;
                             if (ptsCount >= 3)
                             {
-                                list.Add(new RalneNixChildEnt_Dimension(this, new XYZ(Cube.XLength_Start, Cube.YLength_End, Cube.ZLength_Start), new XYZ(Cube.XLength_Start, xyzs[ptsCount - 1].Y, Cube.ZLength_Start), 0.4, startRevitParam, startVal, DimensionTextLocationModeENUM.Bottom));
+                                list.Add(new BeePCChildEnt_Dimension(this, new XYZ(Cube.XLength_Start, Cube.YLength_End, Cube.ZLength_Start), new XYZ(Cube.XLength_Start, xyzs[ptsCount - 1].Y, Cube.ZLength_Start), 0.4, startRevitParam, startVal, DimensionTextLocationModeENUM.Bottom));
                                 // The two gaps nearest the end are shown as measured values with
                                 // unnamed parameters, so they are not editable.
-                                list.Add(new RalneNixChildEnt_Dimension(this, new XYZ(Cube.XLength_Start, xyzs[ptsCount - 1].Y, Cube.ZLength_Start), new XYZ(Cube.XLength_Start, xyzs[ptsCount - 2].Y, Cube.ZLength_Start), 0.4, RevitParamProperty.Register_Double(), xyzs[ptsCount - 1].Y - xyzs[ptsCount - 2].Y, DimensionTextLocationModeENUM.Bottom));
-                                list.Add(new RalneNixChildEnt_Dimension(this, new XYZ(Cube.XLength_Start, xyzs[ptsCount - 2].Y, Cube.ZLength_Start), new XYZ(Cube.XLength_Start, xyzs[ptsCount - 3].Y, Cube.ZLength_Start), 0.4, RevitParamProperty.Register_Double(), xyzs[ptsCount - 2].Y - xyzs[ptsCount - 3].Y, DimensionTextLocationModeENUM.Bottom));
+                                list.Add(new BeePCChildEnt_Dimension(this, new XYZ(Cube.XLength_Start, xyzs[ptsCount - 1].Y, Cube.ZLength_Start), new XYZ(Cube.XLength_Start, xyzs[ptsCount - 2].Y, Cube.ZLength_Start), 0.4, RevitParamProperty.Register_Double(), xyzs[ptsCount - 1].Y - xyzs[ptsCount - 2].Y, DimensionTextLocationModeENUM.Bottom));
+                                list.Add(new BeePCChildEnt_Dimension(this, new XYZ(Cube.XLength_Start, xyzs[ptsCount - 2].Y, Cube.ZLength_Start), new XYZ(Cube.XLength_Start, xyzs[ptsCount - 3].Y, Cube.ZLength_Start), 0.4, RevitParamProperty.Register_Double(), xyzs[ptsCount - 2].Y - xyzs[ptsCount - 3].Y, DimensionTextLocationModeENUM.Bottom));
                                 // The remaining spacings are shown as one dimension with an "Nx"
                                 // prefix, where N = count - 3. For example, 10 stirrups are shown
                                 // as "7x" times the spacing.
-                                list.Add(new RalneNixChildEnt_Dimension(this, new XYZ(Cube.XLength_Start, xyzs[ptsCount - 3].Y, Cube.ZLength_Start), new XYZ(Cube.XLength_Start, xyzs[0].Y, Cube.ZLength_Start), 0.4, spaceRevitParam, spaceVal, DimensionTextLocationModeENUM.Bottom) { Prefix = ((ptsCount - 3) + "x") });
-                                list.Add(new RalneNixChildEnt_Dimension(this, new XYZ(Cube.XLength_Start, xyzs[0].Y, Cube.ZLength_Start), new XYZ(Cube.XLength_Start, Cube.YLength_Start, Cube.ZLength_Start), 0.4, endRevitParam, endVal, DimensionTextLocationModeENUM.Bottom));
+                                list.Add(new BeePCChildEnt_Dimension(this, new XYZ(Cube.XLength_Start, xyzs[ptsCount - 3].Y, Cube.ZLength_Start), new XYZ(Cube.XLength_Start, xyzs[0].Y, Cube.ZLength_Start), 0.4, spaceRevitParam, spaceVal, DimensionTextLocationModeENUM.Bottom) { Prefix = ((ptsCount - 3) + "x") });
+                                list.Add(new BeePCChildEnt_Dimension(this, new XYZ(Cube.XLength_Start, xyzs[0].Y, Cube.ZLength_Start), new XYZ(Cube.XLength_Start, Cube.YLength_Start, Cube.ZLength_Start), 0.4, endRevitParam, endVal, DimensionTextLocationModeENUM.Bottom));
                             }
                         }
                         return list;
                     };
 
-                    IEnumerable<IRalneNixChild_Hooping_Beam> rebarlist = null;
+                    IEnumerable<IBeePCChild_Hooping_Beam> rebarlist = null;
                     // The rebars are produced inside KeepIdMethod and are only used to read their
                     // positions.
                     KeepIdMethod(() =>

@@ -2,17 +2,17 @@
 
 using System;
 using System.Text;
-using RalneNix_ResourceLibrary.CommonLibrary;
-using ZalteDex.ParamModel.Base;
-using ZalteDex.ParamModel.Interface;
+using BeePC_ResourceLibrary.CommonLibrary;
+using BeePC_Model.ParamModel.Base;
+using BeePC_Model.ParamModel.Interface;
 
 #endregion
 
-namespace ZalteDex.ParamModel
+namespace BeePC_Model.ParamModel
 {
     //阳台板FamilySymbol
-    public partial class BalconyFloorFamilySymbolEnt : RalneNixFamilySymbolEnt<BalconyFloorFamilyEnt, BalconyFloorFamilyInstanceEnt>,
-        IRalneNixHost_BalconyFloor
+    public partial class BalconyFloorFamilySymbolEnt : BeePCFamilySymbolEnt<BalconyFloorFamilyEnt, BalconyFloorFamilyInstanceEnt>,
+        IBeePCHost_BalconyFloor
     {
         #region ==属性及方法==
         /*

@@ -1,14 +1,14 @@
 using System.Collections.Generic;
 using Autodesk.Revit.DB;
-using ZalteDex.ParamModel.Base;
-using RalneNix_ResourceLibrary.RevitLibrary;
+using BeePC_Model.ParamModel.Base;
+using BeePC_ResourceLibrary.RevitLibrary;
 
-namespace ZalteDex.ParamModel
+namespace BeePC_Model.ParamModel
 {
     /// <summary>
     /// 梁构件实体
     /// </summary>
-    public class BeamFamilyInstanceEnt : BaseElementParamEnt, IRalneNixFamilyInstanceEnt
+    public class BeamFamilyInstanceEnt : BaseElementParamEnt, IBeePCFamilyInstanceEnt
     {
         /// <summary>
         /// 是否需要切断
@@ -811,11 +811,11 @@ namespace ZalteDex.ParamModel
         /// <summary>
         /// 左交界处键槽子构件数据
         /// </summary>
-        public IEnumerable<ZalteDex.ParamModel.Interface.IRalneNixChild_KeySlot> GetKeySlot_Left_Fs()
+        public IEnumerable<BeePC_Model.ParamModel.Interface.IBeePCChild_KeySlot> GetKeySlot_Left_Fs()
         {
             // The returned list always holds one or two slots, even when KeySlot_IsNeed is off.
             // Callers must check that flag themselves.
-            var instance_childs = new List<ParamModel.Interface.IRalneNixChild_KeySlot>();
+            var instance_childs = new List<ParamModel.Interface.IBeePCChild_KeySlot>();
 
             // The first left slot sits at x = -LeftAside + KeySlot_Position_Left, so the position
             // is measured inward from the left end, past the LeftAside overhang. Type 1 spans the
@@ -835,7 +835,7 @@ namespace ZalteDex.ParamModel
                 -FamilySymbolEnt.Height + KeySlot_CD_Left + KeySlot_CH_Left);
             // The type int is cast to KeySlotTypeENUM without a check, so any stored value passes
             // through. -XYZ.BasisX marks this as the left end, facing the negative beam axis.
-            instance_childs.Add(new RalneNixChildEnt_KeySlot(this.FamilySymbolEnt, point_start, point_end, (ParamModel.Interface.KeySlotTypeENUM)this.KeySlot_Type_Left, -XYZ.BasisX));
+            instance_childs.Add(new BeePCChildEnt_KeySlot(this.FamilySymbolEnt, point_start, point_end, (ParamModel.Interface.KeySlotTypeENUM)this.KeySlot_Type_Left, -XYZ.BasisX));
 
             // Only a count of exactly 2 adds a second slot. Any other value, including 0 or 3,
             // still returns the single slot built above.
@@ -859,7 +859,7 @@ namespace ZalteDex.ParamModel
                     -FamilySymbolEnt.Height + KeySlot_CD_Left + KeySlot_CH_Left + KeySlot_CH_34_Left
                     + KeySlot_CH_Left);
                 // Same type and -BasisX facing as the first left slot. Only the z range differs.
-                instance_childs.Add(new RalneNixChildEnt_KeySlot(this.FamilySymbolEnt, point_start, point_end, (ParamModel.Interface.KeySlotTypeENUM)this.KeySlot_Type_Left, -XYZ.BasisX));
+                instance_childs.Add(new BeePCChildEnt_KeySlot(this.FamilySymbolEnt, point_start, point_end, (ParamModel.Interface.KeySlotTypeENUM)this.KeySlot_Type_Left, -XYZ.BasisX));
             }
 
             return instance_childs;
@@ -868,10 +868,10 @@ namespace ZalteDex.ParamModel
         /// <summary>
         /// 右交界处键槽子构件数据
         /// </summary>
-        public IEnumerable<ZalteDex.ParamModel.Interface.IRalneNixChild_KeySlot> GetKeySlot_Right_Fs()
+        public IEnumerable<BeePC_Model.ParamModel.Interface.IBeePCChild_KeySlot> GetKeySlot_Right_Fs()
         {
             // As on the left, one or two slots are returned whatever KeySlot_IsNeed holds.
-            var instance_childs = new List<ParamModel.Interface.IRalneNixChild_KeySlot>();
+            var instance_childs = new List<ParamModel.Interface.IBeePCChild_KeySlot>();
 
             // The first right slot sits at x = Length + RightAside - KeySlot_Position_Right, so
             // the position is measured inward from the right end. The right end lies past the
@@ -890,7 +890,7 @@ namespace ZalteDex.ParamModel
                 -FamilySymbolEnt.Height + KeySlot_CD_Right + KeySlot_CH_Right);
             // BasisX marks the right end, facing the positive beam axis, which mirrors the -BasisX
             // used on the left.
-            instance_childs.Add(new RalneNixChildEnt_KeySlot(this.FamilySymbolEnt, point_start, point_end, (ParamModel.Interface.KeySlotTypeENUM)this.KeySlot_Type_Right, XYZ.BasisX));
+            instance_childs.Add(new BeePCChildEnt_KeySlot(this.FamilySymbolEnt, point_start, point_end, (ParamModel.Interface.KeySlotTypeENUM)this.KeySlot_Type_Right, XYZ.BasisX));
 
             // Exactly as on the left, only a count of 2 adds a second slot. Other counts give one.
             if (this.KeySlot_Count_Right == 2)
@@ -911,7 +911,7 @@ namespace ZalteDex.ParamModel
                     -FamilySymbolEnt.Height + KeySlot_CD_Right + KeySlot_CH_Right + KeySlot_CH_34_Right
                     + KeySlot_CH_Right);
                 // Same type and BasisX facing as the first right slot.
-                instance_childs.Add(new RalneNixChildEnt_KeySlot(this.FamilySymbolEnt, point_start, point_end, (ParamModel.Interface.KeySlotTypeENUM)this.KeySlot_Type_Right, XYZ.BasisX));
+                instance_childs.Add(new BeePCChildEnt_KeySlot(this.FamilySymbolEnt, point_start, point_end, (ParamModel.Interface.KeySlotTypeENUM)this.KeySlot_Type_Right, XYZ.BasisX));
             }
             return instance_childs;
         }

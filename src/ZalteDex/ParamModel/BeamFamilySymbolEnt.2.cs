@@ -1,28 +1,28 @@
 using Autodesk.Revit.DB;
-using RalneNix_BaseModel;
-using RalneNix_BaseModel.CadEnt.Base;
-using RalneNix_BaseModel.Model_EditCmdResult;
-using ZalteDex.ParamModel.Base;
-using ZalteDex.ParamModel.Interface;
-using RalneNix_ResourceLibrary.CommonLibrary;
-using RalneNix_ResourceLibrary.CommonLibrary.CommonConverter;
-using RalneNix_ResourceLibrary.CommonLibrary.CommonEntity;
-using RalneNix_ResourceLibrary.CommonLibrary.CommonEnum;
-using RalneNix_ResourceLibrary.CommonLibrary.CommonExpand;
-using RalneNix_ResourceLibrary.CommonLibrary.CommonRevit;
-using RalneNix_ResourceLibrary.CustomResource;
-using RalneNix_ResourceLibrary.ResourceLibrary;
+using BeePC_BaseModel;
+using BeePC_BaseModel.CadEnt.Base;
+using BeePC_BaseModel.Model_EditCmdResult;
+using BeePC_Model.ParamModel.Base;
+using BeePC_Model.ParamModel.Interface;
+using BeePC_ResourceLibrary.CommonLibrary;
+using BeePC_ResourceLibrary.CommonLibrary.CommonConverter;
+using BeePC_ResourceLibrary.CommonLibrary.CommonEntity;
+using BeePC_ResourceLibrary.CommonLibrary.CommonEnum;
+using BeePC_ResourceLibrary.CommonLibrary.CommonExpand;
+using BeePC_ResourceLibrary.CommonLibrary.CommonRevit;
+using BeePC_ResourceLibrary.CustomResource;
+using BeePC_ResourceLibrary.ResourceLibrary;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
 using System.Windows;
 
-namespace ZalteDex.ParamModel
+namespace BeePC_Model.ParamModel
 {
     /// <summary>
     /// 框架梁族类型
     /// </summary>
-    public partial class BeamFamilySymbolEnt: RalneNixFamilySymbolEnt_Hoist<BeamFamilyEnt, BeamFamilyInstanceEnt>, IRalneNixHost_Beam
+    public partial class BeamFamilySymbolEnt: BeePCFamilySymbolEnt_Hoist<BeamFamilyEnt, BeamFamilyInstanceEnt>, IBeePCHost_Beam
     {
         #region ===== 方法 =====
 
@@ -31,16 +31,16 @@ namespace ZalteDex.ParamModel
         /// <summary>
         /// 标注子实体_从(正)前面看
         /// </summary>
-        public IEnumerable<IRalneNixChild_Dimension> GetDimension_FromFront()
+        public IEnumerable<IBeePCChild_Dimension> GetDimension_FromFront()
         {
-            var result = new List<IRalneNixChild_Dimension>();
+            var result = new List<IBeePCChild_Dimension>();
             var cube=this.Cube;
             var cubeHalfWidth = this.Width / 2;
             #region --长标注--
 
             // The overall length includes both asides, so it runs from -LeftAside to Length +
             // RightAside and cannot be edited directly.
-            result.Add(new RalneNixChildEnt_Dimension(this, new XYZ(-LeftAside, 0, 0),
+            result.Add(new BeePCChildEnt_Dimension(this, new XYZ(-LeftAside, 0, 0),
                 new XYZ(Length + RightAside, 0, 0), 0.5, RevitParamProperty.Register(null, typeof(double)),
                 Length + RightAside + LeftAside, DimensionTextLocationModeENUM.Top)
             { IsEditable = false, Distance_First = 50 + cubeHalfWidth });
@@ -54,7 +54,7 @@ namespace ZalteDex.ParamModel
             // dimensions below still use the non-densified spacing.
             if (Hooping_Encryption_Type == 0)
             {
-                result.Add(new RalneNixChildEnt_Dimension(this, new XYZ(0, Width / 2, 0), new XYZ(Length, Width / 2, 0), 0.3,
+                result.Add(new BeePCChildEnt_Dimension(this, new XYZ(0, Width / 2, 0), new XYZ(Length, Width / 2, 0), 0.3,
                     RevitParamProperty.Register(null, typeof(double)), Length, DimensionTextLocationModeENUM.Top)
                 { IsEditable = false, Distance_First = 50 + cubeHalfWidth });
             }
@@ -62,31 +62,31 @@ namespace ZalteDex.ParamModel
             {
                 // This dimension is bound to the left-zone-length parameter so it can be edited.
                 // The computed remainder dimensions are set non-editable.
-                result.Add(new RalneNixChildEnt_Dimension(this, new XYZ(Hooping_Encryption_Length_Left, Width / 2, 0), new XYZ(0, Width / 2, 0), 0.3,
+                result.Add(new BeePCChildEnt_Dimension(this, new XYZ(Hooping_Encryption_Length_Left, Width / 2, 0), new XYZ(0, Width / 2, 0), 0.3,
                     Hooping_Encryption_Length_LeftProperty, Hooping_Encryption_Length_Left, DimensionTextLocationModeENUM.Top)
                 { Distance_First = 50 + cubeHalfWidth });
-                result.Add(new RalneNixChildEnt_Dimension(this, new XYZ(Hooping_Encryption_Length_Left, Width / 2, 0), new XYZ(Length, Width / 2, 0), 0.3,
+                result.Add(new BeePCChildEnt_Dimension(this, new XYZ(Hooping_Encryption_Length_Left, Width / 2, 0), new XYZ(Length, Width / 2, 0), 0.3,
                     RevitParamProperty.Register(null, typeof(double)), Length - Hooping_Encryption_Length_Left, DimensionTextLocationModeENUM.Top)
                 { IsEditable = false, Distance_First = 50 + cubeHalfWidth });
             }
             else if (Hooping_Encryption_Type == 2)
             {
-                result.Add(new RalneNixChildEnt_Dimension(this, new XYZ(0, Width / 2, 0), new XYZ(Length - Hooping_Encryption_Length_Right, Width / 2, 0), 0.3,
+                result.Add(new BeePCChildEnt_Dimension(this, new XYZ(0, Width / 2, 0), new XYZ(Length - Hooping_Encryption_Length_Right, Width / 2, 0), 0.3,
                     RevitParamProperty.Register(null, typeof(double)), Length - Hooping_Encryption_Length_Right, DimensionTextLocationModeENUM.Top)
                 { IsEditable = false, Distance_First = 50 + cubeHalfWidth });
-                result.Add(new RalneNixChildEnt_Dimension(this, new XYZ(Length- Hooping_Encryption_Length_Right, Width / 2, 0), new XYZ(Length, Width / 2, 0), 0.3,
+                result.Add(new BeePCChildEnt_Dimension(this, new XYZ(Length- Hooping_Encryption_Length_Right, Width / 2, 0), new XYZ(Length, Width / 2, 0), 0.3,
                     Hooping_Encryption_Length_RightProperty, Hooping_Encryption_Length_Right, DimensionTextLocationModeENUM.Top)
                 { Distance_First = 50 + cubeHalfWidth });
             }
             else if (Hooping_Encryption_Type == 3)
             {
-                result.Add(new RalneNixChildEnt_Dimension(this, new XYZ(Hooping_Encryption_Length_Left, Width / 2, 0), new XYZ(0, Width / 2, 0), 0.3,
+                result.Add(new BeePCChildEnt_Dimension(this, new XYZ(Hooping_Encryption_Length_Left, Width / 2, 0), new XYZ(0, Width / 2, 0), 0.3,
                     Hooping_Encryption_Length_LeftProperty, Hooping_Encryption_Length_Left, DimensionTextLocationModeENUM.Top)
                 { Distance_First = 50 + cubeHalfWidth });
-                result.Add(new RalneNixChildEnt_Dimension(this, new XYZ(Hooping_Encryption_Length_Left, Width / 2, 0), new XYZ(Length - Hooping_Encryption_Length_Right, Width / 2, 0), 0.3,
+                result.Add(new BeePCChildEnt_Dimension(this, new XYZ(Hooping_Encryption_Length_Left, Width / 2, 0), new XYZ(Length - Hooping_Encryption_Length_Right, Width / 2, 0), 0.3,
                     RevitParamProperty.Register(null, typeof(double)), Length - Hooping_Encryption_Length_Left - Hooping_Encryption_Length_Right, DimensionTextLocationModeENUM.Top)
                 { IsEditable = false, Distance_First = 50 + cubeHalfWidth });
-                result.Add(new RalneNixChildEnt_Dimension(this, new XYZ(Length- Hooping_Encryption_Length_Right, Width / 2, 0), new XYZ(Length, Width / 2, 0), 0.3,
+                result.Add(new BeePCChildEnt_Dimension(this, new XYZ(Length- Hooping_Encryption_Length_Right, Width / 2, 0), new XYZ(Length, Width / 2, 0), 0.3,
                     Hooping_Encryption_Length_RightProperty, Hooping_Encryption_Length_Right, DimensionTextLocationModeENUM.Top)
                 { Distance_First = 50 + cubeHalfWidth });
             }
@@ -107,7 +107,7 @@ namespace ZalteDex.ParamModel
                 // last densified stirrup. The middle spacing below starts at this point, not at
                 // the nominal zone length.
                 leftKeySlotLengthSum += leftKeySlotCount * Hooping_Encryption_Distance_Left_Half;
-                result.Add(new RalneNixChildEnt_Dimension(this, new XYZ(Hooping_DistanceToLeft, Width / 2, 0),
+                result.Add(new BeePCChildEnt_Dimension(this, new XYZ(Hooping_DistanceToLeft, Width / 2, 0),
                     new XYZ(leftKeySlotLengthSum, Width / 2, 0), 0.1, RevitParamProperty.Register(nameof(Hooping_Encryption_Distance_Left_Half), typeof(double)),
                     Hooping_Encryption_Distance_Left_Half, DimensionTextLocationModeENUM.Top)
                 { Distance_First = 50 + cubeHalfWidth, Prefix = $"{leftKeySlotCount}*", Suffix = $"={leftKeySlotLengthSum - Hooping_DistanceToLeft}" });
@@ -119,7 +119,7 @@ namespace ZalteDex.ParamModel
                 // likewise push the run past Hooping_Encryption_Length_Right.
                 rightKeySlotCount = (int)Math.Ceiling((Hooping_Encryption_Length_Right - Hooping_DistanceToRight) / Hooping_Encryption_Distance_Right_Half);
                 rightKeySlotLengthSum += rightKeySlotCount * Hooping_Encryption_Distance_Right_Half;
-                result.Add(new RalneNixChildEnt_Dimension(this, new XYZ(Length - Hooping_DistanceToRight, Width / 2, 0),
+                result.Add(new BeePCChildEnt_Dimension(this, new XYZ(Length - Hooping_DistanceToRight, Width / 2, 0),
                     new XYZ(Length - rightKeySlotLengthSum, Width / 2, 0), 0.1, RevitParamProperty.Register(nameof(Hooping_Encryption_Distance_Right_Half), typeof(double)),
                     Hooping_Encryption_Distance_Right_Half, DimensionTextLocationModeENUM.Top)
                 { Distance_First = 50 + cubeHalfWidth, Prefix = $"{rightKeySlotCount}*", Suffix = $"={rightKeySlotLengthSum - Hooping_DistanceToRight}" });
@@ -147,7 +147,7 @@ namespace ZalteDex.ParamModel
                 // The run goes from the end of the left densified zone to just before the two half
                 // gaps. Its prefix shows one spacing fewer because one spacing was folded into the
                 // half gaps.
-                result.Add(new RalneNixChildEnt_Dimension(this, new XYZ(Length - rightKeySlotLengthSum - tempHalfDistance * 2, Width / 2, 0),
+                result.Add(new BeePCChildEnt_Dimension(this, new XYZ(Length - rightKeySlotLengthSum - tempHalfDistance * 2, Width / 2, 0),
                     new XYZ(leftKeySlotLengthSum, Width / 2, 0), 0.1, Hooping_Encryption_Type == 0 ? Hooping_DistanceProperty : Hooping_Encryption_Distance_UnProperty,
                     tempDistance, DimensionTextLocationModeENUM.Top)
                 {
@@ -156,11 +156,11 @@ namespace ZalteDex.ParamModel
                 });
                 // The two half gaps sit next to the right densified zone. Both are computed values
                 // and are tied to no parameter.
-                result.Add(new RalneNixChildEnt_Dimension(this, new XYZ(Length - rightKeySlotLengthSum - tempHalfDistance * 2, Width / 2, 0),
+                result.Add(new BeePCChildEnt_Dimension(this, new XYZ(Length - rightKeySlotLengthSum - tempHalfDistance * 2, Width / 2, 0),
                     new XYZ(Length - rightKeySlotLengthSum - tempHalfDistance, Width / 2, 0), 0.1, RevitParamProperty.Register_Double(null),
                     tempHalfDistance, DimensionTextLocationModeENUM.Top)
                 { Distance_First = 50 + cubeHalfWidth });
-                result.Add(new RalneNixChildEnt_Dimension(this, new XYZ(Length - rightKeySlotLengthSum - tempHalfDistance, Width / 2, 0),
+                result.Add(new BeePCChildEnt_Dimension(this, new XYZ(Length - rightKeySlotLengthSum - tempHalfDistance, Width / 2, 0),
                     new XYZ(Length - rightKeySlotLengthSum, Width / 2, 0), 0.1, RevitParamProperty.Register_Double(null),
                     tempHalfDistance, DimensionTextLocationModeENUM.Top)
                 { Distance_First = 50 + cubeHalfWidth });
@@ -169,7 +169,7 @@ namespace ZalteDex.ParamModel
             {
                 // Here tempHalfDistance is zero, so the run spans the whole middle with the full
                 // count of spacings.
-                result.Add(new RalneNixChildEnt_Dimension(this, new XYZ(Length - rightKeySlotLengthSum - tempHalfDistance * 2, Width / 2, 0),
+                result.Add(new BeePCChildEnt_Dimension(this, new XYZ(Length - rightKeySlotLengthSum - tempHalfDistance * 2, Width / 2, 0),
                     new XYZ(leftKeySlotLengthSum, Width / 2, 0), 0.1, Hooping_Encryption_Type == 0 ? Hooping_DistanceProperty : Hooping_Encryption_Distance_UnProperty,
                     tempDistance, DimensionTextLocationModeENUM.Top)
                 {
@@ -178,31 +178,31 @@ namespace ZalteDex.ParamModel
                     Suffix = $"={Length - leftKeySlotLengthSum - rightKeySlotLengthSum - tempHalfDistance * 2}"
                 });
             }
-            result.Add(new RalneNixChildEnt_Dimension(this, new XYZ(0, Width / 2, 0), new XYZ(Hooping_DistanceToLeft, Width / 2, 0), 0.1,
+            result.Add(new BeePCChildEnt_Dimension(this, new XYZ(0, Width / 2, 0), new XYZ(Hooping_DistanceToLeft, Width / 2, 0), 0.1,
                     Hooping_DistanceToLeftProperty, Hooping_DistanceToLeft, DimensionTextLocationModeENUM.Top)
             { Distance_First = 50 + cubeHalfWidth });
-            result.Add(new RalneNixChildEnt_Dimension(this, new XYZ(Length, Width / 2, 0), new XYZ(Length - Hooping_DistanceToRight, Width / 2, 0), 0.1,
+            result.Add(new BeePCChildEnt_Dimension(this, new XYZ(Length, Width / 2, 0), new XYZ(Length - Hooping_DistanceToRight, Width / 2, 0), 0.1,
                     Hooping_DistanceToRightProperty, Hooping_DistanceToRight, DimensionTextLocationModeENUM.Top)
             { Distance_First = 50 + cubeHalfWidth });
             #endregion
 
             #region -- 右下部带值位置标注--
 
-            result.Add(new RalneNixChildEnt_Dimension(this, new XYZ(0, -Width / 2, -Height), new XYZ(Length, -Width / 2, -Height), 0.4,
+            result.Add(new BeePCChildEnt_Dimension(this, new XYZ(0, -Width / 2, -Height), new XYZ(Length, -Width / 2, -Height), 0.4,
                 LengthProperty, Length, DimensionTextLocationModeENUM.Bottom)
             { Distance_First = 50 + cubeHalfWidth });
-            result.Add(new RalneNixChildEnt_Dimension(this, new XYZ(-LeftAside, -Width / 2, -Height), new XYZ(0, -Width / 2, -Height), 0.4,
+            result.Add(new BeePCChildEnt_Dimension(this, new XYZ(-LeftAside, -Width / 2, -Height), new XYZ(0, -Width / 2, -Height), 0.4,
                  LeftAsideProperty, LeftAside, DimensionTextLocationModeENUM.Bottom)
             { Distance_First = 50 + cubeHalfWidth });
-            result.Add(new RalneNixChildEnt_Dimension(this, new XYZ(Length, -Width / 2, -Height), new XYZ(Length + RightAside, -Width / 2, -Height), 0.4,
+            result.Add(new BeePCChildEnt_Dimension(this, new XYZ(Length, -Width / 2, -Height), new XYZ(Length + RightAside, -Width / 2, -Height), 0.4,
                  RightAsideProperty, RightAside, DimensionTextLocationModeENUM.Bottom)
             { Distance_First = 50 + cubeHalfWidth });
             // These show how far the cube extends past each aside, which is why the value is cube
             // extent minus aside.
-            result.Add(new RalneNixChildEnt_Dimension(this, new XYZ(0, -Width / 2, -Height), new XYZ(-cube.XNegative, -Width / 2, -Height), 0.4,
+            result.Add(new BeePCChildEnt_Dimension(this, new XYZ(0, -Width / 2, -Height), new XYZ(-cube.XNegative, -Width / 2, -Height), 0.4,
                 RevitParamProperty.Register(null, typeof(double)), cube.XNegative - LeftAside, DimensionTextLocationModeENUM.Bottom)
                 { Distance_First = 50 + cubeHalfWidth });
-            result.Add(new RalneNixChildEnt_Dimension(this, new XYZ(Length, -Width / 2, -Height), new XYZ(Length + cube.XPositive, -Width / 2, -Height), 0.4,
+            result.Add(new BeePCChildEnt_Dimension(this, new XYZ(Length, -Width / 2, -Height), new XYZ(Length + cube.XPositive, -Width / 2, -Height), 0.4,
                 RevitParamProperty.Register(null, typeof(double)), cube.XPositive - RightAside, DimensionTextLocationModeENUM.Bottom)
                 { Distance_First = 50 + cubeHalfWidth });
             #endregion
@@ -210,23 +210,23 @@ namespace ZalteDex.ParamModel
             #region --右侧带值位置标注--
             // These vertical dimensions are placed at the left outer edge of the cube. Z = 0 is
             // the top of the structural slab, and the beam runs downward to -Height.
-            result.Add(new RalneNixChildEnt_Dimension(this, new XYZ(-LeftAside - cube.XNegative, 0, -Height), new XYZ(-LeftAside - cube.XNegative, 0, -FloorThickness - ModifyHeight), 1.5,
+            result.Add(new BeePCChildEnt_Dimension(this, new XYZ(-LeftAside - cube.XNegative, 0, -Height), new XYZ(-LeftAside - cube.XNegative, 0, -FloorThickness - ModifyHeight), 1.5,
                 RevitParamProperty.Register(null, typeof(double)), Height - FloorThickness - ModifyHeight, DimensionTextLocationModeENUM.Left)
                 { Distance_First = -cube.XNegative / 2 + 50 });
-            result.Add(new RalneNixChildEnt_Dimension(this, new XYZ(-LeftAside - cube.XNegative, 0, 0), new XYZ(-LeftAside - cube.XNegative, 0, -FloorThickness - ModifyHeight), 1.5,
+            result.Add(new BeePCChildEnt_Dimension(this, new XYZ(-LeftAside - cube.XNegative, 0, 0), new XYZ(-LeftAside - cube.XNegative, 0, -FloorThickness - ModifyHeight), 1.5,
                 RevitParamProperty.Register(null, typeof(double)), FloorThickness + ModifyHeight, DimensionTextLocationModeENUM.Left)
                 { Distance_First = -cube.XNegative / 2 + 50 });
-            result.Add(new RalneNixChildEnt_Dimension(this, new XYZ(-LeftAside - cube.XNegative, 0, -Height),
+            result.Add(new BeePCChildEnt_Dimension(this, new XYZ(-LeftAside - cube.XNegative, 0, -Height),
                 new XYZ(-LeftAside - cube.XNegative, 0, -Height + Rebar_Bottom_Distance_Row0ToBottom), 0.9,
                 RevitParamProperty.Register(null, typeof(double)), Rebar_Bottom_Distance_Row0ToBottom, DimensionTextLocationModeENUM.Left)
             { Distance_First = -cube.XNegative / 2 + 100 });
-            result.Add(new RalneNixChildEnt_Dimension(this, new XYZ(-LeftAside - cube.XNegative, 0, -FloorThickness - ModifyHeight - Rebar_Lumbar_Distance_Row0ToTop),
+            result.Add(new BeePCChildEnt_Dimension(this, new XYZ(-LeftAside - cube.XNegative, 0, -FloorThickness - ModifyHeight - Rebar_Lumbar_Distance_Row0ToTop),
                 new XYZ(-LeftAside - cube.XNegative, 0, -FloorThickness - ModifyHeight), 0.9,
                 RevitParamProperty.Register(null, typeof(double)), Rebar_Lumbar_Distance_Row0ToTop, DimensionTextLocationModeENUM.Left)
             { Distance_First = -cube.XNegative / 2 + 100 });
             // The clear height between the top lumbar bar row and the bottom bar row. It is the
             // total height minus the slab, ModifyHeight and both rebar cover distances.
-            result.Add(new RalneNixChildEnt_Dimension(this, new XYZ(-LeftAside - cube.XNegative, 0, -FloorThickness - ModifyHeight - Rebar_Lumbar_Distance_Row0ToTop),
+            result.Add(new BeePCChildEnt_Dimension(this, new XYZ(-LeftAside - cube.XNegative, 0, -FloorThickness - ModifyHeight - Rebar_Lumbar_Distance_Row0ToTop),
                 new XYZ(-LeftAside - cube.XNegative, 0, -Height + Rebar_Bottom_Distance_Row0ToBottom), 0.9,
                 RevitParamProperty.Register(null, typeof(double)), Height - FloorThickness - ModifyHeight - Rebar_Lumbar_Distance_Row0ToTop - Rebar_Bottom_Distance_Row0ToBottom, DimensionTextLocationModeENUM.Left)
             { Distance_First = -cube.XNegative / 2 + 100 });
@@ -235,11 +235,11 @@ namespace ZalteDex.ParamModel
             #region --键槽位置标注--
             // Each key-slot depth is measured at the mid-height of its slot, inward from the outer
             // face of the aside.
-            result.Add(new RalneNixChildEnt_Dimension(this, new XYZ(-LeftAside, -Width / 2, -Height + KeySlot_CD_Left+KeySlot_CH_Left/2),
+            result.Add(new BeePCChildEnt_Dimension(this, new XYZ(-LeftAside, -Width / 2, -Height + KeySlot_CD_Left+KeySlot_CH_Left/2),
                 new XYZ(-LeftAside+KeySlot_Depth_Left, -Width / 2, -Height + KeySlot_CD_Left + KeySlot_CH_Left/2), 0.4,
                 KeySlot_Depth_LeftProperty, KeySlot_Depth_Left, DimensionTextLocationModeENUM.Bottom)
             { Distance_First = -50,IsDistance_Second_Percent=false,Distance_Second = 50 });
-            result.Add(new RalneNixChildEnt_Dimension(this, new XYZ(Length+ RightAside, -Width / 2, -Height + KeySlot_CD_Right + KeySlot_CH_Right/2),
+            result.Add(new BeePCChildEnt_Dimension(this, new XYZ(Length+ RightAside, -Width / 2, -Height + KeySlot_CD_Right + KeySlot_CH_Right/2),
                 new XYZ(Length + RightAside-KeySlot_Depth_Right, -Width / 2, -Height + KeySlot_CD_Right + KeySlot_CH_Right/2), 0.4,
                 KeySlot_Depth_RightProperty, KeySlot_Depth_Right, DimensionTextLocationModeENUM.Bottom)
             { Distance_First = -50, IsDistance_Second_Percent = false, Distance_Second = 50 });
@@ -250,10 +250,10 @@ namespace ZalteDex.ParamModel
         /// <summary>
         /// 标注子实体_从(正)前面看_左侧部分
         /// </summary>
-        public IEnumerable<IRalneNixChild_Dimension> GetDimension_FromFront_LeftPart(double y)
+        public IEnumerable<IBeePCChild_Dimension> GetDimension_FromFront_LeftPart(double y)
         {
             // This always returns an empty list, and y is unused.
-            var result = new List<IRalneNixChild_Dimension>();
+            var result = new List<IBeePCChild_Dimension>();
             return result;
         }
 
@@ -312,7 +312,7 @@ namespace ZalteDex.ParamModel
         /// </summary>
         /// <param name="rowIndex">行索引</param>
         /// <returns></returns>
-        public IRalneNixChild_ParamSet GetParam_Rebar_Bottom_ColumnCount(int rowIndex)
+        public IBeePCChild_ParamSet GetParam_Rebar_Bottom_ColumnCount(int rowIndex)
         {
             // An index at or past the row count returns null rather than throwing. Negative
             // indices are not checked.
@@ -321,7 +321,7 @@ namespace ZalteDex.ParamModel
                 return null;
             }
             var row = Rebar_Bottom_Rows[rowIndex];
-            return new RalneNixChildEnt_ParamSet(this, row.Rebar_Bottom_Row_ColumnCountProperty, row.Rebar_Bottom_Row_ColumnCount, "列数：") { Target = row };
+            return new BeePCChildEnt_ParamSet(this, row.Rebar_Bottom_Row_ColumnCountProperty, row.Rebar_Bottom_Row_ColumnCount, "列数：") { Target = row };
         }
 
         #endregion
@@ -331,10 +331,10 @@ namespace ZalteDex.ParamModel
         /// <summary>
         /// 得到结构板顶标高位置
         /// </summary>
-        public IRalneNixChild_StructureLevel GetStructureLevel()
+        public IBeePCChild_StructureLevel GetStructureLevel()
         {
             // Offset 0 is the slab-top level, which matches Z = 0 in the dimensions above.
-            return new RalneNixChildEnt_StructureLevel(this, 0, "Hi结构板顶标高");
+            return new BeePCChildEnt_StructureLevel(this, 0, "Hi结构板顶标高");
         }
 
         #endregion
@@ -344,9 +344,9 @@ namespace ZalteDex.ParamModel
         /// <summary>
         /// 得到方向子实体
         /// </summary>
-        public IRalneNixChild_Flag_Direction GetFlag_Direction()
+        public IBeePCChild_Flag_Direction GetFlag_Direction()
         {
-            return new RalneNixChildEnt_Flag_Direction_Beam(this, new XYZ(Length / 2, -Width / 2, 0), DirectionFlagModeENUM.Up);
+            return new BeePCChildEnt_Flag_Direction_Beam(this, new XYZ(Length / 2, -Width / 2, 0), DirectionFlagModeENUM.Up);
         }
 
         #endregion

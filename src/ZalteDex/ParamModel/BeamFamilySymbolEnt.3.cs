@@ -1,17 +1,17 @@
 using Autodesk.Revit.DB;
-using ZalteDex.ParamModel;
-using ZalteDex.ParamModel.Base;
-using ZalteDex.ParamModel.Interface;
-using RalneNix_ResourceLibrary;
+using BeePC_Model.ParamModel;
+using BeePC_Model.ParamModel.Base;
+using BeePC_Model.ParamModel.Interface;
+using BeePC_ResourceLibrary;
 using System.Collections.Generic;
 using System.Linq;
 
-namespace ZalteDex.ParamModel
+namespace BeePC_Model.ParamModel
 {
     /// <summary>
     /// 梁族元件（总类）
     /// </summary>
-    public partial class BeamFamilySymbolEnt : RalneNixFamilySymbolEnt_Hoist<BeamFamilyEnt, BeamFamilyInstanceEnt>, IRalneNixHost_Beam, IRalneNixHost, IBeam_Host
+    public partial class BeamFamilySymbolEnt : BeePCFamilySymbolEnt_Hoist<BeamFamilyEnt, BeamFamilyInstanceEnt>, IBeePCHost_Beam, IBeePCHost, IBeam_Host
     {
         #region 扩展参数
         /// <summary>

@@ -1,11 +1,11 @@
 using Autodesk.Revit.DB;
-using ZalteDex.ParamModel.Base;
-using RalneNix_ResourceLibrary.RevitLibrary;
+using BeePC_Model.ParamModel.Base;
+using BeePC_ResourceLibrary.RevitLibrary;
 using System;
 using System.Linq;
 
 
-namespace ZalteDex.ParamModel
+namespace BeePC_Model.ParamModel
 {
     public partial class BeamFamilySymbolEnt
     {

@@ -1,21 +1,21 @@
-using ZalteDex.ParamModel.Base;
-using RalneNix_ResourceLibrary.CommonLibrary;
+using BeePC_Model.ParamModel.Base;
+using BeePC_ResourceLibrary.CommonLibrary;
 using Newtonsoft.Json;
-using RalneNix_ResourceLibrary.ResourceBankLibrary;
+using BeePC_ResourceLibrary.ResourceBankLibrary;
 using Newtonsoft.Json.Linq;
 using System.Linq;
 using System.Windows.Media.Media3D;
 using System.Collections.Generic;
-using RalneNix_ResourceLibrary.ResourceLibrary;
-using ZalteDex.ParamModel.Interface;
+using BeePC_ResourceLibrary.ResourceLibrary;
+using BeePC_Model.ParamModel.Interface;
 using System;
 using System.Windows.Forms;
-using RalneNix_BaseModel;
+using BeePC_BaseModel;
 
-namespace ZalteDex.ParamModel
+namespace BeePC_Model.ParamModel
 {
-    public partial class BeamFamilySymbolEnt : RalneNixFamilySymbolEnt_Hoist<BeamFamilyEnt, BeamFamilyInstanceEnt>,
-        IRalneNixHost_Beam, IRalneNixHost, IBeam_Host
+    public partial class BeamFamilySymbolEnt : BeePCFamilySymbolEnt_Hoist<BeamFamilyEnt, BeamFamilyInstanceEnt>,
+        IBeePCHost_Beam, IBeePCHost, IBeam_Host
     {
         #region 事件链接
         /// <summary>
@@ -27,7 +27,7 @@ namespace ZalteDex.ParamModel
             // Only other bars in the same row with the same diameter and out-length mode 1 follow,
             // and only if the user agrees.
             List<RebarBottomEnt> list = rebar.RebarBottomRowEnt.Reber_Bottoms.Where(p => p != rebar && p.Diameter.IsAlmostEqualTo(rebar.Diameter) && p.RightOutLengthMode == 1).ToList();
-            if (list.Count > 0 && RalneNixMessageBox.ShowQuestion("是否需要同时修改同一行相同直径的钢筋？") == DialogResult.Yes)
+            if (list.Count > 0 && BeePCMessageBox.ShowQuestion("是否需要同时修改同一行相同直径的钢筋？") == DialogResult.Yes)
             {
                 list.ForEach(p =>
                 {
@@ -409,20 +409,20 @@ namespace ZalteDex.ParamModel
             }
             return new BeamFamilyInstanceEnt(fi, this);
         }
-        public override RalneNixHostModeEnum RalneNixHostMode
+        public override BeePCHostModeEnum BeePCHostMode
         {
             get
             {
-                return RalneNixHostModeEnum.Beam;
+                return BeePCHostModeEnum.Beam;
             }
         }
-        public override RalneNixCube Cube
+        public override BeePCCube Cube
         {
             get
             {
                 // Box from the left aside to the length plus right aside, across the full width,
                 // and from the beam bottom up to the slab offset.
-                RalneNixCube cube = new RalneNixCube(-LeftAside, -Width / 2, -Height, Length + RightAside, Width / 2, -FloorThickness - ModifyHeight);
+                BeePCCube cube = new BeePCCube(-LeftAside, -Width / 2, -Height, Length + RightAside, Width / 2, -FloorThickness - ModifyHeight);
                 cube.ZPositive = FloorThickness + ModifyHeight;
                 for (int i = 0; i < Rebar_Bottom_RowCount; i++)
                 {
@@ -463,9 +463,9 @@ namespace ZalteDex.ParamModel
         /// 获得吊筋
         /// </summary>
         /// <returns></returns>
-        public IRalneNixChild_Hoist_RingSetting GetHoist_RingSetting()
+        public IBeePCChild_Hoist_RingSetting GetHoist_RingSetting()
         {
-            RalneNixChildEnt_Hoist_RingSetting result = new RalneNixChildEnt_Hoist_RingSetting(this, this,
+            BeePCChildEnt_Hoist_RingSetting result = new BeePCChildEnt_Hoist_RingSetting(this, this,
                 Ring_SelectedTypeProperty, Ring_DiameterProperty,
                 Ring_Length_HProperty, Ring_Height_TopProperty,
                 Ring_Height_BottomProperty, Ring_TurnDiameterProperty,
@@ -478,10 +478,10 @@ namespace ZalteDex.ParamModel
             return result;
         }
 
-        public IEnumerable<IRalneNixChild_Hooping_Beam> GetHoopings()
+        public IEnumerable<IBeePCChild_Hooping_Beam> GetHoopings()
         {
-            List<IRalneNixChild_Hooping_Beam> ralneNixChild_Hooping_Beams_Right = new List<IRalneNixChild_Hooping_Beam>();
-            List<IRalneNixChild_Hooping_Beam> ralneNixChild_Hooping_Beams = new List<IRalneNixChild_Hooping_Beam>();
+            List<IBeePCChild_Hooping_Beam> ralneNixChild_Hooping_Beams_Right = new List<IBeePCChild_Hooping_Beam>();
+            List<IBeePCChild_Hooping_Beam> ralneNixChild_Hooping_Beams = new List<IBeePCChild_Hooping_Beam>();
             double xLeft = Hooping_DistanceToLeft;
             double xRight = Hooping_DistanceToRight;
             double yFront = Hooping_Distance_Bottom;
@@ -499,21 +499,21 @@ namespace ZalteDex.ParamModel
             }
             // All stirrups share the same parameter handles, so changing a branch distance on one
             // changes it on the type.
-            RalneNix_Param d3_param = new RalneNix_Param(this, Hooping_Branch_Distance3Property, Hooping_Branch_Distance3);
-            RalneNix_Param d4l_param = new RalneNix_Param(this, Hooping_Branch_Distance4_LeftProperty, Hooping_Branch_Distance4_Left);
-            RalneNix_Param d4r_param = new RalneNix_Param(this, Hooping_Branch_Distance4_RightProperty, Hooping_Branch_Distance4_Right);
-            RalneNix_Param branch3Direction_param = new RalneNix_Param(this, Hooping_Branch3_DirectionProperty, Hooping_Branch3_Direction);
+            BeePC_Param d3_param = new BeePC_Param(this, Hooping_Branch_Distance3Property, Hooping_Branch_Distance3);
+            BeePC_Param d4l_param = new BeePC_Param(this, Hooping_Branch_Distance4_LeftProperty, Hooping_Branch_Distance4_Left);
+            BeePC_Param d4r_param = new BeePC_Param(this, Hooping_Branch_Distance4_RightProperty, Hooping_Branch_Distance4_Right);
+            BeePC_Param branch3Direction_param = new BeePC_Param(this, Hooping_Branch3_DirectionProperty, Hooping_Branch3_Direction);
             //从左边开始绘制加密箍筋
             if (Hooping_Encryption_Type == 1 || Hooping_Encryption_Type == 3)
             {
                 // The ID seed is set before each group so that left-dense, right-dense and regular
                 // stirrups get separate ID ranges: 100, 200 and 300.
-                RalneNixChildEnt_Base_HaveID.IDCreator = 100;
+                BeePCChildEnt_Base_HaveID.IDCreator = 100;
                 //从左边开始绘制加密箍筋
                 int count_L = (int)Math.Ceiling((Hooping_Encryption_Length_Left - Hooping_DistanceToLeft) / (Hooping_Encryption_Distance_Left / 2));
                 for (int i = 0; i <= count_L; i++)
                 {
-                    ralneNixChild_Hooping_Beams.Add(new RalneNixChildEnt_Hooping_Beam(this, Hooping_Diameter, new Autodesk.Revit.DB.XYZ(xLeft + i * Hooping_Encryption_Distance_Left / 2, -Width / 2 + yFront, -Height + Hooping_Distance_Bottom), new Autodesk.Revit.DB.XYZ(xLeft + i * Hooping_Encryption_Distance_Left / 2, Width / 2 - yBack, -Height + Hooping_Distance_Bottom + Hooping_Height), Hooping_Encryption_Branch_Type, 135, Hooping_Branch_Length, Hooping_Branch_Count, branchDis1, branchDis2)
+                    ralneNixChild_Hooping_Beams.Add(new BeePCChildEnt_Hooping_Beam(this, Hooping_Diameter, new Autodesk.Revit.DB.XYZ(xLeft + i * Hooping_Encryption_Distance_Left / 2, -Width / 2 + yFront, -Height + Hooping_Distance_Bottom), new Autodesk.Revit.DB.XYZ(xLeft + i * Hooping_Encryption_Distance_Left / 2, Width / 2 - yBack, -Height + Hooping_Distance_Bottom + Hooping_Height), Hooping_Encryption_Branch_Type, 135, Hooping_Branch_Length, Hooping_Branch_Count, branchDis1, branchDis2)
                     {
                         Hooping_Branch_Distance3 = d3_param,
                         Hooping_Branch_Distance4_Left = d4l_param,
@@ -529,11 +529,11 @@ namespace ZalteDex.ParamModel
             //从右边开始绘制加密箍筋
             if (Hooping_Encryption_Type == 2 || Hooping_Encryption_Type == 3)
             {
-                RalneNixChildEnt_Base_HaveID.IDCreator = 200;
+                BeePCChildEnt_Base_HaveID.IDCreator = 200;
                 int count_R = (int)Math.Ceiling((Hooping_Encryption_Length_Right - Hooping_DistanceToRight) / (Hooping_Encryption_Distance_Right / 2));
                 for (int i = 0; i <= count_R; i++)
                 {
-                    ralneNixChild_Hooping_Beams_Right.Add(new RalneNixChildEnt_Hooping_Beam(this, Hooping_Diameter, new Autodesk.Revit.DB.XYZ(Length - xRight - i * Hooping_Encryption_Distance_Right / 2, -Width / 2 + yFront, -Height + Hooping_Distance_Bottom), new Autodesk.Revit.DB.XYZ(Length - xRight - i * Hooping_Encryption_Distance_Right / 2, Width / 2 - yBack, -Height + Hooping_Distance_Bottom + Hooping_Height), Hooping_Encryption_Branch_Type, 135, Hooping_Branch_Length, Hooping_Branch_Count, branchDis1, branchDis2)
+                    ralneNixChild_Hooping_Beams_Right.Add(new BeePCChildEnt_Hooping_Beam(this, Hooping_Diameter, new Autodesk.Revit.DB.XYZ(Length - xRight - i * Hooping_Encryption_Distance_Right / 2, -Width / 2 + yFront, -Height + Hooping_Distance_Bottom), new Autodesk.Revit.DB.XYZ(Length - xRight - i * Hooping_Encryption_Distance_Right / 2, Width / 2 - yBack, -Height + Hooping_Distance_Bottom + Hooping_Height), Hooping_Encryption_Branch_Type, 135, Hooping_Branch_Length, Hooping_Branch_Count, branchDis1, branchDis2)
                     {
                         Hooping_Branch_Distance3 = d3_param,
                         Hooping_Branch_Distance4_Left = d4l_param,
@@ -547,7 +547,7 @@ namespace ZalteDex.ParamModel
                 ralneNixChild_Hooping_Beams_Right.Reverse();
             }
 
-            RalneNixChildEnt_Base_HaveID.IDCreator = 300;
+            BeePCChildEnt_Base_HaveID.IDCreator = 300;
             //根据情况计算加密部分占用的非加密区距离
             double distance = Hooping_Encryption_Type == 0 ? Hooping_Distance : Hooping_Encryption_Distance_Un;
             // Whole regular gaps between the two zone edges.
@@ -564,7 +564,7 @@ namespace ZalteDex.ParamModel
             // zone already ends with one there.
             if (Hooping_Encryption_Type == 0 || Hooping_Encryption_Type == 2)
             {
-                ralneNixChild_Hooping_Beams.Add(new RalneNixChildEnt_Hooping_Beam(this, Hooping_Diameter, new Autodesk.Revit.DB.XYZ(xLeft, -Width / 2 + yFront, -Height + Hooping_Distance_Bottom), new Autodesk.Revit.DB.XYZ(xLeft, Width / 2 - yBack, -Height + Hooping_Distance_Bottom + Hooping_Height), Hooping_UnEncryption_Branch_Type, 135, Hooping_Branch_Length, Hooping_Branch_Count, branchDis1, branchDis2)
+                ralneNixChild_Hooping_Beams.Add(new BeePCChildEnt_Hooping_Beam(this, Hooping_Diameter, new Autodesk.Revit.DB.XYZ(xLeft, -Width / 2 + yFront, -Height + Hooping_Distance_Bottom), new Autodesk.Revit.DB.XYZ(xLeft, Width / 2 - yBack, -Height + Hooping_Distance_Bottom + Hooping_Height), Hooping_UnEncryption_Branch_Type, 135, Hooping_Branch_Length, Hooping_Branch_Count, branchDis1, branchDis2)
                 {
                     Hooping_Branch_Distance3 = d3_param,
                     Hooping_Branch_Distance4_Left = d4l_param,
@@ -576,7 +576,7 @@ namespace ZalteDex.ParamModel
             // Starts at 1 because i = 0 is the edge stirrup handled above.
             for (int i = 1; i < count; i++)
             {
-                ralneNixChild_Hooping_Beams.Add(new RalneNixChildEnt_Hooping_Beam(this, Hooping_Diameter, new Autodesk.Revit.DB.XYZ(xLeft + i * distance, -Width / 2 + yFront, -Height + Hooping_Distance_Bottom), new Autodesk.Revit.DB.XYZ(xLeft + i * distance, Width / 2 - yBack, -Height + Hooping_Distance_Bottom + Hooping_Height), Hooping_UnEncryption_Branch_Type, 135, Hooping_Branch_Length, Hooping_Branch_Count, branchDis1, branchDis2)
+                ralneNixChild_Hooping_Beams.Add(new BeePCChildEnt_Hooping_Beam(this, Hooping_Diameter, new Autodesk.Revit.DB.XYZ(xLeft + i * distance, -Width / 2 + yFront, -Height + Hooping_Distance_Bottom), new Autodesk.Revit.DB.XYZ(xLeft + i * distance, Width / 2 - yBack, -Height + Hooping_Distance_Bottom + Hooping_Height), Hooping_UnEncryption_Branch_Type, 135, Hooping_Branch_Length, Hooping_Branch_Count, branchDis1, branchDis2)
                 {
                     Hooping_Branch_Distance3 = d3_param,
                     Hooping_Branch_Distance4_Left = d4l_param,
@@ -588,7 +588,7 @@ namespace ZalteDex.ParamModel
             // The stirrup before the right edge, set back by the halved remainder.
             if (!last.IsAlmostEqualTo(0))
             {
-                ralneNixChild_Hooping_Beams.Add(new RalneNixChildEnt_Hooping_Beam(this, Hooping_Diameter, new Autodesk.Revit.DB.XYZ(Length - xRight - last, -Width / 2 + yFront, -Height + Hooping_Distance_Bottom), new Autodesk.Revit.DB.XYZ(Length - xRight - last, Width / 2 - yBack, -Height + Hooping_Distance_Bottom + Hooping_Height), Hooping_UnEncryption_Branch_Type, 135, Hooping_Branch_Length, Hooping_Branch_Count, branchDis1, branchDis2)
+                ralneNixChild_Hooping_Beams.Add(new BeePCChildEnt_Hooping_Beam(this, Hooping_Diameter, new Autodesk.Revit.DB.XYZ(Length - xRight - last, -Width / 2 + yFront, -Height + Hooping_Distance_Bottom), new Autodesk.Revit.DB.XYZ(Length - xRight - last, Width / 2 - yBack, -Height + Hooping_Distance_Bottom + Hooping_Height), Hooping_UnEncryption_Branch_Type, 135, Hooping_Branch_Length, Hooping_Branch_Count, branchDis1, branchDis2)
                 {
                     Hooping_Branch_Distance3 = d3_param,
                     Hooping_Branch_Distance4_Left = d4l_param,
@@ -600,7 +600,7 @@ namespace ZalteDex.ParamModel
             // A stirrup is placed at the right edge only when no right dense zone supplies it.
             if (Hooping_Encryption_Type == 0 || Hooping_Encryption_Type == 1)
             {
-                ralneNixChild_Hooping_Beams.Add(new RalneNixChildEnt_Hooping_Beam(this, Hooping_Diameter, new Autodesk.Revit.DB.XYZ(Length - xRight, -Width / 2 + yFront, -Height + Hooping_Distance_Bottom), new Autodesk.Revit.DB.XYZ(Length - xRight, Width / 2 - yBack, -Height + Hooping_Distance_Bottom + Hooping_Height), Hooping_UnEncryption_Branch_Type, 135, Hooping_Branch_Length, Hooping_Branch_Count, branchDis1, branchDis2)
+                ralneNixChild_Hooping_Beams.Add(new BeePCChildEnt_Hooping_Beam(this, Hooping_Diameter, new Autodesk.Revit.DB.XYZ(Length - xRight, -Width / 2 + yFront, -Height + Hooping_Distance_Bottom), new Autodesk.Revit.DB.XYZ(Length - xRight, Width / 2 - yBack, -Height + Hooping_Distance_Bottom + Hooping_Height), Hooping_UnEncryption_Branch_Type, 135, Hooping_Branch_Length, Hooping_Branch_Count, branchDis1, branchDis2)
                 {
                     Hooping_Branch_Distance3 = d3_param,
                     Hooping_Branch_Distance4_Left = d4l_param,
@@ -621,19 +621,19 @@ namespace ZalteDex.ParamModel
 
         }
 
-        public IEnumerable<IRalneNixChild_Rebar> GetRebars_Up()
+        public IEnumerable<IBeePCChild_Rebar> GetRebars_Up()
         {
-            List<RalneNixChildEnt_Rebar> result = new List<RalneNixChildEnt_Rebar>();
+            List<BeePCChildEnt_Rebar> result = new List<BeePCChildEnt_Rebar>();
             return result;
         }
         /// <summary>
         /// 所有的拉结筋
         /// </summary>
         /// <returns></returns>
-        public IEnumerable<IRalneNixChild_Lacing> GetLacingsAll()
+        public IEnumerable<IBeePCChild_Lacing> GetLacingsAll()
         {
             // The concatenation order fixes the order of lacings by row, from the top row down.
-            List<IRalneNixChild_Lacing> lacings = new List<IRalneNixChild_Lacing>();
+            List<IBeePCChild_Lacing> lacings = new List<IBeePCChild_Lacing>();
             lacings.AddRange(GetLacings0());
             lacings.AddRange(GetLacings1());
             lacings.AddRange(GetLacings2());
@@ -645,7 +645,7 @@ namespace ZalteDex.ParamModel
         /// 第一排腰筋的拉结筋
         /// </summary>
         /// <returns></returns>
-        public IEnumerable<IRalneNixChild_Lacing> GetLacings0()
+        public IEnumerable<IBeePCChild_Lacing> GetLacings0()
         {
             // Lacing height is set from the first side-bar row, offset by half the bar and half
             // the lacing diameter. It uses the diameter of the first bar in row 0.
@@ -655,7 +655,7 @@ namespace ZalteDex.ParamModel
             return GetLacings(GetHoopings().ToList(), zHeight, Hooping_Encryption_Type == 0 || Hooping_Encryption_Type == 2 ? 0 : 1);
         }
 
-        public IEnumerable<IRalneNixChild_Lacing> GetLacings1()
+        public IEnumerable<IBeePCChild_Lacing> GetLacings1()
         {
             //拉结筋中心点到柱顶的距离，等于(钢筋行距+钢筋直径的一半+拉结筋直径的一半)
             double zHeight = -FloorThickness - ModifyHeight - Rebar_Lumbar_Distance_Row0ToTop - Rebar_Lumbar_Distance_Row1To0 + Rebar_Lumbar_Rows[0].Reber_Lumbars.First().Diameter / 2 + Lacing_Diameter / 2;
@@ -666,11 +666,11 @@ namespace ZalteDex.ParamModel
             }
             else
             {
-                return new List<IRalneNixChild_Lacing>();
+                return new List<IBeePCChild_Lacing>();
             }
         }
 
-        public IEnumerable<IRalneNixChild_Lacing> GetLacings2()
+        public IEnumerable<IBeePCChild_Lacing> GetLacings2()
         {
             //拉结筋中心点到柱顶的距离，等于（钢筋行距+钢筋直径的一半+拉结筋直径的一半）
             double zHeight = -FloorThickness - ModifyHeight - Rebar_Lumbar_Distance_Row0ToTop - Rebar_Lumbar_Distance_Row1To0 - Rebar_Lumbar_Distance_Row2To1 + Rebar_Lumbar_Rows[0].Reber_Lumbars.First().Diameter / 2 + Lacing_Diameter / 2;
@@ -681,7 +681,7 @@ namespace ZalteDex.ParamModel
             }
             else
             {
-                return new List<IRalneNixChild_Lacing>();
+                return new List<IBeePCChild_Lacing>();
             }
         }
         #endregion

@@ -1,22 +1,22 @@
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
 using Autodesk.Revit.UI.Selection;
-using RalneNix_BaseModel.Enum;
-using ZalteDex.Model.Hoist;
-using ZalteDex.ParamModel.Attached;
-using ZalteDex.ParamModel.Base;
-using ZalteDex.ParamModel.Interface;
-using RalneNix_ResourceLibrary.CommonLibrary;
-using RalneNix_ResourceLibrary.RevitLibrary;
+using BeePC_BaseModel.Enum;
+using BeePC_Model.Model.Hoist;
+using BeePC_Model.ParamModel.Attached;
+using BeePC_Model.ParamModel.Base;
+using BeePC_Model.ParamModel.Interface;
+using BeePC_ResourceLibrary.CommonLibrary;
+using BeePC_ResourceLibrary.RevitLibrary;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
 
-namespace ZalteDex.ParamModel
+namespace BeePC_Model.ParamModel
 {
-    public class BeamViewModel : RalneNixDesignedViewModel_Hoist<BeamFamilySymbolEnt, BeamFamilyEnt, IRalneNixHost_Beam>
+    public class BeamViewModel : BeePCDesignedViewModel_Hoist<BeamFamilySymbolEnt, BeamFamilyEnt, IBeePCHost_Beam>
     {
         public override FMode FMode => FMode.梁;
         public override string TransactionName => "梁布置";
@@ -43,7 +43,7 @@ namespace ZalteDex.ParamModel
         };
 
         #region ...
-        internal BeamViewModel(UIApplication uiApp, Window window, IUIPaint<IRalneNixHost_Beam> uiPaint) : base(uiApp, window, uiPaint)
+        internal BeamViewModel(UIApplication uiApp, Window window, IUIPaint<IBeePCHost_Beam> uiPaint) : base(uiApp, window, uiPaint)
         {
             var trans_Init = TransactionUtils.InvokeTransactionGroup(doc, TransactionName, () =>
             {
@@ -52,7 +52,7 @@ namespace ZalteDex.ParamModel
                 // Both beam kinds share one family; its types are split by the integer in the
                 // "梁类型" parameter, 30003 for frame beams and 30002 for secondary beams, matching
                 // BeamTypeName.
-                var family = doc.LoadFamilyFromLibrary_RalneNixFamily(FamilyNames.First(), true);
+                var family = doc.LoadFamilyFromLibrary_BeePCFamily(FamilyNames.First(), true);
                 FamilyEnts.Add(new BeamFamilyEnt(doc, family, 30003, this));
                 FamilyEnts.Add(new BeamFamilyEnt(doc, family, 30002, this));
 
@@ -77,7 +77,7 @@ namespace ZalteDex.ParamModel
             // A failed group is reported from TransactionUtils.LastError; the window still opens.
             if (!trans_Init)
             {
-                RalneNixMessageBox.Show(TransactionUtils.LastError.ToString());
+                BeePCMessageBox.Show(TransactionUtils.LastError.ToString());
             }
         }
 
@@ -130,11 +130,11 @@ namespace ZalteDex.ParamModel
 
                 if (!trans)
                 {
-                    RalneNixMessageBox.Show(TransactionUtils.LastError.ToString());
+                    BeePCMessageBox.Show(TransactionUtils.LastError.ToString());
                 }
                 else
                 {
-                    RalneNixMessageBox.Show("应用成功");
+                    BeePCMessageBox.Show("应用成功");
                 }
             };
 
@@ -157,7 +157,7 @@ namespace ZalteDex.ParamModel
 
                         // Returning here ends the group callback early; nothing has been changed
                         // yet, so no model edit is left half done.
-                        if (RalneNixMessageBox.ShowQuestion($"将当前附属构件的设置应用到该类型下{fis.Count()}个实例，是否继续？") == System.Windows.Forms.DialogResult.No)
+                        if (BeePCMessageBox.ShowQuestion($"将当前附属构件的设置应用到该类型下{fis.Count()}个实例，是否继续？") == System.Windows.Forms.DialogResult.No)
                             return;
 
                         foreach (var fi in fis)
@@ -207,7 +207,7 @@ namespace ZalteDex.ParamModel
         #endregion
     }
     #region Revit实体类
-    public class BeamFamilyEnt : RalneNixFamilyEnt<BeamFamilySymbolEnt>
+    public class BeamFamilyEnt : BeePCFamilyEnt<BeamFamilySymbolEnt>
     {
         public BeamViewModel BeamViewModel { get; private set; }
         public int BeamType { get; private set; }

@@ -1,16 +1,16 @@
 using Autodesk.Revit.DB;
-using RalneNix_BaseModel.Enum;
-using ZalteDex.ParamModel.Base;
-using ZalteDex.ParamModel.Interface;
-using RalneNix_ResourceLibrary.CommonLibrary;
-using RalneNix_ResourceLibrary.RevitLibrary;
+using BeePC_BaseModel.Enum;
+using BeePC_Model.ParamModel.Base;
+using BeePC_Model.ParamModel.Interface;
+using BeePC_ResourceLibrary.CommonLibrary;
+using BeePC_ResourceLibrary.RevitLibrary;
 
-namespace ZalteDex.ParamModel
+namespace BeePC_Model.ParamModel
 {
     /// <summary>
     /// 柱族
     /// </summary>
-    public class ColumnFamilyEnt : RalneNixFamilyEnt<ColumnFamilySymbolEnt>
+    public class ColumnFamilyEnt : BeePCFamilyEnt<ColumnFamilySymbolEnt>
     {
         public string ColumnTypeName
         {

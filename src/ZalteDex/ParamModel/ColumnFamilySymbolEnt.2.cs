@@ -1,16 +1,16 @@
 using Autodesk.Revit.DB;
-using ZalteDex.ParamModel.Base;
-using ZalteDex.ParamModel.Interface;
-using RalneNix_ResourceLibrary.ValueEquating;
+using BeePC_Model.ParamModel.Base;
+using BeePC_Model.ParamModel.Interface;
+using BeePC_ResourceLibrary.ValueEquating;
 using Newtonsoft.Json;
 
-namespace ZalteDex.ParamModel
+namespace BeePC_Model.ParamModel
 {
     /// <summary>
     /// 柱族实体类型
     /// </summary>
-    public partial class ColumnFamilySymbolEnt : RalneNixFamilySymbolEnt_Sleeve_Hoist<ColumnFamilyEnt>,
-        IRalneNixHost_Column
+    public partial class ColumnFamilySymbolEnt : BeePCFamilySymbolEnt_Sleeve_Hoist<ColumnFamilyEnt>,
+        IBeePCHost_Column
     {
         #region 参数
         #region int

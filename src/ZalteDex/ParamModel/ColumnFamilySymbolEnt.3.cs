@@ -2,13 +2,13 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Autodesk.Revit.DB;
-using ZalteDex.ParamModel.Base;
-using RalneNix_ResourceLibrary.RevitLibrary;
-using ZalteDex.ParamModel.Interface;
-using RalneNix_ResourceLibrary.CommonLibrary;
-namespace ZalteDex.ParamModel
+using BeePC_Model.ParamModel.Base;
+using BeePC_ResourceLibrary.RevitLibrary;
+using BeePC_Model.ParamModel.Interface;
+using BeePC_ResourceLibrary.CommonLibrary;
+namespace BeePC_Model.ParamModel
 {
-    public partial class ColumnFamilySymbolEnt : RalneNixFamilySymbolEnt_Sleeve_Hoist<ColumnFamilyEnt>, IRalneNixHost_Column
+    public partial class ColumnFamilySymbolEnt : BeePCFamilySymbolEnt_Sleeve_Hoist<ColumnFamilyEnt>, IBeePCHost_Column
     {
         #region 内部类
         public partial class HoseEnt : BaseElementParamEnt
@@ -146,7 +146,7 @@ namespace ZalteDex.ParamModel
                     endXYZ.DistanceTo(centerXYZ) - distance < 0 ||
                     (angle2 < Math.PI / 2 && !angle2.IsAlmostEqualTo(Math.PI / 2, 0.00328)))
                 {
-                    RalneNixMessageBox.Show("该位置无法生成");
+                    BeePCMessageBox.Show("该位置无法生成");
                     return;
                 }
                 //计算管线方向,管的长度
@@ -186,7 +186,7 @@ namespace ZalteDex.ParamModel
                 {
                     if (startPoint != null && endPoint != null)
                         break;
-                    var startLineItem = startLine.Intersect_RalneNix(line);
+                    var startLineItem = startLine.Intersect_BeePC(line);
                     if (startLineItem != null)
                     {
                         if (startPoint == null)
@@ -215,7 +215,7 @@ namespace ZalteDex.ParamModel
                 {
                     if (startPoint != null && endPoint != null)
                         break;
-                    var endLineItem = endLine.Intersect_RalneNix(line);
+                    var endLineItem = endLine.Intersect_BeePC(line);
                     if (endLineItem != null)
                     {
                         if (startPoint == null)

@@ -1,4 +1,4 @@
-using ZalteDex.ParamModel.Base;
+using BeePC_Model.ParamModel.Base;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -6,14 +6,14 @@ using System.Linq;
 using System.Windows.Controls;
 using System.Windows;
 using System.Windows.Data;
-using ZalteDex.ParamModel.Interface;
-using ZalteDex.Helper.Command;
+using BeePC_Model.ParamModel.Interface;
+using BeePC_Model.Helper.Command;
 using Autodesk.Revit.DB;
-using RalneNix_ResourceLibrary.BeeBase;
+using BeePC_ResourceLibrary.BeeBase;
 
-namespace ZalteDex.ParamModel
+namespace BeePC_Model.ParamModel
 {
-    public partial class ColumnFamilySymbolEnt : RalneNixFamilySymbolEnt_Sleeve_Hoist<ColumnFamilyEnt>,IRalneNixHost_Column
+    public partial class ColumnFamilySymbolEnt : BeePCFamilySymbolEnt_Sleeve_Hoist<ColumnFamilyEnt>,IBeePCHost_Column
     {
         #region 水平灌浆套筒相关
 

@@ -1,22 +1,22 @@
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
 using Autodesk.Revit.UI.Selection;
-using RalneNix_BaseModel.Enum;
-using ZalteDex.ParamModel.Base;
-using ZalteDex.ParamModel.Interface;
-using RalneNix_ResourceLibrary.CommonLibrary;
-using RalneNix_ResourceLibrary.RevitLibrary;
+using BeePC_BaseModel.Enum;
+using BeePC_Model.ParamModel.Base;
+using BeePC_Model.ParamModel.Interface;
+using BeePC_ResourceLibrary.CommonLibrary;
+using BeePC_ResourceLibrary.RevitLibrary;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
 
-namespace ZalteDex.ParamModel
+namespace BeePC_Model.ParamModel
 {
     /// <summary>
     /// 柱
     /// </summary>
-    public class ColumnViewModel : RalneNixDesignedViewModel_Sleeve_Hoist<ColumnFamilySymbolEnt, ColumnFamilyEnt, IRalneNixHost_Column>
+    public class ColumnViewModel : BeePCDesignedViewModel_Sleeve_Hoist<ColumnFamilySymbolEnt, ColumnFamilyEnt, IBeePCHost_Column>
     {
         public override ISelectionFilter SelectionFilter
         {
@@ -44,7 +44,7 @@ namespace ZalteDex.ParamModel
         /// reading the config commit or fail together; any failure is reported from
         /// TransactionUtils.LastError.
         /// </summary>
-        internal ColumnViewModel(UIApplication uiApp, Window window, IUIPaint<IRalneNixHost_Column> uiPaint) : base(uiApp, window, uiPaint) 
+        internal ColumnViewModel(UIApplication uiApp, Window window, IUIPaint<IBeePCHost_Column> uiPaint) : base(uiApp, window, uiPaint) 
         {
             bool res = TransactionUtils.InvokeTransactionGroup(doc, TransactionName, () =>
             {
@@ -53,7 +53,7 @@ namespace ZalteDex.ParamModel
 
                 // Only the first name in FamilyNames is loaded, so FamilyEnts holds exactly one
                 // entry here.
-                Family fc2 = FamilyLoadUtils.LoadFamilyFromLibrary_RalneNixFamily(doc, FamilyNames.First(), true);
+                Family fc2 = FamilyLoadUtils.LoadFamilyFromLibrary_BeePCFamily(doc, FamilyNames.First(), true);
                 FamilyEnts.Add(new ColumnFamilyEnt(doc, fc2, this));
 
                 // Init runs inside its own transaction because it may change the document.
@@ -78,7 +78,7 @@ namespace ZalteDex.ParamModel
 
             if (res == false)
             {
-                RalneNixMessageBox.Show(TransactionUtils.LastError.ToString());
+                BeePCMessageBox.Show(TransactionUtils.LastError.ToString());
             }
         }
 
@@ -127,11 +127,11 @@ namespace ZalteDex.ParamModel
                 });
                 if (res == false)
                 {
-                    RalneNixMessageBox.Show(TransactionUtils.LastError.ToString());
+                    BeePCMessageBox.Show(TransactionUtils.LastError.ToString());
                 }
                 else
                 {
-                    RalneNixMessageBox.Show("应用成功");
+                    BeePCMessageBox.Show("应用成功");
                 }
             };
             RevitExternalEventUtils.Instance.RaiseEvent(action, "未定义");
@@ -153,7 +153,7 @@ namespace ZalteDex.ParamModel
                         // The count forces the lazy query to run once here, and the loop runs it
                         // again. Answering No only leaves the lambda, and the empty group still
                         // goes through the result check.
-                        if(RalneNixMessageBox.ShowQuestion($"将当前附属构件的设置应用到该类型下{ens.Count()}个实例，是否继续？") == System.Windows.Forms.DialogResult.No)
+                        if(BeePCMessageBox.ShowQuestion($"将当前附属构件的设置应用到该类型下{ens.Count()}个实例，是否继续？") == System.Windows.Forms.DialogResult.No)
                         {
                             return;
                         }
@@ -193,7 +193,7 @@ namespace ZalteDex.ParamModel
                 // Unlike the single-instance path, success shows no message.
                 if (res == false)
                 {
-                    RalneNixMessageBox.Show(TransactionUtils.LastError.ToString());
+                    BeePCMessageBox.Show(TransactionUtils.LastError.ToString());
                 }
             };
             RevitExternalEventUtils.Instance.RaiseEvent(action, "未定义");

@@ -1,29 +1,29 @@
 using Autodesk.Revit.DB;
-using RalneNix_BaseModel;
-using ZalteDex.ParamModel.Interface;
-using RalneNix_ResourceLibrary.CommonLibrary;
-using RalneNix_ResourceLibrary.HandleLibrary;
-using RalneNix_ResourceLibrary.ToModel;
+using BeePC_BaseModel;
+using BeePC_Model.ParamModel.Interface;
+using BeePC_ResourceLibrary.CommonLibrary;
+using BeePC_ResourceLibrary.HandleLibrary;
+using BeePC_ResourceLibrary.ToModel;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 
-namespace ZalteDex.ParamModel
+namespace BeePC_Model.ParamModel
 {
     /// <summary>
     /// 构件文件夹 实体定义 门洞
     /// </summary>
-    public partial class ExteriorWallFamilySymbolEnt_Door : ExteriorWallFamilySymbolEnt, IRalneNixHost_ExteriorWall_Door
+    public partial class ExteriorWallFamilySymbolEnt_Door : ExteriorWallFamilySymbolEnt, IBeePCHost_ExteriorWall_Door
     {
         #region 生成Rebar Flag信息
         /// <summary>
         /// Builds the labels for the lintel beam bars and the bars along the door opening. A flag
         /// is added only for a group that has bars, so the result can be empty.
         /// </summary>
-        public IEnumerable<IRalneNixChild_RebarFlag> GetRebarFlags_Right()
+        public IEnumerable<IBeePCChild_RebarFlag> GetRebarFlags_Right()
         {
-            List<RalneNixChildEnt_RebarFlag> flags = new List<RalneNixChildEnt_RebarFlag>(); //当前图层所有Flag          
+            List<BeePCChildEnt_RebarFlag> flags = new List<BeePCChildEnt_RebarFlag>(); //当前图层所有Flag          
             // This starting value is overwritten by the wrapper before it is ever read. It only
             // gives the local a value.
             int tempId = 1960;
@@ -33,28 +33,28 @@ namespace ZalteDex.ParamModel
             var Action = new Action<Action>((action) =>
             {
                 // Saves the counter at this point so the Beam flags and bars keep their id order.
-                tempId = RalneNixChildEnt_Base_HaveID.IDCreator;//记录Beam的Flag和钢筋的id顺序
+                tempId = BeePCChildEnt_Base_HaveID.IDCreator;//记录Beam的Flag和钢筋的id顺序
 
                 action.Invoke();
 
-                RalneNixChildEnt_Base_HaveID.IDCreator = tempId;
+                BeePCChildEnt_Base_HaveID.IDCreator = tempId;
             });
 
             #region 出筋 1Z
             #region 上列筋 1Za Flag
             //1Z-a
-            IEnumerable<IRalneNixChild_Rebar_Beam> rebarH_1Za = GetRebarHs_1Za();
+            IEnumerable<IBeePCChild_Rebar_Beam> rebarH_1Za = GetRebarHs_1Za();
             List<XYZ> xyz1Zarey = new List<XYZ>();
             // This call is not wrapped. It sets the shared counter to 2100 and leaves it wherever
             // bottom row 0 ends, so later ids follow on from there.
             foreach (var item in GetRebars_Bottom0())
             {
-                xyz1Zarey.Add(item.RalneNixLine.XYZ1);
+                xyz1Zarey.Add(item.BeePCLine.XYZ1);
             };
             // Places the 1Za label 50 below the beam's underside, on the plane one wall thickness
             // in front.
             XYZ xyz1ZaleftC = new XYZ(0, -Thickness, this.Cube.ZLength_End - BeamHeight - 50);
-            flags.Add(new RalneNixChildEnt_RebarFlag(
+            flags.Add(new BeePCChildEnt_RebarFlag(
                 this
                 , RebarFlag_DirectionStepModeENUM.VToH
                 , "1Za"
@@ -75,11 +75,11 @@ namespace ZalteDex.ParamModel
             {
                 #region 上列筋 1Zb Flag
                 List<XYZ> xyz1Zbrey = new List<XYZ>();
-                xyz1Zbrey.Add(rebarHs_RightDitch_List.ElementAt(0).RalneNixLine.XYZ1);
-                xyz1Zbrey.Add(rebarHs_RightDitch_List.ElementAt(1).RalneNixLine.XYZ1);
+                xyz1Zbrey.Add(rebarHs_RightDitch_List.ElementAt(0).BeePCLine.XYZ1);
+                xyz1Zbrey.Add(rebarHs_RightDitch_List.ElementAt(1).BeePCLine.XYZ1);
                 // The 1Zb label sits 100 above the first of the two marked bars.
                 XYZ xyz1ZbleftC = new XYZ(0, -Thickness, xyz1Zbrey.First().Z + 100);
-                flags.Add(new RalneNixChildEnt_RebarFlag(
+                flags.Add(new BeePCChildEnt_RebarFlag(
                           this
                           , RebarFlag_DirectionStepModeENUM.VToH
                           , "1Zb"
@@ -99,7 +99,7 @@ namespace ZalteDex.ParamModel
             if (RebarV_3a_Edge_IsVisible_Left == 1 || RebarV_3a_Edge_IsVisible_Right == 1)
             {
                 #region 开洞两侧竖筋 3a Flag
-                IEnumerable<IRalneNixChild_RebarH_Wall> rebarH_4a = null; //4a
+                IEnumerable<IBeePCChild_RebarH_Wall> rebarH_4a = null; //4a
                 Action(() =>
                 {
                     rebarH_4a = GetRebarHs_3fs();
@@ -113,12 +113,12 @@ namespace ZalteDex.ParamModel
                     // the right edge. Both step back three 3c spacings. Example with the left
                     // edge: 200 + 300 + 900 − 3×150 = 950.
                     var xTemp = (Hole_Location_Right.IsAlmostEqualTo(0) == true) ? Width_Left + Hole_X1 + Hole_Width_Left - RebarV_3c_Space_Right * 3 : Width_Wall - Width_Right - Hole_X2 - RebarV_3c_Space_Right * 3;
-                    xyzarey.Add(new XYZ(xTemp, rebarH_4a.First().RalneNixLine.XYZ1.Y, rebarH_4a.First().RalneNixLine.XYZ1.Z));
-                    xyzarey.Add(new XYZ(xTemp, rebarH_4a.ElementAt(1).RalneNixLine.XYZ1.Y, rebarH_4a.ElementAt(1).RalneNixLine.XYZ1.Z));
+                    xyzarey.Add(new XYZ(xTemp, rebarH_4a.First().BeePCLine.XYZ1.Y, rebarH_4a.First().BeePCLine.XYZ1.Z));
+                    xyzarey.Add(new XYZ(xTemp, rebarH_4a.ElementAt(1).BeePCLine.XYZ1.Y, rebarH_4a.ElementAt(1).BeePCLine.XYZ1.Z));
                     // The label is placed 100 below the opening height, two wall thicknesses in
                     // front of the wall.
                     XYZ xyz4aleftC = new XYZ(xyzarey.First().X, -Thickness * 2, Cube.ZLength_Start + Hole_Location_Right - 100);
-                    flags.Add(new RalneNixChildEnt_RebarFlag(
+                    flags.Add(new BeePCChildEnt_RebarFlag(
                               this
                               , RebarFlag_DirectionStepModeENUM.VToH
                               , "4a"
@@ -131,7 +131,7 @@ namespace ZalteDex.ParamModel
                 #endregion
 
                 #region 开洞两侧竖筋 4b
-                IEnumerable<IRalneNixChild_Rebar> rebarV_4b = null; //4b
+                IEnumerable<IBeePCChild_Rebar> rebarV_4b = null; //4b
                 Action(() =>
                 {
                     rebarV_4b = GetRebarVs_3cs();
@@ -143,11 +143,11 @@ namespace ZalteDex.ParamModel
                     var p_Left_Right = (Hole_Location_Right.IsAlmostEqualTo(0) == true) ? this.GetRebarVs_3c_Left(0) : this.GetRebarVs_3c_Right(0);
                     // Marks the last two bars of that side at a fixed height 200 below the opening
                     // height. The side therefore needs at least two bars.
-                    xyzarey.Add(new XYZ(0, p_Left_Right.ElementAt(p_Left_Right.Count() - 1).RalneNixLine.XYZ1.Y, Cube.ZLength_Start + Hole_Location_Right - 200));
-                    xyzarey.Add(new XYZ(0, p_Left_Right.ElementAt(p_Left_Right.Count() - 2).RalneNixLine.XYZ1.Y, Cube.ZLength_Start + Hole_Location_Right - 200));
+                    xyzarey.Add(new XYZ(0, p_Left_Right.ElementAt(p_Left_Right.Count() - 1).BeePCLine.XYZ1.Y, Cube.ZLength_Start + Hole_Location_Right - 200));
+                    xyzarey.Add(new XYZ(0, p_Left_Right.ElementAt(p_Left_Right.Count() - 2).BeePCLine.XYZ1.Y, Cube.ZLength_Start + Hole_Location_Right - 200));
                     // Shifted left by half a 3c spacing so the text starts just left of the marks.
                     XYZ xyz4bleftC = new XYZ(xyzarey.First().X - RebarV_3c_Space_Right / 2, -Thickness * 2, Cube.ZLength_Start + Hole_Location_Right - 200); //左对齐
-                    flags.Add(new RalneNixChildEnt_RebarFlag(
+                    flags.Add(new BeePCChildEnt_RebarFlag(
                               this
                               , RebarFlag_DirectionStepModeENUM.VToH
                               , "4b"
@@ -167,7 +167,7 @@ namespace ZalteDex.ParamModel
                     && ((Hole_Location_Left.IsAlmostEqualTo(Hole_Location_Right) == true && !Hole_Location_Left.IsAlmostEqualTo(0)) || Hole_Width_Left.IsAlmostEqualTo(0))
                     )
                 {
-                    IEnumerable<IRalneNixChild_RebarH_Wall> rebarH_4c = null;
+                    IEnumerable<IBeePCChild_RebarH_Wall> rebarH_4c = null;
                     Action(() =>
                     {
                         rebarH_4c = GetRebarHs_3es();
@@ -178,12 +178,12 @@ namespace ZalteDex.ParamModel
                         // above.
                         var p_Left_Right = (Hole_Location_Right.IsAlmostEqualTo(0) == true) ? this.GetRebarHs_3e_Left() : this.GetRebarHs_3e_Right();
                         List<XYZ> xyzarey = new List<XYZ>();
-                        xyzarey.Add(new XYZ(0, p_Left_Right.First().RalneNixLine.XYZ1.Y, p_Left_Right.First().RalneNixLine.XYZ1.Z));
+                        xyzarey.Add(new XYZ(0, p_Left_Right.First().BeePCLine.XYZ1.Y, p_Left_Right.First().BeePCLine.XYZ1.Z));
                         // Both marks take the first bar's height, so they line up on one level.
-                        xyzarey.Add(new XYZ(0, p_Left_Right.ElementAt(1).RalneNixLine.XYZ1.Y, p_Left_Right.First().RalneNixLine.XYZ1.Z));
+                        xyzarey.Add(new XYZ(0, p_Left_Right.ElementAt(1).BeePCLine.XYZ1.Y, p_Left_Right.First().BeePCLine.XYZ1.Z));
                         // The label sits 100 above the first 3e bar.
-                        XYZ xyz4cleftC = new XYZ(xyzarey.First().X, -Thickness * 2, p_Left_Right.First().RalneNixLine.XYZ1.Z + 100);
-                        flags.Add(new RalneNixChildEnt_RebarFlag(
+                        XYZ xyz4cleftC = new XYZ(xyzarey.First().X, -Thickness * 2, p_Left_Right.First().BeePCLine.XYZ1.Z + 100);
+                        flags.Add(new BeePCChildEnt_RebarFlag(
                                   this
                                   , RebarFlag_DirectionStepModeENUM.VToH
                                   , "4c"
@@ -200,7 +200,7 @@ namespace ZalteDex.ParamModel
             else
             {
                 #region 开洞两侧沿边竖筋 3a 
-                IEnumerable<IRalneNixChild_RebarH_Wall> rebarH_4a = null;
+                IEnumerable<IBeePCChild_RebarH_Wall> rebarH_4a = null;
                 Action(() =>
                 {
                     rebarH_4a = GetRebarHs_3fs();
@@ -210,10 +210,10 @@ namespace ZalteDex.ParamModel
                     List<XYZ> xyzarey = new List<XYZ>();
                     // Uses the same edge selection and three-spacing step as the 4a position.
                     var xTemp = (Hole_Location_Right.IsAlmostEqualTo(0) == true) ? Width_Left + Hole_X1 + Hole_Width_Left - RebarV_3c_Space_Right * 3 : Width_Wall - Width_Right - Hole_X2 - RebarV_3c_Space_Right * 3;
-                    xyzarey.Add(new XYZ(xTemp, rebarH_4a.First().RalneNixLine.XYZ1.Y, rebarH_4a.First().RalneNixLine.XYZ1.Z));
-                    xyzarey.Add(new XYZ(xTemp, rebarH_4a.ElementAt(1).RalneNixLine.XYZ1.Y, rebarH_4a.ElementAt(1).RalneNixLine.XYZ1.Z));
+                    xyzarey.Add(new XYZ(xTemp, rebarH_4a.First().BeePCLine.XYZ1.Y, rebarH_4a.First().BeePCLine.XYZ1.Z));
+                    xyzarey.Add(new XYZ(xTemp, rebarH_4a.ElementAt(1).BeePCLine.XYZ1.Y, rebarH_4a.ElementAt(1).BeePCLine.XYZ1.Z));
                     XYZ xyz3aleftC = new XYZ(xyzarey.First().X, -Thickness * 2, Cube.ZLength_Start + Hole_Location_Right - 100);
-                    flags.Add(new RalneNixChildEnt_RebarFlag(
+                    flags.Add(new BeePCChildEnt_RebarFlag(
                               this
                               , RebarFlag_DirectionStepModeENUM.VToH
                               , "3a"
@@ -226,7 +226,7 @@ namespace ZalteDex.ParamModel
                 #endregion
 
                 #region 开洞两侧沿边竖筋 3b
-                IEnumerable<IRalneNixChild_Rebar> rebarV_4b = null;
+                IEnumerable<IBeePCChild_Rebar> rebarV_4b = null;
                 Action(() =>
                 {
                     rebarV_4b = GetRebarVs_3cs();
@@ -238,11 +238,11 @@ namespace ZalteDex.ParamModel
                     // Uses the last two 3c bars of the chosen side, so that side needs at least
                     // two bars.
                     var p_Left_Right = (Hole_Location_Right.IsAlmostEqualTo(0) == true) ? this.GetRebarVs_3c_Left(0) : this.GetRebarVs_3c_Right(0);
-                    xyzarey.Add(new XYZ(0, p_Left_Right.ElementAt(p_Left_Right.Count() - 1).RalneNixLine.XYZ1.Y, Cube.ZLength_Start + Hole_Location_Right - 200));
-                    xyzarey.Add(new XYZ(0, p_Left_Right.ElementAt(p_Left_Right.Count() - 2).RalneNixLine.XYZ1.Y, Cube.ZLength_Start + Hole_Location_Right - 200));
+                    xyzarey.Add(new XYZ(0, p_Left_Right.ElementAt(p_Left_Right.Count() - 1).BeePCLine.XYZ1.Y, Cube.ZLength_Start + Hole_Location_Right - 200));
+                    xyzarey.Add(new XYZ(0, p_Left_Right.ElementAt(p_Left_Right.Count() - 2).BeePCLine.XYZ1.Y, Cube.ZLength_Start + Hole_Location_Right - 200));
 
                     XYZ xyz3bleftC = new XYZ(xyzarey.First().X - RebarV_3c_Space_Right / 2, -Thickness * 2, Cube.ZLength_Start + Hole_Location_Right - 200); //左对齐
-                    flags.Add(new RalneNixChildEnt_RebarFlag(
+                    flags.Add(new BeePCChildEnt_RebarFlag(
                               this
                               , RebarFlag_DirectionStepModeENUM.VToH
                               , "3b"
@@ -264,7 +264,7 @@ namespace ZalteDex.ParamModel
                     if ((Hole_Location_Left.IsAlmostEqualTo(Hole_Location_Right) == true && !Hole_Location_Left.IsAlmostEqualTo(0))
                     || Hole_Width_Left.IsAlmostEqualTo(0))
                     {
-                        IEnumerable<IRalneNixChild_RebarH_Wall> rebarH_4c = null;
+                        IEnumerable<IBeePCChild_RebarH_Wall> rebarH_4c = null;
                         Action(() =>
                         {
                             rebarH_4c = GetRebarHs_3es();
@@ -273,12 +273,12 @@ namespace ZalteDex.ParamModel
                         {
                             var p_Left_Right = (Hole_Location_Right.IsAlmostEqualTo(0) == true) ? this.GetRebarHs_3e_Left() : this.GetRebarHs_3e_Right();
                             List<XYZ> xyzarey = new List<XYZ>();
-                            xyzarey.Add(new XYZ(0, p_Left_Right.First().RalneNixLine.XYZ1.Y, p_Left_Right.First().RalneNixLine.XYZ1.Z));
+                            xyzarey.Add(new XYZ(0, p_Left_Right.First().BeePCLine.XYZ1.Y, p_Left_Right.First().BeePCLine.XYZ1.Z));
                             // The second mark reuses the first bar's height so both sit on one
                             // level.
-                            xyzarey.Add(new XYZ(0, p_Left_Right.ElementAt(1).RalneNixLine.XYZ1.Y, p_Left_Right.First().RalneNixLine.XYZ1.Z));
-                            XYZ xyz3cleftC = new XYZ(xyzarey.First().X, -Thickness * 2, p_Left_Right.First().RalneNixLine.XYZ1.Z + 100);
-                            flags.Add(new RalneNixChildEnt_RebarFlag(
+                            xyzarey.Add(new XYZ(0, p_Left_Right.ElementAt(1).BeePCLine.XYZ1.Y, p_Left_Right.First().BeePCLine.XYZ1.Z));
+                            XYZ xyz3cleftC = new XYZ(xyzarey.First().X, -Thickness * 2, p_Left_Right.First().BeePCLine.XYZ1.Z + 100);
+                            flags.Add(new BeePCChildEnt_RebarFlag(
                                       this
                                       , RebarFlag_DirectionStepModeENUM.VToH
                                       , "3c"
@@ -303,7 +303,7 @@ namespace ZalteDex.ParamModel
         /// Builds the two labels for the outer-leaf mesh: "2" for the horizontal bars and "1" for
         /// the vertical bars.
         /// </summary>
-        public IEnumerable<IRalneNixChild_RebarFlag> GetRebarFlags_FromFront_Outerleaf()
+        public IEnumerable<IBeePCChild_RebarFlag> GetRebarFlags_FromFront_Outerleaf()
         {
             // This value is overwritten by the wrapper before use.
             int tempId = 1980;
@@ -311,17 +311,17 @@ namespace ZalteDex.ParamModel
             {
                 // Restoring the counter after each getter keeps the ids of the wrapper's callers
                 // in sequence.
-                tempId = RalneNixChildEnt_Base_HaveID.IDCreator;//记录ExteriorWall_Right Flag和钢筋的id顺序
+                tempId = BeePCChildEnt_Base_HaveID.IDCreator;//记录ExteriorWall_Right Flag和钢筋的id顺序
 
                 action.Invoke();
 
-                RalneNixChildEnt_Base_HaveID.IDCreator = tempId;
+                BeePCChildEnt_Base_HaveID.IDCreator = tempId;
             });
-            List<RalneNixChildEnt_RebarFlag> flags = new List<RalneNixChildEnt_RebarFlag>();
+            List<BeePCChildEnt_RebarFlag> flags = new List<BeePCChildEnt_RebarFlag>();
             #region 横筋Flag
             {
                 //横筋Flag
-                IEnumerable<IRalneNixChild_Rebar> rebarh = null;
+                IEnumerable<IBeePCChild_Rebar> rebarh = null;
                 Action(() =>
                 {
                     rebarh = GetOuterleafRebar_Hs();
@@ -330,18 +330,18 @@ namespace ZalteDex.ParamModel
                 if (rebarh.Count() > 0)
                 {
                     //计算钢筋Flag
-                    List<IRalneNixChild_Rebar> p_TOP_list = this.GetOuterleafRebar_H_Top();
+                    List<IBeePCChild_Rebar> p_TOP_list = this.GetOuterleafRebar_H_Top();
                     //计算
                     List<XYZ> xyz_left = new List<XYZ>();
                     // Marks the midpoint of the second top bar, so the top list needs at least two
                     // bars.
-                    RalneNixLine line = p_TOP_list.ElementAt(1).RalneNixLine;
+                    BeePCLine line = p_TOP_list.ElementAt(1).BeePCLine;
                     xyz_left.Add(new XYZ((line.XYZ1.X + line.XYZ2.X) / 2, line.XYZ1.Y, line.XYZ1.Z));
 
                     // The label is placed 100 right of that midpoint and 100 above the top of the
                     // leaf, including its upward overhang.
                     var xyz_left_new = new XYZ((line.XYZ1.X + line.XYZ2.X) / 2 + 100, 0, Cube.ZLength_End + Outerleaf_OutUp + 100);
-                    flags.Add(new RalneNixChildEnt_RebarFlag(
+                    flags.Add(new BeePCChildEnt_RebarFlag(
                                 this
                               , RebarFlag_DirectionStepModeENUM.VToH
                               , "2"
@@ -355,7 +355,7 @@ namespace ZalteDex.ParamModel
             #endregion
             #region 竖筋Flag
             {
-                IEnumerable<IRalneNixChild_Rebar> rebarv = null;
+                IEnumerable<IBeePCChild_Rebar> rebarv = null;
                 Action(() =>
                 {
                     rebarv = GetOuterleafRebar_Vs();
@@ -364,18 +364,18 @@ namespace ZalteDex.ParamModel
                 if (rebarv.Count() > 0)
                 {
                     //计算钢筋Flag
-                    List<IRalneNixChild_Rebar> p_Right_list = this.GetOuterleafRebar_V_Right();
+                    List<IBeePCChild_Rebar> p_Right_list = this.GetOuterleafRebar_V_Right();
                     //计算
                     List<XYZ> xyz_left = new List<XYZ>();
                     // Marks the midpoint of the second-to-last right bar, so the right list needs
                     // at least two bars.
-                    RalneNixLine lineLast = p_Right_list.ElementAt(p_Right_list.Count() - 2).RalneNixLine;
+                    BeePCLine lineLast = p_Right_list.ElementAt(p_Right_list.Count() - 2).BeePCLine;
                     xyz_left.Add(new XYZ(lineLast.XYZ1.X, lineLast.XYZ1.Y, (lineLast.XYZ1.Z + lineLast.XYZ2.Z) / 2));
 
                     // The label is placed 100 beyond the right end of the leaf, including its
                     // overhang, and 100 above the marked midpoint.
                     var xyz_left_new = new XYZ(Cube.XLength_End + Outerleaf_OutRight + 100, lineLast.XYZ1.Y, (lineLast.XYZ1.Z + lineLast.XYZ2.Z) / 2 + 100);
-                    flags.Add(new RalneNixChildEnt_RebarFlag(
+                    flags.Add(new BeePCChildEnt_RebarFlag(
                                   this
                                   , RebarFlag_DirectionStepModeENUM.HToV
                                   , "1"
@@ -399,9 +399,9 @@ namespace ZalteDex.ParamModel
         /// Collects the bottom rows in order 0, 1, 2. Each row resets the id counter to its own
         /// base, so the ids of one row do not depend on how many bars the earlier rows had.
         /// </summary>
-        public IEnumerable<IRalneNixChild_Rebar_Beam> GetRebars_Bottoms()
+        public IEnumerable<IBeePCChild_Rebar_Beam> GetRebars_Bottoms()
         {
-            var list = new List<IRalneNixChild_Rebar_Beam>();
+            var list = new List<IBeePCChild_Rebar_Beam>();
 
             list.AddRange(this.GetRebars_Bottom0());
             list.AddRange(this.GetRebars_Bottom1());
@@ -409,39 +409,39 @@ namespace ZalteDex.ParamModel
 
             return list;
         }
-        public IEnumerable<IRalneNixChild_Rebar_Beam> GetRebars_Bottom0()
+        public IEnumerable<IBeePCChild_Rebar_Beam> GetRebars_Bottom0()
         {
             // Row 0 ids start at 2100. Rows 1 and 2 start at 2200 and 2300, so each row has room
             // for 100 ids before reaching the next row's range.
-            RalneNixChildEnt_Base_HaveID.IDCreator = 2100;
+            BeePCChildEnt_Base_HaveID.IDCreator = 2100;
             // When the row count is zero, an empty list is returned. The counter is still set to
             // 2100.
             if (this.Rebar_Bottom_RowCount >= 1)
             {
                 return GetRebars_Bottom(this.Rebar_Bottom_Rows[0], this.Rebar_Bottom_Distance_Row0ToBottom);
             }
-            return new List<IRalneNixChild_Rebar_Beam>();
+            return new List<IBeePCChild_Rebar_Beam>();
         }
-        public IEnumerable<IRalneNixChild_Rebar_Beam> GetRebars_Bottom1()
+        public IEnumerable<IBeePCChild_Rebar_Beam> GetRebars_Bottom1()
         {
-            RalneNixChildEnt_Base_HaveID.IDCreator = 2200;
+            BeePCChildEnt_Base_HaveID.IDCreator = 2200;
             if (this.Rebar_Bottom_RowCount >= 2)
             {
                 // Row 1 height is the row 0 offset plus the gap between rows 1 and 0.
                 return GetRebars_Bottom(this.Rebar_Bottom_Rows[1], this.Rebar_Bottom_Distance_Row0ToBottom + this.Rebar_Bottom_RowDistance1To0);
             }
-            return new List<IRalneNixChild_Rebar_Beam>();
+            return new List<IBeePCChild_Rebar_Beam>();
         }
-        public IEnumerable<IRalneNixChild_Rebar_Beam> GetRebars_Bottom2()
+        public IEnumerable<IBeePCChild_Rebar_Beam> GetRebars_Bottom2()
         {
-            RalneNixChildEnt_Base_HaveID.IDCreator = 2300;
+            BeePCChildEnt_Base_HaveID.IDCreator = 2300;
             if (this.Rebar_Bottom_RowCount >= 3)
             {
                 // The row offsets add up from the bottom. Example: 40 + 25 + 25 = 90 above the
                 // beam bottom.
                 return GetRebars_Bottom(this.Rebar_Bottom_Rows[2], this.Rebar_Bottom_Distance_Row0ToBottom + this.Rebar_Bottom_RowDistance1To0 + this.Rebar_Bottom_RowDistance2To1);
             }
-            return new List<IRalneNixChild_Rebar_Beam>();
+            return new List<IBeePCChild_Rebar_Beam>();
         }
         #endregion 
         #endregion

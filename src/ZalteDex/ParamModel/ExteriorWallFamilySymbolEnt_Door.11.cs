@@ -1,18 +1,18 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using ZalteDex.ParamModel.Interface;
+using BeePC_Model.ParamModel.Interface;
 using Autodesk.Revit.DB;
-using RalneNix_ResourceLibrary.CommonLibrary;
-namespace ZalteDex.ParamModel
+using BeePC_ResourceLibrary.CommonLibrary;
+namespace BeePC_Model.ParamModel
 {
-    public partial class ExteriorWallFamilySymbolEnt_Door : ExteriorWallFamilySymbolEnt, IRalneNixHost_ExteriorWall_Door, IRalneNixHost_Wall, IRalneNixHost, IBeam_Host
+    public partial class ExteriorWallFamilySymbolEnt_Door : ExteriorWallFamilySymbolEnt, IBeePCHost_ExteriorWall_Door, IBeePCHost_Wall, IBeePCHost, IBeam_Host
     {
         /// <summary>
         /// 获取说明的集合
         /// </summary>
         /// <returns></returns>
-        public IEnumerable<ZalteDex.ParamModel.Interface.IRalneNixChild_RebarFlag> GetRebarFlags_Front()
+        public IEnumerable<BeePC_Model.ParamModel.Interface.IBeePCChild_RebarFlag> GetRebarFlags_Front()
         {
             // The starting value is never read, because each report call overwrites tempId before
             // using it.
@@ -22,9 +22,9 @@ namespace ZalteDex.ParamModel
             // block, so if the action throws, the counter keeps whatever value the action set.
             Action<Action> report = (action) =>
                 {
-                    tempId = RalneNixChildEnt_Base_HaveID.IDCreator;
+                    tempId = BeePCChildEnt_Base_HaveID.IDCreator;
                     action();
-                    RalneNixChildEnt_Base_HaveID.IDCreator = tempId;
+                    BeePCChildEnt_Base_HaveID.IDCreator = tempId;
                 };
             // These lists are shared by reference among all flags of the same kind, so every such
             // flag holds the same list instance.
@@ -36,7 +36,7 @@ namespace ZalteDex.ParamModel
             var line_Left_X = -HoopingH_b2_Left / 2 * 3;//左侧引出线X基准
             // Mirror of the left: Width_Wall 6000 and b2 = 200 give 6300.
             var line_Right_X = Width_Wall + HoopingH_b2_Right / 2 * 3;//右侧引出线X基准
-            var list = new List<RalneNixChildEnt_RebarFlag>();
+            var list = new List<BeePCChildEnt_RebarFlag>();
             #region 门
             // The 3-series labels replace the 2-series ones on the left whenever either edge flag
             // is 1.
@@ -44,7 +44,7 @@ namespace ZalteDex.ParamModel
             {
                 #region 引出位置 墙角上下两边
                 #region 3fL
-                IEnumerable<IRalneNixChild_Hooping_Wall> hoopings_3f = null;
+                IEnumerable<IBeePCChild_Hooping_Wall> hoopings_3f = null;
                 report(() =>
                 {
                     hoopings_3f = GetHoopingHs_2GcL_Left();
@@ -62,7 +62,7 @@ namespace ZalteDex.ParamModel
                     // The leader sits one and a half of the 2Gb-to-2Gc distance above the first
                     // hoop. For example, a distance of 100 gives +150.
                     var line_Left = new XYZ(line_Left_X, 0, hoopings_3f.First().Min.Z + HoopingH_2GbL_Distance_To2GcL_Left / 2 * 3);//引出线
-                    list.Add(new RalneNixChildEnt_RebarFlag(this, RebarFlag_DirectionStepModeENUM.VToH,
+                    list.Add(new BeePCChildEnt_RebarFlag(this, RebarFlag_DirectionStepModeENUM.VToH,
                           "3fL", line_Left, list_Point,
                           "Level_Hooping", "Diameter_Hooping", "HookLength_Hooping", "HookLength_Hooping_Locked", "IsLock_HookLength_Hooping")
                     {
@@ -73,7 +73,7 @@ namespace ZalteDex.ParamModel
                 #endregion
                 #region 3dL
                 {
-                    List<IRalneNixChild_Hooping_Wall> hoopings_3d = null;
+                    List<IBeePCChild_Hooping_Wall> hoopings_3d = null;
                     report(() =>
                     {
                         // 2GdL bars join this group only when HoopingH_2GdL_IsOut_Left is 1. The
@@ -95,7 +95,7 @@ namespace ZalteDex.ParamModel
                         // Reads the fourth bar, so this group must hold at least four bars once
                         // the 2GdL bars are appended. With fewer, the index throws.
                         var line_Left = new XYZ(line_Left_X, 0, hoopings_3d[3].Min.Z + HoopingH_2GbL_Space_Left / 2);//引出线
-                        list.Add(new RalneNixChildEnt_RebarFlag(this, RebarFlag_DirectionStepModeENUM.VToH,
+                        list.Add(new BeePCChildEnt_RebarFlag(this, RebarFlag_DirectionStepModeENUM.VToH,
                               "3dL", line_Left, list_Point,
                               "Level_Hooping", "Diameter_Hooping", "HookLength_Hooping", "HookLength_Hooping_Locked", "IsLock_HookLength_Hooping")
                         {
@@ -107,7 +107,7 @@ namespace ZalteDex.ParamModel
                 #endregion 3dL
                 #region 3eL
                 {
-                    List<IRalneNixChild_Hooping_Wall> hoopings_3e = null;
+                    List<IBeePCChild_Hooping_Wall> hoopings_3e = null;
                     report(() =>
                     {
                         hoopings_3e = GetHoopingHs_2GdL_Bottom().ToList();
@@ -127,7 +127,7 @@ namespace ZalteDex.ParamModel
                         // Reads the second bar, so the bottom bars plus any appended 2GdL bars
                         // must number at least two.
                         var line_Left = new XYZ(line_Left_X, 0, hoopings_3e[1].Min.Z + HoopingH_2GbL_Space_Left / 4);//引出线
-                        list.Add(new RalneNixChildEnt_RebarFlag(this, RebarFlag_DirectionStepModeENUM.VToH,
+                        list.Add(new BeePCChildEnt_RebarFlag(this, RebarFlag_DirectionStepModeENUM.VToH,
                               "3eL", line_Left, list_Point,
                               "Level_Hooping", "Diameter_Hooping", "HookLength_Hooping", "HookLength_Hooping_Locked", "IsLock_HookLength_Hooping")
                         {
@@ -139,7 +139,7 @@ namespace ZalteDex.ParamModel
                 #endregion 3eL
                 #region 2GaL
                 {
-                    IEnumerable<IRalneNixChild_Hooping_Wall> hoopings_2GaL = null;
+                    IEnumerable<IBeePCChild_Hooping_Wall> hoopings_2GaL = null;
                     report(() =>
                     {
                         hoopings_2GaL = GetHoopingHs_2GaL_Left();
@@ -153,7 +153,7 @@ namespace ZalteDex.ParamModel
                         }
                         // The leader is fixed 50 right of Width_Left, at mid-height of the wall.
                         var line_Left = new XYZ(Width_Left + 50, 0, Cube.ZLength_Start + Height_Wall / 2);//引出线
-                        list.Add(new RalneNixChildEnt_RebarFlag(this, RebarFlag_DirectionStepModeENUM.VToH,
+                        list.Add(new BeePCChildEnt_RebarFlag(this, RebarFlag_DirectionStepModeENUM.VToH,
                               "2GaL", line_Left, list_Point,
                               "Level_Hooping", "Diameter_Hooping", "HookLength_Hooping", "HookLength_Hooping_Locked", "IsLock_HookLength_Hooping")
                         {
@@ -165,7 +165,7 @@ namespace ZalteDex.ParamModel
                 #endregion 2GaL
                 #region 3LcL
                 {
-                    List<IRalneNixChild_Lacing> lacings_3Lc = null;
+                    List<IBeePCChild_Lacing> lacings_3Lc = null;
                     report(() =>
                     {
                         lacings_3Lc = GetLacings_3Lc().ToList();
@@ -182,7 +182,7 @@ namespace ZalteDex.ParamModel
                             list_Point.Add(item.XYZ1 + new XYZ(item.EndLength * 2 / 3, 0, -item.EndLength * 2 / 3));
                         }
                         var line_Left = new XYZ(line_Left_X, 0, Cube.ZLength_Start + Pedestal_Thickness);//引出线
-                        list.Add(new RalneNixChildEnt_RebarFlag(this, RebarFlag_DirectionStepModeENUM.VToH,
+                        list.Add(new BeePCChildEnt_RebarFlag(this, RebarFlag_DirectionStepModeENUM.VToH,
                               "3LcL", line_Left, list_Point,
                               "Level_Lacing", "Diameter_Lacing", "HookLength_Lacing", "HookLength_Lacing_Locked", "IsLock_HookLength_Lacing")
                         {
@@ -194,7 +194,7 @@ namespace ZalteDex.ParamModel
                 #endregion 3LcL
                 #region 3LbL
                 {
-                    List<IRalneNixChild_Lacing> lacings_3Lb = null;
+                    List<IBeePCChild_Lacing> lacings_3Lb = null;
                     report(() =>
                     {
                         lacings_3Lb = GetLacings_2LbL().ToList();
@@ -208,7 +208,7 @@ namespace ZalteDex.ParamModel
                         }
                         // Reads the second lacing, so GetLacings_2LbL must return at least two.
                         var line_Left = new XYZ(line_Left_X, 0, lacings_3Lb[1].XYZ1.Z + HoopingH_2GbL_Space_Left / 4);//引出线
-                        list.Add(new RalneNixChildEnt_RebarFlag(this, RebarFlag_DirectionStepModeENUM.VToH,
+                        list.Add(new BeePCChildEnt_RebarFlag(this, RebarFlag_DirectionStepModeENUM.VToH,
                               "3LbL", line_Left, list_Point,
                               "Level_Lacing", "Diameter_Lacing", "HookLength_Lacing", "HookLength_Lacing_Locked", "IsLock_HookLength_Lacing")
                         {
@@ -221,7 +221,7 @@ namespace ZalteDex.ParamModel
                 #endregion 3LbL
                 #region 3LaL
                 {
-                    List<IRalneNixChild_Lacing> lacings_3La = null;
+                    List<IBeePCChild_Lacing> lacings_3La = null;
                     report(() =>
                     {
                         lacings_3La = GetLacings_3La().ToList();
@@ -236,7 +236,7 @@ namespace ZalteDex.ParamModel
                         // The leader stands 150 to the right of the first lacing, one full
                         // EndLength below the pointed lacing's start.
                         var line_Left = new XYZ(lacings_3La[0].XYZ1.X + 150, 0, l.XYZ1.Z - l.EndLength);//引出线
-                        list.Add(new RalneNixChildEnt_RebarFlag(this, RebarFlag_DirectionStepModeENUM.VToH,
+                        list.Add(new BeePCChildEnt_RebarFlag(this, RebarFlag_DirectionStepModeENUM.VToH,
                               "3LaL", line_Left, list_Point,
                               "Level_Lacing", "Diameter_Lacing", "HookLength_Lacing", "HookLength_Lacing_Locked", "IsLock_HookLength_Lacing")
                         {
@@ -253,7 +253,7 @@ namespace ZalteDex.ParamModel
                 #region 引出位置 墙角上下两边
                 #region 2GcL
                 {
-                    IEnumerable<IRalneNixChild_Hooping_Wall> hoopings_2GcL = null;
+                    IEnumerable<IBeePCChild_Hooping_Wall> hoopings_2GcL = null;
                     report(() =>
                     {
                         hoopings_2GcL = GetHoopingHs_2GcL_Left();
@@ -266,7 +266,7 @@ namespace ZalteDex.ParamModel
                             list_Point.Add(item.Min + new XYZ(HoopingH_b2_Left / 2, 0, 0));
                         }
                         var line_Left = new XYZ(line_Left_X, 0, hoopings_2GcL.First().Min.Z + HoopingH_2GbL_Distance_To2GcL_Left / 2 * 3);//引出线
-                        list.Add(new RalneNixChildEnt_RebarFlag(this, RebarFlag_DirectionStepModeENUM.VToH,
+                        list.Add(new BeePCChildEnt_RebarFlag(this, RebarFlag_DirectionStepModeENUM.VToH,
                               "2GcL", line_Left, list_Point,
                               "Level_Hooping", "Diameter_Hooping", "HookLength_Hooping", "HookLength_Hooping_Locked", "IsLock_HookLength_Hooping")
                         {
@@ -281,7 +281,7 @@ namespace ZalteDex.ParamModel
                 // so this separate label is skipped.
                 if (HoopingH_2GdL_IsOut_Left == 0)
                 {
-                    List<IRalneNixChild_Hooping_Wall> hoopings_2GdL = null;
+                    List<IBeePCChild_Hooping_Wall> hoopings_2GdL = null;
                     report(() =>
                     {
                         hoopings_2GdL = GetHoopingHs_2GdL_Left().ToList();
@@ -295,7 +295,7 @@ namespace ZalteDex.ParamModel
                             list_Point.Add(item.Min + new XYZ(Math.Abs(item.Max.X - item.Min.X) / 4, 0, 0));
                         }
                         var line_Left = new XYZ(line_Left_X, 0, hoopings_2GdL[0].Min.Z + HoopingH_2GbL_Space_Left / 4);//引出线
-                        list.Add(new RalneNixChildEnt_RebarFlag(this, RebarFlag_DirectionStepModeENUM.VToH,
+                        list.Add(new BeePCChildEnt_RebarFlag(this, RebarFlag_DirectionStepModeENUM.VToH,
                               "2GdL", line_Left, list_Point,
                               "Level_Hooping", "Diameter_Hooping", "HookLength_Hooping", "HookLength_Hooping_Locked", "IsLock_HookLength_Hooping")
                         {
@@ -309,7 +309,7 @@ namespace ZalteDex.ParamModel
                 {
                     // The bottom bars get their own flag with the same text "2GdL", so two flags
                     // with that text can appear together.
-                    List<IRalneNixChild_Hooping_Wall> hoopings_2GdL = null;
+                    List<IBeePCChild_Hooping_Wall> hoopings_2GdL = null;
                     report(() =>
                     {
                         hoopings_2GdL = GetHoopingHs_2GdL_Bottom().ToList();
@@ -322,7 +322,7 @@ namespace ZalteDex.ParamModel
                             list_Point.Add(item.Min + new XYZ(Math.Abs(item.Max.X - item.Min.X) / 4, 0, 0));
                         }
                         var line_Left = new XYZ(line_Left_X, 0, hoopings_2GdL[0].Min.Z + HoopingH_2GbL_Space_Left / 4);//引出线
-                        list.Add(new RalneNixChildEnt_RebarFlag(this, RebarFlag_DirectionStepModeENUM.VToH,
+                        list.Add(new BeePCChildEnt_RebarFlag(this, RebarFlag_DirectionStepModeENUM.VToH,
                               "2GdL", line_Left, list_Point,
                               "Level_Hooping", "Diameter_Hooping", "HookLength_Hooping", "HookLength_Hooping_Locked", "IsLock_HookLength_Hooping")
                         {
@@ -334,7 +334,7 @@ namespace ZalteDex.ParamModel
                 #endregion 2GdL底部
                 #region 2GbL
                 {
-                    List<IRalneNixChild_Hooping_Wall> hoopings_2GbL = null;
+                    List<IBeePCChild_Hooping_Wall> hoopings_2GbL = null;
                     report(() =>
                     {
                         hoopings_2GbL = GetHoopingHs_2GbL_Left().ToList();
@@ -353,7 +353,7 @@ namespace ZalteDex.ParamModel
                         // The leader height follows the middle hoop. For example, 6 hoops give
                         // index 3.
                         var line_Left = new XYZ(line_Left_X, 0, hoopings_2GbL[hoopings_2GbL.Count / 2].Min.Z + HoopingH_2GbL_Space_Left / 4);//引出线
-                        list.Add(new RalneNixChildEnt_RebarFlag(this, RebarFlag_DirectionStepModeENUM.VToH,
+                        list.Add(new BeePCChildEnt_RebarFlag(this, RebarFlag_DirectionStepModeENUM.VToH,
                               "2GbL", line_Left, list_Point,
                               "Level_Hooping", "Diameter_Hooping", "HookLength_Hooping", "HookLength_Hooping_Locked", "IsLock_HookLength_Hooping")
                         {
@@ -365,7 +365,7 @@ namespace ZalteDex.ParamModel
                 #endregion 2GbL
                 #region 2GaL
                 {
-                    List<IRalneNixChild_Hooping_Wall> hoopings_2GaL = null;
+                    List<IBeePCChild_Hooping_Wall> hoopings_2GaL = null;
                     report(() =>
                     {
                         hoopings_2GaL = GetHoopingHs_2GaL_Left().ToList();
@@ -379,7 +379,7 @@ namespace ZalteDex.ParamModel
                         }
                         // The leader sits one third into the left hole, at mid-height.
                         var line_Left = new XYZ(Width_Left + Hole_X1 + Hole_Width_Left / 3, 0, Cube.ZLength_Start + Height_Wall / 2);//引出线
-                        list.Add(new RalneNixChildEnt_RebarFlag(this, RebarFlag_DirectionStepModeENUM.VToH,
+                        list.Add(new BeePCChildEnt_RebarFlag(this, RebarFlag_DirectionStepModeENUM.VToH,
                               "2GaL", line_Left, list_Point,
                               "Level_Hooping", "Diameter_Hooping", "HookLength_Hooping", "HookLength_Hooping_Locked", "IsLock_HookLength_Hooping")
                         {
@@ -391,7 +391,7 @@ namespace ZalteDex.ParamModel
                 #endregion 2GaL
                 #region 2LbL
                 {
-                    List<IRalneNixChild_Lacing> lacings_2LbL = null;
+                    List<IBeePCChild_Lacing> lacings_2LbL = null;
                     report(() =>
                     {
                         lacings_2LbL = GetLacings_2LbL().ToList();
@@ -405,7 +405,7 @@ namespace ZalteDex.ParamModel
                         var list_Point = new List<XYZ>();//形成线的所有点
                         list_Point.Add(l.XYZ1 + new XYZ(l.EndLength * 2 / 3, 0, -l.EndLength * 2 / 3));
                         var line_Left = new XYZ(line_Left_X, 0, l.XYZ1.Z - l.EndLength * 2 / 3);//引出线
-                        list.Add(new RalneNixChildEnt_RebarFlag(this, RebarFlag_DirectionStepModeENUM.VToH,
+                        list.Add(new BeePCChildEnt_RebarFlag(this, RebarFlag_DirectionStepModeENUM.VToH,
                               "2LbL", line_Left, list_Point,
                               "Level_Lacing", "Diameter_Lacing", "HookLength_Lacing", "HookLength_Lacing_Locked", "IsLock_HookLength_Lacing")
                         {
@@ -419,7 +419,7 @@ namespace ZalteDex.ParamModel
             }
             #region 2LcL
             {
-                List<IRalneNixChild_Lacing> lacings_2LcL = null;
+                List<IBeePCChild_Lacing> lacings_2LcL = null;
                 report(() =>
                 {
                     lacings_2LcL = GetLacings_3Lb().ToList();
@@ -437,7 +437,7 @@ namespace ZalteDex.ParamModel
                         list_Point.Add(item.XYZ1 + new XYZ(item.EndLength * 2 / 3, 0, -item.EndLength * 2 / 3));
                     }
                     var line_Left = new XYZ(Width_Left + 50, 0, Cube.ZLength_Start + Pedestal_Thickness);//引出线
-                    list.Add(new RalneNixChildEnt_RebarFlag(this, RebarFlag_DirectionStepModeENUM.VToH,
+                    list.Add(new BeePCChildEnt_RebarFlag(this, RebarFlag_DirectionStepModeENUM.VToH,
                           "2LcL", line_Left, list_Point,
                           "Level_Lacing1", "Diameter_Lacing1", "HookLength_Lacing1", "HookLength_Lacing1_Locked", "IsLock_HookLength_Lacing1")
                     {
@@ -449,7 +449,7 @@ namespace ZalteDex.ParamModel
             #endregion 2LcL
             #region 2LaL
             {
-                List<IRalneNixChild_Lacing> lacings_2LaL = null;
+                List<IBeePCChild_Lacing> lacings_2LaL = null;
                 report(() =>
                 {
                     lacings_2LaL = GetLacings_2LaL().ToList();
@@ -464,7 +464,7 @@ namespace ZalteDex.ParamModel
                     // left lacings.
                     list_Point.Add(l.XYZ1 - new XYZ(-l.EndLength * 2 / 3, 0, l.EndLength * 2 / 3));
                     var line_Left = new XYZ(Width_Left + 50, 0, l.XYZ1.Z - l.EndLength * 2 / 3);//引出线
-                    list.Add(new RalneNixChildEnt_RebarFlag(this, RebarFlag_DirectionStepModeENUM.VToH,
+                    list.Add(new BeePCChildEnt_RebarFlag(this, RebarFlag_DirectionStepModeENUM.VToH,
                           "2LaL", line_Left, list_Point,
                           "Level_Lacing1", "Diameter_Lacing1", "HookLength_Lacing1", "HookLength_Lacing1_Locked", "IsLock_HookLength_Lacing1")
                     {
@@ -483,7 +483,7 @@ namespace ZalteDex.ParamModel
                 #region 引出位置 墙角上下两边
                 #region 3fR
                 {
-                    IEnumerable<IRalneNixChild_Hooping_Wall> hoopings_3f = null;
+                    IEnumerable<IBeePCChild_Hooping_Wall> hoopings_3f = null;
                     report(() =>
                     {
                         hoopings_3f = GetHoopingHs_2GcL_Right();
@@ -497,7 +497,7 @@ namespace ZalteDex.ParamModel
                             list_Point.Add(item.Max - new XYZ(HoopingH_b2_Right / 2, 0, 0));
                         }
                         var line_Left = new XYZ(line_Right_X, 0, hoopings_3f.First().Min.Z + HoopingH_2GbL_Distance_To2GcL_Right / 2 * 3);//引出线
-                        list.Add(new RalneNixChildEnt_RebarFlag(this, RebarFlag_DirectionStepModeENUM.VToH,
+                        list.Add(new BeePCChildEnt_RebarFlag(this, RebarFlag_DirectionStepModeENUM.VToH,
                               "3fR", line_Left, list_Point,
                               "Level_Hooping", "Diameter_Hooping", "HookLength_Hooping", "HookLength_Hooping_Locked", "IsLock_HookLength_Hooping")
                         {
@@ -509,7 +509,7 @@ namespace ZalteDex.ParamModel
                 #endregion
                 #region 3dR
                 {
-                    List<IRalneNixChild_Hooping_Wall> hoopings_3d = null;
+                    List<IBeePCChild_Hooping_Wall> hoopings_3d = null;
                     report(() =>
                     {
                         hoopings_3d = GetHoopingHs_2GbL_Right().ToList();
@@ -524,7 +524,7 @@ namespace ZalteDex.ParamModel
                             list_Point.Add(item.Max - new XYZ(HoopingH_b2_Right + RebarV_2ZbL_Distance_ToLeft_Right + RebarV_2ZaL_Distance_To2Zbl_Right + RebarV_Space_Right / 2, 0, 0));
                         }
                         var line_Left = new XYZ(line_Right_X, 0, hoopings_3d[3].Min.Z + HoopingH_2GbL_Space_Right / 2);//引出线
-                        list.Add(new RalneNixChildEnt_RebarFlag(this, RebarFlag_DirectionStepModeENUM.VToH,
+                        list.Add(new BeePCChildEnt_RebarFlag(this, RebarFlag_DirectionStepModeENUM.VToH,
                               "3dR", line_Left, list_Point,
                               "Level_Hooping", "Diameter_Hooping", "HookLength_Hooping", "HookLength_Hooping_Locked", "IsLock_HookLength_Hooping")
                         {
@@ -536,7 +536,7 @@ namespace ZalteDex.ParamModel
                 #endregion 3dR
                 #region 3eR
                 {
-                    List<IRalneNixChild_Hooping_Wall> hoopings_3e = null;
+                    List<IBeePCChild_Hooping_Wall> hoopings_3e = null;
                     report(() =>
                     {
                         hoopings_3e = GetHoopingHs_2GdL_Bottom_Right().ToList();
@@ -551,7 +551,7 @@ namespace ZalteDex.ParamModel
                             list_Point.Add(item.Max - new XYZ(RebarV_2ZaL_Distance_To2Zbl_Right + RebarV_Space_Right / 3, 0, 0));
                         }
                         var line_Left = new XYZ(line_Right_X, 0, hoopings_3e[1].Min.Z + HoopingH_2GbL_Space_Right / 4);//引出线
-                        list.Add(new RalneNixChildEnt_RebarFlag(this, RebarFlag_DirectionStepModeENUM.VToH,
+                        list.Add(new BeePCChildEnt_RebarFlag(this, RebarFlag_DirectionStepModeENUM.VToH,
                               "3eR", line_Left, list_Point,
                               "Level_Hooping", "Diameter_Hooping", "HookLength_Hooping", "HookLength_Hooping_Locked", "IsLock_HookLength_Hooping")
                         {
@@ -563,7 +563,7 @@ namespace ZalteDex.ParamModel
                 #endregion 3eR
                 #region 2GaR
                 {
-                    IEnumerable<IRalneNixChild_Hooping_Wall> hoopings_2GaR = null;
+                    IEnumerable<IBeePCChild_Hooping_Wall> hoopings_2GaR = null;
                     report(() =>
                     {
                         hoopings_2GaR = GetHoopingHs_2GaL_Right();
@@ -576,7 +576,7 @@ namespace ZalteDex.ParamModel
                             list_Point.Add(item.Min + new XYZ(RebarV_2ZaL_Space_Right / 2, 0, 0));
                         }
                         var line_Left = new XYZ(Width_Wall - Width_Right - 50, 0, Cube.ZLength_Start + Height_Wall / 2);//引出线
-                        list.Add(new RalneNixChildEnt_RebarFlag(this, RebarFlag_DirectionStepModeENUM.VToH,
+                        list.Add(new BeePCChildEnt_RebarFlag(this, RebarFlag_DirectionStepModeENUM.VToH,
                               "2GaR", line_Left, list_Point,
                               "Level_Hooping", "Diameter_Hooping", "HookLength_Hooping", "HookLength_Hooping_Locked", "IsLock_HookLength_Hooping")
                         {
@@ -588,7 +588,7 @@ namespace ZalteDex.ParamModel
                 #endregion 2GaR
                 #region 3LcR
                 {
-                    List<IRalneNixChild_Lacing> lacings_3Lc = null;
+                    List<IBeePCChild_Lacing> lacings_3Lc = null;
                     report(() =>
                     {
                         lacings_3Lc = GetLacings_3Lc_Right().ToList();
@@ -604,7 +604,7 @@ namespace ZalteDex.ParamModel
                             list_Point.Add(item.XYZ1 + new XYZ(-item.EndLength * 2 / 3, 0, -item.EndLength * 2 / 3));
                         }
                         var line_Left = new XYZ(line_Right_X, 0, Cube.ZLength_Start + Pedestal_Thickness);//引出线
-                        list.Add(new RalneNixChildEnt_RebarFlag(this, RebarFlag_DirectionStepModeENUM.VToH,
+                        list.Add(new BeePCChildEnt_RebarFlag(this, RebarFlag_DirectionStepModeENUM.VToH,
                               "3LcR", line_Left, list_Point,
                               "Level_Lacing", "Diameter_Lacing", "HookLength_Lacing", "HookLength_Lacing_Locked", "IsLock_HookLength_Lacing")
                         {
@@ -616,7 +616,7 @@ namespace ZalteDex.ParamModel
                 #endregion 3LcR
                 #region 3LbR
                 {
-                    List<IRalneNixChild_Lacing> lacings_3Lb = null;
+                    List<IBeePCChild_Lacing> lacings_3Lb = null;
                     report(() =>
                     {
                         lacings_3Lb = GetLacings_2LbL_Right().ToList();
@@ -629,7 +629,7 @@ namespace ZalteDex.ParamModel
                             list_Point.Add(item.XYZ1 + new XYZ(-item.EndLength * 2 / 3, 0, -item.EndLength * 2 / 3));
                         }
                         var line_Left = new XYZ(line_Right_X, 0, lacings_3Lb[1].XYZ1.Z + HoopingH_2GbL_Space_Right / 4);//引出线
-                        list.Add(new RalneNixChildEnt_RebarFlag(this, RebarFlag_DirectionStepModeENUM.VToH,
+                        list.Add(new BeePCChildEnt_RebarFlag(this, RebarFlag_DirectionStepModeENUM.VToH,
                               "3LbR", line_Left, list_Point,
                               "Level_Lacing", "Diameter_Lacing", "HookLength_Lacing", "HookLength_Lacing_Locked", "IsLock_HookLength_Lacing")
                         {
@@ -641,7 +641,7 @@ namespace ZalteDex.ParamModel
                 #endregion 3LbR
                 #region 3LaR
                 {
-                    List<IRalneNixChild_Lacing> lacings_3La = null;
+                    List<IBeePCChild_Lacing> lacings_3La = null;
                     report(() =>
                     {
                         lacings_3La = GetLacings_3La_Right().ToList();
@@ -653,7 +653,7 @@ namespace ZalteDex.ParamModel
                         list_Point.Add(l.XYZ1 + new XYZ(-l.EndLength * 2 / 3, 0, -l.EndLength * 2 / 3));
                         // Mirrors the left: the leader is 150 left of the first lacing.
                         var line_Left = new XYZ(lacings_3La.First().XYZ1.X - 150, 0, l.XYZ1.Z - l.EndLength);//引出线
-                        list.Add(new RalneNixChildEnt_RebarFlag(this, RebarFlag_DirectionStepModeENUM.VToH,
+                        list.Add(new BeePCChildEnt_RebarFlag(this, RebarFlag_DirectionStepModeENUM.VToH,
                               "3LaR", line_Left, list_Point,
                               "Level_Lacing", "Diameter_Lacing", "HookLength_Lacing", "HookLength_Lacing_Locked", "IsLock_HookLength_Lacing")
                         {
@@ -670,7 +670,7 @@ namespace ZalteDex.ParamModel
                 #region 引出位置 墙角上下两边
                 #region 2GcR
                 {
-                    IEnumerable<IRalneNixChild_Hooping_Wall> hoopings_2GcR = null;
+                    IEnumerable<IBeePCChild_Hooping_Wall> hoopings_2GcR = null;
                     report(() =>
                     {
                         hoopings_2GcR = GetHoopingHs_2GcL_Right();
@@ -683,7 +683,7 @@ namespace ZalteDex.ParamModel
                             list_Point.Add(item.Max - new XYZ(HoopingH_b2_Right / 2, 0, 0));
                         }
                         var line_Left = new XYZ(line_Right_X, 0, hoopings_2GcR.First().Min.Z + HoopingH_2GbL_Distance_To2GcL_Right / 2 * 3);//引出线
-                        list.Add(new RalneNixChildEnt_RebarFlag(this, RebarFlag_DirectionStepModeENUM.VToH,
+                        list.Add(new BeePCChildEnt_RebarFlag(this, RebarFlag_DirectionStepModeENUM.VToH,
                               "2GcR", line_Left, list_Point,
                               "Level_Hooping", "Diameter_Hooping", "HookLength_Hooping", "HookLength_Hooping_Locked", "IsLock_HookLength_Hooping")
                         {
@@ -696,7 +696,7 @@ namespace ZalteDex.ParamModel
                 #region 2GdR
                 if (HoopingH_2GdL_IsOut_Right == 0)
                 {
-                    List<IRalneNixChild_Hooping_Wall> hoopings_2GdR = null;
+                    List<IBeePCChild_Hooping_Wall> hoopings_2GdR = null;
                     report(() =>
                     {
                         hoopings_2GdR = GetHoopingHs_2GdL_Right().ToList();
@@ -709,7 +709,7 @@ namespace ZalteDex.ParamModel
                             list_Point.Add(item.Max - new XYZ(Math.Abs(item.Max.X - item.Min.X) / 4, 0, 0));
                         }
                         var line_Left = new XYZ(line_Right_X, 0, hoopings_2GdR[0].Min.Z + HoopingH_2GbL_Space_Right / 4);//引出线
-                        list.Add(new RalneNixChildEnt_RebarFlag(this, RebarFlag_DirectionStepModeENUM.VToH,
+                        list.Add(new BeePCChildEnt_RebarFlag(this, RebarFlag_DirectionStepModeENUM.VToH,
                               "2GdR", line_Left, list_Point,
                               "Level_Hooping", "Diameter_Hooping", "HookLength_Hooping", "HookLength_Hooping_Locked", "IsLock_HookLength_Hooping")
                         {
@@ -722,7 +722,7 @@ namespace ZalteDex.ParamModel
                 #region 2GdL底部
                 {
                     // As on the left, the bottom group reuses the text "2GdR" of the group above.
-                    List<IRalneNixChild_Hooping_Wall> hoopings_2GdR = null;
+                    List<IBeePCChild_Hooping_Wall> hoopings_2GdR = null;
                     report(() =>
                     {
                         hoopings_2GdR = GetHoopingHs_2GdL_Bottom_Right().ToList();
@@ -735,7 +735,7 @@ namespace ZalteDex.ParamModel
                             list_Point.Add(item.Max - new XYZ(Math.Abs(item.Max.X - item.Min.X) / 4, 0, 0));
                         }
                         var line_Left = new XYZ(line_Right_X, 0, hoopings_2GdR[0].Min.Z + HoopingH_2GbL_Space_Right / 4);//引出线
-                        list.Add(new RalneNixChildEnt_RebarFlag(this, RebarFlag_DirectionStepModeENUM.VToH,
+                        list.Add(new BeePCChildEnt_RebarFlag(this, RebarFlag_DirectionStepModeENUM.VToH,
                               "2GdR", line_Left, list_Point,
                               "Level_Hooping", "Diameter_Hooping", "HookLength_Hooping", "HookLength_Hooping_Locked", "IsLock_HookLength_Hooping")
                         {
@@ -747,7 +747,7 @@ namespace ZalteDex.ParamModel
                 #endregion 2GdL底部
                 #region 2GbR
                 {
-                    List<IRalneNixChild_Hooping_Wall> hoopings_2GbR = null;
+                    List<IBeePCChild_Hooping_Wall> hoopings_2GbR = null;
                     report(() =>
                     {
                         hoopings_2GbR = GetHoopingHs_2GbL_Right().ToList();
@@ -762,7 +762,7 @@ namespace ZalteDex.ParamModel
                             list_Point.Add(item.Max - new XYZ(Math.Abs(item.Max.X - item.Min.X) / 4, 0, 0));
                         }
                         var line_Left = new XYZ(line_Right_X, 0, hoopings_2GbR[hoopings_2GbR.Count / 2].Min.Z + HoopingH_2GbL_Space_Right / 4);//引出线
-                        list.Add(new RalneNixChildEnt_RebarFlag(this, RebarFlag_DirectionStepModeENUM.VToH,
+                        list.Add(new BeePCChildEnt_RebarFlag(this, RebarFlag_DirectionStepModeENUM.VToH,
                               "2GbR", line_Left, list_Point,
                               "Level_Hooping", "Diameter_Hooping", "HookLength_Hooping", "HookLength_Hooping_Locked", "IsLock_HookLength_Hooping")
                         {
@@ -774,7 +774,7 @@ namespace ZalteDex.ParamModel
                 #endregion 2GbR
                 #region 2GaR
                 {
-                    IEnumerable<IRalneNixChild_Hooping_Wall> hoopings_2GaR = null;
+                    IEnumerable<IBeePCChild_Hooping_Wall> hoopings_2GaR = null;
                     report(() =>
                     {
                         hoopings_2GaR = GetHoopingHs_2GaL_Right();
@@ -791,7 +791,7 @@ namespace ZalteDex.ParamModel
                         // inside its right side.
                         var line_Left = new XYZ(Width_Wall - Width_Right - Hole_X2 - Hole_Width_Right / 3 * 2,
                             0, -Height_Wall + Pedestal_Thickness + Height_Wall / 2);//引出线
-                        list.Add(new RalneNixChildEnt_RebarFlag(this, RebarFlag_DirectionStepModeENUM.VToH,
+                        list.Add(new BeePCChildEnt_RebarFlag(this, RebarFlag_DirectionStepModeENUM.VToH,
                               "2GaR", line_Left, list_Point,
                               "Level_Hooping", "Diameter_Hooping", "HookLength_Hooping", "HookLength_Hooping_Locked", "IsLock_HookLength_Hooping")
                         {
@@ -803,7 +803,7 @@ namespace ZalteDex.ParamModel
                 #endregion 2GaR
                 #region 2LbR
                 {
-                    List<IRalneNixChild_Lacing> lacings_2LbR = null;
+                    List<IBeePCChild_Lacing> lacings_2LbR = null;
                     report(() =>
                     {
                         lacings_2LbR = GetLacings_2LbL_Right().ToList();
@@ -817,7 +817,7 @@ namespace ZalteDex.ParamModel
                         // The offset goes left and down, mirroring the left-side lacings.
                         list_Point.Add(l.XYZ1 - new XYZ(l.EndLength * 2 / 3, 0, l.EndLength * 2 / 3));
                         var line_Left = new XYZ(line_Right_X, 0, l.XYZ1.Z - l.EndLength * 2 / 3);//引出线
-                        list.Add(new RalneNixChildEnt_RebarFlag(this, RebarFlag_DirectionStepModeENUM.VToH,
+                        list.Add(new BeePCChildEnt_RebarFlag(this, RebarFlag_DirectionStepModeENUM.VToH,
                               "2LbR", line_Left, list_Point,
                               "Level_Lacing", "Diameter_Lacing", "HookLength_Lacing", "HookLength_Lacing_Locked", "IsLock_HookLength_Lacing")
                         {
@@ -831,7 +831,7 @@ namespace ZalteDex.ParamModel
             }
             #region 2LcR
             {
-                List<IRalneNixChild_Lacing> lacings_2LcR = null;
+                List<IBeePCChild_Lacing> lacings_2LcR = null;
                 report(() =>
                 {
                     lacings_2LcR = GetLacings_3Lb_Right().ToList();
@@ -848,7 +848,7 @@ namespace ZalteDex.ParamModel
                         list_Point.Add(item.XYZ1 + new XYZ(-item.EndLength * 2 / 3, 0, -item.EndLength * 2 / 3));
                     }
                     var line_Left = new XYZ(Width_Wall - Width_Right - 50, 0, Cube.ZLength_Start + Pedestal_Thickness);//引出线
-                    list.Add(new RalneNixChildEnt_RebarFlag(this, RebarFlag_DirectionStepModeENUM.VToH,
+                    list.Add(new BeePCChildEnt_RebarFlag(this, RebarFlag_DirectionStepModeENUM.VToH,
                           "2LcR", line_Left, list_Point,
                           "Level_Lacing1", "Diameter_Lacing1", "HookLength_Lacing1", "HookLength_Lacing1_Locked", "IsLock_HookLength_Lacing1")
                     {
@@ -860,7 +860,7 @@ namespace ZalteDex.ParamModel
             #endregion 2LcR
             #region 2LaR
             {
-                List<IRalneNixChild_Lacing> lacings_2LaR = null;
+                List<IBeePCChild_Lacing> lacings_2LaR = null;
                 report(() =>
                 {
                     lacings_2LaR = GetLacings_2LaL_Right().ToList();
@@ -872,7 +872,7 @@ namespace ZalteDex.ParamModel
                     var list_Point = new List<XYZ>();//形成线的所有点
                     list_Point.Add(l.XYZ1 - new XYZ(l.EndLength * 2 / 3, 0, l.EndLength * 2 / 3));
                     var line_Left = new XYZ(Width_Wall - Width_Right - 50, 0, l.XYZ1.Z - l.EndLength * 2 / 3);//引出线
-                    list.Add(new RalneNixChildEnt_RebarFlag(this, RebarFlag_DirectionStepModeENUM.VToH,
+                    list.Add(new BeePCChildEnt_RebarFlag(this, RebarFlag_DirectionStepModeENUM.VToH,
                           "2LaR", line_Left, list_Point,
                           "Level_Lacing1", "Diameter_Lacing1", "HookLength_Lacing1", "HookLength_Lacing1_Locked", "IsLock_HookLength_Lacing1")
                     {
@@ -885,7 +885,7 @@ namespace ZalteDex.ParamModel
             #endregion
             #region 1G
             {
-                IEnumerable<IRalneNixChild_Hooping_Wall> hoopings_1G = null;
+                IEnumerable<IBeePCChild_Hooping_Wall> hoopings_1G = null;
                 report(() =>
                 {
                     hoopings_1G = GetHoopingVs_1G();
@@ -900,7 +900,7 @@ namespace ZalteDex.ParamModel
                     // The leader sits one third into the right hole, 50 below the beam underside.
                     var line_Left = new XYZ(Width_Wall - Width_Right - Hole_X2 - Hole_Width_Right / 3,
                         0, Cube.ZLength_End - BeamHeight - 50);//引出线
-                    list.Add(new RalneNixChildEnt_RebarFlag(this, RebarFlag_DirectionStepModeENUM.HToV,
+                    list.Add(new BeePCChildEnt_RebarFlag(this, RebarFlag_DirectionStepModeENUM.HToV,
                           "1G", line_Left, list_Point,
                           "Level_1G", "HoopingV_1G_Diameter")
                     {
@@ -912,7 +912,7 @@ namespace ZalteDex.ParamModel
             #endregion 1G
             #region 1L
             {
-                List<IRalneNixChild_Lacing> lacings_1L = null;
+                List<IBeePCChild_Lacing> lacings_1L = null;
                 report(() =>
                 {
                     lacings_1L = GetLacings_1L().ToList();
@@ -927,7 +927,7 @@ namespace ZalteDex.ParamModel
                     // Offset by half a 1G spacing from the pointer, at a fixed Z of -50.
                     var line_Left = new XYZ(list_Point.First().X + HoopingV_1G_Space / 2,
                         0, -50);//引出线
-                    list.Add(new RalneNixChildEnt_RebarFlag(this, RebarFlag_DirectionStepModeENUM.HToV,
+                    list.Add(new BeePCChildEnt_RebarFlag(this, RebarFlag_DirectionStepModeENUM.HToV,
                           "1L", line_Left, list_Point,
                           "Level_1L", "Lacing_1L_Diameter")
                     {
@@ -944,7 +944,7 @@ namespace ZalteDex.ParamModel
             {
                 #region 4bM
                 {
-                    IEnumerable<IRalneNixChild_RebarV_Wall> rebarV_4bm = null;
+                    IEnumerable<IBeePCChild_RebarV_Wall> rebarV_4bm = null;
                     report(() =>
                     {
                         rebarV_4bm = GetRebarVs_3d();
@@ -964,7 +964,7 @@ namespace ZalteDex.ParamModel
                             // All pointers share one height, two 3g spacings below the beam
                             // underside. For example, ZLength_End 3000, BeamHeight 400 and spacing
                             // 100 give 2400.
-                            list_Point.Add(new XYZ(item.RalneNixLine.XYZ1.X, 0, Cube.ZLength_End - BeamHeight - RebarH_3g_Space * 2));
+                            list_Point.Add(new XYZ(item.BeePCLine.XYZ1.X, 0, Cube.ZLength_End - BeamHeight - RebarH_3g_Space * 2));
                         }
                         // The leader sits 100 inside the hole edge, on the side the selected bar
                         // set lies. Y is set to Thickness here, and to -Thickness for the 3g
@@ -974,7 +974,7 @@ namespace ZalteDex.ParamModel
                              Width_Wall - Width_Right - Hole_X2 - 100,
                          Thickness,
                          Cube.ZLength_End - BeamHeight - RebarH_3g_Space * 2);//引出线
-                        list.Add(new RalneNixChildEnt_RebarFlag(this, RebarFlag_DirectionStepModeENUM.VToH,
+                        list.Add(new BeePCChildEnt_RebarFlag(this, RebarFlag_DirectionStepModeENUM.VToH,
                               "4bM", line_Left, list_Point,
                               ("Level_3d"), "RebarV_3d_Diameter")
                         {
@@ -986,7 +986,7 @@ namespace ZalteDex.ParamModel
                 #endregion
                 #region 4a
                 {
-                    IEnumerable<IRalneNixChild_Rebar> rebarV_4am = null;
+                    IEnumerable<IBeePCChild_Rebar> rebarV_4am = null;
                     report(() =>
                     {
                         rebarV_4am = GetRebarHs_3g();
@@ -1007,14 +1007,14 @@ namespace ZalteDex.ParamModel
                             Width_Wall - Width_Right - Hole_X2 + RebarH_3g_Space * 3 / 2;
                         // Points at the middle bar of the selected set. For example, a set of 5
                         // bars gives index 2.
-                        list_Point.Add(new XYZ(bam_Space, 0, rebarFs.ElementAt(rebarFs.Count() / 2).RalneNixLine.XYZ1.Z));
+                        list_Point.Add(new XYZ(bam_Space, 0, rebarFs.ElementAt(rebarFs.Count() / 2).BeePCLine.XYZ1.Z));
                         var line_Left = new XYZ(
                             !Hole_Width_Center.IsAlmostEqualTo(0) || !Hole_X1.IsAlmostEqualTo(0) ?
                             Width_Wall - Width_Right - Hole_X2 - Hole_Width_Right + 100 :
                             Width_Wall - Width_Right - Hole_X2 - 100,
                             -Thickness,
                             list_Point.First().Z + RebarH_3g_Space * 3 / 4);//引出线
-                        list.Add(new RalneNixChildEnt_RebarFlag(this, RebarFlag_DirectionStepModeENUM.VToH,
+                        list.Add(new BeePCChildEnt_RebarFlag(this, RebarFlag_DirectionStepModeENUM.VToH,
                               "4aM", line_Left, list_Point,
                               ("Level_3g"), ("RebarH_3g_Diameter_All"))
                         {
@@ -1026,7 +1026,7 @@ namespace ZalteDex.ParamModel
                 #endregion
                 #region 4LM
                 {
-                    IEnumerable<IRalneNixChild_Lacing> lacing_4lm = null;
+                    IEnumerable<IBeePCChild_Lacing> lacing_4lm = null;
                     report(() =>
                     {
                         lacing_4lm = GetLacings_Hole(1);
@@ -1071,7 +1071,7 @@ namespace ZalteDex.ParamModel
                             Width_Wall - Width_Right - Hole_X2 - Hole_Width_Right + 100 :
                             Width_Wall - Width_Right - Hole_X2 - 100,
     Thickness, list_Point.First().Z + 50);//引出线
-                            list.Add(new RalneNixChildEnt_RebarFlag(this, RebarFlag_DirectionStepModeENUM.VToH,
+                            list.Add(new BeePCChildEnt_RebarFlag(this, RebarFlag_DirectionStepModeENUM.VToH,
                                   "4LM", line_Left, list_Point,
                                   ("Level_Hole"), "Diameter_Hole", "HookLength_Hole")
                             {
@@ -1084,7 +1084,7 @@ namespace ZalteDex.ParamModel
                 #endregion
                 #region 4a
                 {
-                    IEnumerable<IRalneNixChild_RebarH_Wall> rebarH_4a = null;
+                    IEnumerable<IBeePCChild_RebarH_Wall> rebarH_4a = null;
                     report(() =>
                     {
                         rebarH_4a = GetRebarHs_3fs();
@@ -1097,10 +1097,10 @@ namespace ZalteDex.ParamModel
                         var bam_Space = Hole_Location_Right.IsAlmostEqualTo(0) ?
                             Width_Left + Hole_X1 + Hole_Width_Left - RebarV_3c_Space_Right * 2 :
                             Width_Wall - Width_Right - Hole_X2 - RebarV_3c_Space_Right * 2;
-                        list_Point.Add(new XYZ(bam_Space, 0, rebarH_4a.First().RalneNixLine.XYZ1.Z));
+                        list_Point.Add(new XYZ(bam_Space, 0, rebarH_4a.First().BeePCLine.XYZ1.Z));
                         var line_Left = new XYZ(list_Point.First().X, Thickness,
                             Cube.ZLength_Start + (Hole_Location_Right.IsAlmostEqualTo(0) ? Hole_Location_Left : Hole_Location_Right) + 100);//引出线
-                        list.Add(new RalneNixChildEnt_RebarFlag(this, RebarFlag_DirectionStepModeENUM.HToV,
+                        list.Add(new BeePCChildEnt_RebarFlag(this, RebarFlag_DirectionStepModeENUM.HToV,
                               "4a", line_Left, list_Point,
                               ("Level_3f"), ("Diameter_3fs"))
                         {
@@ -1112,7 +1112,7 @@ namespace ZalteDex.ParamModel
                 #endregion
                 #region 4b
                 {
-                    IEnumerable<IRalneNixChild_Rebar> rebarV_4b = null;
+                    IEnumerable<IBeePCChild_Rebar> rebarV_4b = null;
                     report(() =>
                     {
                         rebarV_4b = GetRebarVs_3cs();
@@ -1123,12 +1123,12 @@ namespace ZalteDex.ParamModel
                         var rebarFs = (Hole_Location_Right.IsAlmostEqualTo(0) ? GetRebarVs_3c_Left(0) : GetRebarVs_3c_Right(0));//获取4b集合
                         // Points at the second-to-last bar of the chosen 3c set, so that set must
                         // hold at least two bars. Z is half a 3f spacing below the hole location.
-                        list_Point.Add(new XYZ(rebarFs.ElementAt(rebarFs.Count() - 2).RalneNixLine.XYZ1.X, 0,
+                        list_Point.Add(new XYZ(rebarFs.ElementAt(rebarFs.Count() - 2).BeePCLine.XYZ1.X, 0,
                             Cube.ZLength_Start + (Hole_Location_Right.IsAlmostEqualTo(0) ? Hole_Location_Left : Hole_Location_Right) - RebarH_3f_Space / 2));
                         // Shifting the leader back by half a spacing keeps it between two bars.
                         var line_Left = new XYZ(list_Point.First().X - RebarV_3c_Space_Right / 2, Thickness,
                             Cube.ZLength_Start + (Hole_Location_Right.IsAlmostEqualTo(0) ? Hole_Location_Left : Hole_Location_Right) + 100);//引出线
-                        list.Add(new RalneNixChildEnt_RebarFlag(this, RebarFlag_DirectionStepModeENUM.HToV,
+                        list.Add(new BeePCChildEnt_RebarFlag(this, RebarFlag_DirectionStepModeENUM.HToV,
                               "4b", line_Left, list_Point,
                               ("Level_3c"), "RebarV_3c_Diameter", "RebarV_3c_HookLineLength")
                         {
@@ -1142,7 +1142,7 @@ namespace ZalteDex.ParamModel
                 // The 3e/4c label appears only when RebarH_3e_IsVisible is 1.
                 if (RebarH_3e_IsVisible == 1)
                 {
-                    IEnumerable<IRalneNixChild_RebarH_Wall> rebarH_4c = null;
+                    IEnumerable<IBeePCChild_RebarH_Wall> rebarH_4c = null;
                     report(() =>
                     {
                         rebarH_4c = GetRebarHs_3es();
@@ -1158,13 +1158,13 @@ namespace ZalteDex.ParamModel
                             Width_Left + Hole_X1 + Hole_Width_Left - RebarV_3c_Space_Right * 4 :
                             Width_Wall - Width_Right - Hole_X2 - RebarV_3c_Space_Right * 4;
                         var list_Point = new List<XYZ>();//形成线的所有点
-                        list_Point.Add(new XYZ(bam_Space, 0, rebarFs.First().RalneNixLine.XYZ1.Z));
+                        list_Point.Add(new XYZ(bam_Space, 0, rebarFs.First().BeePCLine.XYZ1.Z));
                         var line_Left = new XYZ(list_Point.First().X,
                             Thickness,
                             Cube.ZLength_Start +
                             (Hole_Location_Right.IsAlmostEqualTo(0) ? Hole_Location_Left : Hole_Location_Right)
                             + 100);//引出线
-                        list.Add(new RalneNixChildEnt_RebarFlag(this, RebarFlag_DirectionStepModeENUM.HToV,
+                        list.Add(new BeePCChildEnt_RebarFlag(this, RebarFlag_DirectionStepModeENUM.HToV,
                               "4c", line_Left, list_Point,
                               ("Level_3e"), "RebarH_3e_Diameter")
                         {
@@ -1176,7 +1176,7 @@ namespace ZalteDex.ParamModel
                 #endregion
                 #region 4L
                 {
-                    IEnumerable<IRalneNixChild_Lacing> lacing_4l = null;
+                    IEnumerable<IBeePCChild_Lacing> lacing_4l = null;
                     report(() =>
                     {
                         lacing_4l = GetLacings_Hole(2);
@@ -1210,7 +1210,7 @@ namespace ZalteDex.ParamModel
                             var line_Left = new XYZ(list_Point.First().X + RebarV_3c_Space_Right / 2,
                                                     Thickness,
                                                     Cube.ZLength_Start + Hole_Location_Right + 100);//引出线
-                            list.Add(new RalneNixChildEnt_RebarFlag(this, RebarFlag_DirectionStepModeENUM.HToV,
+                            list.Add(new BeePCChildEnt_RebarFlag(this, RebarFlag_DirectionStepModeENUM.HToV,
                                   "4L", line_Left, list_Point,
                                   ("Level_Hole"), "Diameter_Hole", "HookLength_Hole")
                             {
@@ -1226,7 +1226,7 @@ namespace ZalteDex.ParamModel
             {
                 #region 3bM
                 {
-                    IEnumerable<IRalneNixChild_RebarV_Wall> rebarV_4bm = null;
+                    IEnumerable<IBeePCChild_RebarV_Wall> rebarV_4bm = null;
                     report(() =>
                     {
                         rebarV_4bm = GetRebarVs_3d();
@@ -1240,13 +1240,13 @@ namespace ZalteDex.ParamModel
                         var list_Point = new List<XYZ>();//形成线的所有点
                         foreach (var item in rebarFs)
                         {
-                            list_Point.Add(new XYZ(item.RalneNixLine.XYZ1.X, 0, Cube.ZLength_End - BeamHeight - RebarH_3g_Space * 2));
+                            list_Point.Add(new XYZ(item.BeePCLine.XYZ1.X, 0, Cube.ZLength_End - BeamHeight - RebarH_3g_Space * 2));
                         }
                         var line_Left = new XYZ(
                             !Hole_Width_Center.IsAlmostEqualTo(0) || !Hole_X1.IsAlmostEqualTo(0) ? Width_Wall - Width_Right - Hole_X2 - Hole_Width_Right + 100 : Width_Wall - Width_Right - Hole_X2 - 100,
                             Thickness,
                             Cube.ZLength_End - BeamHeight - RebarH_3g_Space * 2);//引出线
-                        list.Add(new RalneNixChildEnt_RebarFlag(this, RebarFlag_DirectionStepModeENUM.VToH,
+                        list.Add(new BeePCChildEnt_RebarFlag(this, RebarFlag_DirectionStepModeENUM.VToH,
                               "3bM", line_Left, list_Point,
                               ("Level_3d"), "RebarV_3d_Diameter")
                         {
@@ -1258,7 +1258,7 @@ namespace ZalteDex.ParamModel
                 #endregion
                 #region 3aM
                 {
-                    IEnumerable<IRalneNixChild_Rebar> rebarV_4am = null;
+                    IEnumerable<IBeePCChild_Rebar> rebarV_4am = null;
                     report(() =>
                     {
                         rebarV_4am = GetRebarHs_3g();
@@ -1276,7 +1276,7 @@ namespace ZalteDex.ParamModel
                             !Hole_Width_Center.IsAlmostEqualTo(0) || !Hole_X1.IsAlmostEqualTo(0) ?
                             Width_Wall - Width_Right - Hole_X2 - Hole_Width_Right - RebarH_3g_Space * 3 / 2 :
                             Width_Wall - Width_Right - Hole_X2 + RebarH_3g_Space * 3 / 2;
-                        list_Point.Add(new XYZ(bam_Space, 0, rebarFs.ElementAt(rebarFs.Count() / 2).RalneNixLine.XYZ1.Z));
+                        list_Point.Add(new XYZ(bam_Space, 0, rebarFs.ElementAt(rebarFs.Count() / 2).BeePCLine.XYZ1.Z));
                         // bam_Space is reused here for the leader X, which follows the same
                         // centre/Hole_X1 rule as the 3bM leader.
                         bam_Space =
@@ -1284,7 +1284,7 @@ namespace ZalteDex.ParamModel
                             Width_Wall - Width_Right - Hole_X2 - Hole_Width_Right + 100 :
                             Width_Wall - Width_Right - Hole_X2 - 100;
                         var line_Left = new XYZ(bam_Space, -Thickness, list_Point.First().Z + RebarH_3g_Space * 3 / 4);//引出线
-                        list.Add(new RalneNixChildEnt_RebarFlag(this, RebarFlag_DirectionStepModeENUM.VToH,
+                        list.Add(new BeePCChildEnt_RebarFlag(this, RebarFlag_DirectionStepModeENUM.VToH,
                               "3aM", line_Left, list_Point,
                               ("Level_3g"), ("RebarH_3g_Diameter_All"))
                         {
@@ -1296,7 +1296,7 @@ namespace ZalteDex.ParamModel
                 #endregion
                 #region 3LM
                 {
-                    IEnumerable<IRalneNixChild_Lacing> lacing_3lm = null;
+                    IEnumerable<IBeePCChild_Lacing> lacing_3lm = null;
                     report(() =>
                     {
                         lacing_3lm = GetLacings_Hole(1);
@@ -1332,7 +1332,7 @@ namespace ZalteDex.ParamModel
                             Width_Wall - Width_Right - Hole_X2 - Hole_Width_Right + 100 :
                             Width_Wall - Width_Right - Hole_X2 - 100,
     Thickness, list_Point.First().Z + 50);//引出线
-                            list.Add(new RalneNixChildEnt_RebarFlag(this, RebarFlag_DirectionStepModeENUM.VToH,
+                            list.Add(new BeePCChildEnt_RebarFlag(this, RebarFlag_DirectionStepModeENUM.VToH,
                                   "3LM", line_Left, list_Point,
                                   ("Level_Hole"), "Diameter_Hole", "HookLength_Hole")
                             {
@@ -1345,7 +1345,7 @@ namespace ZalteDex.ParamModel
                 #endregion
                 #region 3a
                 {
-                    IEnumerable<IRalneNixChild_RebarH_Wall> rebarH_4a = null;
+                    IEnumerable<IBeePCChild_RebarH_Wall> rebarH_4a = null;
                     report(() =>
                     {
                         rebarH_4a = GetRebarHs_3fs();
@@ -1356,10 +1356,10 @@ namespace ZalteDex.ParamModel
                         var bam_Space = Hole_Location_Right.IsAlmostEqualTo(0) ?
                             Width_Left + Hole_X1 + Hole_Width_Left - RebarV_3c_Space_Right * 2 :
                             Width_Wall - Width_Right - Hole_X2 - RebarV_3c_Space_Right * 2;
-                        list_Point.Add(new XYZ(bam_Space, 0, rebarH_4a.First().RalneNixLine.XYZ1.Z));
+                        list_Point.Add(new XYZ(bam_Space, 0, rebarH_4a.First().BeePCLine.XYZ1.Z));
                         var line_Left = new XYZ(list_Point.First().X, Thickness,
                             Cube.ZLength_Start + (Hole_Location_Right.IsAlmostEqualTo(0) ? Hole_Location_Left : Hole_Location_Right) + 100);//引出线
-                        list.Add(new RalneNixChildEnt_RebarFlag(this, RebarFlag_DirectionStepModeENUM.HToV,
+                        list.Add(new BeePCChildEnt_RebarFlag(this, RebarFlag_DirectionStepModeENUM.HToV,
                               "3a", line_Left, list_Point,
                               ("Level_3f"), ("Diameter_3fs"))
                         {
@@ -1371,7 +1371,7 @@ namespace ZalteDex.ParamModel
                 #endregion
                 #region 3b
                 {
-                    IEnumerable<IRalneNixChild_Rebar> rebarV_4b = null;
+                    IEnumerable<IBeePCChild_Rebar> rebarV_4b = null;
                     report(() =>
                     {
                         rebarV_4b = GetRebarVs_3cs();
@@ -1380,11 +1380,11 @@ namespace ZalteDex.ParamModel
                     {
                         var list_Point = new List<XYZ>();//形成线的所有点
                         var rebarFs = (Hole_Location_Right.IsAlmostEqualTo(0) ? GetRebarVs_3c_Left(0) : GetRebarVs_3c_Right(0));//获取3b集合
-                        list_Point.Add(new XYZ(rebarFs.ElementAt(rebarFs.Count() - 2).RalneNixLine.XYZ1.X, 0,
+                        list_Point.Add(new XYZ(rebarFs.ElementAt(rebarFs.Count() - 2).BeePCLine.XYZ1.X, 0,
                             Cube.ZLength_Start + (Hole_Location_Right.IsAlmostEqualTo(0) ? Hole_Location_Left : Hole_Location_Right) - RebarH_3f_Space / 2));
                         var line_Left = new XYZ(list_Point.First().X - RebarV_3c_Space_Right / 2, Thickness,
                             Cube.ZLength_Start + (Hole_Location_Right.IsAlmostEqualTo(0) ? Hole_Location_Left : Hole_Location_Right) + 100);//引出线
-                        list.Add(new RalneNixChildEnt_RebarFlag(this, RebarFlag_DirectionStepModeENUM.HToV,
+                        list.Add(new BeePCChildEnt_RebarFlag(this, RebarFlag_DirectionStepModeENUM.HToV,
                               "3b", line_Left, list_Point,
                               ("Level_3c"), "RebarV_3c_Diameter", "RebarV_3c_HookLineLength")
                         {
@@ -1397,7 +1397,7 @@ namespace ZalteDex.ParamModel
                 #region 3c
                 if (RebarH_3e_IsVisible == 1)
                 {
-                    IEnumerable<IRalneNixChild_RebarH_Wall> rebarH_4c = null;
+                    IEnumerable<IBeePCChild_RebarH_Wall> rebarH_4c = null;
                     report(() =>
                     {
                         rebarH_4c = GetRebarHs_3es();
@@ -1409,13 +1409,13 @@ namespace ZalteDex.ParamModel
                             Width_Left + Hole_X1 + Hole_Width_Left - RebarV_3c_Space_Right * 4 :
                             Width_Wall - Width_Right - Hole_X2 - RebarV_3c_Space_Right * 4;
                         var list_Point = new List<XYZ>();//形成线的所有点
-                        list_Point.Add(new XYZ(bam_Space, 0, rebarFs.First().RalneNixLine.XYZ1.Z));
+                        list_Point.Add(new XYZ(bam_Space, 0, rebarFs.First().BeePCLine.XYZ1.Z));
                         var line_Left = new XYZ(list_Point.First().X,
                             Thickness,
                             Cube.ZLength_Start +
                             (Hole_Location_Right.IsAlmostEqualTo(0) ? Hole_Location_Left : Hole_Location_Right)
                             + 100);//引出线
-                        list.Add(new RalneNixChildEnt_RebarFlag(this, RebarFlag_DirectionStepModeENUM.HToV,
+                        list.Add(new BeePCChildEnt_RebarFlag(this, RebarFlag_DirectionStepModeENUM.HToV,
                               "3c", line_Left, list_Point,
                               ("Level_3e"), "RebarH_3e_Diameter")
                         {
@@ -1427,7 +1427,7 @@ namespace ZalteDex.ParamModel
                 #endregion
                 #region 3L
                 {
-                    IEnumerable<IRalneNixChild_Lacing> lacing_4l = null;
+                    IEnumerable<IBeePCChild_Lacing> lacing_4l = null;
                     report(() =>
                     {
                         lacing_4l = GetLacings_Hole(2);
@@ -1456,7 +1456,7 @@ namespace ZalteDex.ParamModel
                             var line_Left = new XYZ(list_Point.First().X + RebarV_3c_Space_Right / 2,
                                                     Thickness,
                                                     Cube.ZLength_Start + Hole_Location_Right + 100);//引出线
-                            list.Add(new RalneNixChildEnt_RebarFlag(this, RebarFlag_DirectionStepModeENUM.HToV,
+                            list.Add(new BeePCChildEnt_RebarFlag(this, RebarFlag_DirectionStepModeENUM.HToV,
                                   "3L", line_Left, list_Point,
                                   ("Level_Hole"), "Diameter_Hole", "HookLength_Hole")
                             {

@@ -1,18 +1,18 @@
 using Autodesk.Revit.DB;
-using ZalteDex.ParamModel.Interface;
-using RalneNix_ResourceLibrary.CommonLibrary;
+using BeePC_Model.ParamModel.Interface;
+using BeePC_ResourceLibrary.CommonLibrary;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 
-namespace ZalteDex.ParamModel
+namespace BeePC_Model.ParamModel
 {
     /// <summary>
     /// 外墙门洞 族实体
     /// </summary>
-    public partial class ExteriorWallFamilySymbolEnt_Door : ExteriorWallFamilySymbolEnt, IRalneNixHost_ExteriorWall_Door
+    public partial class ExteriorWallFamilySymbolEnt_Door : ExteriorWallFamilySymbolEnt, IBeePCHost_ExteriorWall_Door
     {
-        public IEnumerable<IRalneNixChild_RebarFlag> GetRebarFlags_Top()
+        public IEnumerable<IBeePCChild_RebarFlag> GetRebarFlags_Top()
         {
 
             // This starting value is always overwritten inside action_IdChagne before it is read,
@@ -26,11 +26,11 @@ namespace ZalteDex.ParamModel
             // afterwards change.
             Action<Action> action_IdChagne = (Action action) =>
             {
-                tempId = RalneNixChildEnt_Base_HaveID.IDCreator;
+                tempId = BeePCChildEnt_Base_HaveID.IDCreator;
                 action.Invoke();
                 // The restore happens only when the action returns normally. If a query throws,
                 // IDCreator keeps whatever value the query advanced it to.
-                RalneNixChildEnt_Base_HaveID.IDCreator = tempId;
+                BeePCChildEnt_Base_HaveID.IDCreator = tempId;
             };
             // These are the X positions for the outer end flags, set one and a half hoop widths
             // beyond each wall edge. For example, with HoopingH_b2_Left = 200, D1 = -200 / 2 * 3 =
@@ -38,7 +38,7 @@ namespace ZalteDex.ParamModel
             // on the right.
             double D1 = -HoopingH_b2_Left / 2 * 3;
             double D2 = Width_Wall + HoopingH_b2_Right / 2 * 3;
-            List<RalneNixChildEnt_RebarFlag> list_flags = new List<RalneNixChildEnt_RebarFlag>();
+            List<BeePCChildEnt_RebarFlag> list_flags = new List<BeePCChildEnt_RebarFlag>();
             // If the 3a edge is shown on either side, the outermost waist bars get the label "3c"
             // on both sides. Otherwise they are labelled "2ZbL" on the left and "2ZbR" on the
             // right. The 3b and 3a labels for a side are added only when that side's own flag is
@@ -47,7 +47,7 @@ namespace ZalteDex.ParamModel
                 || RebarV_3a_Edge_IsVisible_Right == 1)
             {
                 //第二腰筋最外侧
-                IEnumerable<IRalneNixChild_RebarV_Wall> rebarsV3c = null;
+                IEnumerable<IBeePCChild_RebarV_Wall> rebarsV3c = null;
                 action_IdChagne(() =>
                 {
                     rebarsV3c =
@@ -62,12 +62,12 @@ namespace ZalteDex.ParamModel
                     List<XYZ> list_XYZ3c = new List<XYZ>();
                     foreach (var rebar in rebarsV3c)
                     {
-                        list_XYZ3c.Add(rebar.RalneNixLine.XYZ1);
+                        list_XYZ3c.Add(rebar.BeePCLine.XYZ1);
                     }
                     // This is a single HToV flag that covers all of the outer waist bars. Its
                     // points are the bars' XYZ1 ends, and it sits at +Thickness in Y.
                     XYZ flagPoint3c = new XYZ(D1, Thickness, 0);
-                    list_flags.Add(new RalneNixChildEnt_RebarFlag(
+                    list_flags.Add(new BeePCChildEnt_RebarFlag(
                                           this,
                                           RebarFlag_DirectionStepModeENUM.HToV,
                                           "3c",
@@ -85,7 +85,7 @@ namespace ZalteDex.ParamModel
                 // by list position. RelationIds is still the whole 3b list on every flag.
                 if (RebarV_3a_Edge_IsVisible_Left == 1)
                 {
-                    List<IRalneNixChild_RebarV_Wall> rebarsV3b = null;
+                    List<IBeePCChild_RebarV_Wall> rebarsV3b = null;
                     action_IdChagne(() =>
                     {
                         rebarsV3b =
@@ -97,12 +97,12 @@ namespace ZalteDex.ParamModel
                         foreach (var rebarV3b in rebarsV3b)
                         {
                             List<XYZ> list_XYZ3b = new List<XYZ>();
-                            list_XYZ3b.Add(rebarV3b.RalneNixLine.XYZ1);
+                            list_XYZ3b.Add(rebarV3b.BeePCLine.XYZ1);
                             // IndexOf returns the first matching position. If the same bar object
                             // appears twice in the list, both copies get the side of the first
                             // copy. The Y side starts at +Thickness for index 0.
-                            XYZ flag_XYZ3b = new XYZ(rebarV3b.RalneNixLine.XYZ1.X + RebarV_Space_Left / 2, (rebarsV3b.IndexOf(rebarV3b) % 2 == 0 ? Thickness : -Thickness), 0);
-                            list_flags.Add(new RalneNixChildEnt_RebarFlag(
+                            XYZ flag_XYZ3b = new XYZ(rebarV3b.BeePCLine.XYZ1.X + RebarV_Space_Left / 2, (rebarsV3b.IndexOf(rebarV3b) % 2 == 0 ? Thickness : -Thickness), 0);
+                            list_flags.Add(new BeePCChildEnt_RebarFlag(
                                           this,
                                           RebarFlag_DirectionStepModeENUM.VToH,
                                           "3b",
@@ -119,7 +119,7 @@ namespace ZalteDex.ParamModel
                 }
                 if (RebarV_3a_Edge_IsVisible_Left == 1)
                 {
-                    List<IRalneNixChild_RebarV_Wall> rebarsV3a = null;
+                    List<IBeePCChild_RebarV_Wall> rebarsV3a = null;
                     action_IdChagne(() =>
                     {
                         rebarsV3a =
@@ -131,12 +131,12 @@ namespace ZalteDex.ParamModel
                         foreach (var rebarV3a in rebarsV3a)
                         {
                             List<XYZ> list_XYZ3a = new List<XYZ>();
-                            list_XYZ3a.Add(rebarV3a.RalneNixLine.XYZ1);
+                            list_XYZ3a.Add(rebarV3a.BeePCLine.XYZ1);
                             // For 3a the alternation starts at -Thickness, the opposite of 3b.
                             // When a bar of each set shares the same X, their labels therefore
                             // land on opposite faces.
-                            XYZ flag_XYZ3a = new XYZ(rebarV3a.RalneNixLine.XYZ1.X + RebarV_Space_Left / 2, (rebarsV3a.IndexOf(rebarV3a) % 2 == 0 ? -Thickness : Thickness), 0);
-                            list_flags.Add(new RalneNixChildEnt_RebarFlag(
+                            XYZ flag_XYZ3a = new XYZ(rebarV3a.BeePCLine.XYZ1.X + RebarV_Space_Left / 2, (rebarsV3a.IndexOf(rebarV3a) % 2 == 0 ? -Thickness : Thickness), 0);
+                            list_flags.Add(new BeePCChildEnt_RebarFlag(
                                           this,
                                           RebarFlag_DirectionStepModeENUM.VToH,
                                           "3a",
@@ -155,7 +155,7 @@ namespace ZalteDex.ParamModel
             else
             {
                 //第二腰筋最外侧
-                IEnumerable<IRalneNixChild_RebarV_Wall> rebarsV2ZbL = null;
+                IEnumerable<IBeePCChild_RebarV_Wall> rebarsV2ZbL = null;
                 action_IdChagne(() =>
                 {
                     rebarsV2ZbL =
@@ -168,11 +168,11 @@ namespace ZalteDex.ParamModel
                     List<XYZ> list_XYZ = new List<XYZ>();
                     foreach (var rebar in rebarsV2ZbL)
                     {
-                        list_XYZ.Add(rebar.RalneNixLine.XYZ1);
+                        list_XYZ.Add(rebar.BeePCLine.XYZ1);
                     }
                     {
                         XYZ flagPoint = new XYZ(D1, Thickness, 0);
-                        list_flags.Add(new RalneNixChildEnt_RebarFlag(
+                        list_flags.Add(new BeePCChildEnt_RebarFlag(
                                               this,
                                               RebarFlag_DirectionStepModeENUM.HToV,
                                               "2ZbL",
@@ -189,7 +189,7 @@ namespace ZalteDex.ParamModel
             }
             //第二左纵筋
             {
-                List<IRalneNixChild_RebarV_Wall> rebarsV2ZaL = null;
+                List<IBeePCChild_RebarV_Wall> rebarsV2ZaL = null;
                 action_IdChagne(() =>
                 {
                     rebarsV2ZaL =
@@ -208,13 +208,13 @@ namespace ZalteDex.ParamModel
                         foreach (var rebar in
                             rebarsV2ZaL.Where(p => rebarsV2ZaL.IndexOf(p) < rebarsV2ZaL.Count / 2))
                         {
-                            list_XYZ.Add(rebar.RalneNixLine.XYZ1);
+                            list_XYZ.Add(rebar.BeePCLine.XYZ1);
                         }
                         {
                             // The flag goes 100 past the left edge of the opening, measured as
                             // Width_Left + Hole_X1.
                             XYZ flagPoint = new XYZ(Width_Left + Hole_X1 + 100, -Thickness, 0);
-                            list_flags.Add(new RalneNixChildEnt_RebarFlag(
+                            list_flags.Add(new BeePCChildEnt_RebarFlag(
                                                   this,
                                                   RebarFlag_DirectionStepModeENUM.VToH,
                                                   "2ZaL",
@@ -235,11 +235,11 @@ namespace ZalteDex.ParamModel
                             foreach (var rebar in
                                 rebarsV2ZaL.Where(p => rebarsV2ZaL.IndexOf(p) >= rebarsV2ZaL.Count / 2))
                             {
-                                list_XYZ.Add(rebar.RalneNixLine.XYZ1);
+                                list_XYZ.Add(rebar.BeePCLine.XYZ1);
                             }
                             {
                                 XYZ flagPoint = new XYZ(Width_Left + Hole_X1 + 100, Thickness, 0);
-                                list_flags.Add(new RalneNixChildEnt_RebarFlag(
+                                list_flags.Add(new BeePCChildEnt_RebarFlag(
                                                       this,
                                                       RebarFlag_DirectionStepModeENUM.VToH,
                                                       "2ZaL",
@@ -261,7 +261,7 @@ namespace ZalteDex.ParamModel
                             || RebarV_3a_Edge_IsVisible_Right == 1)
             {
                 //第二腰筋最外侧
-                IEnumerable<IRalneNixChild_RebarV_Wall> rebarsV3c = null;
+                IEnumerable<IBeePCChild_RebarV_Wall> rebarsV3c = null;
                 action_IdChagne(() =>
                 {
                     rebarsV3c =
@@ -275,11 +275,11 @@ namespace ZalteDex.ParamModel
                     List<XYZ> list_XYZ3c = new List<XYZ>();
                     foreach (var rebar in rebarsV3c)
                     {
-                        list_XYZ3c.Add(rebar.RalneNixLine.XYZ1);
+                        list_XYZ3c.Add(rebar.BeePCLine.XYZ1);
                     }
                     {
                         XYZ flagPoint3c = new XYZ(D2, Thickness, 0);
-                        list_flags.Add(new RalneNixChildEnt_RebarFlag(
+                        list_flags.Add(new BeePCChildEnt_RebarFlag(
                                               this,
                                               RebarFlag_DirectionStepModeENUM.HToV,
                                               "3c",
@@ -295,7 +295,7 @@ namespace ZalteDex.ParamModel
                 }
                 if (RebarV_3a_Edge_IsVisible_Right == 1)
                 {
-                    List<IRalneNixChild_RebarV_Wall> rebarsV3b = null;
+                    List<IBeePCChild_RebarV_Wall> rebarsV3b = null;
                     action_IdChagne(() =>
                     {
                         rebarsV3b =
@@ -312,9 +312,9 @@ namespace ZalteDex.ParamModel
                         foreach (var rebarV3b in rebarsV3b)
                         {
                             List<XYZ> list_XYZ3b = new List<XYZ>();
-                            list_XYZ3b.Add(rebarV3b.RalneNixLine.XYZ1);
-                            XYZ flag_XYZ3b = new XYZ(rebarV3b.RalneNixLine.XYZ1.X - RebarV_Space_Right / 2, (rebarsV3b.IndexOf(rebarV3b) % 2 == 0 ? Thickness : -Thickness), 0);
-                            list_flags.Add(new RalneNixChildEnt_RebarFlag(
+                            list_XYZ3b.Add(rebarV3b.BeePCLine.XYZ1);
+                            XYZ flag_XYZ3b = new XYZ(rebarV3b.BeePCLine.XYZ1.X - RebarV_Space_Right / 2, (rebarsV3b.IndexOf(rebarV3b) % 2 == 0 ? Thickness : -Thickness), 0);
+                            list_flags.Add(new BeePCChildEnt_RebarFlag(
                                           this,
                                           RebarFlag_DirectionStepModeENUM.VToH,
                                           "3b",
@@ -331,7 +331,7 @@ namespace ZalteDex.ParamModel
                 }
                 if (RebarV_3a_Edge_IsVisible_Right == 1)
                 {
-                    List<IRalneNixChild_RebarV_Wall> rebarsV3a = null;
+                    List<IBeePCChild_RebarV_Wall> rebarsV3a = null;
                     action_IdChagne(() =>
                     {
                         rebarsV3a =
@@ -344,9 +344,9 @@ namespace ZalteDex.ParamModel
                         foreach (var rebarV3a in rebarsV3a)
                         {
                             List<XYZ> list_XYZ3a = new List<XYZ>();
-                            list_XYZ3a.Add(rebarV3a.RalneNixLine.XYZ1);
-                            XYZ flag_XYZ3a = new XYZ(rebarV3a.RalneNixLine.XYZ1.X - RebarV_Space_Right / 2, (rebarsV3a.IndexOf(rebarV3a) % 2 == 0 ? -Thickness : Thickness), 0);
-                            list_flags.Add(new RalneNixChildEnt_RebarFlag(
+                            list_XYZ3a.Add(rebarV3a.BeePCLine.XYZ1);
+                            XYZ flag_XYZ3a = new XYZ(rebarV3a.BeePCLine.XYZ1.X - RebarV_Space_Right / 2, (rebarsV3a.IndexOf(rebarV3a) % 2 == 0 ? -Thickness : Thickness), 0);
+                            list_flags.Add(new BeePCChildEnt_RebarFlag(
                                           this,
                                           RebarFlag_DirectionStepModeENUM.VToH,
                                           "3a",
@@ -365,7 +365,7 @@ namespace ZalteDex.ParamModel
             else
             {
                 //第二腰筋最外侧
-                IEnumerable<IRalneNixChild_RebarV_Wall> rebarsV2ZaR = null;
+                IEnumerable<IBeePCChild_RebarV_Wall> rebarsV2ZaR = null;
                 // This variable holds the 2Zb bars, even though its name says 2Za. The label it
                 // produces is "2ZbR".
                 action_IdChagne(() =>
@@ -380,11 +380,11 @@ namespace ZalteDex.ParamModel
                     List<XYZ> list_XYZ = new List<XYZ>();
                     foreach (var rebar in rebarsV2ZaR)
                     {
-                        list_XYZ.Add(rebar.RalneNixLine.XYZ1);
+                        list_XYZ.Add(rebar.BeePCLine.XYZ1);
                     }
                     {
                         XYZ flagPoint = new XYZ(D2, Thickness, 0);
-                        list_flags.Add(new RalneNixChildEnt_RebarFlag(
+                        list_flags.Add(new BeePCChildEnt_RebarFlag(
                                               this,
                                               RebarFlag_DirectionStepModeENUM.HToV,
                                               "2ZbR",
@@ -401,7 +401,7 @@ namespace ZalteDex.ParamModel
             }
             //第二右纵筋
             {
-                List<IRalneNixChild_RebarV_Wall> rebarsV2ZaR = null;
+                List<IBeePCChild_RebarV_Wall> rebarsV2ZaR = null;
                 action_IdChagne(() =>
                 {
                     rebarsV2ZaR =
@@ -415,13 +415,13 @@ namespace ZalteDex.ParamModel
                         foreach (var rebar in
                             rebarsV2ZaR.Where(p => rebarsV2ZaR.IndexOf(p) < rebarsV2ZaR.Count / 2))
                         {
-                            list_XYZ.Add(rebar.RalneNixLine.XYZ1);
+                            list_XYZ.Add(rebar.BeePCLine.XYZ1);
                         }
                         {
                             // The flags are mirrored about the right edge of the opening. They sit
                             // 100 inside Width_Wall - Width_Right - Hole_X2.
                             XYZ flagPoint = new XYZ(Width_Wall - Width_Right - Hole_X2 - 100, -Thickness, 0);
-                            list_flags.Add(new RalneNixChildEnt_RebarFlag(
+                            list_flags.Add(new BeePCChildEnt_RebarFlag(
                                                   this,
                                                   RebarFlag_DirectionStepModeENUM.VToH,
                                                   "2ZaR",
@@ -441,11 +441,11 @@ namespace ZalteDex.ParamModel
                             foreach (var rebar in
                                 rebarsV2ZaR.Where(p => rebarsV2ZaR.IndexOf(p) >= rebarsV2ZaR.Count / 2))
                             {
-                                list_XYZ.Add(rebar.RalneNixLine.XYZ1);
+                                list_XYZ.Add(rebar.BeePCLine.XYZ1);
                             }
                             {
                                 XYZ flagPoint = new XYZ(Width_Wall - Width_Right - Hole_X2 - 100, Thickness, 0);
-                                list_flags.Add(new RalneNixChildEnt_RebarFlag(
+                                list_flags.Add(new BeePCChildEnt_RebarFlag(
                                                       this,
                                                       RebarFlag_DirectionStepModeENUM.VToH,
                                                       "2ZaR",
@@ -473,7 +473,7 @@ namespace ZalteDex.ParamModel
                 if (RebarV_3a_Edge_IsVisible_Left == 1
                 || RebarV_3a_Edge_IsVisible_Right == 1)
                 {
-                    IEnumerable<IRalneNixChild_RebarV_Wall> rebarsV4bm = null;
+                    IEnumerable<IBeePCChild_RebarV_Wall> rebarsV4bm = null;
                     action_IdChagne(() =>
                     {
                         rebarsV4bm =
@@ -485,9 +485,9 @@ namespace ZalteDex.ParamModel
                         // Only one bar is pointed at, the second bar when there are at least two
                         // and otherwise the first. RelationIds still lists every centre bar.
                         // ElementAt re-enumerates the sequence.
-                        List<XYZ> list_XYZ = new List<XYZ> { rebarsV4bm.ElementAt(rebarsV4bm.Count() > 1 ? 1 : 0).RalneNixLine.XYZ1 };
+                        List<XYZ> list_XYZ = new List<XYZ> { rebarsV4bm.ElementAt(rebarsV4bm.Count() > 1 ? 1 : 0).BeePCLine.XYZ1 };
                         XYZ flag_XYZ = new XYZ(list_XYZ.First().X, Thickness, 0);
-                        list_flags.Add(new RalneNixChildEnt_RebarFlag(
+                        list_flags.Add(new BeePCChildEnt_RebarFlag(
                                               this,
                                               RebarFlag_DirectionStepModeENUM.HToV,
                                               "4bM",
@@ -502,7 +502,7 @@ namespace ZalteDex.ParamModel
                     }
                     if (!Hole_Width_Center.IsAlmostEqualTo(0, 0.00328))
                     {
-                        IEnumerable<IRalneNixChild_Rebar> rebarsV4am = null;
+                        IEnumerable<IBeePCChild_Rebar> rebarsV4am = null;
                         action_IdChagne(() =>
                         {
                             rebarsV4am =
@@ -518,9 +518,9 @@ namespace ZalteDex.ParamModel
                             // opposite the vertical centre flag.
                             List<XYZ> list_XYZ = new List<XYZ> {
                             new XYZ(  Width_Wall - Width_Right - Hole_X2 -Hole_Width_Right-  Hole_Width_Center/2,
-                            rebarsV4am.ElementAt(0).RalneNixLine.XYZ1.Y,0)};
+                            rebarsV4am.ElementAt(0).BeePCLine.XYZ1.Y,0)};
                             XYZ flag_XYZ = new XYZ(list_XYZ.First().X, -Thickness, 0);
-                            list_flags.Add(new RalneNixChildEnt_RebarFlag(
+                            list_flags.Add(new BeePCChildEnt_RebarFlag(
                                                   this,
                                                   RebarFlag_DirectionStepModeENUM.HToV,
                                                   "4aM",
@@ -537,7 +537,7 @@ namespace ZalteDex.ParamModel
                 }
                 else
                 {
-                    IEnumerable<IRalneNixChild_RebarV_Wall> rebarsV4bm = null;
+                    IEnumerable<IBeePCChild_RebarV_Wall> rebarsV4bm = null;
                     action_IdChagne(() =>
                     {
                         rebarsV4bm =
@@ -545,9 +545,9 @@ namespace ZalteDex.ParamModel
                     });
                 if (rebarsV4bm.Count() > 0)
                 {
-                        List<XYZ> list_XYZ = new List<XYZ> { rebarsV4bm.ElementAt(rebarsV4bm.Count() > 1 ? 1 : 0).RalneNixLine.XYZ1 };
+                        List<XYZ> list_XYZ = new List<XYZ> { rebarsV4bm.ElementAt(rebarsV4bm.Count() > 1 ? 1 : 0).BeePCLine.XYZ1 };
                         XYZ flag_XYZ = new XYZ(list_XYZ.First().X, Thickness, 0);
-                        list_flags.Add(new RalneNixChildEnt_RebarFlag(
+                        list_flags.Add(new BeePCChildEnt_RebarFlag(
                                               this,
                                               RebarFlag_DirectionStepModeENUM.HToV,
                                               "3bM",
@@ -562,7 +562,7 @@ namespace ZalteDex.ParamModel
                     }
                     if (!Hole_Width_Center.IsAlmostEqualTo(0, 0.00328))
                     {
-                        IEnumerable<IRalneNixChild_Rebar> rebarsV4am = null;
+                        IEnumerable<IBeePCChild_Rebar> rebarsV4am = null;
                         action_IdChagne(() =>
                         {
                             rebarsV4am =
@@ -573,9 +573,9 @@ namespace ZalteDex.ParamModel
 
                             List<XYZ> list_XYZ = new List<XYZ> {
                             new XYZ(Width_Wall - Width_Right - Hole_X2 -Hole_Width_Right-  Hole_Width_Center/2,
-                            rebarsV4am.ElementAt(0).RalneNixLine.XYZ1.Y,0)};
+                            rebarsV4am.ElementAt(0).BeePCLine.XYZ1.Y,0)};
                             XYZ flag_XYZ = new XYZ(list_XYZ.First().X, -Thickness, 0);
-                            list_flags.Add(new RalneNixChildEnt_RebarFlag(
+                            list_flags.Add(new BeePCChildEnt_RebarFlag(
                                                   this,
                                                   RebarFlag_DirectionStepModeENUM.HToV,
                                                   "3aM",

@@ -1,12 +1,12 @@
 using Autodesk.Revit.DB;
-using ZalteDex.ParamModel.DisplayModel;
-using ZalteDex.ParamModel.Interface;
-using ZalteDex.ParamModel.Linq;
-using ZalteDex.ParamModel.ValueConverter;
+using BeePC_Model.ParamModel.DisplayModel;
+using BeePC_Model.ParamModel.Interface;
+using BeePC_Model.ParamModel.Linq;
+using BeePC_Model.ParamModel.ValueConverter;
 
-namespace ZalteDex.ParamModel
+namespace BeePC_Model.ParamModel
 {
-    public partial class ExteriorWallFamilySymbolEnt_Door : ExteriorWallFamilySymbolEnt, IRalneNixHost_ExteriorWall_Door, IRalneNixHost_Wall, IRalneNixHost, IBeam_Host
+    public partial class ExteriorWallFamilySymbolEnt_Door : ExteriorWallFamilySymbolEnt, IBeePCHost_ExteriorWall_Door, IBeePCHost_Wall, IBeePCHost, IBeam_Host
     {
         #region General//常规
 

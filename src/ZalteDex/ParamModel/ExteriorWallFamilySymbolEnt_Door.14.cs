@@ -1,16 +1,16 @@
 using Autodesk.Revit.DB;
-using ZalteDex.ParamModel.Base;
-using ZalteDex.ParamModel.BeamFamilySymbolEnt;
-using ZalteDex.ParamModel.Interface;
-using RalneNix_ResourceLibrary.CommonLibrary;
-using RalneNix_ResourceLibrary.RevitLibrary;
+using BeePC_Model.ParamModel.Base;
+using BeePC_Model.ParamModel.BeamFamilySymbolEnt;
+using BeePC_Model.ParamModel.Interface;
+using BeePC_ResourceLibrary.CommonLibrary;
+using BeePC_ResourceLibrary.RevitLibrary;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 
-namespace ZalteDex.ParamModel
+namespace BeePC_Model.ParamModel
 {
-    public partial class ExteriorWallFamilySymbolEnt_Door : ExteriorWallFamilySymbolEnt, IRalneNixHost_ExteriorWall_Door
+    public partial class ExteriorWallFamilySymbolEnt_Door : ExteriorWallFamilySymbolEnt, IBeePCHost_ExteriorWall_Door
     {
         #region 底筋
 
@@ -615,13 +615,13 @@ namespace ZalteDex.ParamModel
     /// <summary>
     /// Rebar排序 左往右
     /// </summary>
-    class RebarCompareX : IComparer<IRalneNixChild_Rebar>
+    class RebarCompareX : IComparer<IBeePCChild_Rebar>
     {
-        public int Compare(IRalneNixChild_Rebar x, IRalneNixChild_Rebar y)
+        public int Compare(IBeePCChild_Rebar x, IBeePCChild_Rebar y)
         {
             // X values within 0.00328 of each other count as equal, so bars at nearly the same
             // position keep no defined order. Only the start point XYZ1 is compared.
-            if (x.RalneNixLine.XYZ1.X.IsAlmostEqualTo(y.RalneNixLine.XYZ1.X, 0.00328))
+            if (x.BeePCLine.XYZ1.X.IsAlmostEqualTo(y.BeePCLine.XYZ1.X, 0.00328))
             {
                 return 0;
             }
@@ -629,7 +629,7 @@ namespace ZalteDex.ParamModel
             {
                 // With that tolerance, a smaller X sorts first, which orders bars from left to
                 // right.
-                if (x.RalneNixLine.XYZ1.X.IsLessThan(y.RalneNixLine.XYZ1.X, 0.00328))
+                if (x.BeePCLine.XYZ1.X.IsLessThan(y.BeePCLine.XYZ1.X, 0.00328))
                 {
                     return -1;
                 }

@@ -1,12 +1,12 @@
 using Autodesk.Revit.DB;
-using RalneNix_BaseModel.Model.ParamModel.FamilyModel.OModel;
-using ZalteDex.ParamModel.Interface;
-using RalneNix_ResourceLibrary.CommonLibrary;
+using BeePC_BaseModel.Model.ParamModel.FamilyModel.OModel;
+using BeePC_Model.ParamModel.Interface;
+using BeePC_ResourceLibrary.CommonLibrary;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 
-namespace ZalteDex.ParamModel
+namespace BeePC_Model.ParamModel
 {
     /// <summary>
     /// 外墙类族类型实体(门)
@@ -610,7 +610,7 @@ namespace ZalteDex.ParamModel
                 {
                     if (RebarV_2ZbL_Distance_ToLeft_Left < 50.0 || RebarV_2ZbL_Distance_ToLeft_Right < 50.0)
                     {
-                        RalneNixMessageBox.Show("键槽端第一列纵筋宜调整为距边50，避免端部拉筋伸入键槽内");
+                        BeePCMessageBox.Show("键槽端第一列纵筋宜调整为距边50，避免端部拉筋伸入键槽内");
                     }
                 }
             }
@@ -829,7 +829,7 @@ namespace ZalteDex.ParamModel
         /// 左右键槽联动
         /// </summary>
         /// <param name="e"></param>
-        private void KeyslotLink(ZalteDex.ParamModel.Base.ParamChangedEventArgs e)
+        private void KeyslotLink(BeePC_Model.ParamModel.Base.ParamChangedEventArgs e)
         {
             // The right slot copies the left only when both the left and right parts are checked.
             // Parameters are matched by name, and each left change copies only its own

@@ -2,13 +2,13 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Autodesk.Revit.DB;
-using RalneNix_ResourceLibrary.CommonLibrary;
+using BeePC_ResourceLibrary.CommonLibrary;
 using Newtonsoft.Json;
 
-namespace ZalteDex.ParamModel
+namespace BeePC_Model.ParamModel
 {
     //门处墙的数据
-    public partial class ExteriorWallFamilySymbolEnt_Door : ExteriorWallFamilySymbolEnt, IRalneNixHost_ExteriorWall_Door
+    public partial class ExteriorWallFamilySymbolEnt_Door : ExteriorWallFamilySymbolEnt, IBeePCHost_ExteriorWall_Door
     {
         #region IBeam_Host
 
@@ -336,7 +336,7 @@ namespace ZalteDex.ParamModel
                         }
                         else
                         {
-                            RalneNixMessageBox.Show("输入值过大");
+                            BeePCMessageBox.Show("输入值过大");
                         }
                     }
                 });
@@ -403,7 +403,7 @@ namespace ZalteDex.ParamModel
                         }
                         else
                         {
-                            RalneNixMessageBox.Show("输入值过大");
+                            BeePCMessageBox.Show("输入值过大");
                         }
 
                     }
@@ -435,7 +435,7 @@ namespace ZalteDex.ParamModel
                     }
                     else
                     {
-                        RalneNixMessageBox.Show("输入值过大");
+                        BeePCMessageBox.Show("输入值过大");
                     }
                 }
             }
@@ -512,7 +512,7 @@ namespace ZalteDex.ParamModel
                         }
                         else
                         {
-                            RalneNixMessageBox.Show("输入值过大");
+                            BeePCMessageBox.Show("输入值过大");
                         }
                     }
                 });
@@ -535,7 +535,7 @@ namespace ZalteDex.ParamModel
                         }
                         else
                         {
-                            RalneNixMessageBox.Show("输入值过大");
+                            BeePCMessageBox.Show("输入值过大");
                         }
                     }
                     else
@@ -549,7 +549,7 @@ namespace ZalteDex.ParamModel
                         }
                         else
                         {
-                            RalneNixMessageBox.Show("输入值过大");
+                            BeePCMessageBox.Show("输入值过大");
                         }
                     }
 

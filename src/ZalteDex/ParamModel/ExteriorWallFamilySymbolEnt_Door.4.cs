@@ -5,16 +5,16 @@ using Autodesk.Revit.UI.Selection;
 using Autodesk.Revit.UI;
 using Autodesk.Revit.DB;
 using System.Windows;
-using RalneNix_ResourceLibrary.CommonLibrary;
-using RalneNix_ResourceLibrary.BLL;
+using BeePC_ResourceLibrary.CommonLibrary;
+using BeePC_ResourceLibrary.BLL;
 
-namespace ZalteDex.ParamModel
+namespace BeePC_Model.ParamModel
 {
     /// <summary>
     /// 送预制墙木门
     /// </summary>
     public partial class ExteriorWallFamilySymbolEnt_Door :
-        ExteriorWallFamilySymbolEnt, IRalneNixHost_ExteriorWall_Door
+        ExteriorWallFamilySymbolEnt, IBeePCHost_ExteriorWall_Door
     {
         #region Hole_Left
 
@@ -179,7 +179,7 @@ namespace ZalteDex.ParamModel
                 // height change would have made it fit.
                 if (Height_Wall - value - Hole_Height_Right <= 0)
                 {
-                    RalneNix_ResourceLibrary.CommonLibrary.RalneNixMessageBox.Show("墙高不得低于洞口高度");
+                    BeePC_ResourceLibrary.CommonLibrary.BeePCMessageBox.Show("墙高不得低于洞口高度");
                     return;
                 }
                 SetValue(Hole_Location_RightProperty, value);
@@ -223,7 +223,7 @@ namespace ZalteDex.ParamModel
                 // passes the wall top is refused and the stored height is kept.
                 if (Height_Wall - Hole_Location_Right - value <= 0)
                 {
-                    RalneNix_ResourceLibrary.CommonLibrary.RalneNixMessageBox.Show("洞口高度不得超出墙高");
+                    BeePC_ResourceLibrary.CommonLibrary.BeePCMessageBox.Show("洞口高度不得超出墙高");
                     return;
                 }
                 SetValue(Hole_Height_RightProperty, value);

@@ -1,15 +1,15 @@
-using RalneNix_BaseModel.ParamModel;
-using RalneNix_BaseModel.ResourceFiles;
-using RalneNix_BaseModel.ViewModel;
-using ZalteDex.ParamModel.Interface;
-using ZalteDex.ParamModel.LifeCycle;
-using RalneNix_ResourceLibrary;
-using RalneNix_ResourceLibrary.ParamControlSystem;
-using RalneNix_ResourceLibrary.ParamControlSystem.Constraints;
-using RalneNix_ResourceLibrary.ParamControlSystem.Functions;
-using RalneNix_ResourceLibrary.Revit2016;
-using RalneNix_ResourceLibrary.Revit2016.Calculations;
-using RalneNix_ResourceLibrary.Revit2016.Extensions;
+using BeePC_BaseModel.ParamModel;
+using BeePC_BaseModel.ResourceFiles;
+using BeePC_BaseModel.ViewModel;
+using BeePC_Model.ParamModel.Interface;
+using BeePC_Model.ParamModel.LifeCycle;
+using BeePC_ResourceLibrary;
+using BeePC_ResourceLibrary.ParamControlSystem;
+using BeePC_ResourceLibrary.ParamControlSystem.Constraints;
+using BeePC_ResourceLibrary.ParamControlSystem.Functions;
+using BeePC_ResourceLibrary.Revit2016;
+using BeePC_ResourceLibrary.Revit2016.Calculations;
+using BeePC_ResourceLibrary.Revit2016.Extensions;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System;
@@ -17,13 +17,13 @@ using System.Linq;
 using System.Windows;
 
 
-namespace ZalteDex.ParamModel
+namespace BeePC_Model.ParamModel
 {
     /// <summary>
     ///   土建参数之外墙族类型参数   - 门洞边门边
     /// AddHard 嵌套编辑规范，请参考《门联窗联结构施工图标准化设计软件开发任务书》
     /// </summary>
-    public partial class ExteriorWallFamilySymbolEnt_Door : ExteriorWallFamilySymbolEnt, IRalneNixHost_ExteriorWall_Door
+    public partial class ExteriorWallFamilySymbolEnt_Door : ExteriorWallFamilySymbolEnt, IBeePCHost_ExteriorWall_Door
     {
         #region Lacing_2ZaL 横向纵筋2(门边纵筋)
 

@@ -1,15 +1,15 @@
 using Autodesk.Revit.UI;
-using RalneNix_BaseModel.ParamModel;
-using RalneNix_BaseModel.ParamModel.Interface;
-using RalneNix_BaseModel.ParamModel.Interface;
-using ZalteDex.ParamModel.Interface;
-using RalneNix_ResourceLibrary.CommonLibrary;
+using BeePC_BaseModel.ParamModel;
+using BeePC_BaseModel.ParamModel.Interface;
+using BeePC_BaseModel.ParamModel.Interface;
+using BeePC_Model.ParamModel.Interface;
+using BeePC_ResourceLibrary.CommonLibrary;
 using System;
 using System.Windows;
 
-namespace ZalteDex.ParamModel
+namespace BeePC_Model.ParamModel
 {
-    public partial class ExteriorWallFamilySymbolEnt_Door : ExteriorWallFamilySymbolEnt, IRalneNixHost_ExteriorWall_Door
+    public partial class ExteriorWallFamilySymbolEnt_Door : ExteriorWallFamilySymbolEnt, IBeePCHost_ExteriorWall_Door
     {
         /// <summary>
         /// 右侧预埋套管外径

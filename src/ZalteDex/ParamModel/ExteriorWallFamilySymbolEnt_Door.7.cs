@@ -1,15 +1,15 @@
 using Autodesk.Revit.DB;
-using ZalteDex.ParamModel.Interface;
+using BeePC_Model.ParamModel.Interface;
 using System;
 using System.Collections.Generic;
 using System.Windows.Media;
 using System.Windows.Media.Imaging;
-namespace ZalteDex.ParamModel
+namespace BeePC_Model.ParamModel
 {
     /// <summary>
     /// 墙体实体类
     /// </summary>
-    public partial class ExteriorWallFamilySymbolEnt_Door : ExteriorWallFamilySymbolEnt, IRalneNixHost_ExteriorWall_Door
+    public partial class ExteriorWallFamilySymbolEnt_Door : ExteriorWallFamilySymbolEnt, IBeePCHost_ExteriorWall_Door
 	{
 		/// <summary>
 		/// 初始化钢筋级别
@@ -581,7 +581,7 @@ namespace ZalteDex.ParamModel
                 // is refused with a message and nothing is written.
                 if (value == 0 && this.RightPartChecked == 0)
                 {
-					RalneNix_ResourceLibrary.CommonLibrary.RalneNixMessageBox.Show("左右侧边缘构件必须勾选一个");
+					BeePC_ResourceLibrary.CommonLibrary.BeePCMessageBox.Show("左右侧边缘构件必须勾选一个");
                     return;
                 }
 
@@ -617,7 +617,7 @@ namespace ZalteDex.ParamModel
                 // This mirrors the left-side rule: at least one side must keep its edge column.
                 if (value == 0 && this.LeftPartChecked == 0)
                 {
-					RalneNix_ResourceLibrary.CommonLibrary.RalneNixMessageBox.Show("左右侧边缘构件必须勾选一个");
+					BeePC_ResourceLibrary.CommonLibrary.BeePCMessageBox.Show("左右侧边缘构件必须勾选一个");
                     return;
                 }
                 this.WantToModify(delegate
@@ -771,11 +771,11 @@ namespace ZalteDex.ParamModel
         {
             get
             {
-                string url = "pack://application:,,,/RalneNix_Saber_UI;Component/Images/WQ1.png";
+                string url = "pack://application:,,,/BeePC_Saber_UI;Component/Images/WQ1.png";
                 // Wall type 2 uses the second background image. Every other type uses the first.
                 if (this.FamilyEnt.WallType == 2)
                 {
-                    url = "pack://application:,,,/RalneNix_Saber_UI;Component/Images/WQ2.png";
+                    url = "pack://application:,,,/BeePC_Saber_UI;Component/Images/WQ2.png";
                 }
                 return new BitmapImage(new Uri(url, UriKind.RelativeOrAbsolute));
             }
@@ -953,7 +953,7 @@ namespace ZalteDex.ParamModel
 					double num = 210.0;
 					try
 					{
-						num = RalneNix_ResourceLibrary.CommonLibrary.AnchorageLengthUtils.Instance.GetLength_LaE(this.Level_Hooping, this.ConcreteStrength, this.Diameter_Hooping, this.Anti);
+						num = BeePC_ResourceLibrary.CommonLibrary.AnchorageLengthUtils.Instance.GetLength_LaE(this.Level_Hooping, this.ConcreteStrength, this.Diameter_Hooping, this.Anti);
 					}
 					catch
 					{
@@ -1014,7 +1014,7 @@ namespace ZalteDex.ParamModel
 					double num = 210.0;
 					try
 					{
-						num = RalneNix_ResourceLibrary.CommonLibrary.AnchorageLengthUtils.Instance.GetLength_LaE(this.Level_Hooping, this.ConcreteStrength, this.Diameter_Hooping, this.Anti);
+						num = BeePC_ResourceLibrary.CommonLibrary.AnchorageLengthUtils.Instance.GetLength_LaE(this.Level_Hooping, this.ConcreteStrength, this.Diameter_Hooping, this.Anti);
 					}
 					catch
 					{

@@ -1,16 +1,16 @@
 using Autodesk.Revit.DB;
-using ZalteDex.ParamModel.Interface;
-using RalneNix_ResourceLibrary.CommonLibrary;
+using BeePC_Model.ParamModel.Interface;
+using BeePC_ResourceLibrary.CommonLibrary;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 
-namespace ZalteDex.ParamModel
+namespace BeePC_Model.ParamModel
 {
     /// <summary>
     /// 外部剪力墙门洞口宿主族类型 自动生成构件
     /// </summary>
-    public partial class ExteriorWallFamilySymbolEnt_Door : ExteriorWallFamilySymbolEnt, IRalneNixHost_ExteriorWall_Door
+    public partial class ExteriorWallFamilySymbolEnt_Door : ExteriorWallFamilySymbolEnt, IBeePCHost_ExteriorWall_Door
     {
         #region all
 
@@ -18,7 +18,7 @@ namespace ZalteDex.ParamModel
         /// 获取全部连接件
         /// </summary>
         /// <returns></returns>
-        public IEnumerable<IRalneNixChild_Lacing> GetLacings_2LaL()
+        public IEnumerable<IBeePCChild_Lacing> GetLacings_2LaL()
         {
             // The stirrup and sleeve lists are gathered before IDCreator is reset to 300 because
             // each of those getters resets it too.
@@ -33,8 +33,8 @@ namespace ZalteDex.ParamModel
 
             // IDCreator is a shared starting number; each getter sets its own base (300, 350, 400,
             // 450) before building, so the order of calls decides which IDs the parts get.
-            RalneNixChildEnt_Base_HaveID.IDCreator = 300;
-            List<RalneNixChildEnt_Lacing> tem = new List<RalneNixChildEnt_Lacing>();
+            BeePCChildEnt_Base_HaveID.IDCreator = 300;
+            List<BeePCChildEnt_Lacing> tem = new List<BeePCChildEnt_Lacing>();
             if (Width_Left.IsAlmostEqualTo(0d))
             {
                 return tem;
@@ -56,7 +56,7 @@ namespace ZalteDex.ParamModel
                 {
                     double X0 = Sleeves_Left[i].Origin.X - RebarV_2ZaL_Diameter_Left / 2 - Lacing_2LaL_Diameter_Left / 2;
                     double Z0 = HoopingH.Min.Z + (HoopingH.Diameter / 2 + Lacing_2LaL_Diameter_Left / 2);
-                    RalneNixChildEnt_Lacing lacing = new RalneNixChildEnt_Lacing(this, new XYZ(X0, Y0 + Lacing_2LaL_Diameter_Left * 2.5, Z0), new XYZ(X0, Y1 - Lacing_2LaL_Diameter_Left * 2.5, Z0), Lacing_2LaL_Diameter_Left, Lacing_2LaL_HookLength_Left);
+                    BeePCChildEnt_Lacing lacing = new BeePCChildEnt_Lacing(this, new XYZ(X0, Y0 + Lacing_2LaL_Diameter_Left * 2.5, Z0), new XYZ(X0, Y1 - Lacing_2LaL_Diameter_Left * 2.5, Z0), Lacing_2LaL_Diameter_Left, Lacing_2LaL_HookLength_Left);
                     // The first tie is skipped on bottom 2GdL stirrups, and on 2GdL stirrups that
                     // do not run out, only when the 2ZbL bar and the 3a edge bar are both hidden.
                     if ((HoopingHs_Left_2GdL_Bottom.Contains(HoopingH) || (HoopingHs_Left_2GdL.Contains(HoopingH) && HoopingH_2GdL_IsOut_Left == 0)) && (RebarV_2ZbL_IsVisible_Left == 0 && RebarV_3a_Edge_IsVisible_Left == 0 && i == 0))
@@ -77,7 +77,7 @@ namespace ZalteDex.ParamModel
                     // sleeves are required.
                     double X0 = Sleeves_Left[1].Origin.X - RebarV_2ZaL_Diameter_Left / 2 - Lacing_2LaL_Diameter_Left / 2;
                     double Z0 = HoopingH.Min.Z + (HoopingH.Diameter / 2 + Lacing_2LaL_Diameter_Left / 2);
-                    RalneNixChildEnt_Lacing lacing = new RalneNixChildEnt_Lacing(this, new XYZ(X0, Y0 + Lacing_2LaL_Diameter_Left * 2.5, Z0), new XYZ(X0, Y1 - Lacing_2LaL_Diameter_Left * 2.5, Z0), Lacing_2LaL_Diameter_Left, Lacing_2LaL_HookLength_Left);
+                    BeePCChildEnt_Lacing lacing = new BeePCChildEnt_Lacing(this, new XYZ(X0, Y0 + Lacing_2LaL_Diameter_Left * 2.5, Z0), new XYZ(X0, Y1 - Lacing_2LaL_Diameter_Left * 2.5, Z0), Lacing_2LaL_Diameter_Left, Lacing_2LaL_HookLength_Left);
                     tem.Add(lacing);
                 }
             }
@@ -92,9 +92,9 @@ namespace ZalteDex.ParamModel
         /// 获取右侧套筒1
         /// </summary>
         /// <returns></returns>
-        public IEnumerable<IRalneNixChild_Sleeve> GetSleeves_Right()
+        public IEnumerable<IBeePCChild_Sleeve> GetSleeves_Right()
         {
-            List<RalneNixChildEnt_Sleeve> tem = new List<RalneNixChildEnt_Sleeve>();
+            List<BeePCChildEnt_Sleeve> tem = new List<BeePCChildEnt_Sleeve>();
 
             if (Width_Right.IsAlmostEqualTo(0d))
             {
@@ -109,7 +109,7 @@ namespace ZalteDex.ParamModel
             {
                 int index = i;
                 double X0 = Width_Wall - Width_Right + RebarV_2ZaL_Distance_ToEdge_Right + index * RebarV_2ZaL_Space_Right;
-                tem.Add(new RalneNixChildEnt_Sleeve(this, new XYZ(X0, Y0, Z0), Sleeve_OutSideDiameter_Right, Sleeve_Height_Right));
+                tem.Add(new BeePCChildEnt_Sleeve(this, new XYZ(X0, Y0, Z0), Sleeve_OutSideDiameter_Right, Sleeve_Height_Right));
             }
 
             Y0 = Cube.YLength_End - RebarV_R2ZaL_Distance_ToEdgeY;
@@ -118,7 +118,7 @@ namespace ZalteDex.ParamModel
             {
                 int index = i;
                 double X0 = Width_Wall - Width_Right + RebarV_2ZaL_Distance_ToEdge_Right + index * RebarV_2ZaL_Space_Right;
-                tem.Add(new RalneNixChildEnt_Sleeve(this, new XYZ(X0, Y0, Z0), Sleeve_OutSideDiameter_Right, Sleeve_Height_Right));
+                tem.Add(new BeePCChildEnt_Sleeve(this, new XYZ(X0, Y0, Z0), Sleeve_OutSideDiameter_Right, Sleeve_Height_Right));
             }
             return tem;
         }
@@ -127,9 +127,9 @@ namespace ZalteDex.ParamModel
         /// 获取右侧套筒2
         /// </summary>
         /// <returns></returns>
-        public IEnumerable<IRalneNixChild_Sleeve> GetSleeve1s_Right()
+        public IEnumerable<IBeePCChild_Sleeve> GetSleeve1s_Right()
         {
-            List<RalneNixChildEnt_Sleeve> tem = new List<RalneNixChildEnt_Sleeve>();
+            List<BeePCChildEnt_Sleeve> tem = new List<BeePCChildEnt_Sleeve>();
 
             if (Width_Right.IsAlmostEqualTo(0d))
             {
@@ -147,7 +147,7 @@ namespace ZalteDex.ParamModel
                 double Y0 = face == 0 ? Cube.YLength_Start + RebarV_R2ZaL_Distance_ToEdgeY : Cube.YLength_End - RebarV_R2ZaL_Distance_ToEdgeY;
                 double Length = face == 0 ? RebarV_3a_LengthBottom_Right : RebarV_3a_LengthTop_Right;
                 double Z0 = Cube.ZLength_Start;
-                tem.Add(new RalneNixChildEnt_Sleeve(this, new XYZ(RebarV_X, Y0, Z0), Sleeve_OutSideDiameter_Right1, Sleeve_Height_Right1));
+                tem.Add(new BeePCChildEnt_Sleeve(this, new XYZ(RebarV_X, Y0, Z0), Sleeve_OutSideDiameter_Right1, Sleeve_Height_Right1));
             }
             return tem;
         }
@@ -156,9 +156,9 @@ namespace ZalteDex.ParamModel
         /// 获取右侧RebarV
         /// </summary>
         /// <returns></returns>
-        public IEnumerable<IRalneNixChild_RebarV_Wall> GetRebarVs_Right()
+        public IEnumerable<IBeePCChild_RebarV_Wall> GetRebarVs_Right()
         {
-            List<IRalneNixChild_RebarV_Wall> tem = new List<IRalneNixChild_RebarV_Wall>();
+            List<IBeePCChild_RebarV_Wall> tem = new List<IBeePCChild_RebarV_Wall>();
 
             tem.AddRange(GetRebarVs_2ZaL_Right());
             tem.AddRange(GetRebarVs_2ZbL_Right());
@@ -172,10 +172,10 @@ namespace ZalteDex.ParamModel
         /// 获取右侧RebarV1
         /// </summary>
         /// <returns></returns>
-        public IEnumerable<IRalneNixChild_RebarV_Wall> GetRebarVs_2ZaL_Right()
+        public IEnumerable<IBeePCChild_RebarV_Wall> GetRebarVs_2ZaL_Right()
         {
-            RalneNixChildEnt_Base_HaveID.IDCreator = 300;
-            List<RalneNixChildEnt_RebarV_Wall> tem = new List<RalneNixChildEnt_RebarV_Wall>();
+            BeePCChildEnt_Base_HaveID.IDCreator = 300;
+            List<BeePCChildEnt_RebarV_Wall> tem = new List<BeePCChildEnt_RebarV_Wall>();
 
             if (Width_Right.IsAlmostEqualTo(0d))
             {
@@ -190,7 +190,7 @@ namespace ZalteDex.ParamModel
                 double X0 = Width_Wall - Width_Right + RebarV_2ZaL_Distance_ToEdge_Right + index * RebarV_2ZaL_Space_Right;
                 // The outstanding length is shortened by 2.5 bar diameters whenever an out type is
                 // set, presumably to allow for the bend; type 0 keeps the full length.
-                tem.Add(new RalneNixChildEnt_RebarV_Wall(this, RebarV_2ZaL_Diameter_Right, new XYZ(X0, Y0, Z0), new XYZ(X0, Y0, Z0 + RebarV_2ZaL_LengthBottom_Right), RebarV_2ZaL_OutTypeBottom_Right, RebarV_2ZaL_HookLengthBottom_Right, RebarV_OutLength_Bottom - (RebarV_2ZaL_OutTypeBottom_Right != 0 ? RebarV_2ZaL_Diameter_Right * 2.5 : 0d)));
+                tem.Add(new BeePCChildEnt_RebarV_Wall(this, RebarV_2ZaL_Diameter_Right, new XYZ(X0, Y0, Z0), new XYZ(X0, Y0, Z0 + RebarV_2ZaL_LengthBottom_Right), RebarV_2ZaL_OutTypeBottom_Right, RebarV_2ZaL_HookLengthBottom_Right, RebarV_OutLength_Bottom - (RebarV_2ZaL_OutTypeBottom_Right != 0 ? RebarV_2ZaL_Diameter_Right * 2.5 : 0d)));
             }
 
             Y0 = Cube.YLength_End - RebarV_R2ZaL_Distance_ToEdgeY;
@@ -199,7 +199,7 @@ namespace ZalteDex.ParamModel
             {
                 int index = i;
                 double X0 = Width_Wall - Width_Right + RebarV_2ZaL_Distance_ToEdge_Right + index * RebarV_2ZaL_Space_Right;
-                tem.Add(new RalneNixChildEnt_RebarV_Wall(this, RebarV_2ZaL_Diameter_Right, new XYZ(X0, Y0, Z0), new XYZ(X0, Y0, Z0 + RebarV_2ZaL_LengthTop_Right), RebarV_2ZaL_OutTypeTop_Right, RebarV_2ZaL_HookLengthTop_Right, RebarV_OutLength_Top - (RebarV_2ZaL_OutTypeTop_Right != 0 ? RebarV_2ZaL_Diameter_Right * 2.5 : 0d)));
+                tem.Add(new BeePCChildEnt_RebarV_Wall(this, RebarV_2ZaL_Diameter_Right, new XYZ(X0, Y0, Z0), new XYZ(X0, Y0, Z0 + RebarV_2ZaL_LengthTop_Right), RebarV_2ZaL_OutTypeTop_Right, RebarV_2ZaL_HookLengthTop_Right, RebarV_OutLength_Top - (RebarV_2ZaL_OutTypeTop_Right != 0 ? RebarV_2ZaL_Diameter_Right * 2.5 : 0d)));
             }
             return tem;
         }
@@ -208,10 +208,10 @@ namespace ZalteDex.ParamModel
         /// 获取右侧RebarV2
         /// </summary>
         /// <returns></returns>
-        public IEnumerable<IRalneNixChild_RebarV_Wall> GetRebarVs_2ZbL_Right()
+        public IEnumerable<IBeePCChild_RebarV_Wall> GetRebarVs_2ZbL_Right()
         {
-            RalneNixChildEnt_Base_HaveID.IDCreator = 350;
-            List<RalneNixChildEnt_RebarV_Wall> tem = new List<RalneNixChildEnt_RebarV_Wall>();
+            BeePCChildEnt_Base_HaveID.IDCreator = 350;
+            List<BeePCChildEnt_RebarV_Wall> tem = new List<BeePCChildEnt_RebarV_Wall>();
 
             if (Width_Right.IsAlmostEqualTo(0d))
             {
@@ -227,8 +227,8 @@ namespace ZalteDex.ParamModel
             double Y0 = Cube.YLength_Start + RebarV_R2ZaL_Distance_ToEdgeY;
             double Y1 = Cube.YLength_End - RebarV_R2ZaL_Distance_ToEdgeY;
             double Z0 = Cube.ZLength_Start + RebarV_Distance_ToBottom_Right;
-            tem.Add(new RalneNixChildEnt_RebarV_Wall(this, RebarV_2ZbL_Diameter_Right, new XYZ(X0, Y0, Z0), new XYZ(X0, Y0, Z0 + RebarV_R2ZbL_Height), 0, 0, 0));
-            tem.Add(new RalneNixChildEnt_RebarV_Wall(this, RebarV_2ZbL_Diameter_Right, new XYZ(X0, Y1, Z0), new XYZ(X0, Y1, Z0 + RebarV_R2ZbL_Height), 0, 0, 0));
+            tem.Add(new BeePCChildEnt_RebarV_Wall(this, RebarV_2ZbL_Diameter_Right, new XYZ(X0, Y0, Z0), new XYZ(X0, Y0, Z0 + RebarV_R2ZbL_Height), 0, 0, 0));
+            tem.Add(new BeePCChildEnt_RebarV_Wall(this, RebarV_2ZbL_Diameter_Right, new XYZ(X0, Y1, Z0), new XYZ(X0, Y1, Z0 + RebarV_R2ZbL_Height), 0, 0, 0));
             return tem;
         }
 
@@ -236,10 +236,10 @@ namespace ZalteDex.ParamModel
         /// 获取右侧RebarV3a
         /// </summary>
         /// <returns></returns>
-        public IEnumerable<IRalneNixChild_RebarV_Wall> GetRebarVs_3a_Right()
+        public IEnumerable<IBeePCChild_RebarV_Wall> GetRebarVs_3a_Right()
         {
-            RalneNixChildEnt_Base_HaveID.IDCreator = 400;
-            List<RalneNixChildEnt_RebarV_Wall> tem = new List<RalneNixChildEnt_RebarV_Wall>();
+            BeePCChildEnt_Base_HaveID.IDCreator = 400;
+            List<BeePCChildEnt_RebarV_Wall> tem = new List<BeePCChildEnt_RebarV_Wall>();
 
             if (Width_Right.IsAlmostEqualTo(0d))
             {
@@ -254,7 +254,7 @@ namespace ZalteDex.ParamModel
                 double Y0 = face == 0 ? Cube.YLength_Start + RebarV_R3a_Distance_ToEdgeY : Cube.YLength_End - RebarV_R3a_Distance_ToEdgeY;
                 double Length = face == 0 ? RebarV_3a_LengthBottom_Right : RebarV_3a_LengthTop_Right;
                 double Z0 = Cube.ZLength_Start + Sleeve_Height_Right1 - Sleeve_Depth_L21_Right;
-                tem.Add(new RalneNixChildEnt_RebarV_Wall(this, RebarV_3a_Diameter_Right, new XYZ(RebarV_X, Y0, Z0), new XYZ(RebarV_X, Y0, Z0 + Length), face == 0 ? RebarV_3a_OutTypeBottom_Right : RebarV_3a_OutTypeTop_Right, face == 0 ? RebarV_3a_HookLengthBottom_Right : RebarV_3a_HookLengthTop_Right, (face == 0 ? RebarV_OutLength_Bottom - (RebarV_3a_OutTypeBottom_Right != 0 ? RebarV_3a_Diameter_Right * 2.5 : 0d) : RebarV_OutLength_Top - (RebarV_3a_OutTypeTop_Right != 0 ? RebarV_3a_Diameter_Right * 2.5 : 0d))));
+                tem.Add(new BeePCChildEnt_RebarV_Wall(this, RebarV_3a_Diameter_Right, new XYZ(RebarV_X, Y0, Z0), new XYZ(RebarV_X, Y0, Z0 + Length), face == 0 ? RebarV_3a_OutTypeBottom_Right : RebarV_3a_OutTypeTop_Right, face == 0 ? RebarV_3a_HookLengthBottom_Right : RebarV_3a_HookLengthTop_Right, (face == 0 ? RebarV_OutLength_Bottom - (RebarV_3a_OutTypeBottom_Right != 0 ? RebarV_3a_Diameter_Right * 2.5 : 0d) : RebarV_OutLength_Top - (RebarV_3a_OutTypeTop_Right != 0 ? RebarV_3a_Diameter_Right * 2.5 : 0d))));
             }
             return tem;
         }
@@ -263,10 +263,10 @@ namespace ZalteDex.ParamModel
         /// 获取右侧RebarV3b
         /// </summary>
         /// <returns></returns>
-        public IEnumerable<IRalneNixChild_RebarV_Wall> GetRebarVs_3b_Right()
+        public IEnumerable<IBeePCChild_RebarV_Wall> GetRebarVs_3b_Right()
         {
-            RalneNixChildEnt_Base_HaveID.IDCreator = 450;
-            List<RalneNixChildEnt_RebarV_Wall> tem = new List<RalneNixChildEnt_RebarV_Wall>();
+            BeePCChildEnt_Base_HaveID.IDCreator = 450;
+            List<BeePCChildEnt_RebarV_Wall> tem = new List<BeePCChildEnt_RebarV_Wall>();
 
             if (Width_Right.IsAlmostEqualTo(0d))
             {
@@ -285,7 +285,7 @@ namespace ZalteDex.ParamModel
                 double Y2 = face == 0 ? Y1 : Y0;
                 double Z0 = Cube.ZLength_Start + RebarV_Distance_ToBottom_Right;
                 double Length = RebarV_R2ZbL_Height;
-                tem.Add(new RalneNixChildEnt_RebarV_Wall(this, RebarV_3b_Diameter_Right, new XYZ(RebarV_X, Y2, Z0), new XYZ(RebarV_X, Y2, Z0 + Length), 0, 0, 0));
+                tem.Add(new BeePCChildEnt_RebarV_Wall(this, RebarV_3b_Diameter_Right, new XYZ(RebarV_X, Y2, Z0), new XYZ(RebarV_X, Y2, Z0 + Length), 0, 0, 0));
             }
             return tem;
         }
@@ -295,9 +295,9 @@ namespace ZalteDex.ParamModel
         /// </summary>
         /// <param name="type">0全部，1全部但没有内部加密2GcL箍筋</param>
         /// <returns></returns>
-        public IEnumerable<IRalneNixChild_Hooping_Wall> GetHoopingHs_Right(int type = 0)
+        public IEnumerable<IBeePCChild_Hooping_Wall> GetHoopingHs_Right(int type = 0)
         {
-            List<IRalneNixChild_Hooping_Wall> tem = new List<IRalneNixChild_Hooping_Wall>();
+            List<IBeePCChild_Hooping_Wall> tem = new List<IBeePCChild_Hooping_Wall>();
 
             // Type 1 leaves out the 2GcL stirrups only; every other group is always included.
             if (type == 0)
@@ -315,10 +315,10 @@ namespace ZalteDex.ParamModel
         /// 获取右侧箍筋
         /// </summary>
         /// <returns></returns>
-        public IEnumerable<IRalneNixChild_Hooping_Wall> GetHoopingHs_2GcL_Right()
+        public IEnumerable<IBeePCChild_Hooping_Wall> GetHoopingHs_2GcL_Right()
         {
-            RalneNixChildEnt_Base_HaveID.IDCreator = 300;
-            List<RalneNixChildEnt_Hooping_Wall> tem = new List<RalneNixChildEnt_Hooping_Wall>();
+            BeePCChildEnt_Base_HaveID.IDCreator = 300;
+            List<BeePCChildEnt_Hooping_Wall> tem = new List<BeePCChildEnt_Hooping_Wall>();
 
             if (Width_Right.IsAlmostEqualTo(0d))
             {
@@ -332,20 +332,20 @@ namespace ZalteDex.ParamModel
             double Y0 = Cube.YLength_Start + Protect_Thickness_Right + Hooping_Diameter_Right / 2;
             double Y1 = Cube.YLength_End - Protect_Thickness_Right - Hooping_Diameter_Right / 2;
             double Z0 = Cube.ZLength_Start + HoopingH_2GcL_Distance_ToBottom_Right;
-            tem.Add(new RalneNixChildEnt_Hooping_Wall(this, Hooping_Diameter_Right, HoopingH_R2GcL_TurnRadius, new XYZ(X0, Y0, Z0), new XYZ(X1, Y1, Z0), Hooping_Type_Right, 2, HoopingH_2GcL_HookLength_Right));
+            tem.Add(new BeePCChildEnt_Hooping_Wall(this, Hooping_Diameter_Right, HoopingH_R2GcL_TurnRadius, new XYZ(X0, Y0, Z0), new XYZ(X1, Y1, Z0), Hooping_Type_Right, 2, HoopingH_2GcL_HookLength_Right));
             // At most four 2GcL stirrups are placed, each at its own separate spacing, whatever
             // HoopingH_2GcL_Count_Right is above four.
             if (HoopingH_2GcL_Count_Right > 1)
             {
-                tem.Add(new RalneNixChildEnt_Hooping_Wall(this, Hooping_Diameter_Right, HoopingH_R2GcL_TurnRadius, new XYZ(X0, Y0, Z0 + HoopingH_2GcL_Space_Right), new XYZ(X1, Y1, Z0 + HoopingH_2GcL_Space_Right), Hooping_Type_Right, 2, HoopingH_2GcL_HookLength_Right));
+                tem.Add(new BeePCChildEnt_Hooping_Wall(this, Hooping_Diameter_Right, HoopingH_R2GcL_TurnRadius, new XYZ(X0, Y0, Z0 + HoopingH_2GcL_Space_Right), new XYZ(X1, Y1, Z0 + HoopingH_2GcL_Space_Right), Hooping_Type_Right, 2, HoopingH_2GcL_HookLength_Right));
             }
             if (HoopingH_2GcL_Count_Right > 2)
             {
-                tem.Add(new RalneNixChildEnt_Hooping_Wall(this, Hooping_Diameter_Right, HoopingH_R2GcL_TurnRadius, new XYZ(X0, Y0, Z0 + HoopingH_2GcL_Space_Right1), new XYZ(X1, Y1, Z0 + HoopingH_2GcL_Space_Right1), Hooping_Type_Right, 2, HoopingH_2GcL_HookLength_Right));
+                tem.Add(new BeePCChildEnt_Hooping_Wall(this, Hooping_Diameter_Right, HoopingH_R2GcL_TurnRadius, new XYZ(X0, Y0, Z0 + HoopingH_2GcL_Space_Right1), new XYZ(X1, Y1, Z0 + HoopingH_2GcL_Space_Right1), Hooping_Type_Right, 2, HoopingH_2GcL_HookLength_Right));
             }
             if (HoopingH_2GcL_Count_Right > 3)
             {
-                tem.Add(new RalneNixChildEnt_Hooping_Wall(this, Hooping_Diameter_Right, HoopingH_R2GcL_TurnRadius, new XYZ(X0, Y0, Z0 + HoopingH_2GcL_Space_Right2), new XYZ(X1, Y1, Z0 + HoopingH_2GcL_Space_Right2), Hooping_Type_Right, 2, HoopingH_2GcL_HookLength_Right));
+                tem.Add(new BeePCChildEnt_Hooping_Wall(this, Hooping_Diameter_Right, HoopingH_R2GcL_TurnRadius, new XYZ(X0, Y0, Z0 + HoopingH_2GcL_Space_Right2), new XYZ(X1, Y1, Z0 + HoopingH_2GcL_Space_Right2), Hooping_Type_Right, 2, HoopingH_2GcL_HookLength_Right));
             }
             return tem;
         }
@@ -354,10 +354,10 @@ namespace ZalteDex.ParamModel
         /// 获取右侧箍筋2
         /// </summary>
         /// <returns></returns>
-        public IEnumerable<IRalneNixChild_Hooping_Wall> GetHoopingHs_2GbL_Right()
+        public IEnumerable<IBeePCChild_Hooping_Wall> GetHoopingHs_2GbL_Right()
         {
-            RalneNixChildEnt_Base_HaveID.IDCreator = 350;
-            List<RalneNixChildEnt_Hooping_Wall> tem = new List<RalneNixChildEnt_Hooping_Wall>();
+            BeePCChildEnt_Base_HaveID.IDCreator = 350;
+            List<BeePCChildEnt_Hooping_Wall> tem = new List<BeePCChildEnt_Hooping_Wall>();
 
             if (Width_Right.IsAlmostEqualTo(0d))
             {
@@ -379,7 +379,7 @@ namespace ZalteDex.ParamModel
             double Z0 = Cube.ZLength_Start + HoopingH_2GcL_Distance_ToBottom_Right + HoopingH_2GbL_Distance_To2GcL_Right;
             for (int i = 0; i <= sum; i++)
             {
-                tem.Add(new RalneNixChildEnt_Hooping_Wall(this, Hooping_Diameter_Right, Hooping_Diameter_Right * 2.5, new XYZ(X0, Y0, Z0 + i * HoopingH_2GbL_Space_Right), new XYZ(X1, Y1, Z0 + i * HoopingH_2GbL_Space_Right), Hooping_Type_Right, 2, HoopingH_2GbL_HookLength_Right));
+                tem.Add(new BeePCChildEnt_Hooping_Wall(this, Hooping_Diameter_Right, Hooping_Diameter_Right * 2.5, new XYZ(X0, Y0, Z0 + i * HoopingH_2GbL_Space_Right), new XYZ(X1, Y1, Z0 + i * HoopingH_2GbL_Space_Right), Hooping_Type_Right, 2, HoopingH_2GbL_HookLength_Right));
             }
 
             return tem;
@@ -389,14 +389,14 @@ namespace ZalteDex.ParamModel
         /// 获取右侧箍筋4
         /// </summary>
         /// <returns></returns>
-        public IEnumerable<IRalneNixChild_Hooping_Wall> GetHoopingHs_2GdL_Right()
+        public IEnumerable<IBeePCChild_Hooping_Wall> GetHoopingHs_2GdL_Right()
         {
             // The 2GbL stirrups are fetched before IDCreator is reset, because that call sets
             // IDCreator itself; fetching afterwards would leave the IDs starting at 350 instead of
             // 400.
             var HoopingHs_2GbL = GetHoopingHs_2GbL_Right();
-            RalneNixChildEnt_Base_HaveID.IDCreator = 400;
-            List<RalneNixChildEnt_Hooping_Wall> tem = new List<RalneNixChildEnt_Hooping_Wall>();
+            BeePCChildEnt_Base_HaveID.IDCreator = 400;
+            List<BeePCChildEnt_Hooping_Wall> tem = new List<BeePCChildEnt_Hooping_Wall>();
 
             if (Width_Right.IsAlmostEqualTo(0d))
             {
@@ -440,21 +440,21 @@ namespace ZalteDex.ParamModel
             for (int i = 0; i <= sum; i++)
             {
                 double Z0 = HoopingHs_2GbL.Last().Min.Z + HoopingH_2GdL_Distance_To2GbL_Right + i * HoopingH_2GbL_Space_Right;
-                tem.Add(new RalneNixChildEnt_Hooping_Wall(this, Hooping_Diameter_Right, Hooping_Diameter_Right * 2.5, new XYZ(X0, Y0, Z0), new XYZ(X1, Y1, Z0), HoopingH_2GdL_Type_Right, 2, HoopingH_2GdL_HookLength_Right));
+                tem.Add(new BeePCChildEnt_Hooping_Wall(this, Hooping_Diameter_Right, Hooping_Diameter_Right * 2.5, new XYZ(X0, Y0, Z0), new XYZ(X1, Y1, Z0), HoopingH_2GdL_Type_Right, 2, HoopingH_2GdL_HookLength_Right));
             }
             // The extra stirrup sits at the halved remainder above the last regular one, and only
             // when HoopingH_2GdL_Last_IsVisible_Right is 1.
             if (!remain.IsAlmostEqualTo(0d) && HoopingH_2GdL_Last_IsVisible_Right == 1)
             {
                 double Z0 = HoopingHs_2GbL.Last().Min.Z + HoopingH_2GdL_Distance_To2GbL_Right + sum * HoopingH_2GbL_Space_Right + remain;
-                tem.Add(new RalneNixChildEnt_Hooping_Wall(this, Hooping_Diameter_Right, Hooping_Diameter_Right * 2.5, new XYZ(X0, Y0, Z0), new XYZ(X1, Y1, Z0), HoopingH_2GdL_Type_Right, 2, HoopingH_2GdL_HookLength_Right));
+                tem.Add(new BeePCChildEnt_Hooping_Wall(this, Hooping_Diameter_Right, Hooping_Diameter_Right * 2.5, new XYZ(X0, Y0, Z0), new XYZ(X1, Y1, Z0), HoopingH_2GdL_Type_Right, 2, HoopingH_2GdL_HookLength_Right));
             }
 
             // This closing stirrup is placed from the top down at a fixed depth, independent of
             // the spacing loop above, so it can coincide with the last looped stirrup when the
             // remainder is zero.
             double Z2 = -Height_Modify - Floor_Thickness - HoopingH_2GdL_Distance_ToTop_Right;
-            tem.Add(new RalneNixChildEnt_Hooping_Wall(this, Hooping_Diameter_Right, Hooping_Diameter_Right * 2.5, new XYZ(X0, Y0, Z2), new XYZ(X1, Y1, Z2), HoopingH_2GdL_Type_Right, 2, HoopingH_2GdL_HookLength_Right));
+            tem.Add(new BeePCChildEnt_Hooping_Wall(this, Hooping_Diameter_Right, Hooping_Diameter_Right * 2.5, new XYZ(X0, Y0, Z2), new XYZ(X1, Y1, Z2), HoopingH_2GdL_Type_Right, 2, HoopingH_2GdL_HookLength_Right));
 
             return tem;
         }
@@ -463,12 +463,12 @@ namespace ZalteDex.ParamModel
         /// 获取右侧箍筋2
         /// </summary>
         /// <returns></returns>
-        public IEnumerable<IRalneNixChild_Hooping_Wall> GetHoopingHs_2GdL_Bottom_Right()
+        public IEnumerable<IBeePCChild_Hooping_Wall> GetHoopingHs_2GdL_Bottom_Right()
         {
             // Fetched before IDCreator is reset for the same reason as in GetHoopingHs_2GdL_Right.
             var HoopingHs_2GbL = GetHoopingHs_2GbL_Right();
-            RalneNixChildEnt_Base_HaveID.IDCreator = 450;
-            List<RalneNixChildEnt_Hooping_Wall> tem = new List<RalneNixChildEnt_Hooping_Wall>();
+            BeePCChildEnt_Base_HaveID.IDCreator = 450;
+            List<BeePCChildEnt_Hooping_Wall> tem = new List<BeePCChildEnt_Hooping_Wall>();
 
             if (Width_Right.IsAlmostEqualTo(0d))
             {
@@ -499,8 +499,8 @@ namespace ZalteDex.ParamModel
                 }
             }
 
-            tem.Add(new RalneNixChildEnt_Hooping_Wall(this, Hooping_Diameter_Right, Hooping_Diameter_Right * 2.5, new XYZ(X0, Y0, Z0), new XYZ(X1, Y1, Z0), 1, 1, 0));
-            tem.Add(new RalneNixChildEnt_Hooping_Wall(this, Hooping_Diameter_Right, Hooping_Diameter_Right * 2.5, new XYZ(X0, Y0, Z1), new XYZ(X1, Y1, Z1), 1, 1, 0));
+            tem.Add(new BeePCChildEnt_Hooping_Wall(this, Hooping_Diameter_Right, Hooping_Diameter_Right * 2.5, new XYZ(X0, Y0, Z0), new XYZ(X1, Y1, Z0), 1, 1, 0));
+            tem.Add(new BeePCChildEnt_Hooping_Wall(this, Hooping_Diameter_Right, Hooping_Diameter_Right * 2.5, new XYZ(X0, Y0, Z1), new XYZ(X1, Y1, Z1), 1, 1, 0));
             return tem;
         }
         #endregion

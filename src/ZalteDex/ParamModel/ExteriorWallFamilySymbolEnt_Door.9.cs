@@ -1,27 +1,27 @@
 using Autodesk.Revit.DB;
-using RalneNix_BaseModel.BaseModel;
-using ZalteDex.Base.Util;
-using ZalteDex.ParamModel.Base;
-using ZalteDex.ParamModel.CommonChildEnt;
-using ZalteDex.ParamModel.Interface;
-using RalneNix_Resource.Res;
-using RalneNix_ResourceLibrary.CommonLibrary;
+using BeePC_BaseModel.BaseModel;
+using BeePC_Model.Base.Util;
+using BeePC_Model.ParamModel.Base;
+using BeePC_Model.ParamModel.CommonChildEnt;
+using BeePC_Model.ParamModel.Interface;
+using BeePC_Resource.Res;
+using BeePC_ResourceLibrary.CommonLibrary;
 using System;
 using System.Collections.Generic;
 
-namespace ZalteDex.ParamModel
+namespace BeePC_Model.ParamModel
 {
     /// <summary>
     /// 门型外墙
     /// </summary>
-    public partial class ExteriorWallFamilySymbolEnt_Door : ExteriorWallFamilySymbolEnt, IRalneNixHost_ExteriorWall_Door, IBeam_Host
+    public partial class ExteriorWallFamilySymbolEnt_Door : ExteriorWallFamilySymbolEnt, IBeePCHost_ExteriorWall_Door, IBeam_Host
     {
         #region 外链式层保温钢筋
-        public List<IRalneNixChild_Rebar> GetOuterleafRebar_V_Bottom()
+        public List<IBeePCChild_Rebar> GetOuterleafRebar_V_Bottom()
         {
             // The ID counter is reset before each group, so every rebar group numbers its IDs from
             // its own fixed base.
-            RalneNixChildEnt_Base_HaveID.IDCreator = 1500;
+            BeePCChildEnt_Base_HaveID.IDCreator = 1500;
             return GetOuterleafRebarV((xyz1, xyz2) =>
             {
                 #region 洞口左侧
@@ -52,9 +52,9 @@ namespace ZalteDex.ParamModel
             });
         }
 
-        public List<IRalneNixChild_Rebar> GetOuterleafRebar_V_Left()
+        public List<IBeePCChild_Rebar> GetOuterleafRebar_V_Left()
         {
-            RalneNixChildEnt_Base_HaveID.IDCreator = 1550;
+            BeePCChildEnt_Base_HaveID.IDCreator = 1550;
             return GetOuterleafRebarV((xyz1, xyz2) =>
             {
                 // The left group keeps full-length bars lying wholly left of the left opening,
@@ -66,9 +66,9 @@ namespace ZalteDex.ParamModel
             });
         }
 
-        public List<IRalneNixChild_Rebar> GetOuterleafRebar_V_Right()
+        public List<IBeePCChild_Rebar> GetOuterleafRebar_V_Right()
         {
-            RalneNixChildEnt_Base_HaveID.IDCreator = 1600;
+            BeePCChildEnt_Base_HaveID.IDCreator = 1600;
             return GetOuterleafRebarV((xyz1, xyz2) =>
             {
                 // The right group is the mirror of the left group and keeps full-length bars right
@@ -80,9 +80,9 @@ namespace ZalteDex.ParamModel
             });
         }
 
-        public List<IRalneNixChild_Rebar> GetOuterleafRebar_V_Center()
+        public List<IBeePCChild_Rebar> GetOuterleafRebar_V_Center()
         {
-            RalneNixChildEnt_Base_HaveID.IDCreator = 1650;
+            BeePCChildEnt_Base_HaveID.IDCreator = 1650;
             return GetOuterleafRebarV((xyz1, xyz2) =>
             {
 
@@ -108,9 +108,9 @@ namespace ZalteDex.ParamModel
         /// </summary>
         /// <param name="ChangedPoints">改变的点</param>
         /// <returns></returns>
-        private List<IRalneNixChild_Rebar> GetOuterleafRebarV(Func<XYZ, XYZ, XYZ[]> ChangedPoints)
+        private List<IBeePCChild_Rebar> GetOuterleafRebarV(Func<XYZ, XYZ, XYZ[]> ChangedPoints)
         {
-            var result = new List<IRalneNixChild_Rebar>();
+            var result = new List<IBeePCChild_Rebar>();
             #region 中间部分数量
             // Span left for the evenly spaced bars once the end offsets b1 and b2 are removed.
             double newWidth = OuterleafWidth - Outerleaf_b1 - Outerleaf_b2;
@@ -156,7 +156,7 @@ namespace ZalteDex.ParamModel
                 var points = ChangedPoints(new XYZ(x, y, zdown), new XYZ(x, y, zup));
                 if (points != null)
                 {
-                    result.Add(new RalneNixChildEnt_Rebar(this, Outerleaf_VDiameter, points[0], points[1], false, false));
+                    result.Add(new BeePCChildEnt_Rebar(this, Outerleaf_VDiameter, points[0], points[1], false, false));
                 }
             }
             // This is the extra bar after the full spaces. It is placed only when the remainder
@@ -167,7 +167,7 @@ namespace ZalteDex.ParamModel
                 var points = ChangedPoints(new XYZ(x, y, zdown), new XYZ(x, y, zup));
                 if (points != null)
                 {
-                    result.Add(new RalneNixChildEnt_Rebar(this, Outerleaf_VDiameter, points[0], points[1], false, false));
+                    result.Add(new BeePCChildEnt_Rebar(this, Outerleaf_VDiameter, points[0], points[1], false, false));
                 }
             }
             #region 最后一根
@@ -178,7 +178,7 @@ namespace ZalteDex.ParamModel
                 var points = ChangedPoints(new XYZ(x, y, zdown), new XYZ(x, y, zup));
                 if (points != null)
                 {
-                    result.Add(new RalneNixChildEnt_Rebar(this, Outerleaf_VDiameter, points[0], points[1], false, false));
+                    result.Add(new BeePCChildEnt_Rebar(this, Outerleaf_VDiameter, points[0], points[1], false, false));
                 }
             }
             #endregion
@@ -191,9 +191,9 @@ namespace ZalteDex.ParamModel
         /// 得到左侧的键槽
         /// </summary>
         /// <returns></returns>
-        public IEnumerable<IRalneNixChild_KeySlot> GetKeySlots_Left()
+        public IEnumerable<IBeePCChild_KeySlot> GetKeySlots_Left()
         {
-            var result = new List<RalneNixChildEnt_KeySlot>();
+            var result = new List<BeePCChildEnt_KeySlot>();
             #region 不需要
             // When key slots are turned off, an empty list is returned instead of null.
             if (KeySlot_IsNeed == 0)
@@ -216,7 +216,7 @@ namespace ZalteDex.ParamModel
             for (int i = 0; i <= middle; i++)
             {
                 double z = startHeight + KeySlot_Distance_ToBottom_Left + KeySlot_Space * i;
-                result.Add(new RalneNixChildEnt_KeySlot(this,
+                result.Add(new BeePCChildEnt_KeySlot(this,
                     new XYZ(0, -KeySlot_Width / 2, z - KeySlot_Height / 2),
                     new XYZ(0, KeySlot_Width / 2, z + KeySlot_Height / 2),
                     KeySlot_IsThrough == 1 ? KeySlotTypeENUM.Through : KeySlotTypeENUM.HoleNoThrough,
@@ -229,9 +229,9 @@ namespace ZalteDex.ParamModel
         /// 得到右侧的键槽
         /// </summary>
         /// <returns></returns>
-        public IEnumerable<IRalneNixChild_KeySlot> GetKeySlots_Right()
+        public IEnumerable<IBeePCChild_KeySlot> GetKeySlots_Right()
         {
-            var result = new List<RalneNixChildEnt_KeySlot>();
+            var result = new List<BeePCChildEnt_KeySlot>();
             #region 不需要
             if (KeySlot_IsNeed == 0)
             {
@@ -248,7 +248,7 @@ namespace ZalteDex.ParamModel
             for (int i = 0; i <= middle; i++)
             {
                 double z = startHeight + KeySlot_Distance_ToBottom_Right + KeySlot_Space_Right * i;
-                result.Add(new RalneNixChildEnt_KeySlot(this,
+                result.Add(new BeePCChildEnt_KeySlot(this,
                     new XYZ(Width_Wall, -KeySlot_Width_Right / 2, z - KeySlot_Height_Right / 2),
                     new XYZ(Width_Wall, KeySlot_Width_Right / 2, z + KeySlot_Height_Right / 2),
                     KeySlot_IsThrough == 1 ? KeySlotTypeENUM.Through : KeySlotTypeENUM.HoleNoThrough,
@@ -263,9 +263,9 @@ namespace ZalteDex.ParamModel
         /// 得到吊装
         /// </summary>
         /// <returns></returns>
-        public IEnumerable<IRalneNixChild_Hoist> GetHoists()
+        public IEnumerable<IBeePCChild_Hoist> GetHoists()
         {
-            List<RalneNixChildEnt_Hoist> result = new List<RalneNixChildEnt_Hoist>();
+            List<BeePCChildEnt_Hoist> result = new List<BeePCChildEnt_Hoist>();
             
             // Hoist types 1 and 2 choose the nail and the ring. Any other value falls back to the
             // cap nut.
@@ -283,7 +283,7 @@ namespace ZalteDex.ParamModel
             object setting = null;
             if (type == HoistTypeEnum.HangRing)
             {
-                setting = new RalneNixChildEnt_Hoist_RingSetting(this, this,
+                setting = new BeePCChildEnt_Hoist_RingSetting(this, this,
                           Ring_SelectedTypeProperty,
                           Ring_DiameterProperty,
                           Ring_Length_HProperty,
@@ -296,43 +296,43 @@ namespace ZalteDex.ParamModel
             }
             // The two outer hoists are always placed. The inner left one is added when Hoist_Count
             // is 3 or more, and the inner right one only when it is exactly 4.
-            result.Add(new RalneNixChildEnt_Hoist(this, type, new XYZ(Hoist_Distance1_ToLeft, 
+            result.Add(new BeePCChildEnt_Hoist(this, type, new XYZ(Hoist_Distance1_ToLeft, 
                 Cube.YLength_Start + HangingPointEdge_Diff, -Height_Modify - Floor_Thickness),setting));
             if (Hoist_Count >= 3)
             {
-                result.Add(new RalneNixChildEnt_Hoist(this, type, new XYZ(Hoist_Distance1_ToLeft + Hoist_Distance2_ToLeft,
+                result.Add(new BeePCChildEnt_Hoist(this, type, new XYZ(Hoist_Distance1_ToLeft + Hoist_Distance2_ToLeft,
                 Cube.YLength_Start + HangingPointEdge_Diff, -Height_Modify - Floor_Thickness), setting));
             }
             if (Hoist_Count == 4)
             {
-                result.Add(new RalneNixChildEnt_Hoist(this, type, new XYZ(Width_Wall - Hoist_Distance1_ToRight - Hoist_Distance2_ToRight,
+                result.Add(new BeePCChildEnt_Hoist(this, type, new XYZ(Width_Wall - Hoist_Distance1_ToRight - Hoist_Distance2_ToRight,
                 Cube.YLength_Start + HangingPointEdge_Diff, -Height_Modify - Floor_Thickness),setting));
             }
-            result.Add(new RalneNixChildEnt_Hoist(this, type, new XYZ(Width_Wall - Hoist_Distance1_ToRight,
+            result.Add(new BeePCChildEnt_Hoist(this, type, new XYZ(Width_Wall - Hoist_Distance1_ToRight,
                 Cube.YLength_Start + HangingPointEdge_Diff, -Height_Modify - Floor_Thickness), setting));
             return result;
         }
         #endregion
 
         #region 拉模
-        public IRalneNixChild_StructureLevel GetStructureLevel_Top()
+        public IBeePCChild_StructureLevel GetStructureLevel_Top()
         {
-            return new RalneNixChildEnt_StructureLevel(this, 0d, "Hi结构板顶标高");
+            return new BeePCChildEnt_StructureLevel(this, 0d, "Hi结构板顶标高");
         }
 
-        public IRalneNixChild_StructureLevel GetStructureLevel_Bottom()
+        public IBeePCChild_StructureLevel GetStructureLevel_Bottom()
         {
             // The lower level mark sits one floor height below the top mark at zero.
-            return new RalneNixChildEnt_StructureLevel(this, -Height_Floor, "Hi-1结构板顶标高");
+            return new BeePCChildEnt_StructureLevel(this, -Height_Floor, "Hi-1结构板顶标高");
         }
         #endregion
 
         #region 核心层定位线
-        public IRalneNixChild_CoreLine GetCoreLine()
+        public IBeePCChild_CoreLine GetCoreLine()
         {
             // The core line is set at the wall's mid-height, measured down from level zero past
             // the height modification and floor thickness.
-            return new RalneNixChildEnt_CoreLine(this, new XYZ(Hoist_Core_Left, 0, -Height_Modify - Floor_Thickness - Height_Wall / 2));
+            return new BeePCChildEnt_CoreLine(this, new XYZ(Hoist_Core_Left, 0, -Height_Modify - Floor_Thickness - Height_Wall / 2));
         }
         #endregion
 

@@ -1,28 +1,28 @@
 using Autodesk.Revit.DB;
-using RalneNix_Base;
-using RalneNix_Base.Database;
-using RalneNix_Base.IsSimilarityUtils;
-using RalneNix_Base.NotifyPropertyChangedDemo;
-using ZalteDex.ParamModel.Base;
-using ZalteDex.ParamModel.Interface;
-using ZalteDex.RevitConverter;
-using ZalteDex.RevitConverter.Beam;
-using ZalteDex.RevitConverter.Interface;
-using RalneNix_ResourceLibrary.CommonLibrary;
-using RalneNix_ResourceLibrary.CommonLibrary.Win.Controls;
-using RalneNix_ResourceLibrary.CommonLibrary.Win.CrossRevitUtils;
-using RalneNix_ResourceLibrary.CommonLibrary.Win.MessageWindow;
-using RalneNix_ResourceLibrary.CommonLibrary.Win.SysColors.Win;
-using RalneNix_ResourceLibrary.Localized.ExteriorWall.ViewModels;
+using BeePC_Base;
+using BeePC_Base.Database;
+using BeePC_Base.IsSimilarityUtils;
+using BeePC_Base.NotifyPropertyChangedDemo;
+using BeePC_Model.ParamModel.Base;
+using BeePC_Model.ParamModel.Interface;
+using BeePC_Model.RevitConverter;
+using BeePC_Model.RevitConverter.Beam;
+using BeePC_Model.RevitConverter.Interface;
+using BeePC_ResourceLibrary.CommonLibrary;
+using BeePC_ResourceLibrary.CommonLibrary.Win.Controls;
+using BeePC_ResourceLibrary.CommonLibrary.Win.CrossRevitUtils;
+using BeePC_ResourceLibrary.CommonLibrary.Win.MessageWindow;
+using BeePC_ResourceLibrary.CommonLibrary.Win.SysColors.Win;
+using BeePC_ResourceLibrary.Localized.ExteriorWall.ViewModels;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
 using System.Text;
 
-namespace ZalteDex.ParamModel
+namespace BeePC_Model.ParamModel
 {
-    public partial class ExteriorWallFamilySymbolEnt_Door : ExteriorWallFamilySymbolEnt, IRalneNixHost_ExteriorWall_Door
+    public partial class ExteriorWallFamilySymbolEnt_Door : ExteriorWallFamilySymbolEnt, IBeePCHost_ExteriorWall_Door
     {
 
         /// <summary>
@@ -711,7 +711,7 @@ namespace ZalteDex.ParamModel
             {
                 if ((value - this.Hole_Location_Right - Hole_Height_Right) <= 0)
                 {
-                    RalneNixMessageBox.Show("墙高不得低于洞口高度");
+                    BeePCMessageBox.Show("墙高不得低于洞口高度");
                     return;
                 }
                 this.SetValue(ExteriorWallFamilySymbolEnt_Door.Height_WallProperty, value, true, true);

@@ -2,20 +2,20 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Autodesk.Revit.DB;
-using ZalteDex.ParamModel.Base;
-using ZalteDex.ParamModel.Interface;
-using RalneNix_ResourceLibrary.CommonLibrary;
+using BeePC_Model.ParamModel.Base;
+using BeePC_Model.ParamModel.Interface;
+using BeePC_ResourceLibrary.CommonLibrary;
 
-namespace ZalteDex.ParamModel
+namespace BeePC_Model.ParamModel
 {
-    public partial class FloorFamilySymbolEnt:RalneNixFamilySymbolEnt<FloorFamilyEnt, FloorFamilyInstanceEnt>
-        , IRalneNixHost_Floor, IRalneNixHost
+    public partial class FloorFamilySymbolEnt:BeePCFamilySymbolEnt<FloorFamilyEnt, FloorFamilyInstanceEnt>
+        , IBeePCHost_Floor, IBeePCHost
     {
         /// <summary>
         /// 重写基类复制参数化实例，将自身的成员变量设置为给定参数化实例的成员变量的值
         /// </summary>
         /// <param name="ent">目标</param>
-        protected override void OnCopyFS_FamilySymbol(IRalneNixFamilySymbolEnt ent)
+        protected override void OnCopyFS_FamilySymbol(IBeePCFamilySymbolEnt ent)
         {
             // Base members are copied first; the truss rebar list is then rebuilt with new entries
             // so the two symbols never share TrussRebarCodeEnt objects.

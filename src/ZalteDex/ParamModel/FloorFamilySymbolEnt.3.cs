@@ -1,32 +1,32 @@
-namespace ZalteDex.ParamModel
+namespace BeePC_Model.ParamModel
 {
     using System;
     using System.Collections.Generic;
     using System.Linq;
     using Autodesk.Revit.DB;
-    using ZalteDex.ParamModel.Base;
-    using ZalteDex.ParamModel.Interface;
+    using BeePC_Model.ParamModel.Base;
+    using BeePC_Model.ParamModel.Interface;
     using Newtonsoft.Json;
 
     /// <summary>
     /// 楼板类型
     /// </summary>
-    public partial class FloorFamilySymbolEnt : RalneNixFamilySymbolEnt<FloorFamilyEnt, FloorFamilyInstanceEnt>
-        , IRalneNixHost_Floor
+    public partial class FloorFamilySymbolEnt : BeePCFamilySymbolEnt<FloorFamilyEnt, FloorFamilyInstanceEnt>
+        , IBeePCHost_Floor
     {
-        #region implement IRalneNixHost_Floor
+        #region implement IBeePCHost_Floor
 
         /// <summary>
         /// 获取桁架列表
         /// </summary>
         /// <returns></returns>
-        public IEnumerable<IRalneNixChild_Truss> GetTrusses()
+        public IEnumerable<IBeePCChild_Truss> GetTrusses()
         {
             // IDs are reset on every call, so the same truss slots get the same IDs each time. The
             // move record in ralneNixChildEntTrussDic depends on this matching across calls.
-            RalneNixChildEnt_Base_HaveID.IDCreator = 10000;
+            BeePCChildEnt_Base_HaveID.IDCreator = 10000;
             ////桁架绘制
-            List<IRalneNixChild_Truss> trusses = new List<IRalneNixChild_Truss>();
+            List<IBeePCChild_Truss> trusses = new List<IBeePCChild_Truss>();
             // Truss height: down through DHThickness and YZThickness, then up by the cover and one
             // Level1_Diameter.
             double tran = -DHThickness - YZThickness + ProtectedThickness + Level1_Diameter;
@@ -52,7 +52,7 @@ namespace ZalteDex.ParamModel
             {
                 // The order in which trusses are added decides which ID each slot gets. Reordering
                 // these blocks would attach recorded moves to other trusses.
-                trusses.Add(new RalneNixChildEnt_Truss(this, stp3, stp3.Add(new XYZ((ActualSpan - this.Truss_Distance_Left3 - this.Truss_Distance_Right3), 0, 0)), this.Truss_Distance_Left3, this.Truss_Distance_Right3)//6桁架第3个 
+                trusses.Add(new BeePCChildEnt_Truss(this, stp3, stp3.Add(new XYZ((ActualSpan - this.Truss_Distance_Left3 - this.Truss_Distance_Right3), 0, 0)), this.Truss_Distance_Left3, this.Truss_Distance_Right3)//6桁架第3个 
                 {//上3
                     TrussLocationType = TrussLocationType.Up3,
                     OutLength_Left = this.Truss_Bottom_Chord_Left3,
@@ -61,7 +61,7 @@ namespace ZalteDex.ParamModel
             }
             if (this.Truss_Count >= 5)
             {
-                trusses.Add(new RalneNixChildEnt_Truss(this, stp4, stp4.Add(new XYZ((ActualSpan - Truss_Distance_Left4 - Truss_Distance_Right4), 0, 0)), this.Truss_Distance_Left4, this.Truss_Distance_Right4)//5,6桁架第4个
+                trusses.Add(new BeePCChildEnt_Truss(this, stp4, stp4.Add(new XYZ((ActualSpan - Truss_Distance_Left4 - Truss_Distance_Right4), 0, 0)), this.Truss_Distance_Left4, this.Truss_Distance_Right4)//5,6桁架第4个
                 {//下3
                     TrussLocationType = TrussLocationType.Down3,
                     OutLength_Left = this.Truss_Bottom_Chord_Left4,
@@ -70,7 +70,7 @@ namespace ZalteDex.ParamModel
             }
             if (this.Truss_Count >= 4)
             {
-                trusses.Add(new RalneNixChildEnt_Truss(this, stp2, stp2.Add(new XYZ((ActualSpan - Truss_Distance_Left2 - this.Truss_Distance_Right2), 0, 0)), this.Truss_Distance_Left2, this.Truss_Distance_Right2)
+                trusses.Add(new BeePCChildEnt_Truss(this, stp2, stp2.Add(new XYZ((ActualSpan - Truss_Distance_Left2 - this.Truss_Distance_Right2), 0, 0)), this.Truss_Distance_Left2, this.Truss_Distance_Right2)
                 {//上2
                     TrussLocationType = TrussLocationType.Up2,
                     OutLength_Left = this.Truss_Bottom_Chord_Left2,
@@ -79,7 +79,7 @@ namespace ZalteDex.ParamModel
             }
             if (this.Truss_Count >= 3)   //4桁架第2个    6桁架第5个
             {
-                trusses.Add(new RalneNixChildEnt_Truss(this, stp5, stp5.Add(new XYZ((ActualSpan - Truss_Distance_Left5 - Truss_Distance_Right5), 0, 0)), this.Truss_Distance_Left5, this.Truss_Distance_Right5)
+                trusses.Add(new BeePCChildEnt_Truss(this, stp5, stp5.Add(new XYZ((ActualSpan - Truss_Distance_Left5 - Truss_Distance_Right5), 0, 0)), this.Truss_Distance_Left5, this.Truss_Distance_Right5)
                 {//下2
                     TrussLocationType = TrussLocationType.Down2,
                     OutLength_Left = this.Truss_Bottom_Chord_Left5,
@@ -87,13 +87,13 @@ namespace ZalteDex.ParamModel
                 });
             }
             // Up1 and Down1 are always added, so any Truss_Count below 3 still gives 2 trusses.
-            trusses.Add(new RalneNixChildEnt_Truss(this, stp1, stp1.Add(new XYZ((ActualSpan - Truss_Distance_Left1 - Truss_Distance_Right1), 0, 0)), this.Truss_Distance_Left1, this.Truss_Distance_Right1)
+            trusses.Add(new BeePCChildEnt_Truss(this, stp1, stp1.Add(new XYZ((ActualSpan - Truss_Distance_Left1 - Truss_Distance_Right1), 0, 0)), this.Truss_Distance_Left1, this.Truss_Distance_Right1)
             {//上1
                 TrussLocationType = TrussLocationType.Up1,
                 OutLength_Left = this.Truss_Bottom_Chord_Left1,
                 OutLength_Right = this.Truss_Bottom_Chord_Right1
             });
-            trusses.Add(new RalneNixChildEnt_Truss(this, stp6, stp6.Add(new XYZ((ActualSpan - Truss_Distance_Left6 - Truss_Distance_Right6), 0, 0)), this.Truss_Distance_Left6, this.Truss_Distance_Right6)
+            trusses.Add(new BeePCChildEnt_Truss(this, stp6, stp6.Add(new XYZ((ActualSpan - Truss_Distance_Left6 - Truss_Distance_Right6), 0, 0)), this.Truss_Distance_Left6, this.Truss_Distance_Right6)
             {//下1
                 TrussLocationType = TrussLocationType.Down1,
                 OutLength_Left = this.Truss_Bottom_Chord_Left6,
@@ -105,8 +105,8 @@ namespace ZalteDex.ParamModel
                 // with moves reported through autoMove.
                 if (IsDistanceEquel == 4)
                 {//桁架是拖拽生成的
-                    (item as RalneNixChildEnt_Truss).Selectable = true;
-                    (item as RalneNixChildEnt_Truss).autoMove += FloorFamilySymbolEnt_autoMove;
+                    (item as BeePCChildEnt_Truss).Selectable = true;
+                    (item as BeePCChildEnt_Truss).autoMove += FloorFamilySymbolEnt_autoMove;
                 }
                 //取新增桁架的键值
                 if (!ralneNixChildEntTrussDic.Keys.Contains(item.ID))
@@ -133,9 +133,9 @@ namespace ZalteDex.ParamModel
         /// 获取吊点列表
         /// </summary>
         /// <returns></returns>
-        public IEnumerable<IRalneNixChild_HangingPoint_Floor> GetHangingPoints()
+        public IEnumerable<IBeePCChild_HangingPoint_Floor> GetHangingPoints()
         {
-            List<IRalneNixChild_HangingPoint_Floor> hps = new List<IRalneNixChild_HangingPoint_Floor>();
+            List<IBeePCChild_HangingPoint_Floor> hps = new List<IBeePCChild_HangingPoint_Floor>();
             // Point_Type 1 places lifting points; any other value places lifting rings.
             if (this.Point_Type == 1)
             {
@@ -147,8 +147,8 @@ namespace ZalteDex.ParamModel
                     {
                         // Each stored point reuses its own ID, so positions edited earlier keep
                         // their identity.
-                        RalneNixChildEnt_Base_HaveID.IDCreator = item.Id;
-                        hps.Add(new RalneNixChildEnt_HangingPoint_Floor(this, new XYZ(item.DistanceToLeft
+                        BeePCChildEnt_Base_HaveID.IDCreator = item.Id;
+                        hps.Add(new BeePCChildEnt_HangingPoint_Floor(this, new XYZ(item.DistanceToLeft
                             , item.DistanceToBottom, 0))
                         {
                             HangingPointType = HangingPointTypeENUM.Point,
@@ -196,7 +196,7 @@ namespace ZalteDex.ParamModel
                     }
 
                     // Top-row points sit on the Up1 truss line.
-                    hps.Add(new RalneNixChildEnt_HangingPoint_Floor(this, new XYZ(x, (ActualWidth - Truss_Distance1Up), 0))
+                    hps.Add(new BeePCChildEnt_HangingPoint_Floor(this, new XYZ(x, (ActualWidth - Truss_Distance1Up), 0))
                     {
                         HangingPointType = HangingPointTypeENUM.Point
                     });
@@ -213,7 +213,7 @@ namespace ZalteDex.ParamModel
                         {
                             x2 = x + (y - x) / 2;
                         }
-                        hps.Add(new RalneNixChildEnt_HangingPoint_Floor(this, new XYZ(x2, (ActualWidth - Truss_Distance1Up), 0))
+                        hps.Add(new BeePCChildEnt_HangingPoint_Floor(this, new XYZ(x2, (ActualWidth - Truss_Distance1Up), 0))
                         {
                             HangingPointType = HangingPointTypeENUM.Point
                         });
@@ -230,16 +230,16 @@ namespace ZalteDex.ParamModel
                             x3 = x + (y - x) / 3;
                             x4 = x + (y - x) / 3 * 2;
                         }
-                        hps.Add(new RalneNixChildEnt_HangingPoint_Floor(this, new XYZ(x3, (ActualWidth - Truss_Distance1Up), 0))
+                        hps.Add(new BeePCChildEnt_HangingPoint_Floor(this, new XYZ(x3, (ActualWidth - Truss_Distance1Up), 0))
                         {
                             HangingPointType = HangingPointTypeENUM.Point
                         });
-                        hps.Add(new RalneNixChildEnt_HangingPoint_Floor(this, new XYZ(x4, (ActualWidth - Truss_Distance1Up), 0))
+                        hps.Add(new BeePCChildEnt_HangingPoint_Floor(this, new XYZ(x4, (ActualWidth - Truss_Distance1Up), 0))
                         {
                             HangingPointType = HangingPointTypeENUM.Point
                         });
                     }
-                    hps.Add(new RalneNixChildEnt_HangingPoint_Floor(this, new XYZ(y, (ActualWidth - Truss_Distance1Up), 0))
+                    hps.Add(new BeePCChildEnt_HangingPoint_Floor(this, new XYZ(y, (ActualWidth - Truss_Distance1Up), 0))
                     {
                         HangingPointType = HangingPointTypeENUM.Point
                     });
@@ -269,7 +269,7 @@ namespace ZalteDex.ParamModel
 
                     // Bottom-row points sit on the Down1 truss line, at Truss_Distance1Down from
                     // the bottom edge.
-                    hps.Add(new RalneNixChildEnt_HangingPoint_Floor(this, new XYZ(x5, Truss_Distance1Down, 0))
+                    hps.Add(new BeePCChildEnt_HangingPoint_Floor(this, new XYZ(x5, Truss_Distance1Down, 0))
                     {
                         HangingPointType = HangingPointTypeENUM.Point
                     });
@@ -281,7 +281,7 @@ namespace ZalteDex.ParamModel
                         {
                             x7 = x5 + (x6 - x5) / 2;
                         }
-                        hps.Add(new RalneNixChildEnt_HangingPoint_Floor(this, new XYZ(x7, Truss_Distance1Down, 0))
+                        hps.Add(new BeePCChildEnt_HangingPoint_Floor(this, new XYZ(x7, Truss_Distance1Down, 0))
                         {
                             HangingPointType = HangingPointTypeENUM.Point
                         });
@@ -296,17 +296,17 @@ namespace ZalteDex.ParamModel
                             x8 = x5 + (x6 - x5) / 3;
                             x9 = x5 + (x6 - x5) / 3 * 2;
                         }
-                        hps.Add(new RalneNixChildEnt_HangingPoint_Floor(this, new XYZ(x8, Truss_Distance1Down, 0))
+                        hps.Add(new BeePCChildEnt_HangingPoint_Floor(this, new XYZ(x8, Truss_Distance1Down, 0))
                         {
                             HangingPointType = HangingPointTypeENUM.Point
                         });
-                        hps.Add(new RalneNixChildEnt_HangingPoint_Floor(this, new XYZ(x9, Truss_Distance1Down, 0))
+                        hps.Add(new BeePCChildEnt_HangingPoint_Floor(this, new XYZ(x9, Truss_Distance1Down, 0))
                         {
                             HangingPointType = HangingPointTypeENUM.Point
                         });
                     }
 
-                    hps.Add(new RalneNixChildEnt_HangingPoint_Floor(this, new XYZ(x6, Truss_Distance1Down, 0))
+                    hps.Add(new BeePCChildEnt_HangingPoint_Floor(this, new XYZ(x6, Truss_Distance1Down, 0))
                     {
                         HangingPointType = HangingPointTypeENUM.Point
                     });
@@ -316,12 +316,12 @@ namespace ZalteDex.ParamModel
             {
                 // Rings always take IDs from 0, so they get the same IDs each time. The add order
                 // fixes which corner gets which ID.
-                RalneNixChildEnt_Base_HaveID.IDCreator = 0;
+                BeePCChildEnt_Base_HaveID.IDCreator = 0;
                 XYZ _lt = new XYZ(Ring_DistanceToLeft, ActualWidth - Ring_DistanceToUp, 0);
                 XYZ _lb = new XYZ(Ring_DistanceToLeft, Ring_DistanceToDown, 0);
                 XYZ _rt = new XYZ(ActualSpan - Ring_DistanceToRight, ActualWidth - Ring_DistanceToUp, 0);
                 XYZ _rb = new XYZ(ActualSpan - Ring_DistanceToRight, Ring_DistanceToDown, 0);
-                hps.Add(new RalneNixChildEnt_HangingPoint_Floor(this, _lb)
+                hps.Add(new BeePCChildEnt_HangingPoint_Floor(this, _lb)
                 {
                     Ring_Diameter = Ring_Diameter,
                     HangingPointType = HangingPointTypeENUM.HangRing,
@@ -332,20 +332,20 @@ namespace ZalteDex.ParamModel
                 if (this.PointCount == 6)
                 {
                     XYZ _lm = new XYZ(Ring_DistanceToLeft + Ring_DistanceToLeft_Middle, ActualWidth - Ring_DistanceToUp_Middle, 0);
-                    hps.Add(new RalneNixChildEnt_HangingPoint_Floor(this, _lm)
+                    hps.Add(new BeePCChildEnt_HangingPoint_Floor(this, _lm)
                     {
                         Ring_Diameter = Ring_Diameter,
                         HangingPointType = HangingPointTypeENUM.HangRing,
                         IsVertical = (this.IsTrussMoveDown == 1) ? false : true
                     });
                 }
-                hps.Add(new RalneNixChildEnt_HangingPoint_Floor(this, _rb)
+                hps.Add(new BeePCChildEnt_HangingPoint_Floor(this, _rb)
                 {
                     Ring_Diameter = Ring_Diameter,
                     HangingPointType = HangingPointTypeENUM.HangRing,
                     IsVertical = (this.IsTrussMoveDown == 1) ? false : true
                 });
-                hps.Add(new RalneNixChildEnt_HangingPoint_Floor(this, _lt)
+                hps.Add(new BeePCChildEnt_HangingPoint_Floor(this, _lt)
                 {
                     Ring_Diameter = Ring_Diameter,
                     HangingPointType = HangingPointTypeENUM.HangRing,
@@ -356,14 +356,14 @@ namespace ZalteDex.ParamModel
                     // This middle ring takes its Y straight from Ring_DistanceToUp_Middle,
                     // measured from the bottom edge, mirroring the top middle ring.
                     XYZ _rm = new XYZ(Ring_DistanceToLeft + Ring_DistanceToLeft_Middle, Ring_DistanceToUp_Middle, 0);
-                    hps.Add(new RalneNixChildEnt_HangingPoint_Floor(this, _rm)
+                    hps.Add(new BeePCChildEnt_HangingPoint_Floor(this, _rm)
                     {
                         Ring_Diameter = Ring_Diameter,
                         HangingPointType = HangingPointTypeENUM.HangRing,
                         IsVertical = (this.IsTrussMoveDown == 1) ? false : true
                     });
                 }
-                hps.Add(new RalneNixChildEnt_HangingPoint_Floor(this, _rt)
+                hps.Add(new BeePCChildEnt_HangingPoint_Floor(this, _rt)
                 {
                     Ring_Diameter = Ring_Diameter,
                     HangingPointType = HangingPointTypeENUM.HangRing,
@@ -373,10 +373,10 @@ namespace ZalteDex.ParamModel
             }
             // Every point or ring gets the slab's ShowPointStrongRebar setting. ToList makes a
             // copy for ForEach, and the items themselves are shared, so the change shows in hps.
-            hps.ToList().ForEach(item => { (item as RalneNixChildEnt_HangingPoint_Floor).DrawStrengthRaber = this.ShowPointStrongRebar; });
+            hps.ToList().ForEach(item => { (item as BeePCChildEnt_HangingPoint_Floor).DrawStrengthRaber = this.ShowPointStrongRebar; });
             return hps;
         }
 
-        #endregion implement IRalneNixHost_Floor
+        #endregion implement IBeePCHost_Floor
     }
 }

@@ -2,14 +2,14 @@
 
 using System;
 using Autodesk.Revit.DB;
-using ZalteDex.ParamModel.Base;
-using ZalteDex.ParamModel.Interface;
-using RalneNix_ResourceLibrary;
+using BeePC_Model.ParamModel.Base;
+using BeePC_Model.ParamModel.Interface;
+using BeePC_ResourceLibrary;
 #endregion
 
-namespace ZalteDex.ParamModel
+namespace BeePC_Model.ParamModel
 {
-    public partial class FloorFamilySymbolEnt : RalneNixFamilySymbolEnt<FloorFamilyEnt, FloorFamilyInstanceEnt>, IRalneNixHost_Floor
+    public partial class FloorFamilySymbolEnt : BeePCFamilySymbolEnt<FloorFamilyEnt, FloorFamilyInstanceEnt>, IBeePCHost_Floor
     {
         #region 板参数
 

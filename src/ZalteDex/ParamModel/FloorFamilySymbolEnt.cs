@@ -4,18 +4,18 @@ using System.Linq;
 using System.Text;
 using Autodesk.Revit.DB.Structure;
 using Autodesk.Revit.DB;
-using RalneNix_ResourceLibrary.CommonLibrary;
-using RalneNix_ResourceLibrary.RevitLibrary;
+using BeePC_ResourceLibrary.CommonLibrary;
+using BeePC_ResourceLibrary.RevitLibrary;
 using Newtonsoft.Json;
-using ZalteDex.ParamModel.Base;
-using ZalteDex.ParamModel.Interface;
+using BeePC_Model.ParamModel.Base;
+using BeePC_Model.ParamModel.Interface;
 
-namespace ZalteDex.ParamModel
+namespace BeePC_Model.ParamModel
 {
     /// <summary>
     /// 楼板类
     /// </summary>
-    public partial class FloorFamilySymbolEnt : RalneNixFamilySymbolEnt<FloorFamilyEnt, FloorFamilyInstanceEnt>, IRalneNixHost_Floor
+    public partial class FloorFamilySymbolEnt : BeePCFamilySymbolEnt<FloorFamilyEnt, FloorFamilyInstanceEnt>, IBeePCHost_Floor
     {
         /// <summary>
         /// Setting the pick info also raises a change on IsCanRepalaceFloor, because that property

@@ -8,11 +8,11 @@ using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Media;
 using System.ComponentModel;
-using RalneNix_ResourceLibrary.CommonLibrary;
-using RalneNix_ResourceLibrary.RevitLibrary;
+using BeePC_ResourceLibrary.CommonLibrary;
+using BeePC_ResourceLibrary.RevitLibrary;
 using Point = System.Windows.Point;
 
-namespace ZalteDex.ParamModel
+namespace BeePC_Model.ParamModel
 {
     public class FloorGenerate
     {
@@ -2288,12 +2288,12 @@ namespace ZalteDex.ParamModel
                     // told to narrow the selection.
                     if ((DateTime.Now - _StartTime).Seconds > _MaxTime)
                     {
-                        RalneNixMessageBox.Show("等待时间过长，已自动取消！\r\n建议使用框选，缩小选取范围进行操作.");
+                        BeePCMessageBox.Show("等待时间过长，已自动取消！\r\n建议使用框选，缩小选取范围进行操作.");
                         return;
                     }
                     else if (_faceresult.Collection.Count > 20000)
                     {
-                        RalneNixMessageBox.Show("拾取范围太大，容易导致长时间无反应！\r\n建议使用框选，选取部分范围进行操作.");
+                        BeePCMessageBox.Show("拾取范围太大，容易导致长时间无反应！\r\n建议使用框选，选取部分范围进行操作.");
                         return;
                     }
 
@@ -2366,7 +2366,7 @@ namespace ZalteDex.ParamModel
 
             tg.Assimilate();
             if (allExceptlSucceed)
-                throw new RalneNixException("部分板生成失败", RalneNixException.ExceptionLevelENUM.Warn);
+                throw new BeePCException("部分板生成失败", BeePCException.ExceptionLevelENUM.Warn);
         }
 
         /// <summary>

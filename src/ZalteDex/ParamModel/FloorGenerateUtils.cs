@@ -1,12 +1,12 @@
 using Autodesk.Revit.DB;
-using RalneNix_ResourceLibrary.CommonLibrary;
-using RalneNix_ResourceLibrary.RevitLibrary;
+using BeePC_ResourceLibrary.CommonLibrary;
+using BeePC_ResourceLibrary.RevitLibrary;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Media;
 
-namespace ZalteDex.ParamModel
+namespace BeePC_Model.ParamModel
 {
     public static class FloorGenerateUtils
     {

@@ -1,13 +1,13 @@
 using Autodesk.Revit.DB;
-using ZalteDex.ParamModel.Base;
+using BeePC_Model.ParamModel.Base;
 
-namespace ZalteDex.ParamModel
+namespace BeePC_Model.ParamModel
 {
     /// <summary>
     /// Family wrapper for the stair family; each of its types is wrapped as a StairFamilySymbolEnt
     /// that keeps a link back to this family.
     /// </summary>
-    public class StairFamilyEnt: RalneNixFamilyEnt<StairFamilySymbolEnt>
+    public class StairFamilyEnt: BeePCFamilyEnt<StairFamilySymbolEnt>
     {
         public string StairTypeName { get { return "楼梯"; } }
 

@@ -1,10 +1,10 @@
 using Autodesk.Revit.DB;
-using RalneNix_BaseModel;
-using ZalteDex.ParamModel.Base;
-using ZalteDex.ParamModel.Interface;
-using ZalteDex.PCDataModel.DetailTable;
-using RalneNix_ResourceLibrary.CommonLibrary;
-using RalneNix_ResourceLibrary.RevitLibrary;
+using BeePC_BaseModel;
+using BeePC_Model.ParamModel.Base;
+using BeePC_Model.ParamModel.Interface;
+using BeePC_Model.PCDataModel.DetailTable;
+using BeePC_ResourceLibrary.CommonLibrary;
+using BeePC_ResourceLibrary.RevitLibrary;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -14,9 +14,9 @@ using System.Windows.Media;
 using Point = System.Windows.Point;
 using Transform = Autodesk.Revit.DB.Transform;
 
-namespace ZalteDex.ParamModel
+namespace BeePC_Model.ParamModel
 {
-    public class StairFamilySymbolEnt : RalneNixFamilySymbolEnt<StairFamilyEnt>, IRalneNixHost_Stair
+    public class StairFamilySymbolEnt : BeePCFamilySymbolEnt<StairFamilyEnt>, IBeePCHost_Stair
     {
         #region RevitParams
 
@@ -159,14 +159,14 @@ namespace ZalteDex.ParamModel
 
         #endregion
 
-        #region IRalneNixHost
+        #region IBeePCHost
 
         /// <summary>
         /// Bounding box in local coordinates: X from the lower end face (−FirstStep_Width) to the
         /// upper end face, Y symmetric about the stair centre line, Z from the bottom of the lower
         /// landing to the top of the stairs.
         /// </summary>
-        public override RalneNixCube Cube => new RalneNixCube(-FirstStep_Width, -Stair_Width / 2, -FirstStep_Height, EndStep_Width + Steps_Width, Stair_Width / 2, Steps_Height);
+        public override BeePCCube Cube => new BeePCCube(-FirstStep_Width, -Stair_Width / 2, -FirstStep_Height, EndStep_Width + Steps_Width, Stair_Width / 2, Steps_Height);
 
         protected override string GetName()
         {
@@ -189,9 +189,9 @@ namespace ZalteDex.ParamModel
             private set { nameSuffix = value; }
         }
 
-        public override RalneNixHostModeEnum RalneNixHostMode
+        public override BeePCHostModeEnum BeePCHostMode
         {
-            get { return RalneNixHostModeEnum.Stair; }
+            get { return BeePCHostModeEnum.Stair; }
         }
 
         #endregion
@@ -842,12 +842,12 @@ namespace ZalteDex.ParamModel
         {
             if (value.IsAlmostEqualTo(D1) || value > D1)
             {
-                RalneNixMessageBox.Show("滴水线距梯边值应小于[楼梯下悬挑端：" + D1.ToString("0.0") + "]");
+                BeePCMessageBox.Show("滴水线距梯边值应小于[楼梯下悬挑端：" + D1.ToString("0.0") + "]");
                 return true;
             }
             if (value.IsAlmostEqualTo(D2) || value > D2)
             {
-                RalneNixMessageBox.Show("滴水线距梯边值应小于[楼梯上悬挑端：" + D2.ToString("0.0") + "]");
+                BeePCMessageBox.Show("滴水线距梯边值应小于[楼梯上悬挑端：" + D2.ToString("0.0") + "]");
                 return true;
             }
             return false;
@@ -861,7 +861,7 @@ namespace ZalteDex.ParamModel
         {
             if (value < 1)
             {
-                RalneNixMessageBox.Show("踏步个数需大于等于1个");
+                BeePCMessageBox.Show("踏步个数需大于等于1个");
                 return true;
             }
             return false;
@@ -931,7 +931,7 @@ namespace ZalteDex.ParamModel
             // still be stored.
             if (D1.IsLessThanEqualTo(0) || D2.IsLessThanEqualTo(0))
             {
-                RalneNixMessageBox.Show("楼梯厚度参数过大，可能无法正常生成该楼梯");
+                BeePCMessageBox.Show("楼梯厚度参数过大，可能无法正常生成该楼梯");
             }
             // The name prefix uses Steps_Height and Stair_Width, and similarity depends on the key
             // values, so the suffix is recomputed after every change.
@@ -993,9 +993,9 @@ namespace ZalteDex.ParamModel
         /// 上箍筋信息
         /// </summary>
         /// <returns></returns>
-        public IEnumerable<RalneNixChildEnt_Hooping> GetHoopings_Up()
+        public IEnumerable<BeePCChildEnt_Hooping> GetHoopings_Up()
         {
-            List<RalneNixChildEnt_Hooping> list = new List<RalneNixChildEnt_Hooping>();
+            List<BeePCChildEnt_Hooping> list = new List<BeePCChildEnt_Hooping>();
             double w1 = Ear_Type == 1 || Ear_Type == 3 ? Ear_Width1 : 0, w2 = Ear_Type == 2 || Ear_Type == 3 ? Ear_Width2 : 0;
             // Ceiling counts the regular stirrups that start before the last edge stirrup.
             // Example: width 1200, no ears, a1 50, DistanceToUp 50, spacing 200 gives
@@ -1008,13 +1008,13 @@ namespace ZalteDex.ParamModel
             double minz = Steps_Height - EndStep_Height + MaskantThinkness + Hooping_Up_Diameter / 2;
             double maxz = Steps_Height - MaskantThinkness - Hooping_Up_Diameter / 2;
 
-            list.Add(new RalneNixChildEnt_Hooping(this, new XYZ(minx, Hooping_Up_DistanceToDown - Stair_Width / 2 - w1, minz), new XYZ(maxx, Hooping_Up_DistanceToDown - Stair_Width / 2 - w1, maxz), Hooping_Up_Diameter, Hooping_Up_HookLength));
+            list.Add(new BeePCChildEnt_Hooping(this, new XYZ(minx, Hooping_Up_DistanceToDown - Stair_Width / 2 - w1, minz), new XYZ(maxx, Hooping_Up_DistanceToDown - Stair_Width / 2 - w1, maxz), Hooping_Up_Diameter, Hooping_Up_HookLength));
             for (int i = 0; i < num; i++)
             {
                 double y = Hooping_Up_a1 + i * Hooping_Up_Distance - Stair_Width / 2 - w1;
-                list.Add(new RalneNixChildEnt_Hooping(this, new XYZ(minx, y, minz), new XYZ(maxx, y, maxz), Hooping_Up_Diameter, Hooping_Up_HookLength));
+                list.Add(new BeePCChildEnt_Hooping(this, new XYZ(minx, y, minz), new XYZ(maxx, y, maxz), Hooping_Up_Diameter, Hooping_Up_HookLength));
             }
-            list.Add(new RalneNixChildEnt_Hooping(this, new XYZ(minx, Stair_Width / 2 + w2 - Hooping_Up_DistanceToUp, minz), new XYZ(maxx, Stair_Width / 2 + w2 - Hooping_Up_DistanceToUp, maxz), Hooping_Up_Diameter, Hooping_Up_HookLength));
+            list.Add(new BeePCChildEnt_Hooping(this, new XYZ(minx, Stair_Width / 2 + w2 - Hooping_Up_DistanceToUp, minz), new XYZ(maxx, Stair_Width / 2 + w2 - Hooping_Up_DistanceToUp, maxz), Hooping_Up_Diameter, Hooping_Up_HookLength));
             return list;
         }
 
@@ -1022,9 +1022,9 @@ namespace ZalteDex.ParamModel
         /// 下箍筋信息
         /// </summary>
         /// <returns></returns>
-        public IEnumerable<RalneNixChildEnt_Hooping> GetHoopings_Down()
+        public IEnumerable<BeePCChildEnt_Hooping> GetHoopings_Down()
         {
-            List<RalneNixChildEnt_Hooping> list = new List<RalneNixChildEnt_Hooping>();
+            List<BeePCChildEnt_Hooping> list = new List<BeePCChildEnt_Hooping>();
             double w1 = Ear_Type_Down == 1 || Ear_Type_Down == 3 ? Ear_Width1_Down : 0, w2 = Ear_Type_Down == 2 || Ear_Type_Down == 3 ? Ear_Width2_Down : 0;
             double num = Math.Ceiling((Stair_Width + w1 + w2 - Hooping_Down_a1 - Hooping_Down_DistanceToUp) / Hooping_Down_Distance);
             double minx = -FirstStep_Width + MaskantThinkness + Hooping_Down_Diameter / 2;
@@ -1032,13 +1032,13 @@ namespace ZalteDex.ParamModel
             double maxz = -MaskantThinkness - Hooping_Down_Diameter / 2;
             double minz = -FirstStep_Height + MaskantThinkness + Hooping_Down_Diameter / 2;
 
-            list.Add(new RalneNixChildEnt_Hooping(this, new XYZ(minx, Hooping_Down_DistanceToDown - Stair_Width / 2 - w1, minz), new XYZ(maxx, Hooping_Down_DistanceToDown - Stair_Width / 2 - w1, maxz), Hooping_Down_Diameter, Hooping_Down_HookLength));
+            list.Add(new BeePCChildEnt_Hooping(this, new XYZ(minx, Hooping_Down_DistanceToDown - Stair_Width / 2 - w1, minz), new XYZ(maxx, Hooping_Down_DistanceToDown - Stair_Width / 2 - w1, maxz), Hooping_Down_Diameter, Hooping_Down_HookLength));
             for (int i = 0; i < num; i++)
             {
                 double y = Hooping_Down_a1 + i * Hooping_Down_Distance - Stair_Width / 2 - w1;
-                list.Add(new RalneNixChildEnt_Hooping(this, new XYZ(minx, y, minz), new XYZ(maxx, y, maxz), Hooping_Down_Diameter, Hooping_Down_HookLength));
+                list.Add(new BeePCChildEnt_Hooping(this, new XYZ(minx, y, minz), new XYZ(maxx, y, maxz), Hooping_Down_Diameter, Hooping_Down_HookLength));
             }
-            list.Add(new RalneNixChildEnt_Hooping(this, new XYZ(minx, Stair_Width / 2 + w2 - Hooping_Down_DistanceToUp, minz), new XYZ(maxx, Stair_Width / 2 + w2 - Hooping_Down_DistanceToUp, maxz), Hooping_Down_Diameter, Hooping_Down_HookLength));
+            list.Add(new BeePCChildEnt_Hooping(this, new XYZ(minx, Stair_Width / 2 + w2 - Hooping_Down_DistanceToUp, minz), new XYZ(maxx, Stair_Width / 2 + w2 - Hooping_Down_DistanceToUp, maxz), Hooping_Down_Diameter, Hooping_Down_HookLength));
             return list;
         }
 
@@ -1046,27 +1046,27 @@ namespace ZalteDex.ParamModel
         /// 纵筋信息
         /// </summary>
         /// <returns></returns>
-        public IEnumerable<IRalneNixChild_Rebar_Vertical_Stair> GetRebars_Vertical()
+        public IEnumerable<IBeePCChild_Rebar_Vertical_Stair> GetRebars_Vertical()
         {
-            List<RalneNixChildEnt_Rebar_Vertical_Stair> children = new List<RalneNixChildEnt_Rebar_Vertical_Stair>();
+            List<BeePCChildEnt_Rebar_Vertical_Stair> children = new List<BeePCChildEnt_Rebar_Vertical_Stair>();
 
             // Line parallel to the slope, shifted inward along the slab normal by cover + d/2. The
             // slope passes through the origin.
             Line upDirection = Line.CreateUnbound(Transform.CreateRotation(-XYZ.BasisY, Angle).OfVector(-XYZ.BasisZ) * (MaskantThinkness + Rebar_Vertical_Up_Diameter / 2), Transform.CreateRotation(-XYZ.BasisY, Angle).OfVector(XYZ.BasisX));
             Line downDirection = Line.CreateUnbound(Transform.CreateRotation(-XYZ.BasisY, Angle).OfVector(-XYZ.BasisZ) * (Stair_Thickness - MaskantThinkness - Rebar_Vertical_Down_Diameter / 2), Transform.CreateRotation(-XYZ.BasisY, Angle).OfVector(XYZ.BasisX));
-            var up1 = upDirection.Intersect_RalneNix(Autodesk.Revit.DB.Line.CreateUnbound(new XYZ(0, 0, -FirstStep_Height + MaskantThinkness), XYZ.BasisX));
+            var up1 = upDirection.Intersect_BeePC(Autodesk.Revit.DB.Line.CreateUnbound(new XYZ(0, 0, -FirstStep_Height + MaskantThinkness), XYZ.BasisX));
             // Moves the lower end of the upper bar along the slope by (d/2)/sin(Angle), so the bar
             // end clears the landing-bottom cover line by half a diameter.
             up1 = up1 + upDirection.Direction * (Rebar_Vertical_Up_Diameter / 2) / Math.Sin(Angle);
-            var up2 = upDirection.Intersect_RalneNix(Autodesk.Revit.DB.Line.CreateUnbound(new XYZ(0, 0, Steps_Height - MaskantThinkness - Rebar_Vertical_Up_Diameter / 2), XYZ.BasisX));
+            var up2 = upDirection.Intersect_BeePC(Autodesk.Revit.DB.Line.CreateUnbound(new XYZ(0, 0, Steps_Height - MaskantThinkness - Rebar_Vertical_Up_Diameter / 2), XYZ.BasisX));
             var down1 = new XYZ(-FirstStep_Width + MaskantThinkness, 0, -FirstStep_Height + MaskantThinkness + Rebar_Vertical_Down_Diameter / 2);
-            var down2 = downDirection.Intersect_RalneNix(Autodesk.Revit.DB.Line.CreateUnbound(new XYZ(0, 0, -FirstStep_Height + MaskantThinkness + Rebar_Vertical_Down_Diameter / 2), XYZ.BasisX));
+            var down2 = downDirection.Intersect_BeePC(Autodesk.Revit.DB.Line.CreateUnbound(new XYZ(0, 0, -FirstStep_Height + MaskantThinkness + Rebar_Vertical_Down_Diameter / 2), XYZ.BasisX));
             // The lower bar ends where its line meets the upper end face cover. If that point
             // would be above the top cover, it is clipped to the top cover line.
-            var down3 = downDirection.Intersect_RalneNix(Autodesk.Revit.DB.Line.CreateUnbound(new XYZ(Steps_Width + EndStep_Width - MaskantThinkness - Rebar_Vertical_Down_Diameter / 2, 0, 0), XYZ.BasisZ));
+            var down3 = downDirection.Intersect_BeePC(Autodesk.Revit.DB.Line.CreateUnbound(new XYZ(Steps_Width + EndStep_Width - MaskantThinkness - Rebar_Vertical_Down_Diameter / 2, 0, 0), XYZ.BasisZ));
             if (down3.Z > Steps_Height - MaskantThinkness - Rebar_Vertical_Down_Diameter / 2)
             {
-                down3 = downDirection.Intersect_RalneNix(Autodesk.Revit.DB.Line.CreateUnbound(new XYZ(0, 0, Steps_Height - MaskantThinkness - Rebar_Vertical_Down_Diameter / 2), XYZ.BasisX));
+                down3 = downDirection.Intersect_BeePC(Autodesk.Revit.DB.Line.CreateUnbound(new XYZ(0, 0, Steps_Height - MaskantThinkness - Rebar_Vertical_Down_Diameter / 2), XYZ.BasisX));
             }
 
             // Floor + 1 counts the bar at a1 and every full spacing after it within Stair_Width.
@@ -1076,7 +1076,7 @@ namespace ZalteDex.ParamModel
 
             Action<XYZ> UpAct = (vector) =>
             {
-                children.Add(new RalneNixChildEnt_Rebar_Vertical_Stair((IRalneNixHost)this, up1 + vector, up2 + vector, Rebar_Vertical_Up_Diameter));
+                children.Add(new BeePCChildEnt_Rebar_Vertical_Stair((IBeePCHost)this, up1 + vector, up2 + vector, Rebar_Vertical_Up_Diameter));
             };
             for (int i = 0; i < num1; i++)
             {
@@ -1084,7 +1084,7 @@ namespace ZalteDex.ParamModel
             }
             Action<XYZ> DownAct = (vector) =>
             {
-                children.Add(new RalneNixChildEnt_Rebar_Vertical_Stair((IRalneNixHost)this, down1 + vector, down2 + vector, down3 + vector, Rebar_Vertical_Down_Diameter));
+                children.Add(new BeePCChildEnt_Rebar_Vertical_Stair((IBeePCHost)this, down1 + vector, down2 + vector, down3 + vector, Rebar_Vertical_Down_Diameter));
             };
             for (int i = 0; i < num2; i++)
             {
@@ -1098,9 +1098,9 @@ namespace ZalteDex.ParamModel
         /// 分布筋信息
         /// </summary>
         /// <returns></returns>
-        public IEnumerable<IRalneNixChild_Rebar_Step_Stair> GetRebars_Step()
+        public IEnumerable<IBeePCChild_Rebar_Step_Stair> GetRebars_Step()
         {
-            List<RalneNixChildEnt_Rebar_Step_Stair> children = new List<RalneNixChildEnt_Rebar_Step_Stair>();
+            List<BeePCChildEnt_Rebar_Step_Stair> children = new List<BeePCChildEnt_Rebar_Step_Stair>();
             double distance = Steps_Width / Math.Cos(Angle);
             double num = Math.Floor(distance / Rebar_Step_Distance);
             // Example: sloped length 2750, spacing 200 gives floor 13 and remainder 150. num
@@ -1115,15 +1115,15 @@ namespace ZalteDex.ParamModel
             XYZ vector = Transform.CreateRotation(-XYZ.BasisY, Angle).OfVector(XYZ.BasisX);
             for (int i = 0; i <= num; i++)
             {
-                children.Add(new RalneNixChildEnt_Rebar_Step_Stair(this, XYZ.Zero + vector * Rebar_Step_Distance * i, Rebar_Step_Diameter,
+                children.Add(new BeePCChildEnt_Rebar_Step_Stair(this, XYZ.Zero + vector * Rebar_Step_Distance * i, Rebar_Step_Diameter,
                     Angle, Stair_Thickness, MaskantThinkness, Rebar_Vertical_Up_Diameter, Rebar_Vertical_Down_Diameter, Stair_Width));
             }
             if (!specify.IsAlmostEqualTo(0))
             {
-                children.Add(new RalneNixChildEnt_Rebar_Step_Stair(this, XYZ.Zero + vector * (Rebar_Step_Distance * num + specify / 2), Rebar_Step_Diameter,
+                children.Add(new BeePCChildEnt_Rebar_Step_Stair(this, XYZ.Zero + vector * (Rebar_Step_Distance * num + specify / 2), Rebar_Step_Diameter,
                     Angle, Stair_Thickness, MaskantThinkness, Rebar_Vertical_Up_Diameter, Rebar_Vertical_Down_Diameter, Stair_Width));
             }
-            children.Add(new RalneNixChildEnt_Rebar_Step_Stair(this, XYZ.Zero + vector * distance, Rebar_Step_Diameter,
+            children.Add(new BeePCChildEnt_Rebar_Step_Stair(this, XYZ.Zero + vector * distance, Rebar_Step_Diameter,
                     Angle, Stair_Thickness, MaskantThinkness, Rebar_Vertical_Up_Diameter, Rebar_Vertical_Down_Diameter, Stair_Width));
 
             return children;
@@ -1133,9 +1133,9 @@ namespace ZalteDex.ParamModel
         /// 边缘加强筋信息
         /// </summary>
         /// <returns></returns>
-        public IEnumerable<IRalneNixChild_Rebar_Edge_Stair> GetRebars_Edge()
+        public IEnumerable<IBeePCChild_Rebar_Edge_Stair> GetRebars_Edge()
         {
-            List<RalneNixChildEnt_Rebar_Edge_Stair> children = new List<RalneNixChildEnt_Rebar_Edge_Stair>();
+            List<BeePCChildEnt_Rebar_Edge_Stair> children = new List<BeePCChildEnt_Rebar_Edge_Stair>();
             Line upDirection = Line.CreateUnbound(Transform.CreateRotation(-XYZ.BasisY, Angle).OfVector(-XYZ.BasisZ)
                 * (MaskantThinkness + Rebar_Vertical_Up_Diameter + Rebar_Step_Diameter + Rebar_Edge_Diameter / 2), Transform.CreateRotation(-XYZ.BasisY, Angle).OfVector(XYZ.BasisX));
             Line downDirection = Line.CreateUnbound(Transform.CreateRotation(-XYZ.BasisY, Angle).OfVector(-XYZ.BasisZ)
@@ -1145,26 +1145,26 @@ namespace ZalteDex.ParamModel
             // above the landing-bottom cover and the down path half a diameter above it, so the
             // two paths do not overlap.
             XYZ up11 = new XYZ(-FirstStep_Width + MaskantThinkness, 0, -FirstStep_Height + MaskantThinkness + Rebar_Edge_Diameter * 3 / 2);
-            XYZ up12 = upDirection.Intersect_RalneNix(Autodesk.Revit.DB.Line.CreateUnbound(new XYZ(0, 0, -FirstStep_Height + MaskantThinkness + Rebar_Edge_Diameter * 3 / 2), XYZ.BasisX));
-            XYZ up21 = upDirection.Intersect_RalneNix(Autodesk.Revit.DB.Line.CreateUnbound(new XYZ(0, 0, Steps_Height - MaskantThinkness - Rebar_Edge_Diameter / 2), XYZ.BasisX));
+            XYZ up12 = upDirection.Intersect_BeePC(Autodesk.Revit.DB.Line.CreateUnbound(new XYZ(0, 0, -FirstStep_Height + MaskantThinkness + Rebar_Edge_Diameter * 3 / 2), XYZ.BasisX));
+            XYZ up21 = upDirection.Intersect_BeePC(Autodesk.Revit.DB.Line.CreateUnbound(new XYZ(0, 0, Steps_Height - MaskantThinkness - Rebar_Edge_Diameter / 2), XYZ.BasisX));
             XYZ up22 = new XYZ(Steps_Width + EndStep_Width - MaskantThinkness, 0, Steps_Height - MaskantThinkness - Rebar_Edge_Diameter / 2);
             XYZ down11 = new XYZ(-FirstStep_Width + MaskantThinkness, 0, -FirstStep_Height + MaskantThinkness + Rebar_Edge_Diameter / 2);
-            XYZ down12 = downDirection.Intersect_RalneNix(Autodesk.Revit.DB.Line.CreateUnbound(new XYZ(0, 0, -FirstStep_Height + MaskantThinkness + Rebar_Edge_Diameter / 2), XYZ.BasisX));
-            XYZ down21 = downDirection.Intersect_RalneNix(Autodesk.Revit.DB.Line.CreateUnbound(new XYZ(Steps_Width + EndStep_Width - MaskantThinkness - Rebar_Edge_Diameter / 2, 0, 0), XYZ.BasisZ));
+            XYZ down12 = downDirection.Intersect_BeePC(Autodesk.Revit.DB.Line.CreateUnbound(new XYZ(0, 0, -FirstStep_Height + MaskantThinkness + Rebar_Edge_Diameter / 2), XYZ.BasisX));
+            XYZ down21 = downDirection.Intersect_BeePC(Autodesk.Revit.DB.Line.CreateUnbound(new XYZ(Steps_Width + EndStep_Width - MaskantThinkness - Rebar_Edge_Diameter / 2, 0, 0), XYZ.BasisZ));
             // Same clipping as the lower vertical bar: the end-face intersection is replaced by
             // the top cover line when it would be above it.
             if (down21.Z > Steps_Height - MaskantThinkness - Rebar_Edge_Diameter / 2)
             {
-                down21 = downDirection.Intersect_RalneNix(Autodesk.Revit.DB.Line.CreateUnbound(new XYZ(0, 0, Steps_Height - MaskantThinkness - Rebar_Edge_Diameter / 2), XYZ.BasisX));
+                down21 = downDirection.Intersect_BeePC(Autodesk.Revit.DB.Line.CreateUnbound(new XYZ(0, 0, Steps_Height - MaskantThinkness - Rebar_Edge_Diameter / 2), XYZ.BasisX));
             }
 
             XYZ vector;
 
             vector = new XYZ(0, -Stair_Width / 2 + MaskantThinkness + Rebar_Step_Diameter * 3, 0);
-            children.Add(new RalneNixChildEnt_Rebar_Edge_Stair(this, up11 + vector, up12 + vector, up21 + vector, up22 + vector, down11 + vector, down12 + vector, down21 + vector, Rebar_Edge_Diameter));
+            children.Add(new BeePCChildEnt_Rebar_Edge_Stair(this, up11 + vector, up12 + vector, up21 + vector, up22 + vector, down11 + vector, down12 + vector, down21 + vector, Rebar_Edge_Diameter));
 
             vector = new XYZ(0, Stair_Width / 2 - MaskantThinkness - Rebar_Step_Diameter * 3, 0);
-            children.Add(new RalneNixChildEnt_Rebar_Edge_Stair(this, up11 + vector, up12 + vector, up21 + vector, up22 + vector, down11 + vector, down12 + vector, down21 + vector, Rebar_Edge_Diameter));
+            children.Add(new BeePCChildEnt_Rebar_Edge_Stair(this, up11 + vector, up12 + vector, up21 + vector, up22 + vector, down11 + vector, down12 + vector, down21 + vector, Rebar_Edge_Diameter));
 
             return children;
         }
@@ -1173,9 +1173,9 @@ namespace ZalteDex.ParamModel
         /// 锚固加强筋信息
         /// </summary>
         /// <returns></returns>
-        public IEnumerable<IRalneNixChild_Rebar_HangingPoint_Stair> GetRebars_Strong_HangingPoint()
+        public IEnumerable<IBeePCChild_Rebar_HangingPoint_Stair> GetRebars_Strong_HangingPoint()
         {
-            List<RalneNixChildEnt_Rebar_HangingPoint_Stair> children = new List<RalneNixChildEnt_Rebar_HangingPoint_Stair>();
+            List<BeePCChildEnt_Rebar_HangingPoint_Stair> children = new List<BeePCChildEnt_Rebar_HangingPoint_Stair>();
             Line direction = Line.CreateUnbound(Transform.CreateRotation(-XYZ.BasisY, Angle)
                 .OfVector(-XYZ.BasisZ) * (Stair_Thickness - MaskantThinkness - Rebar_Vertical_Down_Diameter - MJ1_Diameter / 2), Transform.CreateRotation(-XYZ.BasisY, Angle).OfVector(XYZ.BasisX));
 
@@ -1187,15 +1187,15 @@ namespace ZalteDex.ParamModel
 
             double y = -Stair_Width / 2 + MJ1_DistanceToEdge - 50;
             vector = new XYZ(x, y, z);
-            children.Add(new RalneNixChildEnt_Rebar_HangingPoint_Stair(this, vector, Line.CreateUnbound(direction.Origin + new XYZ(0, y, 0), direction.Direction), MJ1_Diameter, Angle));
+            children.Add(new BeePCChildEnt_Rebar_HangingPoint_Stair(this, vector, Line.CreateUnbound(direction.Origin + new XYZ(0, y, 0), direction.Direction), MJ1_Diameter, Angle));
             y = -Stair_Width / 2 + MJ1_DistanceToEdge + 50;
             vector = new XYZ(x, y, z);
-            children.Add(new RalneNixChildEnt_Rebar_HangingPoint_Stair(this, vector, Line.CreateUnbound(direction.Origin + new XYZ(0, y, 0), direction.Direction), MJ1_Diameter, Angle));
+            children.Add(new BeePCChildEnt_Rebar_HangingPoint_Stair(this, vector, Line.CreateUnbound(direction.Origin + new XYZ(0, y, 0), direction.Direction), MJ1_Diameter, Angle));
             y = Stair_Width / 2 - MJ1_DistanceToEdge - 50;
-            children.Add(new RalneNixChildEnt_Rebar_HangingPoint_Stair(this, new XYZ(x, Stair_Width / 2 - MJ1_DistanceToEdge - 50, z), Line.CreateUnbound(direction.Origin + new XYZ(0, y, 0), direction.Direction), MJ1_Diameter, Angle));
+            children.Add(new BeePCChildEnt_Rebar_HangingPoint_Stair(this, new XYZ(x, Stair_Width / 2 - MJ1_DistanceToEdge - 50, z), Line.CreateUnbound(direction.Origin + new XYZ(0, y, 0), direction.Direction), MJ1_Diameter, Angle));
             y = Stair_Width / 2 - MJ1_DistanceToEdge + 50;
             vector = new XYZ(x, y, z);
-            children.Add(new RalneNixChildEnt_Rebar_HangingPoint_Stair(this, vector, Line.CreateUnbound(direction.Origin + new XYZ(0, y, 0), direction.Direction), MJ1_Diameter, Angle));
+            children.Add(new BeePCChildEnt_Rebar_HangingPoint_Stair(this, vector, Line.CreateUnbound(direction.Origin + new XYZ(0, y, 0), direction.Direction), MJ1_Diameter, Angle));
 
             // Same corner for the tread MJ1_Up_Step steps down from the top.
             x = Steps_Width - Step_Width * MJ1_Up_Step + MaskantThinkness + MJ1_Diameter / 2;
@@ -1203,16 +1203,16 @@ namespace ZalteDex.ParamModel
 
             y = -Stair_Width / 2 + MJ1_DistanceToEdge - 50;
             vector = new XYZ(x, y, z);
-            children.Add(new RalneNixChildEnt_Rebar_HangingPoint_Stair(this, vector, Line.CreateUnbound(direction.Origin + new XYZ(0, y, 0), direction.Direction), MJ1_Diameter, Angle));
+            children.Add(new BeePCChildEnt_Rebar_HangingPoint_Stair(this, vector, Line.CreateUnbound(direction.Origin + new XYZ(0, y, 0), direction.Direction), MJ1_Diameter, Angle));
             y = -Stair_Width / 2 + MJ1_DistanceToEdge + 50;
             vector = new XYZ(x, y, z);
-            children.Add(new RalneNixChildEnt_Rebar_HangingPoint_Stair(this, vector, Line.CreateUnbound(direction.Origin + new XYZ(0, y, 0), direction.Direction), MJ1_Diameter, Angle));
+            children.Add(new BeePCChildEnt_Rebar_HangingPoint_Stair(this, vector, Line.CreateUnbound(direction.Origin + new XYZ(0, y, 0), direction.Direction), MJ1_Diameter, Angle));
             y = Stair_Width / 2 - MJ1_DistanceToEdge - 50;
             vector = new XYZ(x, y, z);
-            children.Add(new RalneNixChildEnt_Rebar_HangingPoint_Stair(this, vector, Line.CreateUnbound(direction.Origin + new XYZ(0, y, 0), direction.Direction), MJ1_Diameter, Angle));
+            children.Add(new BeePCChildEnt_Rebar_HangingPoint_Stair(this, vector, Line.CreateUnbound(direction.Origin + new XYZ(0, y, 0), direction.Direction), MJ1_Diameter, Angle));
             y = Stair_Width / 2 - MJ1_DistanceToEdge + 50;
             vector = new XYZ(x, y, z);
-            children.Add(new RalneNixChildEnt_Rebar_HangingPoint_Stair(this, vector, Line.CreateUnbound(direction.Origin + new XYZ(0, y, 0), direction.Direction), MJ1_Diameter, Angle));
+            children.Add(new BeePCChildEnt_Rebar_HangingPoint_Stair(this, vector, Line.CreateUnbound(direction.Origin + new XYZ(0, y, 0), direction.Direction), MJ1_Diameter, Angle));
             return children;
         }
 
@@ -1220,9 +1220,9 @@ namespace ZalteDex.ParamModel
         /// 加强筋信息
         /// </summary>
         /// <returns></returns>
-        public IEnumerable<IRalneNixChild_Rebar> GetRebars_Strong_Straight()
+        public IEnumerable<IBeePCChild_Rebar> GetRebars_Strong_Straight()
         {
-            List<RalneNixChildEnt_Rebar> children = new List<RalneNixChildEnt_Rebar>();
+            List<BeePCChildEnt_Rebar> children = new List<BeePCChildEnt_Rebar>();
 
             //箍筋区域的边缘纵筋
             double diameter = Rebar_Straight_Diameter;
@@ -1232,7 +1232,7 @@ namespace ZalteDex.ParamModel
                 // bars, 300 for the lower-landing bars. The schedule methods pick groups back out
                 // by these ID ranges. Changing a band number or the order of creation changes what
                 // those sketches show.
-                RalneNixChildEnt_Base_HaveID.IDCreator = 100;
+                BeePCChildEnt_Base_HaveID.IDCreator = 100;
                 // Bars are inset from the landing ends by cover plus three stirrup diameters. In Y
                 // they span the full width including any upper ear, minus cover.
                 double x_Min = Steps_Width + MaskantThinkness + Hooping_Up_Diameter * 3;
@@ -1246,42 +1246,42 @@ namespace ZalteDex.ParamModel
                 // The helper returns the intermediate positions only. The bars at x_Min and x_Max
                 // are added explicitly before and after each list.
                 var list = DigitalOperationUtils.Calc_两端等分_ReturnLocation(x_Max - x_Min, Rebar_Straight_Distance_Top, x_Min);
-                children.Add(new RalneNixChildEnt_Rebar(this, diameter, new XYZ(x_Min, y_Min, z_Min), new XYZ(x_Min, y_Max, z_Min), false, false));
+                children.Add(new BeePCChildEnt_Rebar(this, diameter, new XYZ(x_Min, y_Min, z_Min), new XYZ(x_Min, y_Max, z_Min), false, false));
                 list.ForEach((p) =>
                 {
-                    children.Add(new RalneNixChildEnt_Rebar(this, diameter, new XYZ(p, y_Min, z_Min), new XYZ(p, y_Max, z_Min), false, false));
+                    children.Add(new BeePCChildEnt_Rebar(this, diameter, new XYZ(p, y_Min, z_Min), new XYZ(p, y_Max, z_Min), false, false));
                 });
-                children.Add(new RalneNixChildEnt_Rebar(this, diameter, new XYZ(x_Max, y_Min, z_Min), new XYZ(x_Max, y_Max, z_Min), false, false));
+                children.Add(new BeePCChildEnt_Rebar(this, diameter, new XYZ(x_Max, y_Min, z_Min), new XYZ(x_Max, y_Max, z_Min), false, false));
 
-                children.Add(new RalneNixChildEnt_Rebar(this, diameter, new XYZ(x_Min, y_Min, z_Max), new XYZ(x_Min, y_Max, z_Max), false, false));
+                children.Add(new BeePCChildEnt_Rebar(this, diameter, new XYZ(x_Min, y_Min, z_Max), new XYZ(x_Min, y_Max, z_Max), false, false));
                 list.ForEach((p) =>
                 {
-                    children.Add(new RalneNixChildEnt_Rebar(this, diameter, new XYZ(p, y_Min, z_Max), new XYZ(p, y_Max, z_Max), false, false));
+                    children.Add(new BeePCChildEnt_Rebar(this, diameter, new XYZ(p, y_Min, z_Max), new XYZ(p, y_Max, z_Max), false, false));
                 });
-                children.Add(new RalneNixChildEnt_Rebar(this, diameter, new XYZ(x_Max, y_Min, z_Max), new XYZ(x_Max, y_Max, z_Max), false, false));
+                children.Add(new BeePCChildEnt_Rebar(this, diameter, new XYZ(x_Max, y_Min, z_Max), new XYZ(x_Max, y_Max, z_Max), false, false));
             }
 
             // Band 200 holds exactly the two straight bars below.
             // GetRebarImageInfo_HighPointStrongRebar2 selects IDs in [mode+200, mode+300).
-            RalneNixChildEnt_Base_HaveID.IDCreator = 200;
+            BeePCChildEnt_Base_HaveID.IDCreator = 200;
             //第三根加强筋
             double y1 = -Stair_Width / 2 + MaskantThinkness, y2 = Stair_Width / 2 - MaskantThinkness;
             double x3_1 = Step_Width * (MJ1_Down_Step - 1) + MaskantThinkness + MJ1_Diameter / 2, z3_1 = Step_Height * MJ1_Down_Step - MaskantThinkness - MJ1_Diameter / 2;
             // Placed 2.5 MJ1 diameters along X from the lower anchor point, and below it by half
             // of each diameter, so it sits against the anchor bar. It spans the stair width minus
             // cover on both sides.
-            children.Add(new RalneNixChildEnt_Rebar(this, MJ1_Diameter_Stra, new XYZ(x3_1 + MJ1_Diameter * 2.5, y1, z3_1 - MJ1_Diameter / 2 - MJ1_Diameter_Stra / 2),
+            children.Add(new BeePCChildEnt_Rebar(this, MJ1_Diameter_Stra, new XYZ(x3_1 + MJ1_Diameter * 2.5, y1, z3_1 - MJ1_Diameter / 2 - MJ1_Diameter_Stra / 2),
                 new XYZ(x3_1 + MJ1_Diameter * 2.5, y2, z3_1 - MJ1_Diameter / 2 - MJ1_Diameter_Stra / 2), false, false));
 
             double x4_1 = Steps_Width - Step_Width * MJ1_Up_Step + MaskantThinkness + MJ1_Diameter / 2, z4_1 = Steps_Height - Step_Height * MJ1_Up_Step - MaskantThinkness - MJ1_Diameter / 2;
-            children.Add(new RalneNixChildEnt_Rebar(this, MJ1_Diameter_Stra, new XYZ(x4_1 + MJ1_Diameter * 2.5, y1, z4_1 - MJ1_Diameter / 2 - MJ1_Diameter_Stra / 2),
+            children.Add(new BeePCChildEnt_Rebar(this, MJ1_Diameter_Stra, new XYZ(x4_1 + MJ1_Diameter * 2.5, y1, z4_1 - MJ1_Diameter / 2 - MJ1_Diameter_Stra / 2),
                 new XYZ(x4_1 + MJ1_Diameter * 2.5, y2, z4_1 - MJ1_Diameter / 2 - MJ1_Diameter_Stra / 2), false, false));
 
             {
                 // Band 300 is open-ended upward. GetRebarImageInfo_EdgeVerRebar1 takes every ID at
                 // or above mode+300, so any bar created after this point would join that schedule
                 // row.
-                RalneNixChildEnt_Base_HaveID.IDCreator = 300;
+                BeePCChildEnt_Base_HaveID.IDCreator = 300;
                 double x_Min = -FirstStep_Width + MaskantThinkness + Hooping_Down_Diameter * 3;
                 double x_Max = -FirstStep_Width + D1 - MaskantThinkness - Hooping_Down_Diameter * 3;
                 // Ear_Width1_Down and Ear_Width2_Down are used without checking Ear_Type_Down.
@@ -1291,19 +1291,19 @@ namespace ZalteDex.ParamModel
                 double z_Min = -FirstStep_Height + MaskantThinkness + Hooping_Down_Diameter + diameter / 2;
                 double z_Max = -MaskantThinkness - Hooping_Down_Diameter - diameter / 2;
                 var list = DigitalOperationUtils.Calc_两端等分_ReturnLocation(x_Max - x_Min, Rebar_Straight_Distance_Bottom, x_Min);
-                children.Add(new RalneNixChildEnt_Rebar(this, diameter, new XYZ(x_Min, y_Min, z_Min), new XYZ(x_Min, y_Max, z_Min), false, false));
+                children.Add(new BeePCChildEnt_Rebar(this, diameter, new XYZ(x_Min, y_Min, z_Min), new XYZ(x_Min, y_Max, z_Min), false, false));
                 list.ForEach((p) =>
                 {
-                    children.Add(new RalneNixChildEnt_Rebar(this, diameter, new XYZ(p, y_Min, z_Min), new XYZ(p, y_Max, z_Min), false, false));
+                    children.Add(new BeePCChildEnt_Rebar(this, diameter, new XYZ(p, y_Min, z_Min), new XYZ(p, y_Max, z_Min), false, false));
                 });
-                children.Add(new RalneNixChildEnt_Rebar(this, diameter, new XYZ(x_Max, y_Min, z_Min), new XYZ(x_Max, y_Max, z_Min), false, false));
+                children.Add(new BeePCChildEnt_Rebar(this, diameter, new XYZ(x_Max, y_Min, z_Min), new XYZ(x_Max, y_Max, z_Min), false, false));
 
-                children.Add(new RalneNixChildEnt_Rebar(this, diameter, new XYZ(x_Min, y_Min, z_Max), new XYZ(x_Min, y_Max, z_Max), false, false));
+                children.Add(new BeePCChildEnt_Rebar(this, diameter, new XYZ(x_Min, y_Min, z_Max), new XYZ(x_Min, y_Max, z_Max), false, false));
                 list.ForEach((p) =>
                 {
-                    children.Add(new RalneNixChildEnt_Rebar(this, diameter, new XYZ(p, y_Min, z_Max), new XYZ(p, y_Max, z_Max), false, false));
+                    children.Add(new BeePCChildEnt_Rebar(this, diameter, new XYZ(p, y_Min, z_Max), new XYZ(p, y_Max, z_Max), false, false));
                 });
-                children.Add(new RalneNixChildEnt_Rebar(this, diameter, new XYZ(x_Max, y_Min, z_Max), new XYZ(x_Max, y_Max, z_Max), false, false));
+                children.Add(new BeePCChildEnt_Rebar(this, diameter, new XYZ(x_Max, y_Min, z_Max), new XYZ(x_Max, y_Max, z_Max), false, false));
 
             }
             return children;
@@ -1313,14 +1313,14 @@ namespace ZalteDex.ParamModel
         /// U性筋上信息
         /// </summary>
         /// <returns></returns>
-        public IEnumerable<IRalneNixChild_PinKey_Stair> GetRebars_PinKey_Up()
+        public IEnumerable<IBeePCChild_PinKey_Stair> GetRebars_PinKey_Up()
         {
-            List<RalneNixChildEnt_PinKey_Stair> list = new List<RalneNixChildEnt_PinKey_Stair>();
+            List<BeePCChildEnt_PinKey_Stair> list = new List<BeePCChildEnt_PinKey_Stair>();
             XYZ xyz = new XYZ(-FirstStep_Width + PinKey_Left_Distance, -Stair_Width / 2 + PinKey_Bottom_Distance, 0);
-            list.Add(new RalneNixChildEnt_PinKey_Stair(this, xyz, PinKey_Up_Diameter, PinKey_Down_Diameter, FirstStep_Height, xyz - XYZ.BasisZ * (MaskantThinkness + Hooping_Down_Diameter + Rebar_Straight_Diameter + Rebar_PinKey_Diameter / 2),
+            list.Add(new BeePCChildEnt_PinKey_Stair(this, xyz, PinKey_Up_Diameter, PinKey_Down_Diameter, FirstStep_Height, xyz - XYZ.BasisZ * (MaskantThinkness + Hooping_Down_Diameter + Rebar_Straight_Diameter + Rebar_PinKey_Diameter / 2),
                 xyz - XYZ.BasisZ * FirstStep_Height + XYZ.BasisZ * (MaskantThinkness + Hooping_Down_Diameter + Rebar_Straight_Diameter + Rebar_PinKey_Diameter / 2), Rebar_PinKey_Diameter, Rebar_PinKey_Length, Rebar_PinKey_TurnRadius, true));
             xyz = new XYZ(-FirstStep_Width + PinKey_Left_Distance, Stair_Width / 2 - PinKey_Top_Distance, 0);
-            list.Add(new RalneNixChildEnt_PinKey_Stair(this, xyz, PinKey_Up_Diameter, PinKey_Down_Diameter, FirstStep_Height, xyz - XYZ.BasisZ * (MaskantThinkness + Hooping_Down_Diameter + Rebar_Straight_Diameter + Rebar_PinKey_Diameter / 2),
+            list.Add(new BeePCChildEnt_PinKey_Stair(this, xyz, PinKey_Up_Diameter, PinKey_Down_Diameter, FirstStep_Height, xyz - XYZ.BasisZ * (MaskantThinkness + Hooping_Down_Diameter + Rebar_Straight_Diameter + Rebar_PinKey_Diameter / 2),
                 xyz - XYZ.BasisZ * FirstStep_Height + XYZ.BasisZ * (MaskantThinkness + Hooping_Down_Diameter + Rebar_Straight_Diameter + Rebar_PinKey_Diameter / 2), Rebar_PinKey_Diameter, Rebar_PinKey_Length, Rebar_PinKey_TurnRadius, true));
             return list;
         }
@@ -1329,14 +1329,14 @@ namespace ZalteDex.ParamModel
         /// U性筋下信息
         /// </summary>
         /// <returns></returns>
-        public IEnumerable<IRalneNixChild_PinKey_Stair> GetRebars_PinKey_Down()
+        public IEnumerable<IBeePCChild_PinKey_Stair> GetRebars_PinKey_Down()
         {
-            List<RalneNixChildEnt_PinKey_Stair> list = new List<RalneNixChildEnt_PinKey_Stair>();
+            List<BeePCChildEnt_PinKey_Stair> list = new List<BeePCChildEnt_PinKey_Stair>();
             XYZ xyz = new XYZ(Steps_Width + EndStep_Width - PinKey_Right_Distance, -Stair_Width / 2 + PinKey_Bottom_Distance, Steps_Height);
-            list.Add(new RalneNixChildEnt_PinKey_Stair(this, xyz, PinKey_Diameter, PinKey_Diameter, EndStep_Height, xyz - XYZ.BasisZ * (MaskantThinkness + Hooping_Up_Diameter + Rebar_Straight_Diameter + Rebar_PinKey_Diameter / 2),
+            list.Add(new BeePCChildEnt_PinKey_Stair(this, xyz, PinKey_Diameter, PinKey_Diameter, EndStep_Height, xyz - XYZ.BasisZ * (MaskantThinkness + Hooping_Up_Diameter + Rebar_Straight_Diameter + Rebar_PinKey_Diameter / 2),
                 xyz - XYZ.BasisZ * EndStep_Height + XYZ.BasisZ * (MaskantThinkness + Hooping_Up_Diameter + Rebar_Straight_Diameter + Rebar_PinKey_Diameter / 2), Rebar_PinKey_Diameter, Rebar_PinKey_Length, Rebar_PinKey_TurnRadius, false));
             xyz = new XYZ(Steps_Width + EndStep_Width - PinKey_Right_Distance, Stair_Width / 2 - PinKey_Top_Distance, Steps_Height);
-            list.Add(new RalneNixChildEnt_PinKey_Stair(this, xyz, PinKey_Diameter, PinKey_Diameter, EndStep_Height, xyz - XYZ.BasisZ * (MaskantThinkness + Hooping_Up_Diameter + Rebar_Straight_Diameter + Rebar_PinKey_Diameter / 2),
+            list.Add(new BeePCChildEnt_PinKey_Stair(this, xyz, PinKey_Diameter, PinKey_Diameter, EndStep_Height, xyz - XYZ.BasisZ * (MaskantThinkness + Hooping_Up_Diameter + Rebar_Straight_Diameter + Rebar_PinKey_Diameter / 2),
                 xyz - XYZ.BasisZ * EndStep_Height + XYZ.BasisZ * (MaskantThinkness + Hooping_Up_Diameter + Rebar_Straight_Diameter + Rebar_PinKey_Diameter / 2), Rebar_PinKey_Diameter, Rebar_PinKey_Length, Rebar_PinKey_TurnRadius, false));
             return list;
         }
@@ -1345,16 +1345,16 @@ namespace ZalteDex.ParamModel
         /// 马钩兜信息  （德国方整体吊装）
         /// </summary>
         /// <returns></returns>
-        public IEnumerable<IRalneNixChild_HangingPoint> GetMJ1s_Up()
+        public IEnumerable<IBeePCChild_HangingPoint> GetMJ1s_Up()
         {
-            List<RalneNixChildEnt_HangingPoint> list = new List<RalneNixChildEnt_HangingPoint>();
+            List<BeePCChildEnt_HangingPoint> list = new List<BeePCChildEnt_HangingPoint>();
             HangingPointTypeENUM hangingPointTypeENUM = HangingPointTypeENUM.HangNail;
             if (MJ1_Type == 2)
             {
                 hangingPointTypeENUM = HangingPointTypeENUM.CapNut;
             }
-            list.Add(new RalneNixChildEnt_HangingPoint(this, new XYZ(Steps_Width - Step_Width * MJ1_Up_Step + Step_Width / 2, -Stair_Width / 2 + MJ1_DistanceToEdge, Steps_Height - Step_Height * MJ1_Up_Step), hangingPointTypeENUM));
-            list.Add(new RalneNixChildEnt_HangingPoint(this, new XYZ(Steps_Width - Step_Width * MJ1_Up_Step + Step_Width / 2, Stair_Width / 2 - MJ1_DistanceToEdge, Steps_Height - Step_Height * MJ1_Up_Step), hangingPointTypeENUM));
+            list.Add(new BeePCChildEnt_HangingPoint(this, new XYZ(Steps_Width - Step_Width * MJ1_Up_Step + Step_Width / 2, -Stair_Width / 2 + MJ1_DistanceToEdge, Steps_Height - Step_Height * MJ1_Up_Step), hangingPointTypeENUM));
+            list.Add(new BeePCChildEnt_HangingPoint(this, new XYZ(Steps_Width - Step_Width * MJ1_Up_Step + Step_Width / 2, Stair_Width / 2 - MJ1_DistanceToEdge, Steps_Height - Step_Height * MJ1_Up_Step), hangingPointTypeENUM));
             return list;
         }
 
@@ -1362,9 +1362,9 @@ namespace ZalteDex.ParamModel
         /// 马钩兜信息  （德国方整体吊装）
         /// </summary>
         /// <returns></returns>
-        public IEnumerable<IRalneNixChild_HangingPoint> GetMJ1s_Down()
+        public IEnumerable<IBeePCChild_HangingPoint> GetMJ1s_Down()
         {
-            List<RalneNixChildEnt_HangingPoint> list = new List<RalneNixChildEnt_HangingPoint>();
+            List<BeePCChildEnt_HangingPoint> list = new List<BeePCChildEnt_HangingPoint>();
             HangingPointTypeENUM hangingPointTypeENUM = HangingPointTypeENUM.HangNail;
             if (MJ1_Type == 2)
             {
@@ -1372,8 +1372,8 @@ namespace ZalteDex.ParamModel
             }
             // Mid-tread of step MJ1_Down_Step on its tread surface. Example: tread 260, riser 165,
             // step 3 gives X 650, Z 495.
-            list.Add(new RalneNixChildEnt_HangingPoint(this, new XYZ(Step_Width * (MJ1_Down_Step - 0.5), -Stair_Width / 2 + MJ1_DistanceToEdge, Step_Height * MJ1_Down_Step), hangingPointTypeENUM));
-            list.Add(new RalneNixChildEnt_HangingPoint(this, new XYZ(Step_Width * (MJ1_Down_Step - 0.5), Stair_Width / 2 - MJ1_DistanceToEdge, Step_Height * MJ1_Down_Step), hangingPointTypeENUM));
+            list.Add(new BeePCChildEnt_HangingPoint(this, new XYZ(Step_Width * (MJ1_Down_Step - 0.5), -Stair_Width / 2 + MJ1_DistanceToEdge, Step_Height * MJ1_Down_Step), hangingPointTypeENUM));
+            list.Add(new BeePCChildEnt_HangingPoint(this, new XYZ(Step_Width * (MJ1_Down_Step - 0.5), Stair_Width / 2 - MJ1_DistanceToEdge, Step_Height * MJ1_Down_Step), hangingPointTypeENUM));
             return list;
         }
 
@@ -1381,7 +1381,7 @@ namespace ZalteDex.ParamModel
         /// 马钩兜信息  （一字型单点吊装）
         /// </summary>
         /// <returns></returns>
-        public IRalneNixChild_HangingPoint GetMJ2_Up()
+        public IBeePCChild_HangingPoint GetMJ2_Up()
         {
             // Type 2 maps to HangNail, type 3 to CapNut, and every other MJ2_Type value to
             // HangRing.
@@ -1402,7 +1402,7 @@ namespace ZalteDex.ParamModel
             // normal, so it traces the underside of the inclined slab.
             Line line2 = Line.CreateUnbound(new XYZ(0, Stair_Width / 2, 0) + Transform.CreateRotation(XYZ.BasisY, Math.PI / 2 - Angle).OfVector(XYZ.BasisX) * Stair_Thickness,
                 Transform.CreateRotation(-XYZ.BasisY, Angle).OfVector(XYZ.BasisX));
-            var intersectXYZ = line1.Intersect_RalneNix(line2);
+            var intersectXYZ = line1.Intersect_BeePC(line2);
             // The point is raised vertically by MJ2_DistanceToEdge / cos(Angle). Measured along
             // the slab normal, that rise equals MJ2_DistanceToEdge. Example: 100 at a 32.4° slope
             // gives a vertical rise of about 118.4.
@@ -1416,7 +1416,7 @@ namespace ZalteDex.ParamModel
             }
             // IsUp is true only for location 1. Every other MJ2_Location value, including 2, gives
             // false.
-            return new RalneNixChildEnt_HangingPoint(this, intersectXYZ, hangingPointTypeENUM)
+            return new BeePCChildEnt_HangingPoint(this, intersectXYZ, hangingPointTypeENUM)
             {
                 IsUp = MJ2_Location == 1 ? true : false
             };
@@ -1426,7 +1426,7 @@ namespace ZalteDex.ParamModel
         /// 马钩兜信息  （一字型单点吊装）
         /// </summary>
         /// <returns></returns>
-        public IRalneNixChild_HangingPoint GetMJ2_Down()
+        public IBeePCChild_HangingPoint GetMJ2_Down()
         {
             HangingPointTypeENUM hangingPointTypeENUM = HangingPointTypeENUM.HangRing;
             if (MJ2_Type == 2)
@@ -1441,14 +1441,14 @@ namespace ZalteDex.ParamModel
             Line line1 = Line.CreateUnbound(new XYZ(Steps_Width - Step_Width * MJ1_Up_Step + Step_Width / 2, Stair_Width / 2, Steps_Height - Step_Height * MJ1_Up_Step), -XYZ.BasisZ);
             Line line2 = Line.CreateUnbound(new XYZ(0, Stair_Width / 2, 0) + Transform.CreateRotation(XYZ.BasisY, Math.PI / 2 - Angle).OfVector(XYZ.BasisX) * Stair_Thickness,
                 Transform.CreateRotation(-XYZ.BasisY, Angle).OfVector(XYZ.BasisX));
-            var intersectXYZ = line1.Intersect_RalneNix(line2);
+            var intersectXYZ = line1.Intersect_BeePC(line2);
             intersectXYZ = intersectXYZ + MJ2_DistanceToEdge / Math.Cos(Angle) * XYZ.BasisZ;
 
             if (MJ2_Location == 2)
             {
                 intersectXYZ += new XYZ(0, -intersectXYZ.Y - Stair_Width / 2, 0);
             }
-            return new RalneNixChildEnt_HangingPoint(this, intersectXYZ, hangingPointTypeENUM)
+            return new BeePCChildEnt_HangingPoint(this, intersectXYZ, hangingPointTypeENUM)
             {
                 IsUp = MJ2_Location == 1 ? true : false
             };
@@ -1458,9 +1458,9 @@ namespace ZalteDex.ParamModel
         /// 滴水线信息
         /// </summary>
         /// <returns></returns>
-        public IEnumerable<IRalneNixChild_DripLine_Stair> GetDripLines()
+        public IEnumerable<IBeePCChild_DripLine_Stair> GetDripLines()
         {
-            List<IRalneNixChild_DripLine_Stair> list = new List<IRalneNixChild_DripLine_Stair>();
+            List<IBeePCChild_DripLine_Stair> list = new List<IBeePCChild_DripLine_Stair>();
 
             double width = 15;
             double height = 10;
@@ -1474,7 +1474,7 @@ namespace ZalteDex.ParamModel
                 XYZ xyz2 = xyz1 + new XYZ(D1 - DripLine_DistanceToEdge, 0, 0);
                 XYZ xyz3 = new XYZ(Steps_Width + EndStep_Width - DripLine_DistanceToEdge, -Stair_Width / 2 + distance + width / 2, Steps_Height - EndStep_Height);
                 XYZ xyz4 = xyz3 + new XYZ(-D2 + DripLine_DistanceToEdge, 0, 0);
-                list.Add(new RalneNixChildEnt_DripLine_Stair(this, xyz1, xyz2, xyz4, xyz3, width, height));
+                list.Add(new BeePCChildEnt_DripLine_Stair(this, xyz1, xyz2, xyz4, xyz3, width, height));
             }
             if (DripLine_Type == 2 || DripLine_Type == 3)
             {
@@ -1482,7 +1482,7 @@ namespace ZalteDex.ParamModel
                 XYZ xyz2 = xyz1 + new XYZ(D1 - DripLine_DistanceToEdge, 0, 0);
                 XYZ xyz3 = new XYZ(Steps_Width + EndStep_Width - DripLine_DistanceToEdge, Stair_Width / 2 - distance - width / 2, Steps_Height - EndStep_Height);
                 XYZ xyz4 = xyz3 + new XYZ(-D2 + DripLine_DistanceToEdge, 0, 0);
-                list.Add(new RalneNixChildEnt_DripLine_Stair(this, xyz1, xyz2, xyz4, xyz3, width, height));
+                list.Add(new BeePCChildEnt_DripLine_Stair(this, xyz1, xyz2, xyz4, xyz3, width, height));
             }
             return list;
         }
@@ -1491,14 +1491,14 @@ namespace ZalteDex.ParamModel
         /// 防滑槽信息
         /// </summary>
         /// <returns></returns>
-        public IEnumerable<IRalneNixChild_AntiSkidSlot_Stair> GetAntiSkidSlots()
+        public IEnumerable<IBeePCChild_AntiSkidSlot_Stair> GetAntiSkidSlots()
         {
-            List<IRalneNixChild_AntiSkidSlot_Stair> children = new List<IRalneNixChild_AntiSkidSlot_Stair>();
+            List<IBeePCChild_AntiSkidSlot_Stair> children = new List<IBeePCChild_AntiSkidSlot_Stair>();
             if (AntiSkidSlot_Type == 1)
             {
                 for (int i = 0; i < Steps_Count; i++)
                 {
-                    children.Add(new RalneNixChildEnt_AntiSkidSlot_Stair(this, new XYZ(i * Step_Width, -Stair_Width / 2, Step_Height * (i + 1)), new XYZ(i * Step_Width, Stair_Width / 2, Step_Height * (i + 1)),
+                    children.Add(new BeePCChildEnt_AntiSkidSlot_Stair(this, new XYZ(i * Step_Width, -Stair_Width / 2, Step_Height * (i + 1)), new XYZ(i * Step_Width, Stair_Width / 2, Step_Height * (i + 1)),
                         AntiSkidSlot_DistanceToBottom, AntiSkidSlot_DistanceToTop));
                 }
             }
@@ -1510,42 +1510,42 @@ namespace ZalteDex.ParamModel
         /// </summary>
         /// <param name="showMode">九种配筋图</param>
         /// <returns></returns>
-        public IEnumerable<IRalneNixChild_Dimension> GetDimension_FromFront(int showMode)
+        public IEnumerable<IBeePCChild_Dimension> GetDimension_FromFront(int showMode)
         {
-            List<RalneNixChildEnt_Dimension> list = new List<RalneNixChildEnt_Dimension>();
+            List<BeePCChildEnt_Dimension> list = new List<BeePCChildEnt_Dimension>();
 
             // These are relative offsets passed to the dimension; the absolute Distance_First and
             // Distance_Second are set per dimension below.
             double distance1 = 0.5, distance2 = 0.2, distance3 = 0.5;
             if (showMode == 0)
             {
-                list.Add(new RalneNixChildEnt_Dimension(this, new XYZ(0, 0, Steps_Height), new XYZ(-FirstStep_Width, 0, Steps_Height), distance2, FirstStep_WidthProperty, FirstStep_Width, DimensionTextLocationModeENUM.Top));
-                list.Add(new RalneNixChildEnt_Dimension(this, new XYZ(Steps_Width + EndStep_Width, 0, Steps_Height), new XYZ(Steps_Width, 0, Steps_Height), distance2, EndStep_WidthProperty, EndStep_Width, DimensionTextLocationModeENUM.Top));
+                list.Add(new BeePCChildEnt_Dimension(this, new XYZ(0, 0, Steps_Height), new XYZ(-FirstStep_Width, 0, Steps_Height), distance2, FirstStep_WidthProperty, FirstStep_Width, DimensionTextLocationModeENUM.Top));
+                list.Add(new BeePCChildEnt_Dimension(this, new XYZ(Steps_Width + EndStep_Width, 0, Steps_Height), new XYZ(Steps_Width, 0, Steps_Height), distance2, EndStep_WidthProperty, EndStep_Width, DimensionTextLocationModeENUM.Top));
                 // A label-only property named "Step_Width" is registered so the text reads e.g.
                 // "9x260=2340".
-                list.Add(new RalneNixChildEnt_Dimension(this, new XYZ(0, 0, Steps_Height), new XYZ(Steps_Width, 0, Steps_Height), distance2,
+                list.Add(new BeePCChildEnt_Dimension(this, new XYZ(0, 0, Steps_Height), new XYZ(Steps_Width, 0, Steps_Height), distance2,
                     RevitParamProperty.Register_Double("Step_Width", null, -100000, 100000), Step_Width, DimensionTextLocationModeENUM.Top)
                 { Prefix = (Steps_Count - 1) + "x", Suffix = "=" + Steps_Width });
 
-                list.Add(new RalneNixChildEnt_Dimension(this, new XYZ(-FirstStep_Width, 0, Steps_Height), new XYZ(Steps_Width + EndStep_Width, 0, Steps_Height), distance3,
+                list.Add(new BeePCChildEnt_Dimension(this, new XYZ(-FirstStep_Width, 0, Steps_Height), new XYZ(Steps_Width + EndStep_Width, 0, Steps_Height), distance3,
                     RevitParamProperty.Register_Double(null, null, -100000, 100000), (Steps_Width + FirstStep_Width + EndStep_Width), DimensionTextLocationModeENUM.Top));
-                list.Add(new RalneNixChildEnt_Dimension(this, new XYZ(Step_Width * (MJ1_Down_Step - 1), 0, Step_Height * MJ1_Down_Step), new XYZ(Step_Width * (MJ1_Down_Step - 0.5), 0, Step_Height * MJ1_Down_Step), distance3,
+                list.Add(new BeePCChildEnt_Dimension(this, new XYZ(Step_Width * (MJ1_Down_Step - 1), 0, Step_Height * MJ1_Down_Step), new XYZ(Step_Width * (MJ1_Down_Step - 0.5), 0, Step_Height * MJ1_Down_Step), distance3,
                     RevitParamProperty.Register_Double(null, null, -100000, 100000), Step_Width / 2, DimensionTextLocationModeENUM.Top));
 
-                list.Add(new RalneNixChildEnt_Dimension(this, new XYZ(-FirstStep_Width, 0, 0), new XYZ(-FirstStep_Width, 0, -FirstStep_Height), distance1, FirstStep_HeightProperty, FirstStep_Height, DimensionTextLocationModeENUM.Left));
+                list.Add(new BeePCChildEnt_Dimension(this, new XYZ(-FirstStep_Width, 0, 0), new XYZ(-FirstStep_Width, 0, -FirstStep_Height), distance1, FirstStep_HeightProperty, FirstStep_Height, DimensionTextLocationModeENUM.Left));
                 // The trailing spaces push this text aside so it does not overlap the Steps_Height
                 // text on the same reference line.
-                list.Add(new RalneNixChildEnt_Dimension(this, new XYZ(-FirstStep_Width, 0, 0), new XYZ(-FirstStep_Width, 0, Steps_Height), distance1, Steps_CountProperty, Steps_Count, DimensionTextLocationModeENUM.Left)
+                list.Add(new BeePCChildEnt_Dimension(this, new XYZ(-FirstStep_Width, 0, 0), new XYZ(-FirstStep_Width, 0, Steps_Height), distance1, Steps_CountProperty, Steps_Count, DimensionTextLocationModeENUM.Left)
                 { Suffix = "                        " });
                 // A whole riser height prints without decimals, otherwise with one. Example:
                 // 1650/10 → "x165=", 1600/11 → "x145.5=".
                 double singleHeight = (Steps_Height / Steps_Count);
                 bool isDouble = (Math.Round(singleHeight).IsAlmostEqualTo(singleHeight));
-                list.Add(new RalneNixChildEnt_Dimension(this, new XYZ(-FirstStep_Width, 0, 0), new XYZ(-FirstStep_Width, 0, Steps_Height), distance1, Steps_HeightProperty, Steps_Height, DimensionTextLocationModeENUM.Left)
+                list.Add(new BeePCChildEnt_Dimension(this, new XYZ(-FirstStep_Width, 0, 0), new XYZ(-FirstStep_Width, 0, Steps_Height), distance1, Steps_HeightProperty, Steps_Height, DimensionTextLocationModeENUM.Left)
                 { Prefix = "x" + (isDouble ? singleHeight.ToString() : singleHeight.ToString("0.0")) + "=" });
 
-                list.Add(new RalneNixChildEnt_Dimension(this, new XYZ(Steps_Width + EndStep_Width, 0, Steps_Height), new XYZ(Steps_Width + EndStep_Width, 0, Steps_Height - EndStep_Height), distance1, EndStep_HeightProperty, EndStep_Height, DimensionTextLocationModeENUM.Right));
-                list.Add(new RalneNixChildEnt_Dimension(this, new XYZ(Steps_Width + EndStep_Width, 0, -FirstStep_Height), new XYZ(Steps_Width + EndStep_Width, 0, Steps_Height - EndStep_Height), distance1,
+                list.Add(new BeePCChildEnt_Dimension(this, new XYZ(Steps_Width + EndStep_Width, 0, Steps_Height), new XYZ(Steps_Width + EndStep_Width, 0, Steps_Height - EndStep_Height), distance1, EndStep_HeightProperty, EndStep_Height, DimensionTextLocationModeENUM.Right));
+                list.Add(new BeePCChildEnt_Dimension(this, new XYZ(Steps_Width + EndStep_Width, 0, -FirstStep_Height), new XYZ(Steps_Width + EndStep_Width, 0, Steps_Height - EndStep_Height), distance1,
                     RevitParamProperty.Register_Double(null, null, -100000, 100000), (Steps_Height - EndStep_Height + FirstStep_Height), DimensionTextLocationModeENUM.Right));
 
                 // Soffit line, as in GetMJ2_Up. Its intersections with the landing bottoms mark
@@ -1554,17 +1554,17 @@ namespace ZalteDex.ParamModel
                     .OfVector(XYZ.BasisX));
                 Line line3 = Line.CreateUnbound(new XYZ(0, 0, -FirstStep_Height), XYZ.BasisX);
                 Line line4 = Line.CreateUnbound(new XYZ(0, 0, Steps_Height - EndStep_Height), XYZ.BasisX);
-                var downInsect = line2.Intersect_RalneNix(line3);
-                var upInsect = line2.Intersect_RalneNix(line4);
-                list.Add(new RalneNixChildEnt_Dimension(this, new XYZ(-FirstStep_Width, 0, -FirstStep_Height), downInsect, distance2,
+                var downInsect = line2.Intersect_BeePC(line3);
+                var upInsect = line2.Intersect_BeePC(line4);
+                list.Add(new BeePCChildEnt_Dimension(this, new XYZ(-FirstStep_Width, 0, -FirstStep_Height), downInsect, distance2,
                       RevitParamProperty.Register_Double(null, null, -100000, 100000), (Math.Round(new XYZ(-FirstStep_Width, 0, -FirstStep_Height).DistanceTo(downInsect))), DimensionTextLocationModeENUM.Bottom));
 
-                list.Add(new RalneNixChildEnt_Dimension(this, new XYZ(EndStep_Width + Steps_Width, 0, -FirstStep_Height), downInsect, distance2,
+                list.Add(new BeePCChildEnt_Dimension(this, new XYZ(EndStep_Width + Steps_Width, 0, -FirstStep_Height), downInsect, distance2,
                       RevitParamProperty.Register_Double(null, null, -100000, 100000), (Math.Round(new XYZ(EndStep_Width + Steps_Width, 0, -FirstStep_Height).DistanceTo(downInsect))), DimensionTextLocationModeENUM.Bottom));
-                list.Add(new RalneNixChildEnt_Dimension(this, new XYZ(EndStep_Width + Steps_Width, 0, Steps_Height - EndStep_Height), upInsect, distance2,
+                list.Add(new BeePCChildEnt_Dimension(this, new XYZ(EndStep_Width + Steps_Width, 0, Steps_Height - EndStep_Height), upInsect, distance2,
                       RevitParamProperty.Register_Double(null, null, -100000, 100000), (Math.Round(D2)), DimensionTextLocationModeENUM.Bottom));
 
-                list.Add(new RalneNixChildEnt_Dimension(this, XYZ.Zero + new XYZ(Steps_Width / 2, 0, Steps_Width / 2 * Math.Tan(Angle)), XYZ.Zero + new XYZ(Steps_Width / 2, 0, Steps_Width / 2 * Math.Tan(Angle)) + Transform.CreateRotation(XYZ.BasisY, Math.PI / 2 - Angle).OfVector(XYZ.BasisX) * Stair_Thickness, distance2
+                list.Add(new BeePCChildEnt_Dimension(this, XYZ.Zero + new XYZ(Steps_Width / 2, 0, Steps_Width / 2 * Math.Tan(Angle)), XYZ.Zero + new XYZ(Steps_Width / 2, 0, Steps_Width / 2 * Math.Tan(Angle)) + Transform.CreateRotation(XYZ.BasisY, Math.PI / 2 - Angle).OfVector(XYZ.BasisX) * Stair_Thickness, distance2
                    , Stair_ThicknessProperty, Stair_Thickness, DimensionTextLocationModeENUM.Auto)
                 {
                     Distance_First = -50,
@@ -1573,7 +1573,7 @@ namespace ZalteDex.ParamModel
                 // The MJ2 point from GetMJ2_Down is used as the start of the MJ2_DistanceToEdge
                 // dimension, drawn along the slab normal.
                 var line = GetMJ2_Down();
-                list.Add(new RalneNixChildEnt_Dimension(this, line.Origin, line.Origin + Transform.CreateRotation(XYZ.BasisY, Math.PI / 2 - Angle).OfVector(XYZ.BasisX) * MJ2_DistanceToEdge, distance2
+                list.Add(new BeePCChildEnt_Dimension(this, line.Origin, line.Origin + Transform.CreateRotation(XYZ.BasisY, Math.PI / 2 - Angle).OfVector(XYZ.BasisX) * MJ2_DistanceToEdge, distance2
                     , MJ2_DistanceToEdgeProperty, MJ2_DistanceToEdge, DimensionTextLocationModeENUM.Auto)
                 {
                     Distance_First = -150,
@@ -1583,44 +1583,44 @@ namespace ZalteDex.ParamModel
             else
             {
                 //例如1号配筋
-                list.Add(new RalneNixChildEnt_Dimension(this, new XYZ(-FirstStep_Width, 0, -FirstStep_Height), new XYZ(-FirstStep_Width, 0, -FirstStep_Height + (MaskantThinkness + Hooping_Down_Diameter + Rebar_Straight_Diameter / 2)), distance1,
+                list.Add(new BeePCChildEnt_Dimension(this, new XYZ(-FirstStep_Width, 0, -FirstStep_Height), new XYZ(-FirstStep_Width, 0, -FirstStep_Height + (MaskantThinkness + Hooping_Down_Diameter + Rebar_Straight_Diameter / 2)), distance1,
                     RevitParamProperty.Register_Double(null, null, -100000, 100000), (MaskantThinkness + Hooping_Down_Diameter + Rebar_Straight_Diameter / 2), DimensionTextLocationModeENUM.Left)
                 { DimensionTextOffsetMode = DimensionTextOffsetModeENUM.Right });
-                list.Add(new RalneNixChildEnt_Dimension(this, new XYZ(-FirstStep_Width, 0, 0), new XYZ(-FirstStep_Width, 0, -(MaskantThinkness + Hooping_Down_Diameter + Rebar_Straight_Diameter / 2)), distance1,
+                list.Add(new BeePCChildEnt_Dimension(this, new XYZ(-FirstStep_Width, 0, 0), new XYZ(-FirstStep_Width, 0, -(MaskantThinkness + Hooping_Down_Diameter + Rebar_Straight_Diameter / 2)), distance1,
                     RevitParamProperty.Register_Double(null, null, -100000, 100000), (MaskantThinkness + Hooping_Down_Diameter + Rebar_Straight_Diameter / 2), DimensionTextLocationModeENUM.Left)
                 { DimensionTextOffsetMode = DimensionTextOffsetModeENUM.Left });
-                list.Add(new RalneNixChildEnt_Dimension(this, new XYZ(-FirstStep_Width, 0, -FirstStep_Height + (MaskantThinkness + Hooping_Down_Diameter + Rebar_Straight_Diameter / 2)),
+                list.Add(new BeePCChildEnt_Dimension(this, new XYZ(-FirstStep_Width, 0, -FirstStep_Height + (MaskantThinkness + Hooping_Down_Diameter + Rebar_Straight_Diameter / 2)),
                     new XYZ(-FirstStep_Width, 0, -(MaskantThinkness + Hooping_Down_Diameter + Rebar_Straight_Diameter / 2)), distance1,
                     RevitParamProperty.Register_Double(null, null, -100000, 100000), (FirstStep_Height - (MaskantThinkness + Hooping_Down_Diameter + Rebar_Straight_Diameter / 2) * 2), DimensionTextLocationModeENUM.Left));
 
-                list.Add(new RalneNixChildEnt_Dimension(this, new XYZ(-FirstStep_Width, 0, 0), new XYZ(-FirstStep_Width + MaskantThinkness + Hooping_Down_Diameter * 3, 0, 0), distance2,
+                list.Add(new BeePCChildEnt_Dimension(this, new XYZ(-FirstStep_Width, 0, 0), new XYZ(-FirstStep_Width + MaskantThinkness + Hooping_Down_Diameter * 3, 0, 0), distance2,
                     RevitParamProperty.Register_Double(null, null, -100000, 100000), (MaskantThinkness + Hooping_Down_Diameter * 3), DimensionTextLocationModeENUM.Top)
                 { DimensionTextOffsetMode = DimensionTextOffsetModeENUM.Right });
-                list.Add(new RalneNixChildEnt_Dimension(this, new XYZ(-FirstStep_Width + D1, 0, 0), new XYZ(-FirstStep_Width + D1 - (MaskantThinkness + Hooping_Down_Diameter * 3), 0, 0), distance2,
+                list.Add(new BeePCChildEnt_Dimension(this, new XYZ(-FirstStep_Width + D1, 0, 0), new XYZ(-FirstStep_Width + D1 - (MaskantThinkness + Hooping_Down_Diameter * 3), 0, 0), distance2,
                     RevitParamProperty.Register_Double(null, null, -100000, 100000), (MaskantThinkness + Hooping_Down_Diameter * 3), DimensionTextLocationModeENUM.Top)
                 { DimensionTextOffsetMode = DimensionTextOffsetModeENUM.Left });
-                list.Add(new RalneNixChildEnt_Dimension(this, new XYZ(-FirstStep_Width + MaskantThinkness + Hooping_Down_Diameter * 3, 0, 0),
+                list.Add(new BeePCChildEnt_Dimension(this, new XYZ(-FirstStep_Width + MaskantThinkness + Hooping_Down_Diameter * 3, 0, 0),
                     new XYZ(-FirstStep_Width + D1 - (MaskantThinkness + Hooping_Down_Diameter * 3), 0, 0), distance2,
                     Rebar_Straight_Distance_BottomProperty, Rebar_Straight_Distance_Bottom, DimensionTextLocationModeENUM.Top)
                 { Prefix = "间距=" });
 
                 //例如2号配筋
-                list.Add(new RalneNixChildEnt_Dimension(this, new XYZ(Steps_Width + EndStep_Width, 0, Steps_Height - EndStep_Height), new XYZ(Steps_Width + EndStep_Width, 0, Steps_Height - EndStep_Height + (MaskantThinkness + Hooping_Up_Diameter + Rebar_Straight_Diameter / 2)), distance1,
+                list.Add(new BeePCChildEnt_Dimension(this, new XYZ(Steps_Width + EndStep_Width, 0, Steps_Height - EndStep_Height), new XYZ(Steps_Width + EndStep_Width, 0, Steps_Height - EndStep_Height + (MaskantThinkness + Hooping_Up_Diameter + Rebar_Straight_Diameter / 2)), distance1,
                     RevitParamProperty.Register_Double(null, null, -100000, 100000), (MaskantThinkness + Hooping_Up_Diameter + Rebar_Straight_Diameter / 2), DimensionTextLocationModeENUM.Right)
                 { DimensionTextOffsetMode = DimensionTextOffsetModeENUM.Left });
-                list.Add(new RalneNixChildEnt_Dimension(this, new XYZ(Steps_Width + EndStep_Width, 0, Steps_Height), new XYZ(Steps_Width + EndStep_Width, 0, Steps_Height - (MaskantThinkness + Hooping_Up_Diameter + Rebar_Straight_Diameter / 2)), distance1,
+                list.Add(new BeePCChildEnt_Dimension(this, new XYZ(Steps_Width + EndStep_Width, 0, Steps_Height), new XYZ(Steps_Width + EndStep_Width, 0, Steps_Height - (MaskantThinkness + Hooping_Up_Diameter + Rebar_Straight_Diameter / 2)), distance1,
                     RevitParamProperty.Register_Double(null, null, -100000, 100000), (MaskantThinkness + Hooping_Up_Diameter + Rebar_Straight_Diameter / 2), DimensionTextLocationModeENUM.Right)
                 { DimensionTextOffsetMode = DimensionTextOffsetModeENUM.Right });
-                list.Add(new RalneNixChildEnt_Dimension(this, new XYZ(Steps_Width + EndStep_Width, 0, Steps_Height - EndStep_Height + (MaskantThinkness + Hooping_Up_Diameter + Rebar_Straight_Diameter / 2)), new XYZ(Steps_Width + EndStep_Width, 0, Steps_Height - (MaskantThinkness + Hooping_Up_Diameter + Rebar_Straight_Diameter / 2)), distance1,
+                list.Add(new BeePCChildEnt_Dimension(this, new XYZ(Steps_Width + EndStep_Width, 0, Steps_Height - EndStep_Height + (MaskantThinkness + Hooping_Up_Diameter + Rebar_Straight_Diameter / 2)), new XYZ(Steps_Width + EndStep_Width, 0, Steps_Height - (MaskantThinkness + Hooping_Up_Diameter + Rebar_Straight_Diameter / 2)), distance1,
                     RevitParamProperty.Register_Double(null, null, -100000, 100000), (EndStep_Height - (MaskantThinkness + Hooping_Up_Diameter + Rebar_Straight_Diameter / 2) * 2), DimensionTextLocationModeENUM.Right));
 
-                list.Add(new RalneNixChildEnt_Dimension(this, new XYZ(Steps_Width, 0, Steps_Height), new XYZ(Steps_Width + MaskantThinkness + Hooping_Up_Diameter * 3, 0, Steps_Height), distance2,
+                list.Add(new BeePCChildEnt_Dimension(this, new XYZ(Steps_Width, 0, Steps_Height), new XYZ(Steps_Width + MaskantThinkness + Hooping_Up_Diameter * 3, 0, Steps_Height), distance2,
                     RevitParamProperty.Register_Double(null, null, -100000, 100000), (MaskantThinkness + Hooping_Up_Diameter * 3), DimensionTextLocationModeENUM.Top)
                 { DimensionTextOffsetMode = DimensionTextOffsetModeENUM.Right });
-                list.Add(new RalneNixChildEnt_Dimension(this, new XYZ(Steps_Width + EndStep_Width, 0, Steps_Height), new XYZ(Steps_Width + EndStep_Width - (MaskantThinkness + Hooping_Up_Diameter * 3), 0, Steps_Height), distance2,
+                list.Add(new BeePCChildEnt_Dimension(this, new XYZ(Steps_Width + EndStep_Width, 0, Steps_Height), new XYZ(Steps_Width + EndStep_Width - (MaskantThinkness + Hooping_Up_Diameter * 3), 0, Steps_Height), distance2,
                     RevitParamProperty.Register_Double(null, null, -100000, 100000), (MaskantThinkness + Hooping_Up_Diameter * 3), DimensionTextLocationModeENUM.Top)
                 { DimensionTextOffsetMode = DimensionTextOffsetModeENUM.Left });
-                list.Add(new RalneNixChildEnt_Dimension(this, new XYZ(Steps_Width + MaskantThinkness + Hooping_Up_Diameter * 3, 0, Steps_Height),
+                list.Add(new BeePCChildEnt_Dimension(this, new XYZ(Steps_Width + MaskantThinkness + Hooping_Up_Diameter * 3, 0, Steps_Height),
                     new XYZ(Steps_Width + EndStep_Width - (MaskantThinkness + Hooping_Up_Diameter * 3), 0, Steps_Height), distance2,
                     Rebar_Straight_Distance_TopProperty, Rebar_Straight_Distance_Top, DimensionTextLocationModeENUM.Top)
                 { Prefix = "间距=" });
@@ -1634,19 +1634,19 @@ namespace ZalteDex.ParamModel
                 XYZ vector = Transform.CreateRotation(-XYZ.BasisY, Angle).OfVector(XYZ.BasisX);
                 var up = XYZ.Zero + Stair_Thickness * Transform.CreateRotation(XYZ.BasisY, Math.PI / 2 - Angle).OfVector(XYZ.BasisX);
                 var down = up + distance * vector;
-                list.Add(new RalneNixChildEnt_Dimension(this, up + vector * (Rebar_Step_Distance * num + specify), up + vector * (Rebar_Step_Distance * num), distance2,
+                list.Add(new BeePCChildEnt_Dimension(this, up + vector * (Rebar_Step_Distance * num + specify), up + vector * (Rebar_Step_Distance * num), distance2,
                     RevitParamProperty.Register_Double(null, null, -100000, 100000), specify, DimensionTextLocationModeENUM.Auto)
                 {
                     IsDistance_Second_Percent = false,
                     Distance_Second = 150
                 });
-                list.Add(new RalneNixChildEnt_Dimension(this, up + vector * (Rebar_Step_Distance * num + specify * 2), up + vector * (Rebar_Step_Distance * num + specify), distance2,
+                list.Add(new BeePCChildEnt_Dimension(this, up + vector * (Rebar_Step_Distance * num + specify * 2), up + vector * (Rebar_Step_Distance * num + specify), distance2,
                     RevitParamProperty.Register_Double(null, null, -100000, 100000), specify, DimensionTextLocationModeENUM.Auto)
                 {
                     IsDistance_Second_Percent = false,
                     Distance_Second = 150
                 });
-                list.Add(new RalneNixChildEnt_Dimension(this, up + vector * Rebar_Step_Distance * num, up, distance2,
+                list.Add(new BeePCChildEnt_Dimension(this, up + vector * Rebar_Step_Distance * num, up, distance2,
                     Rebar_Step_DistanceProperty, Rebar_Step_Distance, DimensionTextLocationModeENUM.Auto)
                 {
                     IsDistance_Second_Percent = false,
@@ -1655,7 +1655,7 @@ namespace ZalteDex.ParamModel
                     Suffix = "=" + (Rebar_Step_Distance * num)
                 });
 
-                list.Add(new RalneNixChildEnt_Dimension(this, down, up, distance2,
+                list.Add(new BeePCChildEnt_Dimension(this, down, up, distance2,
                     RevitParamProperty.Register_Double(null, null, -100000, 100000), distance, DimensionTextLocationModeENUM.Auto)
                 {
                     IsDistance_Second_Percent = false,
@@ -1670,19 +1670,19 @@ namespace ZalteDex.ParamModel
         /// </summary>
         /// <param name="showMode">九种配筋图</param>
         /// <returns></returns>
-        public IEnumerable<IRalneNixChild_Dimension> GetDimension_FromTop(int showMode)
+        public IEnumerable<IBeePCChild_Dimension> GetDimension_FromTop(int showMode)
         {
-            List<RalneNixChildEnt_Dimension> list = new List<RalneNixChildEnt_Dimension>();
+            List<BeePCChildEnt_Dimension> list = new List<BeePCChildEnt_Dimension>();
 
             double distance1 = 0.5, distance2 = 0.9, distance3 = 0.2, distance4 = 0.5;
             if (showMode == 0)
             {
                 double width2 = Ear_Type == 2 || Ear_Type == 3 ? Ear_Width2 : 0, width1 = Ear_Type == 1 || Ear_Type == 3 ? Ear_Width1 : 0;
-                list.Add(new RalneNixChildEnt_Dimension(this, new XYZ(0, Stair_Width / 2, Steps_Height), new XYZ(-FirstStep_Width, Stair_Width / 2, Steps_Height), distance3, FirstStep_WidthProperty, FirstStep_Width, DimensionTextLocationModeENUM.Top)
+                list.Add(new BeePCChildEnt_Dimension(this, new XYZ(0, Stair_Width / 2, Steps_Height), new XYZ(-FirstStep_Width, Stair_Width / 2, Steps_Height), distance3, FirstStep_WidthProperty, FirstStep_Width, DimensionTextLocationModeENUM.Top)
                 { Distance_First = 50 + width2 });
-                list.Add(new RalneNixChildEnt_Dimension(this, new XYZ(Steps_Width + EndStep_Width, Stair_Width / 2, Steps_Height), new XYZ(Steps_Width, Stair_Width / 2, Steps_Height), distance3, EndStep_WidthProperty, EndStep_Width, DimensionTextLocationModeENUM.Top)
+                list.Add(new BeePCChildEnt_Dimension(this, new XYZ(Steps_Width + EndStep_Width, Stair_Width / 2, Steps_Height), new XYZ(Steps_Width, Stair_Width / 2, Steps_Height), distance3, EndStep_WidthProperty, EndStep_Width, DimensionTextLocationModeENUM.Top)
                 { Distance_First = 50 + width2 });
-                list.Add(new RalneNixChildEnt_Dimension(this, new XYZ(0, Stair_Width / 2, Steps_Height), new XYZ(Steps_Width, Stair_Width / 2, Steps_Height), distance3,
+                list.Add(new BeePCChildEnt_Dimension(this, new XYZ(0, Stair_Width / 2, Steps_Height), new XYZ(Steps_Width, Stair_Width / 2, Steps_Height), distance3,
                     RevitParamProperty.Register_Double("Step_Width", null, -100000, 100000), Step_Width, DimensionTextLocationModeENUM.Top)
                 {
                     Distance_First = 50 + width2,
@@ -1690,71 +1690,71 @@ namespace ZalteDex.ParamModel
                     Suffix = "=" + Steps_Width
                 });
 
-                list.Add(new RalneNixChildEnt_Dimension(this, new XYZ(-FirstStep_Width, -Stair_Width / 2, 0), new XYZ(-FirstStep_Width, Stair_Width / 2, 0), distance2,
+                list.Add(new BeePCChildEnt_Dimension(this, new XYZ(-FirstStep_Width, -Stair_Width / 2, 0), new XYZ(-FirstStep_Width, Stair_Width / 2, 0), distance2,
                     Stair_WidthProperty, Stair_Width, DimensionTextLocationModeENUM.Left));
-                list.Add(new RalneNixChildEnt_Dimension(this, new XYZ(-FirstStep_Width, Stair_Width / 2, 0), new XYZ(-FirstStep_Width, Stair_Width / 2 - PinKey_Top_Distance, 0), distance1,
+                list.Add(new BeePCChildEnt_Dimension(this, new XYZ(-FirstStep_Width, Stair_Width / 2, 0), new XYZ(-FirstStep_Width, Stair_Width / 2 - PinKey_Top_Distance, 0), distance1,
                     PinKey_Top_DistanceProperty, PinKey_Top_Distance, DimensionTextLocationModeENUM.Left));
-                list.Add(new RalneNixChildEnt_Dimension(this, new XYZ(-FirstStep_Width, -Stair_Width / 2, 0), new XYZ(-FirstStep_Width, -Stair_Width / 2 + PinKey_Bottom_Distance, 0), distance1,
+                list.Add(new BeePCChildEnt_Dimension(this, new XYZ(-FirstStep_Width, -Stair_Width / 2, 0), new XYZ(-FirstStep_Width, -Stair_Width / 2 + PinKey_Bottom_Distance, 0), distance1,
                     PinKey_Bottom_DistanceProperty, PinKey_Bottom_Distance, DimensionTextLocationModeENUM.Left));
-                list.Add(new RalneNixChildEnt_Dimension(this, new XYZ(-FirstStep_Width, Stair_Width / 2 - PinKey_Top_Distance, 0), new XYZ(-FirstStep_Width, -Stair_Width / 2 + PinKey_Bottom_Distance, 0), distance1,
+                list.Add(new BeePCChildEnt_Dimension(this, new XYZ(-FirstStep_Width, Stair_Width / 2 - PinKey_Top_Distance, 0), new XYZ(-FirstStep_Width, -Stair_Width / 2 + PinKey_Bottom_Distance, 0), distance1,
                     RevitParamProperty.Register_Double(null, null, -100000, 100000), (Stair_Width - PinKey_Top_Distance - PinKey_Bottom_Distance), DimensionTextLocationModeENUM.Left));
 
                 if (Ear_Type_Down == 1 || Ear_Type_Down == 3)
                 {
-                    list.Add(new RalneNixChildEnt_Dimension(this, new XYZ(-FirstStep_Width, -Stair_Width / 2, 0), new XYZ(-FirstStep_Width, -Stair_Width / 2 - Ear_Width1_Down, 0), distance1,
+                    list.Add(new BeePCChildEnt_Dimension(this, new XYZ(-FirstStep_Width, -Stair_Width / 2, 0), new XYZ(-FirstStep_Width, -Stair_Width / 2 - Ear_Width1_Down, 0), distance1,
                     Ear_Width1_DownProperty, Ear_Width1_Down, DimensionTextLocationModeENUM.Left));
                 }
                 if (Ear_Type_Down == 2 || Ear_Type_Down == 3)
                 {
-                    list.Add(new RalneNixChildEnt_Dimension(this, new XYZ(-FirstStep_Width, Stair_Width / 2, 0), new XYZ(-FirstStep_Width, Stair_Width / 2 + Ear_Width2_Down, 0), distance1,
+                    list.Add(new BeePCChildEnt_Dimension(this, new XYZ(-FirstStep_Width, Stair_Width / 2, 0), new XYZ(-FirstStep_Width, Stair_Width / 2 + Ear_Width2_Down, 0), distance1,
                      Ear_Width2_DownProperty, Ear_Width2_Down, DimensionTextLocationModeENUM.Left));
                 }
 
-                list.Add(new RalneNixChildEnt_Dimension(this, new XYZ(Steps_Width + EndStep_Width, Stair_Width / 2 + width2, 0), new XYZ(Steps_Width + EndStep_Width, -Stair_Width / 2 - width1, 0), distance2
+                list.Add(new BeePCChildEnt_Dimension(this, new XYZ(Steps_Width + EndStep_Width, Stair_Width / 2 + width2, 0), new XYZ(Steps_Width + EndStep_Width, -Stair_Width / 2 - width1, 0), distance2
                     , RevitParamProperty.Register_Double(null, null, -100000, 100000), (Stair_Width + width2 + width1), DimensionTextLocationModeENUM.Right));
-                list.Add(new RalneNixChildEnt_Dimension(this, new XYZ(Steps_Width + EndStep_Width, Stair_Width / 2, 0), new XYZ(Steps_Width + EndStep_Width, Stair_Width / 2 - PinKey_Top_Distance, 0), distance1,
+                list.Add(new BeePCChildEnt_Dimension(this, new XYZ(Steps_Width + EndStep_Width, Stair_Width / 2, 0), new XYZ(Steps_Width + EndStep_Width, Stair_Width / 2 - PinKey_Top_Distance, 0), distance1,
                      PinKey_Top_DistanceProperty, PinKey_Top_Distance, DimensionTextLocationModeENUM.Right));
-                list.Add(new RalneNixChildEnt_Dimension(this, new XYZ(Steps_Width + EndStep_Width, -Stair_Width / 2, 0), new XYZ(Steps_Width + EndStep_Width, -Stair_Width / 2 + PinKey_Bottom_Distance, 0), distance1,
+                list.Add(new BeePCChildEnt_Dimension(this, new XYZ(Steps_Width + EndStep_Width, -Stair_Width / 2, 0), new XYZ(Steps_Width + EndStep_Width, -Stair_Width / 2 + PinKey_Bottom_Distance, 0), distance1,
                      PinKey_Bottom_DistanceProperty, PinKey_Bottom_Distance, DimensionTextLocationModeENUM.Right));
-                list.Add(new RalneNixChildEnt_Dimension(this, new XYZ(Steps_Width + EndStep_Width, Stair_Width / 2 - PinKey_Top_Distance, 0), new XYZ(Steps_Width + EndStep_Width, -Stair_Width / 2 + PinKey_Bottom_Distance, 0), distance1,
+                list.Add(new BeePCChildEnt_Dimension(this, new XYZ(Steps_Width + EndStep_Width, Stair_Width / 2 - PinKey_Top_Distance, 0), new XYZ(Steps_Width + EndStep_Width, -Stair_Width / 2 + PinKey_Bottom_Distance, 0), distance1,
                     RevitParamProperty.Register_Double(null, null, -100000, 100000), (Stair_Width - PinKey_Top_Distance - PinKey_Bottom_Distance), DimensionTextLocationModeENUM.Right));
 
                 if (Ear_Type == 1 || Ear_Type == 3)
                 {
-                    list.Add(new RalneNixChildEnt_Dimension(this, new XYZ(Steps_Width + EndStep_Width, -Stair_Width / 2, 0), new XYZ(Steps_Width + EndStep_Width, -Stair_Width / 2 - Ear_Width1, 0), distance1,
+                    list.Add(new BeePCChildEnt_Dimension(this, new XYZ(Steps_Width + EndStep_Width, -Stair_Width / 2, 0), new XYZ(Steps_Width + EndStep_Width, -Stair_Width / 2 - Ear_Width1, 0), distance1,
                       Ear_Width1Property, Ear_Width1, DimensionTextLocationModeENUM.Right));
                 }
                 if (Ear_Type == 2 || Ear_Type == 3)
                 {
-                    list.Add(new RalneNixChildEnt_Dimension(this, new XYZ(Steps_Width + EndStep_Width, Stair_Width / 2, 0), new XYZ(Steps_Width + EndStep_Width, Stair_Width / 2 + Ear_Width2, 0), distance1,
+                    list.Add(new BeePCChildEnt_Dimension(this, new XYZ(Steps_Width + EndStep_Width, Stair_Width / 2, 0), new XYZ(Steps_Width + EndStep_Width, Stair_Width / 2 + Ear_Width2, 0), distance1,
                      Ear_Width2Property, Ear_Width2, DimensionTextLocationModeENUM.Right));
                 }
 
-                list.Add(new RalneNixChildEnt_Dimension(this, new XYZ(Steps_Width + EndStep_Width, -Stair_Width / 2, 0), new XYZ(-FirstStep_Width, -Stair_Width / 2, 0), distance4
+                list.Add(new BeePCChildEnt_Dimension(this, new XYZ(Steps_Width + EndStep_Width, -Stair_Width / 2, 0), new XYZ(-FirstStep_Width, -Stair_Width / 2, 0), distance4
                     , RevitParamProperty.Register_Double(null, null, -100000, 100000), (FirstStep_Width + Steps_Width + EndStep_Width), DimensionTextLocationModeENUM.Bottom)
                 { Distance_First = 50 + width1 });
-                list.Add(new RalneNixChildEnt_Dimension(this, new XYZ(Step_Width * (MJ1_Down_Step - 0.5), -Stair_Width / 2, 0), new XYZ(-FirstStep_Width, -Stair_Width / 2, 0), distance3
+                list.Add(new BeePCChildEnt_Dimension(this, new XYZ(Step_Width * (MJ1_Down_Step - 0.5), -Stair_Width / 2, 0), new XYZ(-FirstStep_Width, -Stair_Width / 2, 0), distance3
                     , RevitParamProperty.Register_Double(null, null, -100000, 100000), (FirstStep_Width + Step_Width * (MJ1_Down_Step - 0.5)), DimensionTextLocationModeENUM.Bottom) { Distance_First = 50 + width1 });
-                list.Add(new RalneNixChildEnt_Dimension(this, new XYZ(Steps_Width - Step_Width * (MJ1_Up_Step - 0.5), -Stair_Width / 2, 0), new XYZ(EndStep_Width + Steps_Width, -Stair_Width / 2, 0), distance3
+                list.Add(new BeePCChildEnt_Dimension(this, new XYZ(Steps_Width - Step_Width * (MJ1_Up_Step - 0.5), -Stair_Width / 2, 0), new XYZ(EndStep_Width + Steps_Width, -Stair_Width / 2, 0), distance3
                     , RevitParamProperty.Register_Double(null, null, -100000, 100000), (EndStep_Width + Step_Width * (MJ1_Up_Step - 0.5)), DimensionTextLocationModeENUM.Bottom) { Distance_First = 50 + width1 });
-                list.Add(new RalneNixChildEnt_Dimension(this, new XYZ(Steps_Width - Step_Width * (MJ1_Up_Step - 0.5), -Stair_Width / 2, 0), new XYZ(Step_Width * (MJ1_Down_Step - 0.5), -Stair_Width / 2, 0), distance3
+                list.Add(new BeePCChildEnt_Dimension(this, new XYZ(Steps_Width - Step_Width * (MJ1_Up_Step - 0.5), -Stair_Width / 2, 0), new XYZ(Step_Width * (MJ1_Down_Step - 0.5), -Stair_Width / 2, 0), distance3
                     , RevitParamProperty.Register_Double(null, null, -100000, 100000), (Steps_Width - Step_Width * (MJ1_Down_Step + MJ1_Up_Step - 1)), DimensionTextLocationModeENUM.Bottom) { Distance_First = 50 + width1 });
 
-                list.Add(new RalneNixChildEnt_Dimension(this, new XYZ(-FirstStep_Width, Stair_Width / 2 - PinKey_Top_Distance, 0), new XYZ(-FirstStep_Width + PinKey_Left_Distance, Stair_Width / 2 - PinKey_Top_Distance, 0), distance3,
+                list.Add(new BeePCChildEnt_Dimension(this, new XYZ(-FirstStep_Width, Stair_Width / 2 - PinKey_Top_Distance, 0), new XYZ(-FirstStep_Width + PinKey_Left_Distance, Stair_Width / 2 - PinKey_Top_Distance, 0), distance3,
                     PinKey_Left_DistanceProperty, PinKey_Left_Distance, DimensionTextLocationModeENUM.Bottom));
-                list.Add(new RalneNixChildEnt_Dimension(this, new XYZ(Steps_Width + EndStep_Width, Stair_Width / 2 - PinKey_Top_Distance, 0), new XYZ(Steps_Width + EndStep_Width - PinKey_Right_Distance, Stair_Width / 2 - PinKey_Top_Distance, 0), distance3,
+                list.Add(new BeePCChildEnt_Dimension(this, new XYZ(Steps_Width + EndStep_Width, Stair_Width / 2 - PinKey_Top_Distance, 0), new XYZ(Steps_Width + EndStep_Width - PinKey_Right_Distance, Stair_Width / 2 - PinKey_Top_Distance, 0), distance3,
                     PinKey_Right_DistanceProperty, PinKey_Right_Distance, DimensionTextLocationModeENUM.Bottom));
 
                 if (DripLine_Type == 1 || DripLine_Type == 3)
                 {
-                    list.Add(new RalneNixChildEnt_Dimension(this, new XYZ(-FirstStep_Width, -Stair_Width / 2 + 100, 0), new XYZ(-FirstStep_Width + DripLine_DistanceToEdge, -Stair_Width / 2 + 100, 0), 0,
+                    list.Add(new BeePCChildEnt_Dimension(this, new XYZ(-FirstStep_Width, -Stair_Width / 2 + 100, 0), new XYZ(-FirstStep_Width + DripLine_DistanceToEdge, -Stair_Width / 2 + 100, 0), 0,
                         DripLine_DistanceToEdgeProperty, DripLine_DistanceToEdge, DimensionTextLocationModeENUM.Bottom)
                     {
                         Distance_First = -50,
                         IsDistance_Second_Percent = false,
                         Distance_Second = 50
                     });
-                    list.Add(new RalneNixChildEnt_Dimension(this, new XYZ(Steps_Width + EndStep_Width, -Stair_Width / 2 + 100, 0), new XYZ(Steps_Width + EndStep_Width - DripLine_DistanceToEdge, -Stair_Width / 2 + 100, 0), 0,
+                    list.Add(new BeePCChildEnt_Dimension(this, new XYZ(Steps_Width + EndStep_Width, -Stair_Width / 2 + 100, 0), new XYZ(Steps_Width + EndStep_Width - DripLine_DistanceToEdge, -Stair_Width / 2 + 100, 0), 0,
                      DripLine_DistanceToEdgeProperty, DripLine_DistanceToEdge, DimensionTextLocationModeENUM.Bottom)
                     {
                         Distance_First = -50,
@@ -1765,14 +1765,14 @@ namespace ZalteDex.ParamModel
                 }
                 if (DripLine_Type == 2 || DripLine_Type == 3)
                 {
-                    list.Add(new RalneNixChildEnt_Dimension(this, new XYZ(-FirstStep_Width, Stair_Width / 2 - 100, 0), new XYZ(-FirstStep_Width + DripLine_DistanceToEdge, Stair_Width / 2 - 100, 0), 0,
+                    list.Add(new BeePCChildEnt_Dimension(this, new XYZ(-FirstStep_Width, Stair_Width / 2 - 100, 0), new XYZ(-FirstStep_Width + DripLine_DistanceToEdge, Stair_Width / 2 - 100, 0), 0,
                         DripLine_DistanceToEdgeProperty, DripLine_DistanceToEdge, DimensionTextLocationModeENUM.Bottom)
                     {
                         Distance_First = -50,
                         IsDistance_Second_Percent = false,
                         Distance_Second = 50
                     });
-                    list.Add(new RalneNixChildEnt_Dimension(this, new XYZ(Steps_Width + EndStep_Width, Stair_Width / 2 - 100, 0), new XYZ(Steps_Width + EndStep_Width - DripLine_DistanceToEdge, Stair_Width / 2 - 100, 0), 0,
+                    list.Add(new BeePCChildEnt_Dimension(this, new XYZ(Steps_Width + EndStep_Width, Stair_Width / 2 - 100, 0), new XYZ(Steps_Width + EndStep_Width - DripLine_DistanceToEdge, Stair_Width / 2 - 100, 0), 0,
                      DripLine_DistanceToEdgeProperty, DripLine_DistanceToEdge, DimensionTextLocationModeENUM.Bottom)
                     {
                         Distance_First = -50,
@@ -1783,14 +1783,14 @@ namespace ZalteDex.ParamModel
 
                 if (AntiSkidSlot_Type == 1)
                 {
-                    list.Add(new RalneNixChildEnt_Dimension(this, new XYZ(Step_Width / 2, Stair_Width / 2, 0), new XYZ(Step_Width / 2, Stair_Width / 2 - AntiSkidSlot_DistanceToTop, 0), 0,
+                    list.Add(new BeePCChildEnt_Dimension(this, new XYZ(Step_Width / 2, Stair_Width / 2, 0), new XYZ(Step_Width / 2, Stair_Width / 2 - AntiSkidSlot_DistanceToTop, 0), 0,
                          AntiSkidSlot_DistanceToTopProperty, AntiSkidSlot_DistanceToTop, DimensionTextLocationModeENUM.Right)
                     {
                         Distance_First = -50,
                         IsDistance_Second_Percent = false,
                         Distance_Second = 50
                     });
-                    list.Add(new RalneNixChildEnt_Dimension(this, new XYZ(Step_Width / 2, -Stair_Width / 2, 0), new XYZ(Step_Width / 2, -Stair_Width / 2 + AntiSkidSlot_DistanceToBottom, 0), 0,
+                    list.Add(new BeePCChildEnt_Dimension(this, new XYZ(Step_Width / 2, -Stair_Width / 2, 0), new XYZ(Step_Width / 2, -Stair_Width / 2 + AntiSkidSlot_DistanceToBottom, 0), 0,
                          AntiSkidSlot_DistanceToBottomProperty, AntiSkidSlot_DistanceToBottom, DimensionTextLocationModeENUM.Right)
                     {
                         Distance_First = -50,
@@ -1798,7 +1798,7 @@ namespace ZalteDex.ParamModel
                         Distance_Second = 50
                     });
                 }
-                list.Add(new RalneNixChildEnt_Dimension(this, new XYZ((MJ1_Down_Step - 0.5) * Step_Width + 150, Stair_Width / 2, 0), new XYZ((MJ1_Down_Step - 0.5) * Step_Width + 150, Stair_Width / 2 - MJ1_DistanceToEdge, 0), 0,
+                list.Add(new BeePCChildEnt_Dimension(this, new XYZ((MJ1_Down_Step - 0.5) * Step_Width + 150, Stair_Width / 2, 0), new XYZ((MJ1_Down_Step - 0.5) * Step_Width + 150, Stair_Width / 2 - MJ1_DistanceToEdge, 0), 0,
                    MJ1_DistanceToEdgeProperty, MJ1_DistanceToEdge, DimensionTextLocationModeENUM.Right)
                 {
                     Distance_First = -50,
@@ -1811,11 +1811,11 @@ namespace ZalteDex.ParamModel
                 //例如4号配筋
                 double width2 = Ear_Type_Down == 2 || Ear_Type_Down == 3 ? Ear_Width2_Down : 0,
                     width1 = Ear_Type_Down == 1 || Ear_Type_Down == 3 ? Ear_Width1_Down : 0;
-                list.Add(new RalneNixChildEnt_Dimension(this, new XYZ(-FirstStep_Width, -width1 - Stair_Width / 2, 0), new XYZ(-FirstStep_Width, -width1 - Stair_Width / 2 + Hooping_Down_DistanceToDown, 0), distance1,
+                list.Add(new BeePCChildEnt_Dimension(this, new XYZ(-FirstStep_Width, -width1 - Stair_Width / 2, 0), new XYZ(-FirstStep_Width, -width1 - Stair_Width / 2 + Hooping_Down_DistanceToDown, 0), distance1,
                     Hooping_Down_DistanceToDownProperty, Hooping_Down_DistanceToDown, DimensionTextLocationModeENUM.Left));
-                list.Add(new RalneNixChildEnt_Dimension(this, new XYZ(-FirstStep_Width, width2 + Stair_Width / 2, 0), new XYZ(-FirstStep_Width, width2 + Stair_Width / 2 - Hooping_Down_DistanceToUp, 0), distance1,
+                list.Add(new BeePCChildEnt_Dimension(this, new XYZ(-FirstStep_Width, width2 + Stair_Width / 2, 0), new XYZ(-FirstStep_Width, width2 + Stair_Width / 2 - Hooping_Down_DistanceToUp, 0), distance1,
                     Hooping_Down_DistanceToUpProperty, Hooping_Down_DistanceToUp, DimensionTextLocationModeENUM.Left));
-                list.Add(new RalneNixChildEnt_Dimension(this, new XYZ(-FirstStep_Width, -width1 - Stair_Width / 2, 0), new XYZ(-FirstStep_Width, -width1 - Stair_Width / 2 + Hooping_Down_a1, 0), distance2,
+                list.Add(new BeePCChildEnt_Dimension(this, new XYZ(-FirstStep_Width, -width1 - Stair_Width / 2, 0), new XYZ(-FirstStep_Width, -width1 - Stair_Width / 2 + Hooping_Down_a1, 0), distance2,
                     Hooping_Down_a1Property, Hooping_Down_a1, DimensionTextLocationModeENUM.Left));
 
                 // Ceiling − 1 counts the regular spacings in the stirrup run, and specify is what
@@ -1823,34 +1823,34 @@ namespace ZalteDex.ParamModel
                 // 200 gives num 5 and specify 150.
                 double num = Math.Ceiling((Stair_Width + width1 + width2 - Hooping_Down_a1 - Hooping_Down_DistanceToUp) / Hooping_Down_Distance) - 1;
                 double specify = Stair_Width + width2 + width1 - Hooping_Down_a1 - num * Hooping_Down_Distance;
-                list.Add(new RalneNixChildEnt_Dimension(this, new XYZ(-FirstStep_Width, -width1 - Stair_Width / 2 + Hooping_Down_a1, 0), new XYZ(-FirstStep_Width, width2 + Stair_Width / 2 - specify, 0), distance2,
+                list.Add(new BeePCChildEnt_Dimension(this, new XYZ(-FirstStep_Width, -width1 - Stair_Width / 2 + Hooping_Down_a1, 0), new XYZ(-FirstStep_Width, width2 + Stair_Width / 2 - specify, 0), distance2,
                     Hooping_Down_DistanceProperty, Hooping_Down_Distance, DimensionTextLocationModeENUM.Left)
                 { Prefix = num + "x", Suffix = "=" + num * Hooping_Down_Distance });
-                list.Add(new RalneNixChildEnt_Dimension(this, new XYZ(-FirstStep_Width, width2 + Stair_Width / 2, 0), new XYZ(-FirstStep_Width, width2 + Stair_Width / 2 - specify, 0), distance2,
+                list.Add(new BeePCChildEnt_Dimension(this, new XYZ(-FirstStep_Width, width2 + Stair_Width / 2, 0), new XYZ(-FirstStep_Width, width2 + Stair_Width / 2 - specify, 0), distance2,
                     RevitParamProperty.Register_Double(null, null, -100000, 100000), specify, DimensionTextLocationModeENUM.Left));
 
                 double width4 = Ear_Type == 2 || Ear_Type == 3 ? Ear_Width2 : 0,
                   width3 = Ear_Type == 1 || Ear_Type == 3 ? Ear_Width1 : 0;
-                list.Add(new RalneNixChildEnt_Dimension(this, new XYZ(Steps_Width + EndStep_Width, -width3 - Stair_Width / 2, 0), new XYZ(Steps_Width + EndStep_Width, -width3 - Stair_Width / 2 + Hooping_Up_DistanceToDown, 0), distance1,
+                list.Add(new BeePCChildEnt_Dimension(this, new XYZ(Steps_Width + EndStep_Width, -width3 - Stair_Width / 2, 0), new XYZ(Steps_Width + EndStep_Width, -width3 - Stair_Width / 2 + Hooping_Up_DistanceToDown, 0), distance1,
                     Hooping_Up_DistanceToDownProperty, Hooping_Up_DistanceToDown, DimensionTextLocationModeENUM.Right));
-                list.Add(new RalneNixChildEnt_Dimension(this, new XYZ(Steps_Width + EndStep_Width, width4 + Stair_Width / 2, 0), new XYZ(Steps_Width + EndStep_Width, width4 + Stair_Width / 2 - Hooping_Up_DistanceToUp, 0), distance1,
+                list.Add(new BeePCChildEnt_Dimension(this, new XYZ(Steps_Width + EndStep_Width, width4 + Stair_Width / 2, 0), new XYZ(Steps_Width + EndStep_Width, width4 + Stair_Width / 2 - Hooping_Up_DistanceToUp, 0), distance1,
                     Hooping_Up_DistanceToUpProperty, Hooping_Up_DistanceToUp, DimensionTextLocationModeENUM.Right));
-                list.Add(new RalneNixChildEnt_Dimension(this, new XYZ(Steps_Width + EndStep_Width, -width3 - Stair_Width / 2, 0), new XYZ(Steps_Width + EndStep_Width, -width3 - Stair_Width / 2 + Hooping_Up_a1, 0), distance2,
+                list.Add(new BeePCChildEnt_Dimension(this, new XYZ(Steps_Width + EndStep_Width, -width3 - Stair_Width / 2, 0), new XYZ(Steps_Width + EndStep_Width, -width3 - Stair_Width / 2 + Hooping_Up_a1, 0), distance2,
                     Hooping_Up_a1Property, Hooping_Up_a1, DimensionTextLocationModeENUM.Right));
 
                 num = Math.Ceiling((Stair_Width + width3 + width4 - Hooping_Up_a1 - Hooping_Up_DistanceToUp) / Hooping_Up_Distance) - 1;
                 specify = Stair_Width + width4 + width3 - Hooping_Up_a1 - num * Hooping_Up_Distance;
-                list.Add(new RalneNixChildEnt_Dimension(this, new XYZ(Steps_Width + EndStep_Width, -width3 - Stair_Width / 2 + Hooping_Up_a1, 0), new XYZ(Steps_Width + EndStep_Width, width4 + Stair_Width / 2 - specify, 0), distance2,
+                list.Add(new BeePCChildEnt_Dimension(this, new XYZ(Steps_Width + EndStep_Width, -width3 - Stair_Width / 2 + Hooping_Up_a1, 0), new XYZ(Steps_Width + EndStep_Width, width4 + Stair_Width / 2 - specify, 0), distance2,
                     Hooping_Up_DistanceProperty, Hooping_Up_Distance, DimensionTextLocationModeENUM.Right)
                 { Prefix = num + "x", Suffix = "=" + num * Hooping_Up_Distance });
-                list.Add(new RalneNixChildEnt_Dimension(this, new XYZ(Steps_Width + EndStep_Width, width4 + Stair_Width / 2, 0), new XYZ(Steps_Width + EndStep_Width, width4 + Stair_Width / 2 - specify, 0), distance2,
+                list.Add(new BeePCChildEnt_Dimension(this, new XYZ(Steps_Width + EndStep_Width, width4 + Stair_Width / 2, 0), new XYZ(Steps_Width + EndStep_Width, width4 + Stair_Width / 2 - specify, 0), distance2,
                     RevitParamProperty.Register_Double(null, null, -100000, 100000), specify, DimensionTextLocationModeENUM.Right));
 
-                list.Add(new RalneNixChildEnt_Dimension(this, new XYZ(Steps_Width + EndStep_Width, -Stair_Width / 2, 0), new XYZ(-FirstStep_Width, -Stair_Width / 2, 0), distance4
+                list.Add(new BeePCChildEnt_Dimension(this, new XYZ(Steps_Width + EndStep_Width, -Stair_Width / 2, 0), new XYZ(-FirstStep_Width, -Stair_Width / 2, 0), distance4
                     , RevitParamProperty.Register_Double(null, null, -100000, 100000), (FirstStep_Width + Steps_Width + EndStep_Width), DimensionTextLocationModeENUM.Bottom)
                 { Distance_First = 50 + width3 });
 
-                list.Add(new RalneNixChildEnt_Dimension(this, new XYZ(Step_Width / 2, -Stair_Width / 2 + Rebar_Vertical_Up_a1, 0), new XYZ(Step_Width / 2, -Stair_Width / 2, 0), distance2,
+                list.Add(new BeePCChildEnt_Dimension(this, new XYZ(Step_Width / 2, -Stair_Width / 2 + Rebar_Vertical_Up_a1, 0), new XYZ(Step_Width / 2, -Stair_Width / 2, 0), distance2,
                                Rebar_Vertical_Up_a1Property, Rebar_Vertical_Up_a1, DimensionTextLocationModeENUM.Right)
                 {
                     Distance_First = -50,
@@ -1860,7 +1860,7 @@ namespace ZalteDex.ParamModel
                 // Number of full spacings after a1, one fewer than the bar count in
                 // GetRebars_Vertical. The last dimension covers the rest to the far edge.
                 num = Math.Floor((Stair_Width - Rebar_Vertical_Up_a1) / Rebar_Vertical_Up_Distance);
-                list.Add(new RalneNixChildEnt_Dimension(this, new XYZ(Step_Width / 2, -Stair_Width / 2 + Rebar_Vertical_Up_a1, 0), new XYZ(Step_Width / 2, -Stair_Width / 2 + Rebar_Vertical_Up_a1 + num * Rebar_Vertical_Up_Distance, 0), distance2,
+                list.Add(new BeePCChildEnt_Dimension(this, new XYZ(Step_Width / 2, -Stair_Width / 2 + Rebar_Vertical_Up_a1, 0), new XYZ(Step_Width / 2, -Stair_Width / 2 + Rebar_Vertical_Up_a1 + num * Rebar_Vertical_Up_Distance, 0), distance2,
                          Rebar_Vertical_Up_DistanceProperty, Rebar_Vertical_Up_Distance, DimensionTextLocationModeENUM.Right)
                 {
                     Distance_First = -50,
@@ -1869,7 +1869,7 @@ namespace ZalteDex.ParamModel
                     Prefix = num + "x",
                     Suffix = "=" + num * Rebar_Vertical_Up_Distance
                 });
-                list.Add(new RalneNixChildEnt_Dimension(this, new XYZ(Step_Width / 2, -Stair_Width / 2 + Rebar_Vertical_Up_a1 + num * Rebar_Vertical_Up_Distance, 0), new XYZ(Step_Width / 2, Stair_Width / 2, 0), distance2,
+                list.Add(new BeePCChildEnt_Dimension(this, new XYZ(Step_Width / 2, -Stair_Width / 2 + Rebar_Vertical_Up_a1 + num * Rebar_Vertical_Up_Distance, 0), new XYZ(Step_Width / 2, Stair_Width / 2, 0), distance2,
                         RevitParamProperty.Register_Double(null, null, -100000, 100000), (Stair_Width - Rebar_Vertical_Up_a1 - num * Rebar_Vertical_Up_Distance), DimensionTextLocationModeENUM.Right)
                 {
                     Distance_First = -50,
@@ -1877,7 +1877,7 @@ namespace ZalteDex.ParamModel
                     Distance_Second = 50
                 });
 
-                list.Add(new RalneNixChildEnt_Dimension(this, new XYZ(Steps_Width - Step_Width / 2, -Stair_Width / 2 + Rebar_Vertical_Down_a1, 0), new XYZ(Steps_Width - Step_Width / 2, -Stair_Width / 2, 0), distance2,
+                list.Add(new BeePCChildEnt_Dimension(this, new XYZ(Steps_Width - Step_Width / 2, -Stair_Width / 2 + Rebar_Vertical_Down_a1, 0), new XYZ(Steps_Width - Step_Width / 2, -Stair_Width / 2, 0), distance2,
                                Rebar_Vertical_Down_a1Property, Rebar_Vertical_Down_a1, DimensionTextLocationModeENUM.Right)
                 {
                     Distance_First = -50,
@@ -1885,7 +1885,7 @@ namespace ZalteDex.ParamModel
                     Distance_Second = 50
                 });
                 num = Math.Floor((Stair_Width - Rebar_Vertical_Down_a1) / Rebar_Vertical_Down_Distance);
-                list.Add(new RalneNixChildEnt_Dimension(this, new XYZ(Steps_Width - Step_Width / 2, -Stair_Width / 2 + Rebar_Vertical_Down_a1, 0), new XYZ(Steps_Width - Step_Width / 2, -Stair_Width / 2 + Rebar_Vertical_Down_a1 + num * Rebar_Vertical_Down_Distance, 0), distance2,
+                list.Add(new BeePCChildEnt_Dimension(this, new XYZ(Steps_Width - Step_Width / 2, -Stair_Width / 2 + Rebar_Vertical_Down_a1, 0), new XYZ(Steps_Width - Step_Width / 2, -Stair_Width / 2 + Rebar_Vertical_Down_a1 + num * Rebar_Vertical_Down_Distance, 0), distance2,
                          Rebar_Vertical_Down_DistanceProperty, Rebar_Vertical_Down_Distance, DimensionTextLocationModeENUM.Right)
                 {
                     Distance_First = -50,
@@ -1894,7 +1894,7 @@ namespace ZalteDex.ParamModel
                     Prefix = num + "x",
                     Suffix = "=" + num * Rebar_Vertical_Down_Distance
                 });
-                list.Add(new RalneNixChildEnt_Dimension(this, new XYZ(Steps_Width - Step_Width / 2, -Stair_Width / 2 + Rebar_Vertical_Down_a1 + num * Rebar_Vertical_Down_Distance, 0), new XYZ(Steps_Width - Step_Width / 2, Stair_Width / 2, 0), distance2,
+                list.Add(new BeePCChildEnt_Dimension(this, new XYZ(Steps_Width - Step_Width / 2, -Stair_Width / 2 + Rebar_Vertical_Down_a1 + num * Rebar_Vertical_Down_Distance, 0), new XYZ(Steps_Width - Step_Width / 2, Stair_Width / 2, 0), distance2,
                         RevitParamProperty.Register_Double(null, null, -100000, 100000), (Stair_Width - Rebar_Vertical_Down_a1 - num * Rebar_Vertical_Down_Distance), DimensionTextLocationModeENUM.Right)
                 {
                     Distance_First = -50,
@@ -1904,14 +1904,14 @@ namespace ZalteDex.ParamModel
 
 
                 var up = new XYZ(-FirstStep_Width + PinKey_Left_Distance, -Stair_Width / 2 + PinKey_Bottom_Distance, 0);
-                list.Add(new RalneNixChildEnt_Dimension(this, up, up + new XYZ(0, Rebar_PinKey_TurnRadius, 0), 0,
+                list.Add(new BeePCChildEnt_Dimension(this, up, up + new XYZ(0, Rebar_PinKey_TurnRadius, 0), 0,
                     Rebar_PinKey_TurnRadiusProperty, Rebar_PinKey_TurnRadius, DimensionTextLocationModeENUM.Right)
                 {
                     Distance_First = -25,
                     IsDistance_Second_Percent = false,
                     Distance_Second = 25
                 });
-                list.Add(new RalneNixChildEnt_Dimension(this, up + new XYZ(Rebar_PinKey_Length, -Rebar_PinKey_TurnRadius, 0), up + new XYZ(0, -Rebar_PinKey_TurnRadius, 0), 0,
+                list.Add(new BeePCChildEnt_Dimension(this, up + new XYZ(Rebar_PinKey_Length, -Rebar_PinKey_TurnRadius, 0), up + new XYZ(0, -Rebar_PinKey_TurnRadius, 0), 0,
                   Rebar_PinKey_LengthProperty, Rebar_PinKey_Length, DimensionTextLocationModeENUM.Bottom)
                 {
                     Distance_First = 10,
@@ -1998,8 +1998,8 @@ namespace ZalteDex.ParamModel
             // each leg gives leg lengths that exclude the bend.
             Vector specify = (new RotateTransform(-angle / 2).Transform(new Point(-rebar.Down_Diameter * 2.5, 0)) - new Point(0, 0));
             Point XY2 = specify + xy2;
-            var line1 = new RalneNix_ResourceLibrary.CommonLibrary.Calculation_Two.Line(xy1, xy2);
-            var line2 = new RalneNix_ResourceLibrary.CommonLibrary.Calculation_Two.Line(xy3, xy2);
+            var line1 = new BeePC_ResourceLibrary.CommonLibrary.Calculation_Two.Line(xy1, xy2);
+            var line2 = new BeePC_ResourceLibrary.CommonLibrary.Calculation_Two.Line(xy3, xy2);
             var insect1 = line1.GetProjectPoint(XY2);
             var insect2 = line2.GetProjectPoint(XY2);
             list.Add(xy1);
@@ -2042,8 +2042,8 @@ namespace ZalteDex.ParamModel
             double angle = (vectMoveLast.IsAlmostEqualTo(new Vector(-1, 0)) ? 180 : Vector.AngleBetween(vectMoveLast, new Vector(1, 0))) + (vectMoveFuture.IsAlmostEqualTo(new Vector(-1, 0)) ? 180 : Vector.AngleBetween(vectMoveFuture, new Vector(1, 0)));
             Vector specify = (new RotateTransform(-angle / 2).Transform(new Point(-rebar.Diameter * 2.5, 0)) - new Point(0, 0));
             Point XY2 = specify + xy2;
-            var line1 = new RalneNix_ResourceLibrary.CommonLibrary.Calculation_Two.Line(xy1, xy2);
-            var line2 = new RalneNix_ResourceLibrary.CommonLibrary.Calculation_Two.Line(xy3, xy2);
+            var line1 = new BeePC_ResourceLibrary.CommonLibrary.Calculation_Two.Line(xy1, xy2);
+            var line2 = new BeePC_ResourceLibrary.CommonLibrary.Calculation_Two.Line(xy3, xy2);
             var insect1 = line1.GetProjectPoint(XY2);
             var insect2 = line2.GetProjectPoint(XY2);
             list.Add(xy1);
@@ -2087,8 +2087,8 @@ namespace ZalteDex.ParamModel
             Vector specify = (new RotateTransform(-angle / 2).Transform(new Point(-rebar.Diameter * 2.5, 0)) - new Point(0, 0));
 
             Point XY2 = specify + xy2;
-            var line1 = new RalneNix_ResourceLibrary.CommonLibrary.Calculation_Two.Line(xy1, xy2);
-            var line2 = new RalneNix_ResourceLibrary.CommonLibrary.Calculation_Two.Line(xy3, xy2);
+            var line1 = new BeePC_ResourceLibrary.CommonLibrary.Calculation_Two.Line(xy1, xy2);
+            var line2 = new BeePC_ResourceLibrary.CommonLibrary.Calculation_Two.Line(xy3, xy2);
             var insect1 = line1.GetProjectPoint(XY2);
             var insect2 = line2.GetProjectPoint(XY2);
             list.Add(xy1);
@@ -2173,14 +2173,14 @@ namespace ZalteDex.ParamModel
             var children = GetRebars_Strong_Straight();
             // Selects the band set by IDCreator = 200 in GetRebars_Strong_Straight, which holds
             // the two straight bars beside the MJ1 anchors.
-            var rebars = children.Where((p) => p.ID >= (int)p.RalneNixChildModeEnum + 200 && p.ID < (int)p.RalneNixChildModeEnum + 300);
+            var rebars = children.Where((p) => p.ID >= (int)p.BeePCChildModeEnum + 200 && p.ID < (int)p.BeePCChildModeEnum + 300);
             var rebar = rebars.FirstOrDefault();
             if (rebar == null)
             {
                 return null;
             }
-            var xy1 = TransformXYZ(rebar.RalneNixLine.XYZ1, XYZ.BasisZ);
-            var xy2 = TransformXYZ(rebar.RalneNixLine.XYZ2, XYZ.BasisZ);
+            var xy1 = TransformXYZ(rebar.BeePCLine.XYZ1, XYZ.BasisZ);
+            var xy2 = TransformXYZ(rebar.BeePCLine.XYZ2, XYZ.BasisZ);
 
             List<Point> list = new List<Point>();
             list.Add(xy1);
@@ -2202,14 +2202,14 @@ namespace ZalteDex.ParamModel
         public StairsRebarImageData GetRebarImageInfo_EdgeVerRebar1()
         {
             // Selects IDs from mode+300 upward, which holds the lower-landing edge bars.
-            var rebars = GetRebars_Strong_Straight().Where((p) => p.ID >= (int)p.RalneNixChildModeEnum + 300);
+            var rebars = GetRebars_Strong_Straight().Where((p) => p.ID >= (int)p.BeePCChildModeEnum + 300);
             var rebar = rebars.FirstOrDefault();
             if (rebar == null)
             {
                 return null;
             }
-            var xy1 = TransformXYZ(rebar.RalneNixLine.XYZ1, XYZ.BasisZ);
-            var xy2 = TransformXYZ(rebar.RalneNixLine.XYZ2, XYZ.BasisZ);
+            var xy1 = TransformXYZ(rebar.BeePCLine.XYZ1, XYZ.BasisZ);
+            var xy2 = TransformXYZ(rebar.BeePCLine.XYZ2, XYZ.BasisZ);
 
             List<Point> list = new List<Point>();
             list.Add(xy1);
@@ -2231,14 +2231,14 @@ namespace ZalteDex.ParamModel
         public StairsRebarImageData GetRebarImageInfo_EdgeVerRebar2()
         {
             // Selects the band set by IDCreator = 100, which holds the upper-landing edge bars.
-            var rebars = GetRebars_Strong_Straight().Where((p) => p.ID >= (int)p.RalneNixChildModeEnum + 100 && p.ID < (int)p.RalneNixChildModeEnum + 200);
+            var rebars = GetRebars_Strong_Straight().Where((p) => p.ID >= (int)p.BeePCChildModeEnum + 100 && p.ID < (int)p.BeePCChildModeEnum + 200);
             var rebar = rebars.FirstOrDefault();
             if (rebar == null)
             {
                 return null;
             }
-            var xy1 = TransformXYZ(rebar.RalneNixLine.XYZ1, XYZ.BasisZ);
-            var xy2 = TransformXYZ(rebar.RalneNixLine.XYZ2, XYZ.BasisZ);
+            var xy1 = TransformXYZ(rebar.BeePCLine.XYZ1, XYZ.BasisZ);
+            var xy2 = TransformXYZ(rebar.BeePCLine.XYZ2, XYZ.BasisZ);
 
             List<Point> list = new List<Point>();
             list.Add(xy1);

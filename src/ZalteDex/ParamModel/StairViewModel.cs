@@ -1,37 +1,37 @@
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
 using Autodesk.Revit.UI.Selection;
-using RalneNix_ResourceLibrary.CommonLibrary;
-using RalneNix_ResourceLibrary.RevitLibrary;
+using BeePC_ResourceLibrary.CommonLibrary;
+using BeePC_ResourceLibrary.RevitLibrary;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
 using System.Windows.Forms;
-using ZalteDex.ParamModel.Base;
-using ZalteDex.ParamModel.Interface;
+using BeePC_Model.ParamModel.Base;
+using BeePC_Model.ParamModel.Interface;
 
-namespace ZalteDex.ParamModel
+namespace BeePC_Model.ParamModel
 {
     /// <summary>
     /// View model for laying out stairs: loads the stair family, reads stored settings from the INI
     /// file, and applies the attached-part settings to one stair or to every stair of a type.
     /// </summary>
-    public class StairViewModel : RalneNixDesignedViewModel<StairFamilySymbolEnt, StairFamilyEnt, IRalneNixHost_Stair>
+    public class StairViewModel : BeePCDesignedViewModel<StairFamilySymbolEnt, StairFamilyEnt, IBeePCHost_Stair>
     {
         public override string TransactionName { get { return "楼梯布置"; } }
         public override string ConfigPath { get { return RelatePathManager.CurrentDllPath + "\\..\\..\\DomainData\\StairConfig.ini"; } }
         public override List<string> FamilyNames { get { return StairSelectionFilter.Names ; } }
         public override ISelectionFilter SelectionFilter { get { return new StairSelectionFilter(); } }
 
-        internal StairViewModel(UIApplication uiApp, Window window, IUIPaint<IRalneNixHost_Stair> uiPaint) 
+        internal StairViewModel(UIApplication uiApp, Window window, IUIPaint<IBeePCHost_Stair> uiPaint) 
             : base(uiApp, window, uiPaint)
         {
             // Family loading, init and config reading all run in one transaction group; if any
             // step fails, an error box shows instead of throwing from the constructor.
             if (TransactionUtils.InvokeTransactionGroup(doc, TransactionName, () =>
             {
-                var fs = FamilyLoadUtils.LoadFamilyFromLibrary_RalneNixFamily(doc, FamilyNames.First(), true);
+                var fs = FamilyLoadUtils.LoadFamilyFromLibrary_BeePCFamily(doc, FamilyNames.First(), true);
                 FamilyEnts.Add(new StairFamilyEnt(doc, fs));
                 // Init runs in its own transaction because it may modify the document, which Revit
                 // only allows inside an open transaction.
@@ -54,7 +54,7 @@ namespace ZalteDex.ParamModel
                 return;
             }) == false)
             {
-                RalneNixMessageBox.Show(TransactionUtils.LastError.ToString());
+                BeePCMessageBox.Show(TransactionUtils.LastError.ToString());
             }
         }
 
@@ -98,11 +98,11 @@ namespace ZalteDex.ParamModel
                     return;
                 }) == false)
                 {
-                    RalneNixMessageBox.Show(TransactionUtils.LastError.ToString());
+                    BeePCMessageBox.Show(TransactionUtils.LastError.ToString());
                     return;
                 }
                 
-                RalneNixMessageBox.Show("应用成功");
+                BeePCMessageBox.Show("应用成功");
                 return;
             };
 
@@ -122,7 +122,7 @@ namespace ZalteDex.ParamModel
                          var fins = (from p in new FilteredElementCollector(doc).OfClass(typeof(FamilyInstance)).Select(p => p as FamilyInstance) where p.Symbol.Id == fs.Id select p);
 
                          //询问用户是否继续
-                         if (RalneNixMessageBox.ShowQuestion("将当前附属构件的设置应用到该类型下" + fins.Count() + "个实例，是否继续？") == DialogResult.No)
+                         if (BeePCMessageBox.ShowQuestion("将当前附属构件的设置应用到该类型下" + fins.Count() + "个实例，是否继续？") == DialogResult.No)
                          {
                              return;
                          }
@@ -143,7 +143,7 @@ namespace ZalteDex.ParamModel
                                      doc.Delete(items.Select(p => p.Id).ToList());
                                  }) == false)
                                  {
-                                     RalneNixMessageBox.Show(TransactionUtils.LastError.ToString());
+                                     BeePCMessageBox.Show(TransactionUtils.LastError.ToString());
                                  }
 
 
@@ -154,7 +154,7 @@ namespace ZalteDex.ParamModel
                                           item.SymbolCreator.CreateInstance(fin, item.BeePCXYZ.XYZ.ConvertToInternalUnits(), item.InstanceParams);
                                       }) == false)
                                      {
-                                         RalneNixMessageBox.Show(TransactionUtils.LastError.ToString());
+                                         BeePCMessageBox.Show(TransactionUtils.LastError.ToString());
                                      }
                                  }
                              }

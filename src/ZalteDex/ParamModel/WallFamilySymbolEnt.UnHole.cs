@@ -1,17 +1,17 @@
 using Autodesk.Revit.DB;
-using ZalteDex.ParamModel;
-using ZalteDex.ParamModel.Interface;
-using RalneNix_ResourceLibrary.CommonLibrary;
+using BeePC_Model.ParamModel;
+using BeePC_Model.ParamModel.Interface;
+using BeePC_ResourceLibrary.CommonLibrary;
 using System;
 using System.Collections.ObjectModel;
 using System.Linq;
 
-namespace ZalteDex.ParamModel
+namespace BeePC_Model.ParamModel
 {
     /// <summary>
     /// 非开洞墙
     /// </summary>
-    public partial class WallFamilySymbolEnt_UnHole : WallFamilySymbolEnt, IRalneNixHost_Wall_UnHole
+    public partial class WallFamilySymbolEnt_UnHole : WallFamilySymbolEnt, IBeePCHost_Wall_UnHole
     {
         #region 3d
         /// <summary>
@@ -333,7 +333,7 @@ namespace ZalteDex.ParamModel
                 }
                 else
                 {
-                    RalneNixMessageBox.ShowWarning("套筒上第一根箍筋距套筒不可大于50");
+                    BeePCMessageBox.ShowWarning("套筒上第一根箍筋距套筒不可大于50");
                 }
                 #endregion
             }

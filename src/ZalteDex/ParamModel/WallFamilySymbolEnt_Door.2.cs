@@ -1,28 +1,28 @@
 using Autodesk.Revit.DB;
-using ZalteDex.BaseModel.Enhance;
-using ZalteDex.ParamModel.Interface;
-using RalneNix_ResourceLibrary;
-using RalneNix_ResourceLibrary.CommonLibrary;
+using BeePC_Model.BaseModel.Enhance;
+using BeePC_Model.ParamModel.Interface;
+using BeePC_ResourceLibrary;
+using BeePC_ResourceLibrary.CommonLibrary;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 
-namespace ZalteDex.ParamModel
+namespace BeePC_Model.ParamModel
 {
     /// <summary>
     /// 族类型 砖混盖墙相关参数
     /// </summary>
-    public partial class WallFamilySymbolEnt_Door : WallFamilySymbolEnt, IRalneNixHost_Wall_Door
+    public partial class WallFamilySymbolEnt_Door : WallFamilySymbolEnt, IBeePCHost_Wall_Door
     {
         #region 获取构件-钢筋
 
-        public IEnumerable<IRalneNixChild_RebarV_Wall> GetRebarVs_2ZbL()
+        public IEnumerable<IBeePCChild_RebarV_Wall> GetRebarVs_2ZbL()
         {
             // Each getter resets the shared ID counter to its own base (50, 100, 150 …), so IDs
             // are numbered per group. Any getter it calls must run before this reset, or that call
             // would restart the numbering.
-            RalneNixChildEnt_Base_HaveID.IDCreator = 150;
-            List<RalneNixChildEnt_RebarV_Wall> list = new List<RalneNixChildEnt_RebarV_Wall>();
+            BeePCChildEnt_Base_HaveID.IDCreator = 150;
+            List<BeePCChildEnt_RebarV_Wall> list = new List<BeePCChildEnt_RebarV_Wall>();
 
             #region 异形墙体 不生成直筋
             // Irregular wall bodies get no vertical bars. Every getter in this file returns an
@@ -46,8 +46,8 @@ namespace ZalteDex.ParamModel
 
             // The last three arguments are zero, so these bars have no end type, hook length or
             // outstand.
-            list.Add(new RalneNixChildEnt_RebarV_Wall(this, RebarV_2ZbL_Diameter, new XYZ(x1, y1, z1), new XYZ(x1, y1, z1 + RebarV_2ZbL_Height), 0, 0, 0));
-            list.Add(new RalneNixChildEnt_RebarV_Wall(this, RebarV_2ZbL_Diameter, new XYZ(x1, y2, z1), new XYZ(x1, y2, z1 + RebarV_2ZbL_Height), 0, 0, 0));
+            list.Add(new BeePCChildEnt_RebarV_Wall(this, RebarV_2ZbL_Diameter, new XYZ(x1, y1, z1), new XYZ(x1, y1, z1 + RebarV_2ZbL_Height), 0, 0, 0));
+            list.Add(new BeePCChildEnt_RebarV_Wall(this, RebarV_2ZbL_Diameter, new XYZ(x1, y2, z1), new XYZ(x1, y2, z1 + RebarV_2ZbL_Height), 0, 0, 0));
 
 
             return list;
@@ -56,10 +56,10 @@ namespace ZalteDex.ParamModel
         /// 获取混凝土抗震柱左a钢筋限制框
         /// </summary>
         /// <returns></returns>
-        public IEnumerable<IRalneNixChild_RebarV_Wall> GetRebarVs_3a()
+        public IEnumerable<IBeePCChild_RebarV_Wall> GetRebarVs_3a()
         {
-            RalneNixChildEnt_Base_HaveID.IDCreator = 200;
-            List<RalneNixChildEnt_RebarV_Wall> list = new List<RalneNixChildEnt_RebarV_Wall>();
+            BeePCChildEnt_Base_HaveID.IDCreator = 200;
+            List<BeePCChildEnt_RebarV_Wall> list = new List<BeePCChildEnt_RebarV_Wall>();
 
             #region 异形墙体 不生成直筋
             if (WallBodyType == 6)
@@ -79,7 +79,7 @@ namespace ZalteDex.ParamModel
                 // When an end type is set, the outstand is cut by 2.5 bar diameters. For example,
                 // a diameter of 12 with an outstand of 200 gives 200 - 30 = 170. With end type 0
                 // the full outstand is used.
-                list.Add(new RalneNixChildEnt_RebarV_Wall(this, RebarV_3a_Diameter, new XYZ(x1, y1, z1), new XYZ(x1, y1, z1 + h), rebarVs_X_Left.IndexOf(x1) % 2 == 0 ? RebarV_3a_Bottom_OutType : RebarV_3a_Top_OutType, rebarVs_X_Left.IndexOf(x1) % 2 == 0 ? RebarV_3a_Bottom_HookLength : RebarV_3a_Top_HookLength, rebarVs_X_Left.IndexOf(x1) % 2 == 0 ? RebarV_OutLength_Bottom - (RebarV_3a_Bottom_OutType != 0 ? RebarV_3a_Diameter * 2.5 : 0) : RebarV_OutLength_Top - (RebarV_3a_Top_OutType != 0 ? RebarV_3a_Diameter * 2.5 : 0)));
+                list.Add(new BeePCChildEnt_RebarV_Wall(this, RebarV_3a_Diameter, new XYZ(x1, y1, z1), new XYZ(x1, y1, z1 + h), rebarVs_X_Left.IndexOf(x1) % 2 == 0 ? RebarV_3a_Bottom_OutType : RebarV_3a_Top_OutType, rebarVs_X_Left.IndexOf(x1) % 2 == 0 ? RebarV_3a_Bottom_HookLength : RebarV_3a_Top_HookLength, rebarVs_X_Left.IndexOf(x1) % 2 == 0 ? RebarV_OutLength_Bottom - (RebarV_3a_Bottom_OutType != 0 ? RebarV_3a_Diameter * 2.5 : 0) : RebarV_OutLength_Top - (RebarV_3a_Top_OutType != 0 ? RebarV_3a_Diameter * 2.5 : 0)));
 
             }
             return list;
@@ -89,10 +89,10 @@ namespace ZalteDex.ParamModel
         /// 获取混凝土抗震柱左b钢筋限制框
         /// </summary>
         /// <returns></returns>
-        public IEnumerable<IRalneNixChild_RebarV_Wall> GetRebarVs_3b()
+        public IEnumerable<IBeePCChild_RebarV_Wall> GetRebarVs_3b()
         {
-            RalneNixChildEnt_Base_HaveID.IDCreator = 250;
-            List<RalneNixChildEnt_RebarV_Wall> list = new List<RalneNixChildEnt_RebarV_Wall>();
+            BeePCChildEnt_Base_HaveID.IDCreator = 250;
+            List<BeePCChildEnt_RebarV_Wall> list = new List<BeePCChildEnt_RebarV_Wall>();
 
             #region 异形墙体 不生成直筋
             if (WallBodyType == 6)
@@ -109,7 +109,7 @@ namespace ZalteDex.ParamModel
                 // positions use y2.
                 double y = rebarVs_X_Left.IndexOf(x1) % 2 == 1 ? y1 : y2;
                 double z1 = -Height_All + Height_Pedestal + RebarV_Distance_ToBottom_Left;
-                list.Add(new RalneNixChildEnt_RebarV_Wall(this, RebarV_3b_Diameter, new XYZ(x1, y, z1), new XYZ(x1, y, z1 + RebarV_2ZbL_Height), 0, 0, 0));
+                list.Add(new BeePCChildEnt_RebarV_Wall(this, RebarV_3b_Diameter, new XYZ(x1, y, z1), new XYZ(x1, y, z1 + RebarV_2ZbL_Height), 0, 0, 0));
             }
             return list;
         }
@@ -120,11 +120,11 @@ namespace ZalteDex.ParamModel
         /// 获取左拉筋限制方框
         /// </summary>
         /// <returns></returns>
-        public IEnumerable<IRalneNixChild_Hooping_Wall> GetHoopingHs_Left()
+        public IEnumerable<IBeePCChild_Hooping_Wall> GetHoopingHs_Left()
         {
             // Order sets the order of the combined list. Each sub-getter resets the ID counter
             // itself.
-            List<IRalneNixChild_Hooping_Wall> list = new List<IRalneNixChild_Hooping_Wall>();
+            List<IBeePCChild_Hooping_Wall> list = new List<IBeePCChild_Hooping_Wall>();
             list.AddRange(GetHoopingHs_2GcL());
             list.AddRange(GetHoopingHs_2GbL());
             list.AddRange(GetHoopingHs_2GdL());
@@ -136,10 +136,10 @@ namespace ZalteDex.ParamModel
         /// 获取墙左底大拉筋
         /// </summary>
         /// <returns></returns>
-        public IEnumerable<IRalneNixChild_Hooping_Wall> GetHoopingHs_2GcL()
+        public IEnumerable<IBeePCChild_Hooping_Wall> GetHoopingHs_2GcL()
         {
-            RalneNixChildEnt_Base_HaveID.IDCreator = 50;
-            List<RalneNixChildEnt_Hooping_Wall> list = new List<RalneNixChildEnt_Hooping_Wall>();
+            BeePCChildEnt_Base_HaveID.IDCreator = 50;
+            List<BeePCChildEnt_Hooping_Wall> list = new List<BeePCChildEnt_Hooping_Wall>();
 
             #region 异形墙体 不生成拉筋
             if (WallBodyType == 6)
@@ -155,12 +155,12 @@ namespace ZalteDex.ParamModel
             double y2 = rebarVs_X_Left.Count > 1 ? Thickness / 2d - RebarV_2ZaL_Distance_ToEdge + HoopingH_DistanceToCenter_Left + RebarV_3b_Diameter + Hooping_Diameter_Left : Thickness / 2d - RebarV_2ZaL_Distance_ToEdge + HoopingH_2GcL_DistanceToCenter;
             double z1 = -Height_All + Height_Pedestal + HoopingH_2GcL_Distance_ToBottom;
 
-            list.Add(new RalneNixChildEnt_Hooping_Wall(this, Hooping_Diameter_Left, HoopingH_2GcL_TurnRadius, new XYZ(x1, y1, z1), new XYZ(x2, y2, z1), Hooping_Type_Left, 1, HoopingH_2GcL_HookLength));
+            list.Add(new BeePCChildEnt_Hooping_Wall(this, Hooping_Diameter_Left, HoopingH_2GcL_TurnRadius, new XYZ(x1, y1, z1), new XYZ(x2, y2, z1), Hooping_Type_Left, 1, HoopingH_2GcL_HookLength));
 
             // The second bottom tie is added only when the flag equals 1. It sits one 2GcL spacing
             // above the first.
             if (HoopingH_2GcL_IsLastVisible == 1)
-                list.Add(new RalneNixChildEnt_Hooping_Wall(this, Hooping_Diameter_Left, HoopingH_2GcL_TurnRadius, new XYZ(x1, y1, z1 + HoopingH_2GcL_Distance), new XYZ(x2, y2, z1 + HoopingH_2GcL_Distance), Hooping_Type_Left, 1, HoopingH_2GcL_HookLength));
+                list.Add(new BeePCChildEnt_Hooping_Wall(this, Hooping_Diameter_Left, HoopingH_2GcL_TurnRadius, new XYZ(x1, y1, z1 + HoopingH_2GcL_Distance), new XYZ(x2, y2, z1 + HoopingH_2GcL_Distance), Hooping_Type_Left, 1, HoopingH_2GcL_HookLength));
 
             return list;
         }
@@ -169,10 +169,10 @@ namespace ZalteDex.ParamModel
         /// 获取墙左侧大拉筋
         /// </summary>
         /// <returns></returns>
-        public IEnumerable<IRalneNixChild_Hooping_Wall> GetHoopingHs_2GbL()
+        public IEnumerable<IBeePCChild_Hooping_Wall> GetHoopingHs_2GbL()
         {
-            RalneNixChildEnt_Base_HaveID.IDCreator = 100;
-            List<RalneNixChildEnt_Hooping_Wall> list = new List<RalneNixChildEnt_Hooping_Wall>();
+            BeePCChildEnt_Base_HaveID.IDCreator = 100;
+            List<BeePCChildEnt_Hooping_Wall> list = new List<BeePCChildEnt_Hooping_Wall>();
             #region 异形墙体 不生成拉筋
             if (WallBodyType == 6)
                 return list;
@@ -188,7 +188,7 @@ namespace ZalteDex.ParamModel
             for (int n1i = 0; n1i <= n1; n1i++)
             {
                 double z1 = -Height_All + Height_Pedestal + HoopingH_2GcL_Distance_ToBottom + HoopingH_2GbL_Distance_To2GcL + n1i * HoopingH_2GbL_Distance;
-                list.Add(new RalneNixChildEnt_Hooping_Wall(this, Hooping_Diameter_Left, Hooping_Diameter_Left * 2.5, new XYZ(x1, y1, z1), new XYZ(x2, y2, z1), Hooping_Type_Left, 1, HoopingH_2GbL_HookLength));
+                list.Add(new BeePCChildEnt_Hooping_Wall(this, Hooping_Diameter_Left, Hooping_Diameter_Left * 2.5, new XYZ(x1, y1, z1), new XYZ(x2, y2, z1), Hooping_Type_Left, 1, HoopingH_2GbL_HookLength));
             }
             return list;
         }
@@ -197,13 +197,13 @@ namespace ZalteDex.ParamModel
         /// 获取墙左侧上部大拉筋
         /// </summary>
         /// <returns></returns>
-        public IEnumerable<IRalneNixChild_Hooping_Wall> GetHoopingHs_2GdL()
+        public IEnumerable<IBeePCChild_Hooping_Wall> GetHoopingHs_2GdL()
         {
             // This is called before the ID counter is reset, so the 2GbL IDs it creates do not
             // disturb this group's numbering. Last() throws if that list is empty.
-            IEnumerable<IRalneNixChild_Hooping_Wall> hoopingHs_2GcL = GetHoopingHs_2GbL();
-            RalneNixChildEnt_Base_HaveID.IDCreator = 150;
-            List<RalneNixChildEnt_Hooping_Wall> list = new List<RalneNixChildEnt_Hooping_Wall>();
+            IEnumerable<IBeePCChild_Hooping_Wall> hoopingHs_2GcL = GetHoopingHs_2GbL();
+            BeePCChildEnt_Base_HaveID.IDCreator = 150;
+            List<BeePCChildEnt_Hooping_Wall> list = new List<BeePCChildEnt_Hooping_Wall>();
             #region 异形墙体 不生成拉筋
             if (WallBodyType == 6)
                 return list;
@@ -241,7 +241,7 @@ namespace ZalteDex.ParamModel
             for (int n1i = 0; n1i <= n1; n1i++)
             {
                 double z1 = hoopingHs_2GcL.Last().Min.Z + HoopingH_2GdL_Distance_To2GbL + n1i * HoopingH_2GbL_Distance;
-                list.Add(new RalneNixChildEnt_Hooping_Wall(this, Hooping_Diameter_Left, Hooping_Diameter_Left * 2.5, new XYZ(x1, y1, z1), new XYZ(x2, y2, z1), HoopingH_2GdL_Type, 1, HoopingH_2GbL_HookLength));
+                list.Add(new BeePCChildEnt_Hooping_Wall(this, Hooping_Diameter_Left, Hooping_Diameter_Left * 2.5, new XYZ(x1, y1, z1), new XYZ(x2, y2, z1), HoopingH_2GdL_Type, 1, HoopingH_2GbL_HookLength));
             }
 
             // The extra tie fills the uneven remainder. It is added only if a remainder exists and
@@ -249,13 +249,13 @@ namespace ZalteDex.ParamModel
             if (!height2.IsAlmostEqualTo(0, 0.00328) && HoopingH_2GdL_Last_IsVisible == 1)
             {
                 double z1 = hoopingHs_2GcL.Last().Min.Z + HoopingH_2GdL_Distance_To2GbL + n1 * HoopingH_2GbL_Distance + height2;
-                list.Add(new RalneNixChildEnt_Hooping_Wall(this, Hooping_Diameter_Left, Hooping_Diameter_Left * 2.5, new XYZ(x1, y1, z1), new XYZ(x2, y2, z1), HoopingH_2GdL_Type, 1, HoopingH_2GbL_HookLength));
+                list.Add(new BeePCChildEnt_Hooping_Wall(this, Hooping_Diameter_Left, Hooping_Diameter_Left * 2.5, new XYZ(x1, y1, z1), new XYZ(x2, y2, z1), HoopingH_2GdL_Type, 1, HoopingH_2GbL_HookLength));
             }
 
             // The top tie is always added at a fixed offset below the top, whatever the spacing
             // gives.
             double z3 = -Height_Modify - Height_Floor - HoopingH_2GdL_Distance_ToTop;
-            list.Add(new RalneNixChildEnt_Hooping_Wall(this, Hooping_Diameter_Left, Hooping_Diameter_Left * 2.5, new XYZ(x1, y1, z3), new XYZ(x2, y2, z3), HoopingH_2GdL_Type, 1, HoopingH_2GbL_HookLength));
+            list.Add(new BeePCChildEnt_Hooping_Wall(this, Hooping_Diameter_Left, Hooping_Diameter_Left * 2.5, new XYZ(x1, y1, z3), new XYZ(x2, y2, z3), HoopingH_2GdL_Type, 1, HoopingH_2GbL_HookLength));
 
             return list;
         }
@@ -264,11 +264,11 @@ namespace ZalteDex.ParamModel
         /// 获取上部大拉筋最低处
         /// </summary>
         /// <returns></returns>
-        public IEnumerable<IRalneNixChild_Hooping_Wall> GetHoopingHs_2GdL_Bottom()
+        public IEnumerable<IBeePCChild_Hooping_Wall> GetHoopingHs_2GdL_Bottom()
         {
-            IEnumerable<IRalneNixChild_Hooping_Wall> hoopingH_2GbL = GetHoopingHs_2GbL();
-            RalneNixChildEnt_Base_HaveID.IDCreator = 200;
-            List<RalneNixChildEnt_Hooping_Wall> list = new List<RalneNixChildEnt_Hooping_Wall>();
+            IEnumerable<IBeePCChild_Hooping_Wall> hoopingH_2GbL = GetHoopingHs_2GbL();
+            BeePCChildEnt_Base_HaveID.IDCreator = 200;
+            List<BeePCChildEnt_Hooping_Wall> list = new List<BeePCChildEnt_Hooping_Wall>();
 
             #region 异形墙体 不生成拉筋
             if (WallBodyType == 6)
@@ -289,8 +289,8 @@ namespace ZalteDex.ParamModel
                 x1 = Width_Left - RebarV_2ZaL_Distance_ToRight - HoopingH_DistanceToCenter_Left - (RebarV_2ZaL_Count - 1) * RebarV_2ZaL_Distance;
 
             // Type 1 and hook length 0 are fixed here rather than read from parameters.
-            list.Add(new RalneNixChildEnt_Hooping_Wall(this, Hooping_Diameter_Left, Hooping_Diameter_Left * 2.5, new XYZ(x1, y1, z1), new XYZ(x2, y2, z1), 1, 1, 0));
-            list.Add(new RalneNixChildEnt_Hooping_Wall(this, Hooping_Diameter_Left, Hooping_Diameter_Left * 2.5, new XYZ(x1, y1, z2), new XYZ(x2, y2, z2), 1, 1, 0));
+            list.Add(new BeePCChildEnt_Hooping_Wall(this, Hooping_Diameter_Left, Hooping_Diameter_Left * 2.5, new XYZ(x1, y1, z1), new XYZ(x2, y2, z1), 1, 1, 0));
+            list.Add(new BeePCChildEnt_Hooping_Wall(this, Hooping_Diameter_Left, Hooping_Diameter_Left * 2.5, new XYZ(x1, y1, z2), new XYZ(x2, y2, z2), 1, 1, 0));
 
             return list;
         }
@@ -298,14 +298,14 @@ namespace ZalteDex.ParamModel
         /// 获取抗震柱左侧大拉筋
         /// </summary>
         /// <returns></returns>
-        public IEnumerable<IRalneNixChild_Hooping_Wall> GetHoopingHs_2GaL()
+        public IEnumerable<IBeePCChild_Hooping_Wall> GetHoopingHs_2GaL()
         {
             // The midpoints run across the joined 2GbL + 2GdL list in that order, so the list
             // order must match rising Z.
-            List<IRalneNixChild_Hooping_Wall> hoopingHs_2GbL = GetHoopingHs_2GbL().ToList();
+            List<IBeePCChild_Hooping_Wall> hoopingHs_2GbL = GetHoopingHs_2GbL().ToList();
             hoopingHs_2GbL.AddRange(GetHoopingHs_2GdL());
-            RalneNixChildEnt_Base_HaveID.IDCreator = 250;
-            List<RalneNixChildEnt_Hooping_Wall> list = new List<RalneNixChildEnt_Hooping_Wall>();
+            BeePCChildEnt_Base_HaveID.IDCreator = 250;
+            List<BeePCChildEnt_Hooping_Wall> list = new List<BeePCChildEnt_Hooping_Wall>();
             #region 异形墙体 不生成拉筋
             if (WallBodyType == 6)
                 return list;
@@ -322,7 +322,7 @@ namespace ZalteDex.ParamModel
                 for (int i = 2; i < hoopingHs_2GbL.Count() - 1; i++)
                 {
                     double z = (hoopingHs_2GbL.ElementAt(i).Min.Z + hoopingHs_2GbL.ElementAt(i + 1).Min.Z) / 2d;
-                    list.Add(new RalneNixChildEnt_Hooping_Wall(this, Hooping_Diameter_Left, Hooping_Diameter_Left * 2.5, new XYZ(x1, y1, z), new XYZ(x2, y2, z), 1, 1, 0));
+                    list.Add(new BeePCChildEnt_Hooping_Wall(this, Hooping_Diameter_Left, Hooping_Diameter_Left * 2.5, new XYZ(x1, y1, z), new XYZ(x2, y2, z), 1, 1, 0));
                 }
             }
             return list;
@@ -334,11 +334,11 @@ namespace ZalteDex.ParamModel
         /// 获取左侧拉结筋
         /// </summary>
         /// <returns></returns>
-        public IEnumerable<IRalneNixChild_Lacing> GetLacings_Left()
+        public IEnumerable<IBeePCChild_Lacing> GetLacings_Left()
         {
             // Order sets the order of the combined list. Each sub-getter resets the ID counter
             // itself.
-            List<IRalneNixChild_Lacing> list = new List<IRalneNixChild_Lacing>();
+            List<IBeePCChild_Lacing> list = new List<IBeePCChild_Lacing>();
             list.AddRange(GetLacings_2LcL());
             list.AddRange(GetLacings_3Lc());
             list.AddRange(GetLacings_3Lb());
@@ -352,10 +352,10 @@ namespace ZalteDex.ParamModel
         /// 获取尾钩上侧拉筋
         /// </summary>
         /// <returns></returns>
-        public IEnumerable<IRalneNixChild_Lacing> GetLacings_2LcL()
+        public IEnumerable<IBeePCChild_Lacing> GetLacings_2LcL()
         {
-            RalneNixChildEnt_Base_HaveID.IDCreator = 50;
-            List<RalneNixChildEnt_Lacing> list = new List<RalneNixChildEnt_Lacing>();
+            BeePCChildEnt_Base_HaveID.IDCreator = 50;
+            List<BeePCChildEnt_Lacing> list = new List<BeePCChildEnt_Lacing>();
             #region 异形墙体 不生成拉筋
             if (WallBodyType == 6)
                 return list;
@@ -375,7 +375,7 @@ namespace ZalteDex.ParamModel
             double y2 = Thickness / 2d - RebarV_2ZaL_Distance_ToEdge + HoopingH_2GcL_DistanceToCenter + (rebarVs_X_Left.Count <= 1 ? 0 : RebarV_3b_Diameter) + Hooping_Diameter_Left / 2d + Lacing_2LcL_Diameter / 2d;
 
             // Both ends are pulled in by 2.5 lacing diameters from the outer faces.
-            list.Add(new RalneNixChildEnt_Lacing((IRalneNixHost)this, new XYZ(x1, y1 + Lacing_2LcL_Diameter * 2.5, z1), new XYZ(x1, y2 - Lacing_2LcL_Diameter * 2.5, z1), Lacing_2LcL_Diameter, Lacing_2LcL_HookLength, false));
+            list.Add(new BeePCChildEnt_Lacing((IBeePCHost)this, new XYZ(x1, y1 + Lacing_2LcL_Diameter * 2.5, z1), new XYZ(x1, y2 - Lacing_2LcL_Diameter * 2.5, z1), Lacing_2LcL_Diameter, Lacing_2LcL_HookLength, false));
 
             return list;
         }
@@ -383,11 +383,11 @@ namespace ZalteDex.ParamModel
         /// 获取左侧上侧拉筋
         /// </summary>
         /// <returns></returns>
-        public IEnumerable<IRalneNixChild_Lacing> GetLacings_3Lc()
+        public IEnumerable<IBeePCChild_Lacing> GetLacings_3Lc()
         {
-            IEnumerable<IRalneNixChild_Hooping_Wall> hoopingHs_2GbL = GetHoopingHs_2GcL();
-            RalneNixChildEnt_Base_HaveID.IDCreator = 100;
-            List<RalneNixChildEnt_Lacing> list = new List<RalneNixChildEnt_Lacing>();
+            IEnumerable<IBeePCChild_Hooping_Wall> hoopingHs_2GbL = GetHoopingHs_2GcL();
+            BeePCChildEnt_Base_HaveID.IDCreator = 100;
+            List<BeePCChildEnt_Lacing> list = new List<BeePCChildEnt_Lacing>();
             #region 异形墙体 不生成拉筋
             if (WallBodyType == 6)
                 return list;
@@ -412,7 +412,7 @@ namespace ZalteDex.ParamModel
                     if ((i != rebarVs_X_Left.Count - 1 && (d + Math.Abs(rebarVs_X_Left[i + 1] - rebarVs_X_Left[i])).IsGreaterThan(600, 0.00328)) || (i == rebarVs_X_Left.Count - 1 && d.IsAlmostEqualTo(600, 0.00328)))
                     {
                         x1 = rebarVs_X_Left[i] + Left_Sleeve1_OutSideDiameter / 2d + Lacing_3Lc_Diameter / 2d;
-                        list.Add(new RalneNixChildEnt_Lacing((IRalneNixHost)this, new XYZ(x1, y1 + Lacing_3Lc_Diameter * 2.5, z1), new XYZ(x1, y2 - Lacing_3Lc_Diameter * 2.5, z1), Lacing_3Lc_Diameter, Lacing_3Lc_HookLength, false));
+                        list.Add(new BeePCChildEnt_Lacing((IBeePCHost)this, new XYZ(x1, y1 + Lacing_3Lc_Diameter * 2.5, z1), new XYZ(x1, y2 - Lacing_3Lc_Diameter * 2.5, z1), Lacing_3Lc_Diameter, Lacing_3Lc_HookLength, false));
                         d = 0;
                     }
             }
@@ -424,12 +424,12 @@ namespace ZalteDex.ParamModel
         /// 获取左侧下侧拉筋
         /// </summary>
         /// <returns></returns>
-        public IEnumerable<IRalneNixChild_Lacing> GetLacings_3Lb()
+        public IEnumerable<IBeePCChild_Lacing> GetLacings_3Lb()
         {
-            List<IRalneNixChild_Sleeve> sleeves_Left = GetSleeves_Left().ToList();
-            IEnumerable<IRalneNixChild_Hooping_Wall> hoopingHs_2GcL = GetHoopingHs_2GcL();
-            RalneNixChildEnt_Base_HaveID.IDCreator = 150;
-            List<RalneNixChildEnt_Lacing> list = new List<RalneNixChildEnt_Lacing>();
+            List<IBeePCChild_Sleeve> sleeves_Left = GetSleeves_Left().ToList();
+            IEnumerable<IBeePCChild_Hooping_Wall> hoopingHs_2GcL = GetHoopingHs_2GcL();
+            BeePCChildEnt_Base_HaveID.IDCreator = 150;
+            List<BeePCChildEnt_Lacing> list = new List<BeePCChildEnt_Lacing>();
             #region 异形墙体 不生成拉筋
             if (WallBodyType == 6)
                 return list;
@@ -445,7 +445,7 @@ namespace ZalteDex.ParamModel
             for (int i = 0; i < RebarV_2ZaL_Count - 1; i++)
             {
                 x1 = sleeves_Left[i].Origin.X + Left_Sleeve_OutSideDiameter / 2d + Lacing_3Lb_Diameter / 2d;
-                list.Add(new RalneNixChildEnt_Lacing((IRalneNixHost)this, new XYZ(x1, y1 + Lacing_3Lb_Diameter * 2.5, z1), new XYZ(x1, y2 - Lacing_3Lb_Diameter * 2.5, z1), Lacing_3Lb_Diameter, Lacing_3Lb_HookLength, false));
+                list.Add(new BeePCChildEnt_Lacing((IBeePCHost)this, new XYZ(x1, y1 + Lacing_3Lb_Diameter * 2.5, z1), new XYZ(x1, y2 - Lacing_3Lb_Diameter * 2.5, z1), Lacing_3Lb_Diameter, Lacing_3Lb_HookLength, false));
             }
 
             return list;
@@ -455,15 +455,15 @@ namespace ZalteDex.ParamModel
         /// 获取底部大拉筋下侧拉筋
         /// </summary>
         /// <returns></returns>
-        public IEnumerable<IRalneNixChild_Lacing> GetLacings_2LbL()
+        public IEnumerable<IBeePCChild_Lacing> GetLacings_2LbL()
         {
-            List<IRalneNixChild_Hooping_Wall> hoopingHs_2GbL = GetHoopingHs_2GbL().ToList();
+            List<IBeePCChild_Hooping_Wall> hoopingHs_2GbL = GetHoopingHs_2GbL().ToList();
             // Upper 2GdL ties get lacing only when they run out to the left edge. Otherwise they
             // start inside and do not reach the column bar.
             if (HoopingH_2GdL_IsOut == 1)
                 hoopingHs_2GbL.AddRange(GetHoopingHs_2GdL());
-            RalneNixChildEnt_Base_HaveID.IDCreator = 200;
-            List<RalneNixChildEnt_Lacing> list = new List<RalneNixChildEnt_Lacing>();
+            BeePCChildEnt_Base_HaveID.IDCreator = 200;
+            List<BeePCChildEnt_Lacing> list = new List<BeePCChildEnt_Lacing>();
             #region 异形墙体 不生成拉筋
             if (WallBodyType == 6)
                 return list;
@@ -474,14 +474,14 @@ namespace ZalteDex.ParamModel
                 return list;
             #endregion
 
-            foreach (IRalneNixChild_Hooping_Wall item in hoopingHs_2GbL)
+            foreach (IBeePCChild_Hooping_Wall item in hoopingHs_2GbL)
             {
                 double x1 = RebarV_2ZbL_Distance_ToLeft - RebarV_2ZbL_Diameter / 2d - Lacing_2LbL_Diameter / 2d;
                 // Each lacing bar rests on top of its tie: tie bottom plus both radii.
                 double z1 = item.Min.Z + item.Diameter / 2d + Lacing_2LbL_Diameter / 2d;
                 double y1 = -Thickness / 2d + RebarV_2ZaL_Distance_ToEdge - HoopingH_DistanceToCenter_Left - Hooping_Diameter_Left / 2d - Lacing_2LbL_Diameter / 2d;
                 double y2 = Thickness / 2d - RebarV_2ZaL_Distance_ToEdge + HoopingH_DistanceToCenter_Left + Hooping_Diameter_Left / 2d + Lacing_2LbL_Diameter / 2d;
-                list.Add(new RalneNixChildEnt_Lacing((IRalneNixHost)this, new XYZ(x1, y1 + Lacing_2LbL_Diameter * 2.5, z1), new XYZ(x1, y2 - Lacing_2LbL_Diameter * 2.5, z1), Lacing_2LbL_Diameter, Lacing_2LbL_HookLength, false));
+                list.Add(new BeePCChildEnt_Lacing((IBeePCHost)this, new XYZ(x1, y1 + Lacing_2LbL_Diameter * 2.5, z1), new XYZ(x1, y2 - Lacing_2LbL_Diameter * 2.5, z1), Lacing_2LbL_Diameter, Lacing_2LbL_HookLength, false));
             }
             return list;
         }

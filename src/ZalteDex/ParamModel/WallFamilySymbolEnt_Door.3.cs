@@ -1,21 +1,21 @@
 using Autodesk.Revit.DB;
-using ZalteDex.ParamModel.Interface;
-using RalneNix_ResourceLibrary.CommonLibrary;
+using BeePC_Model.ParamModel.Interface;
+using BeePC_ResourceLibrary.CommonLibrary;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 
-namespace ZalteDex.ParamModel
+namespace BeePC_Model.ParamModel
 {
     /// <summary>
     /// 墙(含门)类族实体
     /// </summary>
-    public partial class WallFamilySymbolEnt_Door : WallFamilySymbolEnt, IRalneNixHost_Wall_Door
+    public partial class WallFamilySymbolEnt_Door : WallFamilySymbolEnt, IBeePCHost_Wall_Door
     {
         /// <summary>
         /// 获取拉结筋3La
         /// </summary>
-        public IEnumerable<IRalneNixChild_Lacing> GetLacings_3La()
+        public IEnumerable<IBeePCChild_Lacing> GetLacings_3La()
         {
             // The 2GbL and 2GdL stirrup lists are joined and then reversed, so the walk below runs
             // through them in reverse order of creation. Height spacing is summed from the Min.Z
@@ -26,8 +26,8 @@ namespace ZalteDex.ParamModel
 
             // = = =
 
-            RalneNixChildEnt_Base_HaveID.IDCreator = 250;
-            List<RalneNixChildEnt_Lacing> result = new List<RalneNixChildEnt_Lacing>();
+            BeePCChildEnt_Base_HaveID.IDCreator = 250;
+            List<BeePCChildEnt_Lacing> result = new List<BeePCChildEnt_Lacing>();
 
             // 翼墙时不生成拉结筋
             if (WallBodyType == 6)
@@ -52,7 +52,7 @@ namespace ZalteDex.ParamModel
 
             for (int i = 0; i < hoopingHs.Count; i++)
             {
-                IRalneNixChild_Hooping_Wall currentHooping = hoopingHs[i];
+                IBeePCChild_Hooping_Wall currentHooping = hoopingHs[i];
                 if (i != 0)
                     height += Math.Abs(hoopingHs[i].Min.Z - hoopingHs[i - 1].Min.Z);
 
@@ -90,7 +90,7 @@ namespace ZalteDex.ParamModel
                                         + currentHooping.Diameter / 2 + Lacing_3La_Diameter / 2;
                                     // Both ends are pulled 2.5 tie diameters inside the two bar
                                     // faces.
-                                    result.Add(new RalneNixChildEnt_Lacing((IRalneNixHost)this,
+                                    result.Add(new BeePCChildEnt_Lacing((IBeePCHost)this,
                                         new XYZ(rebarX, leftY + Lacing_3La_Diameter * 2.5, rebarZ),
                                         new XYZ(rebarX, rightY - Lacing_3La_Diameter * 2.5, rebarZ),
                                         Lacing_3La_Diameter, Lacing_3La_HookLength, false));
@@ -108,7 +108,7 @@ namespace ZalteDex.ParamModel
         /// <summary>
         /// 获取拉结筋2LaL
         /// </summary>
-        public IEnumerable<IRalneNixChild_Lacing> GetLacings_2LaL()
+        public IEnumerable<IBeePCChild_Lacing> GetLacings_2LaL()
         {
             var hoopingHs = GetHoopingHs_2GbL().ToList();
             hoopingHs.AddRange(GetHoopingHs_2GdL());
@@ -118,8 +118,8 @@ namespace ZalteDex.ParamModel
 
             // = = =
 
-            RalneNixChildEnt_Base_HaveID.IDCreator = 300;
-            List<RalneNixChildEnt_Lacing> result = new List<RalneNixChildEnt_Lacing>();
+            BeePCChildEnt_Base_HaveID.IDCreator = 300;
+            List<BeePCChildEnt_Lacing> result = new List<BeePCChildEnt_Lacing>();
 
             // 翼墙时不生成拉结筋
             if (WallBodyType == 6)
@@ -135,7 +135,7 @@ namespace ZalteDex.ParamModel
                 + Hooping_Diameter_Left / 2
                 + Lacing_2LaL_Diameter / 2;
 
-            foreach (IRalneNixChild_Hooping_Wall hoopingH_2GbL in hoopingHs)
+            foreach (IBeePCChild_Hooping_Wall hoopingH_2GbL in hoopingHs)
             {
                 // One tie row per stirrup at each of the first RebarV_2ZaL_Count - 1 sleeves. The
                 // sleeves list from GetSleeves_Left must hold at least that many entries.
@@ -143,19 +143,19 @@ namespace ZalteDex.ParamModel
                 {
                     double pointX = sleeves[i].Origin.X - RebarV_2ZaL_Diameter / 2 - Lacing_2LaL_Diameter / 2;                    
                     double pointZ = hoopingH_2GbL.Min.Z + hoopingH_2GbL.Diameter / 2 + Lacing_2LaL_Diameter / 2;
-                    result.Add(new RalneNixChildEnt_Lacing((IRalneNixHost)this,
+                    result.Add(new BeePCChildEnt_Lacing((IBeePCHost)this,
                         new XYZ(pointX, leftY + Lacing_2LaL_Diameter * 2.5, pointZ),
                         new XYZ(pointX, rightY - Lacing_2LaL_Diameter * 2.5, pointZ),
                         Lacing_2LaL_Diameter, Lacing_2LaL_HookLength, false));
                 }
             }
-            foreach (IRalneNixChild_Hooping_Wall hoopingH_2GaL in hoopingHs_2GaLs)
+            foreach (IBeePCChild_Hooping_Wall hoopingH_2GaL in hoopingHs_2GaLs)
             {
                 // 2GaL stirrups get a single tie at the second sleeve, so at least two sleeves are
                 // needed.
                 double pointX = sleeves[1].Origin.X - RebarV_2ZaL_Diameter / 2 - Lacing_2LaL_Diameter / 2;
                 double pointZ = hoopingH_2GaL.Min.Z + hoopingH_2GaL.Diameter / 2 + Lacing_2LaL_Diameter / 2;
-                result.Add(new RalneNixChildEnt_Lacing((IRalneNixHost)this,
+                result.Add(new BeePCChildEnt_Lacing((IBeePCHost)this,
                     new XYZ(pointX, leftY + Lacing_2LaL_Diameter * 2.5, pointZ),
                     new XYZ(pointX, rightY - Lacing_2LaL_Diameter * 2.5, pointZ),
                     Lacing_2LaL_Diameter, Lacing_2LaL_HookLength, false));
@@ -166,9 +166,9 @@ namespace ZalteDex.ParamModel
         /// <summary>
         /// 右侧套筒
         /// </summary>
-        public IEnumerable<IRalneNixChild_Sleeve> GetSleeves_Right()
+        public IEnumerable<IBeePCChild_Sleeve> GetSleeves_Right()
         {
-            List<RalneNixChildEnt_Sleeve> result = new List<RalneNixChildEnt_Sleeve>();
+            List<BeePCChildEnt_Sleeve> result = new List<BeePCChildEnt_Sleeve>();
 
             // 当翼墙时不生成套筒
             if (WallBodyType == 5)
@@ -184,7 +184,7 @@ namespace ZalteDex.ParamModel
                 double pY = -Thickness / 2 + RebarV_R2ZaL_Distance_ToEdge;
                 // 墙顶底偏移距离+墙体层高-墙第一层高
                 double pZ = -Height_All + Height_Pedestal;
-                result.Add(new RalneNixChildEnt_Sleeve(this,
+                result.Add(new BeePCChildEnt_Sleeve(this,
                     new XYZ(pX, pY, pZ), Right_Sleeve_OutSideDiameter, Right_Sleeve_Height));
             }
             for (int i = RebarV_R2ZaL_Count - 1; i >= 0; i--)
@@ -195,7 +195,7 @@ namespace ZalteDex.ParamModel
                 double pY = Thickness / 2 - RebarV_R2ZaL_Distance_ToEdge;
                 // 墙顶底偏移距离+墙体层高-墙第一层高
                 double pZ = -Height_All + Height_Pedestal;
-                result.Add(new RalneNixChildEnt_Sleeve(this,
+                result.Add(new BeePCChildEnt_Sleeve(this,
                     new XYZ(pX, pY, pZ), Right_Sleeve_OutSideDiameter, Right_Sleeve_Height));
             }
             return result;
@@ -204,9 +204,9 @@ namespace ZalteDex.ParamModel
         /// <summary>
         /// 右侧4a钢筋上下套筒
         /// </summary>
-        public IEnumerable<IRalneNixChild_Sleeve> GetSleeve1s_Right()
+        public IEnumerable<IBeePCChild_Sleeve> GetSleeve1s_Right()
         {
-            List<RalneNixChildEnt_Sleeve> result = new List<RalneNixChildEnt_Sleeve>();
+            List<BeePCChildEnt_Sleeve> result = new List<BeePCChildEnt_Sleeve>();
 
             // 当翼墙时不生成套筒
             if (WallBodyType == 5)
@@ -224,7 +224,7 @@ namespace ZalteDex.ParamModel
                     -Thickness / 2 + RebarV_R2ZaL_Distance_ToEdge
                     : Thickness / 2 - RebarV_R2ZaL_Distance_ToEdge;
                 double z = -Height_All + Height_Pedestal;
-                result.Add(new RalneNixChildEnt_Sleeve(this,
+                result.Add(new BeePCChildEnt_Sleeve(this,
                     new XYZ(x, y, z), Right_Sleeve1_OutSideDiameter, Right_Sleeve1_Height));
             }
             return result;
@@ -233,9 +233,9 @@ namespace ZalteDex.ParamModel
         /// <summary>
         /// 获取2zaR&2zb&3a竖筋
         /// </summary>
-        public IEnumerable<IRalneNixChild_RebarV_Wall> GetRebarVs_Right()
+        public IEnumerable<IBeePCChild_RebarV_Wall> GetRebarVs_Right()
         {
-            List<IRalneNixChild_RebarV_Wall> result = new List<IRalneNixChild_RebarV_Wall>();
+            List<IBeePCChild_RebarV_Wall> result = new List<IBeePCChild_RebarV_Wall>();
             result.AddRange(GetRebarVs_R2ZaL());
             result.AddRange(GetRebarVs_R2ZbL());
             result.AddRange(GetRebarVs_R3a());
@@ -246,13 +246,13 @@ namespace ZalteDex.ParamModel
         /// <summary>
         /// 获取2zaR(门右侧)竖筋
         /// </summary>
-        public IEnumerable<IRalneNixChild_RebarV_Wall> GetRebarVs_R2ZaL()
+        public IEnumerable<IBeePCChild_RebarV_Wall> GetRebarVs_R2ZaL()
         {
             // Each getter resets the shared static ID counter to its own base before creating
             // children, so the order of calls decides the IDs. The R2ZaL bars here and the 2LaL
             // ties both start at 300.
-            RalneNixChildEnt_Base_HaveID.IDCreator = 300;
-            List<RalneNixChildEnt_RebarV_Wall> result = new List<RalneNixChildEnt_RebarV_Wall>();
+            BeePCChildEnt_Base_HaveID.IDCreator = 300;
+            List<BeePCChildEnt_RebarV_Wall> result = new List<BeePCChildEnt_RebarV_Wall>();
 
             // 当翼墙时不生成2zaL
             if (WallBodyType == 5)
@@ -266,7 +266,7 @@ namespace ZalteDex.ParamModel
                 double pY = -Thickness / 2 + RebarV_R2ZaL_Distance_ToEdge;
                 // 墙顶底偏移距离+墙体层高-墙第一层高+墙套筒层高
                 double pZ = -Height_All + Height_Pedestal + Right_Sleeve_Height - Right_Sleeve_Depth_L2;
-                result.Add(new RalneNixChildEnt_RebarV_Wall(this, RebarV_R2ZaL_Diameter,
+                result.Add(new BeePCChildEnt_RebarV_Wall(this, RebarV_R2ZaL_Diameter,
                     new XYZ(pX, pY, pZ),
                     new XYZ(pX, pY, pZ + RebarV_R2ZaL_Bottom_Height),
                     RebarV_R2ZaL_Bottom_OutType, RebarV_R2ZaL_Bottom_HookLength,
@@ -282,7 +282,7 @@ namespace ZalteDex.ParamModel
                 double pY = Thickness / 2 - RebarV_R2ZaL_Distance_ToEdge;
                 // 墙顶底偏移距离+墙体层高-墙第一层高+墙套筒层高
                 double pZ = -Height_All + Height_Pedestal + Right_Sleeve_Height - Right_Sleeve_Depth_L2;
-                result.Add(new RalneNixChildEnt_RebarV_Wall(this, RebarV_R2ZaL_Diameter,
+                result.Add(new BeePCChildEnt_RebarV_Wall(this, RebarV_R2ZaL_Diameter,
                     new XYZ(pX, pY, pZ),
                     new XYZ(pX, pY, pZ + RebarV_R2ZaL_Top_Height),
                     RebarV_R2ZaL_Top_OutType, RebarV_R2ZaL_Top_HookLength,
@@ -294,10 +294,10 @@ namespace ZalteDex.ParamModel
         /// <summary>
         /// 获取2zbR(门右侧靠墙边的两根)竖筋
         /// </summary>
-        public IEnumerable<IRalneNixChild_RebarV_Wall> GetRebarVs_R2ZbL()
+        public IEnumerable<IBeePCChild_RebarV_Wall> GetRebarVs_R2ZbL()
         {
-            RalneNixChildEnt_Base_HaveID.IDCreator = 350;
-            List<RalneNixChildEnt_RebarV_Wall> result = new List<RalneNixChildEnt_RebarV_Wall>();
+            BeePCChildEnt_Base_HaveID.IDCreator = 350;
+            List<BeePCChildEnt_RebarV_Wall> result = new List<BeePCChildEnt_RebarV_Wall>();
 
             // 当翼墙时不生成C类筋
             if (WallBodyType == 5)
@@ -314,11 +314,11 @@ namespace ZalteDex.ParamModel
             double protect = Thickness / 2 - RebarV_R2ZaL_Distance_ToEdge;
             // 两面钢筋距离第一个墙模基准面高度
             double height = -Height_All + Height_Pedestal + RebarV_Distance_ToBottom_Right;
-            result.Add(new RalneNixChildEnt_RebarV_Wall(this, RebarV_R2ZbL_Diameter,
+            result.Add(new BeePCChildEnt_RebarV_Wall(this, RebarV_R2ZbL_Diameter,
                 new XYZ(width, retain, height),
                 new XYZ(width, retain, height + RebarV_R2ZbL_Height),
                 0, 0, 0));
-            result.Add(new RalneNixChildEnt_RebarV_Wall(this, RebarV_R2ZbL_Diameter,
+            result.Add(new BeePCChildEnt_RebarV_Wall(this, RebarV_R2ZbL_Diameter,
                 new XYZ(width, protect, height),
                 new XYZ(width, protect, height + RebarV_R2ZbL_Height),
                 0, 0, 0));
@@ -328,10 +328,10 @@ namespace ZalteDex.ParamModel
         /// <summary>
         /// 获取3ai(门右侧上方水平方向的)竖筋
         /// </summary>
-        public IEnumerable<IRalneNixChild_RebarV_Wall> GetRebarVs_R3a()
+        public IEnumerable<IBeePCChild_RebarV_Wall> GetRebarVs_R3a()
         {
-            RalneNixChildEnt_Base_HaveID.IDCreator = 400;
-            List<RalneNixChildEnt_RebarV_Wall> result = new List<RalneNixChildEnt_RebarV_Wall>();
+            BeePCChildEnt_Base_HaveID.IDCreator = 400;
+            List<BeePCChildEnt_RebarV_Wall> result = new List<BeePCChildEnt_RebarV_Wall>();
 
             // 当翼墙时不生成C类筋
             if (WallBodyType == 5)
@@ -351,7 +351,7 @@ namespace ZalteDex.ParamModel
                     : RebarV_R3a_Top_Height;
                 // 墙顶底偏移距离+墙体层高-墙第一层高+墙套筒层高
                 double z = -Height_All + Height_Pedestal + Right_Sleeve1_Height - Right_Sleeve1_Depth_L2;
-                result.Add(new RalneNixChildEnt_RebarV_Wall(this, RebarV_3a_Diameter,
+                result.Add(new BeePCChildEnt_RebarV_Wall(this, RebarV_3a_Diameter,
                     new XYZ(x, y, z),
                     new XYZ(x, y, z + height),
                     (xList.Count - 1 - xList.IndexOf(x)) % 2 == 0 ?
@@ -368,10 +368,10 @@ namespace ZalteDex.ParamModel
         /// <summary>
         /// 获取3bi(门右侧上方过箍筋2GcL的)竖筋
         /// </summary>
-        public IEnumerable<IRalneNixChild_RebarV_Wall> GetRebarVs_R3b()
+        public IEnumerable<IBeePCChild_RebarV_Wall> GetRebarVs_R3b()
         {
-            RalneNixChildEnt_Base_HaveID.IDCreator = 450;
-            List<RalneNixChildEnt_RebarV_Wall> result = new List<RalneNixChildEnt_RebarV_Wall>();
+            BeePCChildEnt_Base_HaveID.IDCreator = 450;
+            List<BeePCChildEnt_RebarV_Wall> result = new List<BeePCChildEnt_RebarV_Wall>();
 
             // 当翼墙时不生成C类筋
             if (WallBodyType == 5)
@@ -404,7 +404,7 @@ namespace ZalteDex.ParamModel
                     : retain;
                 // 墙顶底偏移距离+墙体层高-墙第一层高
                 double z = -Height_All + Height_Pedestal + RebarV_Distance_ToBottom_Right;
-                result.Add(new RalneNixChildEnt_RebarV_Wall(this, RebarV_R3b_Diameter,
+                result.Add(new BeePCChildEnt_RebarV_Wall(this, RebarV_R3b_Diameter,
                     new XYZ(x, y, z),
                     new XYZ(x, y, z + RebarV_R2ZbL_Height),
                     0, 0, 0));
@@ -415,9 +415,9 @@ namespace ZalteDex.ParamModel
         /// <summary>
         /// 获取箍筋类型族实体
         /// </summary>
-        public IEnumerable<IRalneNixChild_Hooping_Wall> GetHoopingHs_Right()
+        public IEnumerable<IBeePCChild_Hooping_Wall> GetHoopingHs_Right()
         {
-            List<IRalneNixChild_Hooping_Wall> result = new List<IRalneNixChild_Hooping_Wall>();
+            List<IBeePCChild_Hooping_Wall> result = new List<IBeePCChild_Hooping_Wall>();
             // Order matters. R2GdL and R2GdL_Bottom call GetHoopingHs_R2GbL again, which resets
             // IDCreator to 350 before they set their own base.
             result.AddRange(GetHoopingHs_R2GcL());
@@ -431,10 +431,10 @@ namespace ZalteDex.ParamModel
         /// <summary>
         /// 获取2GcL箍筋类型族实体
         /// </summary>
-        public IEnumerable<IRalneNixChild_Hooping_Wall> GetHoopingHs_R2GcL()
+        public IEnumerable<IBeePCChild_Hooping_Wall> GetHoopingHs_R2GcL()
         {
-            RalneNixChildEnt_Base_HaveID.IDCreator = 300;
-            List<RalneNixChildEnt_Hooping_Wall> result = new List<RalneNixChildEnt_Hooping_Wall>();
+            BeePCChildEnt_Base_HaveID.IDCreator = 300;
+            List<BeePCChildEnt_Hooping_Wall> result = new List<BeePCChildEnt_Hooping_Wall>();
 
             // 当翼墙时不生成箍筋
             if (WallBodyType == 5)
@@ -459,13 +459,13 @@ namespace ZalteDex.ParamModel
             // 距离下方钢筋的距离
             double height = -Height_All + Height_Pedestal + HoopingH_R2GcL_Distance_ToBottom;
 
-            result.Add(new RalneNixChildEnt_Hooping_Wall(this, Hooping_Diameter_Right, turnRadius,
+            result.Add(new BeePCChildEnt_Hooping_Wall(this, Hooping_Diameter_Right, turnRadius,
                 new XYZ(left, retain, height),
                 new XYZ(width, protect, height),
                 Hooping_Type_Right, 2, HoopingH_R2GcL_HookLength));
             // The second 2GcL stirrup, one HoopingH_R2GcL_Distance higher, is optional.
             if (HoopingH_R2GcL_IsLastVisible == 1)
-                result.Add(new RalneNixChildEnt_Hooping_Wall(this, Hooping_Diameter_Right, turnRadius,
+                result.Add(new BeePCChildEnt_Hooping_Wall(this, Hooping_Diameter_Right, turnRadius,
                     new XYZ(left, retain, height + HoopingH_R2GcL_Distance),
                     new XYZ(width, protect, height + HoopingH_R2GcL_Distance),
                     Hooping_Type_Right, 2, HoopingH_R2GcL_HookLength));
@@ -475,10 +475,10 @@ namespace ZalteDex.ParamModel
         /// <summary>
         /// 获取2GbL箍筋类型族实体
         /// </summary>
-        public IEnumerable<IRalneNixChild_Hooping_Wall> GetHoopingHs_R2GbL()
+        public IEnumerable<IBeePCChild_Hooping_Wall> GetHoopingHs_R2GbL()
         {
-            RalneNixChildEnt_Base_HaveID.IDCreator = 350;
-            List<RalneNixChildEnt_Hooping_Wall> result = new List<RalneNixChildEnt_Hooping_Wall>();
+            BeePCChildEnt_Base_HaveID.IDCreator = 350;
+            List<BeePCChildEnt_Hooping_Wall> result = new List<BeePCChildEnt_Hooping_Wall>();
 
             // 当翼墙时不生成箍筋
             if (WallBodyType == 5)
@@ -506,7 +506,7 @@ namespace ZalteDex.ParamModel
                 // 距离下方钢筋的距离
                 double height = -Height_All + Height_Pedestal + HoopingH_R2GcL_Distance_ToBottom
                 + HoopingH_R2GbL_Distance_To2GcL + (i) * HoopingH_R2GbL_Distance;
-                result.Add(new RalneNixChildEnt_Hooping_Wall(this, Hooping_Diameter_Right, Hooping_Diameter_Right * 2.5,
+                result.Add(new BeePCChildEnt_Hooping_Wall(this, Hooping_Diameter_Right, Hooping_Diameter_Right * 2.5,
                     new XYZ(left, retain, height),
                     new XYZ(width, protect, height),
                     Hooping_Type_Right, 2, HoopingH_R2GbL_HookLength));
@@ -517,14 +517,14 @@ namespace ZalteDex.ParamModel
         /// <summary>
         /// 获取2GdL箍筋类型族实体
         /// </summary>
-        public IEnumerable<IRalneNixChild_Hooping_Wall> GetHoopingHs_R2GdL()
+        public IEnumerable<IBeePCChild_Hooping_Wall> GetHoopingHs_R2GdL()
         {
             // This is called before the type check, so the 2GbL list is built even for wing walls.
             // Last() throws if it is empty.
             var hoopingHs_L = GetHoopingHs_R2GbL();
 
-            RalneNixChildEnt_Base_HaveID.IDCreator = 400;
-            List<RalneNixChildEnt_Hooping_Wall> result = new List<RalneNixChildEnt_Hooping_Wall>();
+            BeePCChildEnt_Base_HaveID.IDCreator = 400;
+            List<BeePCChildEnt_Hooping_Wall> result = new List<BeePCChildEnt_Hooping_Wall>();
 
             // 当翼墙时不生成箍筋
             if (WallBodyType == 5)
@@ -572,7 +572,7 @@ namespace ZalteDex.ParamModel
             {
                 // 距离下方钢筋的距离
                 double pZ = hoopingHs_L.Last().Min.Z + HoopingH_R2GdL_Distance_To2GbL + i * HoopingH_R2GbL_Distance;
-                result.Add(new RalneNixChildEnt_Hooping_Wall(this, Hooping_Diameter_Right, Hooping_Diameter_Right * 2.5,
+                result.Add(new BeePCChildEnt_Hooping_Wall(this, Hooping_Diameter_Right, Hooping_Diameter_Right * 2.5,
                     new XYZ(left, retain, pZ),
                     new XYZ(width, protect, pZ),
                     HoopingH_R2GdL_Type, 2, HoopingH_R2GdL_HookLength));
@@ -584,7 +584,7 @@ namespace ZalteDex.ParamModel
                 // interval. It is only added when a remainder exists and the flag allows it; the
                 // top stirrup is always added after it.
                 double heightL = hoopingHs_L.Last().Min.Z + HoopingH_R2GdL_Distance_To2GbL + count * HoopingH_R2GbL_Distance + heightLocal;
-                result.Add(new RalneNixChildEnt_Hooping_Wall(this, Hooping_Diameter_Right, Hooping_Diameter_Right * 2.5,
+                result.Add(new BeePCChildEnt_Hooping_Wall(this, Hooping_Diameter_Right, Hooping_Diameter_Right * 2.5,
                     new XYZ(left, retain, heightL),
                     new XYZ(width, protect, heightL),
                     HoopingH_R2GdL_Type, 2, HoopingH_R2GdL_HookLength));
@@ -593,7 +593,7 @@ namespace ZalteDex.ParamModel
             // The top stirrup is measured down from the wall top and does not depend on the
             // spacing count.
             double pZ1 = -Height_Modify - Height_Floor - HoopingH_R2GdL_Distance_ToTop;
-            result.Add(new RalneNixChildEnt_Hooping_Wall(this, Hooping_Diameter_Right, Hooping_Diameter_Right * 2.5,
+            result.Add(new BeePCChildEnt_Hooping_Wall(this, Hooping_Diameter_Right, Hooping_Diameter_Right * 2.5,
                     new XYZ(left, retain, pZ1),
                     new XYZ(width, protect, pZ1),
                     HoopingH_R2GdL_Type, 2, HoopingH_R2GdL_HookLength));
@@ -603,12 +603,12 @@ namespace ZalteDex.ParamModel
         /// <summary>
         /// 7.获取2GdL(底部)箍筋类型族实体
         /// </summary>
-        public IEnumerable<IRalneNixChild_Hooping_Wall> GetHoopingHs_R2GdL_Bottom()
+        public IEnumerable<IBeePCChild_Hooping_Wall> GetHoopingHs_R2GdL_Bottom()
         {
             var hoopingHs_L = GetHoopingHs_R2GbL();
 
-            RalneNixChildEnt_Base_HaveID.IDCreator = 450;
-            List<RalneNixChildEnt_Hooping_Wall> result = new List<RalneNixChildEnt_Hooping_Wall>();
+            BeePCChildEnt_Base_HaveID.IDCreator = 450;
+            List<BeePCChildEnt_Hooping_Wall> result = new List<BeePCChildEnt_Hooping_Wall>();
 
             // 当翼墙时不生成箍筋
             if (WallBodyType == 5)
@@ -637,11 +637,11 @@ namespace ZalteDex.ParamModel
             if (RebarV_R2ZbL_IsVisible == 0)
                 width = Width_Left + Width_Door + RebarV_R2ZaL_Distance_ToRight + HoopingH_DistanceToCenter_Right + (RebarV_R2ZaL_Count - 1) * RebarV_R2ZaL_Distance;
 
-            result.Add(new RalneNixChildEnt_Hooping_Wall(this, Hooping_Diameter_Right, Hooping_Diameter_Right * 2.5,
+            result.Add(new BeePCChildEnt_Hooping_Wall(this, Hooping_Diameter_Right, Hooping_Diameter_Right * 2.5,
                     new XYZ(left, retain, pZ1),
                     new XYZ(width, protect, pZ1),
                     1, 1, 0));
-            result.Add(new RalneNixChildEnt_Hooping_Wall(this, Hooping_Diameter_Right, Hooping_Diameter_Right * 2.5,
+            result.Add(new BeePCChildEnt_Hooping_Wall(this, Hooping_Diameter_Right, Hooping_Diameter_Right * 2.5,
                     new XYZ(left, retain, pZ11),
                     new XYZ(width, protect, pZ11),
                     1, 1, 0));

@@ -3,19 +3,19 @@ using System.Collections.Generic;
 using System.Linq;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
-using RalneNix_ResourceLibrary;
+using BeePC_ResourceLibrary;
 
-using ZalteDex.ParamModel.Interface;
+using BeePC_Model.ParamModel.Interface;
 
-using ZalteDex.ParamModel.FamilyEnt;
-using ZalteDex.ParamModel.FamilyEnt.Interface;
+using BeePC_Model.ParamModel.FamilyEnt;
+using BeePC_Model.ParamModel.FamilyEnt.Interface;
 
-namespace ZalteDex.ParamModel
+namespace BeePC_Model.ParamModel
 {
     /// <summary>
     /// 构件族实例 （含Revit参数入口）- 墙门结构
     /// </summary>
-    public partial class WallFamilySymbolEnt_Door : WallFamilySymbolEnt, IRalneNixHost_Wall_Door
+    public partial class WallFamilySymbolEnt_Door : WallFamilySymbolEnt, IBeePCHost_Wall_Door
     {
         #region == 方法 ==
 
@@ -24,10 +24,10 @@ namespace ZalteDex.ParamModel
         /// <summary>
         /// 标注线 - 从顶部方向__________
         /// </summary>
-        public IEnumerable<IRalneNixChild_Dimension> GetDimensions_FromTop()
+        public IEnumerable<IBeePCChild_Dimension> GetDimensions_FromTop()
         {
             /// 初始化
-            List<IRalneNixChild_Dimension> dimensions = new List<IRalneNixChild_Dimension>();
+            List<IBeePCChild_Dimension> dimensions = new List<IBeePCChild_Dimension>();
 
 
             /// 水平__右侧_______
@@ -53,7 +53,7 @@ namespace ZalteDex.ParamModel
 
             // Distance_Second is given as an absolute distance rather than a percentage, because
             // IsDistance_Second_Percent is false.
-            IRalneNixChild_Dimension dimension = new RalneNixChildEnt_Dimension(this, xyzStart, xyzEnd, distanceOffset, field, fieldValue, textLocationMode)
+            IBeePCChild_Dimension dimension = new BeePCChildEnt_Dimension(this, xyzStart, xyzEnd, distanceOffset, field, fieldValue, textLocationMode)
             {
                 // 是否以百分比方式设定偏移距离
                 IsDistance_Second_Percent = false,
@@ -75,7 +75,7 @@ namespace ZalteDex.ParamModel
             field = RevitParamProperty.Register_Double(nameof(GrooveThickness), null);
             fieldValue = GrooveThickness;
 
-            dimension = new RalneNixChildEnt_Dimension(this, xyzStart, xyzEnd, distanceOffset, field, fieldValue, textLocationMode)
+            dimension = new BeePCChildEnt_Dimension(this, xyzStart, xyzEnd, distanceOffset, field, fieldValue, textLocationMode)
             {
                 // 是否以百分比方式设定偏移距离
                 IsDistance_Second_Percent = false,
@@ -100,7 +100,7 @@ namespace ZalteDex.ParamModel
             fieldValue = GrooveWidth;
             textLocationMode = DimensionTextLocationModeENUM.Top;
 
-            dimension = new RalneNixChildEnt_Dimension(this, xyzStart, xyzEnd, distanceOffset, field, fieldValue, textLocationMode);
+            dimension = new BeePCChildEnt_Dimension(this, xyzStart, xyzEnd, distanceOffset, field, fieldValue, textLocationMode);
             dimensions.Add(dimension);
 
             #endregion
@@ -117,7 +117,7 @@ namespace ZalteDex.ParamModel
             fieldValue = Width_Wall;
             textLocationMode = DimensionTextLocationModeENUM.Bottom;
 
-            dimension = new RalneNixChildEnt_Dimension(this, xyzStart, xyzEnd, distanceOffset, field, fieldValue, textLocationMode);
+            dimension = new BeePCChildEnt_Dimension(this, xyzStart, xyzEnd, distanceOffset, field, fieldValue, textLocationMode);
             dimensions.Add(dimension);
 
             #endregion
@@ -127,10 +127,10 @@ namespace ZalteDex.ParamModel
         /// <summary>
         /// 标注线 - 从右侧方向__________
         /// </summary>
-        public IEnumerable<IRalneNixChild_Dimension> GetDimensions_FromRight()
+        public IEnumerable<IBeePCChild_Dimension> GetDimensions_FromRight()
         {
             /// 初始化
-            List<IRalneNixChild_Dimension> dimensions = new List<IRalneNixChild_Dimension>();
+            List<IBeePCChild_Dimension> dimensions = new List<IBeePCChild_Dimension>();
             /// 标注 非推行单位的Z单位
             double z = WallBodyType == 5 ? -Height_All + Height_Pedestal + Height_Door : -Height_All + Height_Pedestal;
             double distanceOffset;
@@ -145,18 +145,18 @@ namespace ZalteDex.ParamModel
             // must be added in this order and share the same z base.
             if (this.KeySlot_IsNeed == 1)
             {
-                ZalteDex.ParamModel.Interface.IRalneNixChild_Dimension dim;
+                BeePC_Model.ParamModel.Interface.IBeePCChild_Dimension dim;
                 // These are drawn on the -Thickness/2 face. The left-side method uses the
                 // +Thickness/2 face and the left distance to the bottom.
-                dim = new RalneNixChildEnt_Dimension(this, new XYZ(0, -Thickness / 2, z), new XYZ(0, -Thickness / 2, z + this.KeySlot_Distance_ToBottom_Right_User), distanceOffset2,
-                    RevitParamProperty.Register_Double("KeySlot_Distance_ToBottom_Right_User"), this.KeySlot_Distance_ToBottom_Right_User, ZalteDex.ParamModel.Interface.DimensionTextLocationModeENUM.Left);
+                dim = new BeePCChildEnt_Dimension(this, new XYZ(0, -Thickness / 2, z), new XYZ(0, -Thickness / 2, z + this.KeySlot_Distance_ToBottom_Right_User), distanceOffset2,
+                    RevitParamProperty.Register_Double("KeySlot_Distance_ToBottom_Right_User"), this.KeySlot_Distance_ToBottom_Right_User, BeePC_Model.ParamModel.Interface.DimensionTextLocationModeENUM.Left);
                 dimensions.Add(dim);
-                dim = new RalneNixChildEnt_Dimension(this, new XYZ(0, -Thickness / 2, z + this.KeySlot_Distance_ToBottom_Right_User), new XYZ(0, -Thickness / 2, z + this.KeySlot_Distance_ToBottom_Right_User + this.KeySlot_Height),
-                    distanceOffset2, KeySlot_HeightProperty, this.KeySlot_Height, ZalteDex.ParamModel.Interface.DimensionTextLocationModeENUM.Left);
+                dim = new BeePCChildEnt_Dimension(this, new XYZ(0, -Thickness / 2, z + this.KeySlot_Distance_ToBottom_Right_User), new XYZ(0, -Thickness / 2, z + this.KeySlot_Distance_ToBottom_Right_User + this.KeySlot_Height),
+                    distanceOffset2, KeySlot_HeightProperty, this.KeySlot_Height, BeePC_Model.ParamModel.Interface.DimensionTextLocationModeENUM.Left);
                 dimensions.Add(dim);
-                dim = new RalneNixChildEnt_Dimension(this, new XYZ(0, -Thickness / 2, z + this.KeySlot_Distance_ToBottom_Right_User + this.KeySlot_Height),
+                dim = new BeePCChildEnt_Dimension(this, new XYZ(0, -Thickness / 2, z + this.KeySlot_Distance_ToBottom_Right_User + this.KeySlot_Height),
                     new XYZ(0, -Thickness / 2, z + this.KeySlot_Distance_ToBottom_Right_User + this.KeySlot_Height + this.KeySlot_Distance_User), distanceOffset2,
-                    RevitParamProperty.Register_Double("KeySlot_Distance_User"), this.KeySlot_Distance_User, ZalteDex.ParamModel.Interface.DimensionTextLocationModeENUM.Left);
+                    RevitParamProperty.Register_Double("KeySlot_Distance_User"), this.KeySlot_Distance_User, BeePC_Model.ParamModel.Interface.DimensionTextLocationModeENUM.Left);
                 dimensions.Add(dim);
             }
 
@@ -186,7 +186,7 @@ namespace ZalteDex.ParamModel
                 distanceOffset = distanceOffset3;
                 field = Height_PedestalProperty;
                 fieldValue = Height_Pedestal;
-                RalneNixChildEnt_Dimension dimension = new RalneNixChildEnt_Dimension(this, xyzStart, xyzEnd, distanceOffset, field, fieldValue, textLocationMode);
+                BeePCChildEnt_Dimension dimension = new BeePCChildEnt_Dimension(this, xyzStart, xyzEnd, distanceOffset, field, fieldValue, textLocationMode);
                 dimensions.Add(dimension);
 
                 #endregion
@@ -199,7 +199,7 @@ namespace ZalteDex.ParamModel
                 field = RevitParamProperty.Register_Double();
                 fieldValue = Height_Wall;
 
-                dimension = new RalneNixChildEnt_Dimension(this, xyzStart, xyzEnd, distanceOffset, field, fieldValue, textLocationMode);
+                dimension = new BeePCChildEnt_Dimension(this, xyzStart, xyzEnd, distanceOffset, field, fieldValue, textLocationMode);
                 dimensions.Add(dimension);
 
                 #endregion
@@ -218,7 +218,7 @@ namespace ZalteDex.ParamModel
                     field = RevitParamProperty.Register_Double(nameof(RebarV_OutLength));
                     fieldValue = RebarV_OutLength;
 
-                    dimension = new RalneNixChildEnt_Dimension(this, xyzStart, xyzEnd, distanceOffset, field, fieldValue, textLocationMode);
+                    dimension = new BeePCChildEnt_Dimension(this, xyzStart, xyzEnd, distanceOffset, field, fieldValue, textLocationMode);
                     dimensions.Add(dimension);
 
                     #endregion
@@ -233,7 +233,7 @@ namespace ZalteDex.ParamModel
                     field = RevitParamProperty.Register_Double(nameof(RebarV_OutLength_Bottom));
                     fieldValue = RebarV_OutLength_Bottom;
 
-                    dimension = new RalneNixChildEnt_Dimension(this, xyzStart, xyzEnd, distanceOffset, field, fieldValue, DimensionTextLocationModeENUM.Left);
+                    dimension = new BeePCChildEnt_Dimension(this, xyzStart, xyzEnd, distanceOffset, field, fieldValue, DimensionTextLocationModeENUM.Left);
                     dimensions.Add(dimension);
 
                     #endregion
@@ -246,7 +246,7 @@ namespace ZalteDex.ParamModel
                     field = RevitParamProperty.Register_Double(nameof(RebarV_OutLength_Top));
                     fieldValue = RebarV_OutLength_Top;
 
-                    dimension = new RalneNixChildEnt_Dimension(this, xyzStart, xyzEnd, distanceOffset, field, fieldValue, DimensionTextLocationModeENUM.Right);
+                    dimension = new BeePCChildEnt_Dimension(this, xyzStart, xyzEnd, distanceOffset, field, fieldValue, DimensionTextLocationModeENUM.Right);
                     dimensions.Add(dimension);
 
                     #endregion
@@ -268,7 +268,7 @@ namespace ZalteDex.ParamModel
                 RevitParamProperty field = KeySlot_WidthProperty;
                 object fieldValue = KeySlot_Width;
                 DimensionTextLocationModeENUM textLocationMode = DimensionTextLocationModeENUM.Bottom;
-                RalneNixChildEnt_Dimension dimension = new RalneNixChildEnt_Dimension(this, xyzStart, xyzEnd, distanceOffset, field, fieldValue, textLocationMode);
+                BeePCChildEnt_Dimension dimension = new BeePCChildEnt_Dimension(this, xyzStart, xyzEnd, distanceOffset, field, fieldValue, textLocationMode);
                 dimensions.Add(dimension);
             }
 
@@ -292,7 +292,7 @@ namespace ZalteDex.ParamModel
                 RevitParamProperty field = RevitParamProperty.Register_Double(nameof(HookLength_RebarV_Bottom));     // 参数
                 object fieldValue = HookLength_RebarV_Bottom;
                 DimensionTextLocationModeENUM textLocationMode = DimensionTextLocationModeENUM.Top;
-                RalneNixChildEnt_Dimension dimension = new RalneNixChildEnt_Dimension(this, xyzStart, xyzEnd, distanceOffset, field, fieldValue, textLocationMode);
+                BeePCChildEnt_Dimension dimension = new BeePCChildEnt_Dimension(this, xyzStart, xyzEnd, distanceOffset, field, fieldValue, textLocationMode);
                 dimensions.Add(dimension);
 
                 // 锁定 参数
@@ -316,7 +316,7 @@ namespace ZalteDex.ParamModel
                 field = RevitParamProperty.Register_Double(nameof(HookLength_RebarV_Top));     // 参数
                 fieldValue = HookLength_RebarV_Top;
                 textLocationMode = DimensionTextLocationModeENUM.Top;
-                dimension = new RalneNixChildEnt_Dimension(this, xyzStart, xyzEnd, distanceOffsetTemp, field, fieldValue, textLocationMode);
+                dimension = new BeePCChildEnt_Dimension(this, xyzStart, xyzEnd, distanceOffsetTemp, field, fieldValue, textLocationMode);
                 dimensions.Add(dimension);
 
                 // 锁定 参数
@@ -333,10 +333,10 @@ namespace ZalteDex.ParamModel
         /// <summary>
         /// 标注线 - 从左侧方向__________
         /// </summary>
-        public IEnumerable<IRalneNixChild_Dimension> GetDimensions_FromLeft()
+        public IEnumerable<IBeePCChild_Dimension> GetDimensions_FromLeft()
         {
             /// 初始化
-            List<IRalneNixChild_Dimension> dimensions = new List<IRalneNixChild_Dimension>();
+            List<IBeePCChild_Dimension> dimensions = new List<IBeePCChild_Dimension>();
             /// 标注 非推行单位的Z单位
             double z = WallBodyType == 6 ? -Height_All + Height_Pedestal + Height_Door : -Height_All + Height_Pedestal;
 
@@ -349,16 +349,16 @@ namespace ZalteDex.ParamModel
 
             if (this.KeySlot_IsNeed == 1)
             {
-                ZalteDex.ParamModel.Interface.IRalneNixChild_Dimension dim;
-                dim = new RalneNixChildEnt_Dimension(this, new XYZ(0, Thickness / 2, z), new XYZ(0, Thickness / 2, z + this.KeySlot_Distance_ToBottom_Left_User), distanceOffset2,
-                    RevitParamProperty.Register_Double("KeySlot_Distance_ToBottom_Left_User"), this.KeySlot_Distance_ToBottom_Left_User, ZalteDex.ParamModel.Interface.DimensionTextLocationModeENUM.Left);
+                BeePC_Model.ParamModel.Interface.IBeePCChild_Dimension dim;
+                dim = new BeePCChildEnt_Dimension(this, new XYZ(0, Thickness / 2, z), new XYZ(0, Thickness / 2, z + this.KeySlot_Distance_ToBottom_Left_User), distanceOffset2,
+                    RevitParamProperty.Register_Double("KeySlot_Distance_ToBottom_Left_User"), this.KeySlot_Distance_ToBottom_Left_User, BeePC_Model.ParamModel.Interface.DimensionTextLocationModeENUM.Left);
                 dimensions.Add(dim);
-                dim = new RalneNixChildEnt_Dimension(this, new XYZ(0, Thickness / 2, z + this.KeySlot_Distance_ToBottom_Left_User), new XYZ(0, Thickness / 2, z + this.KeySlot_Distance_ToBottom_Left_User + this.KeySlot_Height),
-                    distanceOffset2, KeySlot_HeightProperty, this.KeySlot_Height, ZalteDex.ParamModel.Interface.DimensionTextLocationModeENUM.Left);
+                dim = new BeePCChildEnt_Dimension(this, new XYZ(0, Thickness / 2, z + this.KeySlot_Distance_ToBottom_Left_User), new XYZ(0, Thickness / 2, z + this.KeySlot_Distance_ToBottom_Left_User + this.KeySlot_Height),
+                    distanceOffset2, KeySlot_HeightProperty, this.KeySlot_Height, BeePC_Model.ParamModel.Interface.DimensionTextLocationModeENUM.Left);
                 dimensions.Add(dim);
-                dim = new RalneNixChildEnt_Dimension(this, new XYZ(0, Thickness / 2, z + this.KeySlot_Distance_ToBottom_Left_User + this.KeySlot_Height),
+                dim = new BeePCChildEnt_Dimension(this, new XYZ(0, Thickness / 2, z + this.KeySlot_Distance_ToBottom_Left_User + this.KeySlot_Height),
                     new XYZ(0, Thickness / 2, z + this.KeySlot_Distance_ToBottom_Left_User + this.KeySlot_Height + this.KeySlot_Distance_User), distanceOffset2,
-                    RevitParamProperty.Register_Double("KeySlot_Distance_User"), this.KeySlot_Distance_User, ZalteDex.ParamModel.Interface.DimensionTextLocationModeENUM.Left);
+                    RevitParamProperty.Register_Double("KeySlot_Distance_User"), this.KeySlot_Distance_User, BeePC_Model.ParamModel.Interface.DimensionTextLocationModeENUM.Left);
                 dimensions.Add(dim);
             }
 
@@ -385,7 +385,7 @@ namespace ZalteDex.ParamModel
                 distanceOffset = distanceOffset3;
                 field = Height_PedestalProperty;
                 fieldValue = Height_Pedestal;
-                RalneNixChildEnt_Dimension dimension = new RalneNixChildEnt_Dimension(this, xyzStart, xyzEnd, distanceOffset, field, fieldValue, textLocationMode);
+                BeePCChildEnt_Dimension dimension = new BeePCChildEnt_Dimension(this, xyzStart, xyzEnd, distanceOffset, field, fieldValue, textLocationMode);
                 dimensions.Add(dimension);
 
                 #endregion
@@ -398,7 +398,7 @@ namespace ZalteDex.ParamModel
                 field = RevitParamProperty.Register_Double();
                 fieldValue = Height_Wall;
 
-                dimension = new RalneNixChildEnt_Dimension(this, xyzStart, xyzEnd, distanceOffset, field, fieldValue, textLocationMode);
+                dimension = new BeePCChildEnt_Dimension(this, xyzStart, xyzEnd, distanceOffset, field, fieldValue, textLocationMode);
                 dimensions.Add(dimension);
 
                 #endregion
@@ -413,7 +413,7 @@ namespace ZalteDex.ParamModel
                     field = RevitParamProperty.Register_Double(nameof(RebarV_OutLength));
                     fieldValue = RebarV_OutLength;
 
-                    dimension = new RalneNixChildEnt_Dimension(this, xyzStart, xyzEnd, distanceOffset, field, fieldValue, textLocationMode);
+                    dimension = new BeePCChildEnt_Dimension(this, xyzStart, xyzEnd, distanceOffset, field, fieldValue, textLocationMode);
                     dimensions.Add(dimension);
 
                     #endregion
@@ -428,7 +428,7 @@ namespace ZalteDex.ParamModel
                     field = RevitParamProperty.Register_Double(nameof(RebarV_OutLength_Bottom));
                     fieldValue = RebarV_OutLength_Bottom;
 
-                    dimension = new RalneNixChildEnt_Dimension(this, xyzStart, xyzEnd, distanceOffset, field, fieldValue, DimensionTextLocationModeENUM.Right);
+                    dimension = new BeePCChildEnt_Dimension(this, xyzStart, xyzEnd, distanceOffset, field, fieldValue, DimensionTextLocationModeENUM.Right);
                     dimensions.Add(dimension);
 
                     #endregion
@@ -441,7 +441,7 @@ namespace ZalteDex.ParamModel
                     field = RevitParamProperty.Register_Double(nameof(RebarV_OutLength_Top));
                     fieldValue = RebarV_OutLength_Top;
 
-                    dimension = new RalneNixChildEnt_Dimension(this, xyzStart, xyzEnd, distanceOffset, field, fieldValue, textLocationMode);
+                    dimension = new BeePCChildEnt_Dimension(this, xyzStart, xyzEnd, distanceOffset, field, fieldValue, textLocationMode);
                     dimensions.Add(dimension);
 
                     #endregion
@@ -461,7 +461,7 @@ namespace ZalteDex.ParamModel
                 RevitParamProperty field = KeySlot_WidthProperty;
                 object fieldValue = KeySlot_Width;
                 DimensionTextLocationModeENUM textLocationMode = DimensionTextLocationModeENUM.Bottom;
-                RalneNixChildEnt_Dimension dimension = new RalneNixChildEnt_Dimension(this, xyzStart, xyzEnd, distanceOffset, field, fieldValue, textLocationMode);
+                BeePCChildEnt_Dimension dimension = new BeePCChildEnt_Dimension(this, xyzStart, xyzEnd, distanceOffset, field, fieldValue, textLocationMode);
                 dimensions.Add(dimension);
             }
 
@@ -488,7 +488,7 @@ namespace ZalteDex.ParamModel
                 object fieldValue = HookLength_RebarV_Bottom;
                 /// 标注文字位置方式
                 DimensionTextLocationModeENUM textLocationMode = DimensionTextLocationModeENUM.Top;
-                RalneNixChildEnt_Dimension dimension = new RalneNixChildEnt_Dimension(this, xyzStart, xyzEnd, distanceOffsetTemp, field, fieldValue, textLocationMode);
+                BeePCChildEnt_Dimension dimension = new BeePCChildEnt_Dimension(this, xyzStart, xyzEnd, distanceOffsetTemp, field, fieldValue, textLocationMode);
                 dimensions.Add(dimension);
 
                 // 锁定 参数
@@ -506,7 +506,7 @@ namespace ZalteDex.ParamModel
                 field = RevitParamProperty.Register_Double(nameof(HookLength_RebarV_Top));     // 参数
                 fieldValue = HookLength_RebarV_Top;
                 textLocationMode = DimensionTextLocationModeENUM.Top;
-                dimension = new RalneNixChildEnt_Dimension(this, xyzStart, xyzEnd, distanceOffsetTemp, field, fieldValue, textLocationMode);
+                dimension = new BeePCChildEnt_Dimension(this, xyzStart, xyzEnd, distanceOffsetTemp, field, fieldValue, textLocationMode);
                 dimensions.Add(dimension);
 
                 // 锁定 参数
@@ -526,10 +526,10 @@ namespace ZalteDex.ParamModel
         /// <summary>
         /// 标注线 - 从右侧方向的断面方向__________
         /// </summary>
-        public IEnumerable<IRalneNixChild_Dimension> GetDimensions_FromRightSection()
+        public IEnumerable<IBeePCChild_Dimension> GetDimensions_FromRightSection()
         {
             /// 初始化
-            List<IRalneNixChild_Dimension> dimensions = new List<IRalneNixChild_Dimension>();
+            List<IBeePCChild_Dimension> dimensions = new List<IBeePCChild_Dimension>();
             // A 0.2 offset is used for the bar-position chain, and 0.5 for the longer height
             // segments, which sit further out.
             double distanceOffset = 0.2;
@@ -548,7 +548,7 @@ namespace ZalteDex.ParamModel
             /// 标注文字位置方式
             DimensionTextLocationModeENUM textLocationMode = DimensionTextLocationModeENUM.Right;
 
-            RalneNixChildEnt_Dimension dimension = new RalneNixChildEnt_Dimension(this, xyzStart, xyzEnd, distanceOffset, field, fieldValue, textLocationMode);
+            BeePCChildEnt_Dimension dimension = new BeePCChildEnt_Dimension(this, xyzStart, xyzEnd, distanceOffset, field, fieldValue, textLocationMode);
             dimensions.Add(dimension);
 
             #endregion
@@ -564,14 +564,14 @@ namespace ZalteDex.ParamModel
             fieldValue = RebarH_1Zb_Distance_ToTop;
             textLocationMode = DimensionTextLocationModeENUM.Right;
 
-            dimension = new RalneNixChildEnt_Dimension(this, xyzStart, xyzEnd, distanceOffset, field, fieldValue, textLocationMode);
+            dimension = new BeePCChildEnt_Dimension(this, xyzStart, xyzEnd, distanceOffset, field, fieldValue, textLocationMode);
             dimensions.Add(dimension);
 
             #endregion
 
             #region 第 3 个标注段 -- H 箍筋_Zb 高度
 
-            List<IRalneNixChild_RebarH_Wall> bs = GetRebarHs_1Zb().ToList();
+            List<IBeePCChild_RebarH_Wall> bs = GetRebarHs_1Zb().ToList();
 
             // Only every second Zb bar is dimensioned, and the i - 2 references always point at
             // the previous dimensioned bar. With five bars, i runs 0, 2, 4: 0 measures from the
@@ -584,35 +584,35 @@ namespace ZalteDex.ParamModel
                     // First() throws when GetRebarHs_1Za returns nothing, so at least one Za bar
                     // must exist whenever there is a Zb bar. The segment joins the first Za bar to
                     // the first Zb bar, using their start Z heights.
-                    xyzStart = new XYZ(0, Thickness / 2, GetRebarHs_1Za().First().RalneNixLine.XYZ1.Z);
-                    xyzEnd = new XYZ(0, Thickness / 2, bs[i].RalneNixLine.XYZ1.Z);
+                    xyzStart = new XYZ(0, Thickness / 2, GetRebarHs_1Za().First().BeePCLine.XYZ1.Z);
+                    xyzEnd = new XYZ(0, Thickness / 2, bs[i].BeePCLine.XYZ1.Z);
                     field = RebarH_1Zb_DistanceProperty;
                     fieldValue = RebarH_1Zb_Distance;
 
-                    dimension = new RalneNixChildEnt_Dimension(this, xyzStart, xyzEnd, distanceOffset, field, fieldValue, textLocationMode);
+                    dimension = new BeePCChildEnt_Dimension(this, xyzStart, xyzEnd, distanceOffset, field, fieldValue, textLocationMode);
                     dimensions.Add(dimension);
                 }
                 else if (i == bs.Count() - 1)   // 距楼板底面的距离
                 {
-                    xyzStart = new XYZ(0, Thickness / 2, bs[i - 2].RalneNixLine.XYZ1.Z);
-                    xyzEnd = new XYZ(0, Thickness / 2, bs[i].RalneNixLine.XYZ1.Z);
+                    xyzStart = new XYZ(0, Thickness / 2, bs[i - 2].BeePCLine.XYZ1.Z);
+                    xyzEnd = new XYZ(0, Thickness / 2, bs[i].BeePCLine.XYZ1.Z);
                     field = RebarH_1Zb_Distance_ToTopProperty;
                     fieldValue = RebarH_1Zb_Distance_ToTop;
 
-                    dimension = new RalneNixChildEnt_Dimension(this, xyzStart, xyzEnd, distanceOffset, field, fieldValue, textLocationMode);
+                    dimension = new BeePCChildEnt_Dimension(this, xyzStart, xyzEnd, distanceOffset, field, fieldValue, textLocationMode);
                     dimensions.Add(dimension);
                 }
                 else    // 标注间距
                 {
-                    xyzStart = new XYZ(0, Thickness / 2, bs[i - 2].RalneNixLine.XYZ1.Z);
-                    xyzEnd = new XYZ(0, Thickness / 2, bs[i].RalneNixLine.XYZ1.Z);
+                    xyzStart = new XYZ(0, Thickness / 2, bs[i - 2].BeePCLine.XYZ1.Z);
+                    xyzEnd = new XYZ(0, Thickness / 2, bs[i].BeePCLine.XYZ1.Z);
                     field = RevitParamProperty.Register_Double();
                     // There is no registered parameter for this spacing, so the shown value is the
                     // measured Z difference between the two bars. For example, bars at Z 300 and
                     // 500 give a value of 200.
-                    fieldValue = bs[i].RalneNixLine.XYZ1.Z - bs[i - 2].RalneNixLine.XYZ1.Z;
+                    fieldValue = bs[i].BeePCLine.XYZ1.Z - bs[i - 2].BeePCLine.XYZ1.Z;
 
-                    dimension = new RalneNixChildEnt_Dimension(this, xyzStart, xyzEnd, distanceOffset, field, fieldValue, textLocationMode);
+                    dimension = new BeePCChildEnt_Dimension(this, xyzStart, xyzEnd, distanceOffset, field, fieldValue, textLocationMode);
                     dimensions.Add(dimension);
                 }
             }
@@ -630,7 +630,7 @@ namespace ZalteDex.ParamModel
             field = RevitParamProperty.Register_Double();
             fieldValue = Height_Wall - Height_Door;
 
-            dimension = new RalneNixChildEnt_Dimension(this, xyzStart, xyzEnd, distanceOffset2, field, fieldValue, textLocationMode);
+            dimension = new BeePCChildEnt_Dimension(this, xyzStart, xyzEnd, distanceOffset2, field, fieldValue, textLocationMode);
             dimensions.Add(dimension);
 
             #endregion
@@ -645,7 +645,7 @@ namespace ZalteDex.ParamModel
             field = HoopingV_1G_b2Property;
             fieldValue = HoopingV_1G_b2;
 
-            dimension = new RalneNixChildEnt_Dimension(this, xyzStart, xyzEnd, distanceOffset2, field, fieldValue, textLocationMode);
+            dimension = new BeePCChildEnt_Dimension(this, xyzStart, xyzEnd, distanceOffset2, field, fieldValue, textLocationMode);
             dimensions.Add(dimension);
 
             #endregion
@@ -662,7 +662,7 @@ namespace ZalteDex.ParamModel
             fieldValue = Thickness;
             textLocationMode = DimensionTextLocationModeENUM.Bottom;
 
-            dimension = new RalneNixChildEnt_Dimension(this, xyzStart, xyzEnd, distanceOffset3, field, fieldValue, textLocationMode);
+            dimension = new BeePCChildEnt_Dimension(this, xyzStart, xyzEnd, distanceOffset3, field, fieldValue, textLocationMode);
             dimensions.Add(dimension);
 
             #endregion
@@ -674,9 +674,9 @@ namespace ZalteDex.ParamModel
         #endregion
 
         // 构件墨线标记 → Revit 自定义钢筋注释文字
-        public IEnumerable<IRalneNixChild_RebarFlag> GetRebarFlags_All()
+        public IEnumerable<IBeePCChild_RebarFlag> GetRebarFlags_All()
         {
-            List<IRalneNixChild_RebarFlag> flags = new List<IRalneNixChild_RebarFlag>();
+            List<IBeePCChild_RebarFlag> flags = new List<IBeePCChild_RebarFlag>();
 
             // The labels are collected in a fixed order: front view first, then top, then right.
             flags.AddRange(GetRebarFlags_Front());
@@ -687,9 +687,9 @@ namespace ZalteDex.ParamModel
         }
 
         // 所有钢筋
-        public IEnumerable<IRalneNixChild_HaveID> GetRebars_All()
+        public IEnumerable<IBeePCChild_HaveID> GetRebars_All()
         {
-            List<IRalneNixChild_HaveID> rebars = new List<IRalneNixChild_HaveID>();
+            List<IBeePCChild_HaveID> rebars = new List<IBeePCChild_HaveID>();
 
             // All bar groups are collected into one list in a fixed order: the horizontal Za and
             // Zb bars, the 1G vertical hoops and 1L lacings, then the left group, then the right
@@ -710,12 +710,12 @@ namespace ZalteDex.ParamModel
 
         #region 重写方法
 
-        public override IRalneNixChild_Hoist_RingSetting GetHoist_RingSetting()
+        public override IBeePCChild_Hoist_RingSetting GetHoist_RingSetting()
         {
             // This panel passes itself as both of the first two arguments, together with a count
             // of 1. The ring's diameter, horizontal length, top and bottom heights, turn diameters
             // and bottom hook length come from this panel's parameter properties.
-            return new RalneNixChildEnt_Hoist_RingSetting(this, this, 1, Ring_DiameterProperty, Ring_Length_HProperty, Ring_Height_TopProperty, Ring_Height_BottomProperty, Ring_TurnDiameterProperty, Ring_TurnDiameter_BottomProperty, Ring_HookLength_BottomProperty);
+            return new BeePCChildEnt_Hoist_RingSetting(this, this, 1, Ring_DiameterProperty, Ring_Length_HProperty, Ring_Height_TopProperty, Ring_Height_BottomProperty, Ring_TurnDiameterProperty, Ring_TurnDiameter_BottomProperty, Ring_HookLength_BottomProperty);
         }
 
         #endregion

@@ -1,9 +1,9 @@
 using Autodesk.Revit.DB;
-using RalneNix_BaseModel;
+using BeePC_BaseModel;
 
-namespace ZalteDex.ParamModel
+namespace BeePC_Model.ParamModel
 {
-    public partial class WallFamilySymbolEnt_Door : WallFamilySymbolEnt, IRalneNixHost_Wall_Door
+    public partial class WallFamilySymbolEnt_Door : WallFamilySymbolEnt, IBeePCHost_Wall_Door
     {
         #region || RP
 

@@ -1,19 +1,19 @@
 using Autodesk.Revit.DB;
-using RalneNix_BaseModel;
-using RalneNix_BaseModel.ParamModel.Base;
-using ZalteDex.ParamModel.Interface;
+using BeePC_BaseModel;
+using BeePC_BaseModel.ParamModel.Base;
+using BeePC_Model.ParamModel.Interface;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 
-namespace ZalteDex.ParamModel
+namespace BeePC_Model.ParamModel
 {
     #region 系统模型
     /// <summary>
     /// 无洞墙模型(系统模型)
     /// </summary>
-    public partial class WallFamilySymbolEnt_UnHole : WallFamilySymbolEnt, IRalneNixHost_Wall_UnHole
+    public partial class WallFamilySymbolEnt_UnHole : WallFamilySymbolEnt, IBeePCHost_Wall_UnHole
     {
         #region 通用参数
         /// <summary>
@@ -705,23 +705,23 @@ namespace ZalteDex.ParamModel
         /// Builds the plan-view labels for the 3a, 3b and 3c bars. A group with no bars adds no
         /// label, so the result can be empty.
         /// </summary>
-        public IEnumerable<IRalneNixChild_RebarFlag> GetRebarFlags_FromTop()
+        public IEnumerable<IBeePCChild_RebarFlag> GetRebarFlags_FromTop()
         {
             // Runs an action and then puts the shared ID counter back to its saved value. The
             // rebars built only to place labels therefore do not use up IDs, so later real
             // children get the same IDs as they would without the labels.
             var ResetId = new Action<Action>(action =>
             {
-                var tempId = RalneNixChildEnt_Base_HaveID.IDCreator;
+                var tempId = BeePCChildEnt_Base_HaveID.IDCreator;
                 action();
-                RalneNixChildEnt_Base_HaveID.IDCreator = tempId;
+                BeePCChildEnt_Base_HaveID.IDCreator = tempId;
             });
-            var rebarFlags = new List<RalneNixChildEnt_RebarFlag>();
+            var rebarFlags = new List<BeePCChildEnt_RebarFlag>();
 
             // All 3c labels share this X, one and a half times HoopingH_b2_Left to the negative
             // side. With HoopingH_b2_Left = 200, x = -300.
             var x = -HoopingH_b2_Left / 2 * 3;
-            List<IRalneNixChild_RebarV_Wall> rebarV_3a = null;
+            List<IBeePCChild_RebarV_Wall> rebarV_3a = null;
             // The 3a bars are copied to a list inside ResetId. Both the counting and the IndexOf
             // calls below then work on one fixed set of objects, and the generator is not run
             // again.
@@ -740,13 +740,13 @@ namespace ZalteDex.ParamModel
                         continue;
                     }
                     List<XYZ> xyzs1 = new List<XYZ>();
-                    xyzs1.Add(m.RalneNixLine.XYZ1);
+                    xyzs1.Add(m.BeePCLine.XYZ1);
                     // The label sits half a bar spacing to the right of the bar's start point. It
                     // alternates sides by index: even indices go to Y = -Thickness and odd ones to
                     // +Thickness. With Rebar_Dis_YAxis = 200 and a bar at X = 1000, the label is
                     // at X = 1100.
-                    var xyz1 = new XYZ( m.RalneNixLine.XYZ1.X+ Rebar_Dis_YAxis / 2, rebarV_3a.IndexOf(m) % 2 == 0 ? -Thickness : Thickness, 0);
-                    rebarFlags.Add(new RalneNixChildEnt_RebarFlag(this, RebarFlag_DirectionStepModeENUM.VToH, "3a", xyz1, xyzs1, "Rebar_Level_3a", "Rebar_Diameter_3a")
+                    var xyz1 = new XYZ( m.BeePCLine.XYZ1.X+ Rebar_Dis_YAxis / 2, rebarV_3a.IndexOf(m) % 2 == 0 ? -Thickness : Thickness, 0);
+                    rebarFlags.Add(new BeePCChildEnt_RebarFlag(this, RebarFlag_DirectionStepModeENUM.VToH, "3a", xyz1, xyzs1, "Rebar_Level_3a", "Rebar_Diameter_3a")
                     {
                         FriendNames = new List<string>() { "3a" },
                         RelationIds = rebarV_3a.Select(p => p.ID)
@@ -754,7 +754,7 @@ namespace ZalteDex.ParamModel
 
                 }
             }
-            IList<IRalneNixChild_Rebar> rebarV_3b = null;
+            IList<IBeePCChild_Rebar> rebarV_3b = null;
             ResetId(() => { rebarV_3b = GetVerticalRaber_3B().ToList(); });
             // An empty 3b group adds no label.
             if (rebarV_3b.Count > 0)
@@ -766,12 +766,12 @@ namespace ZalteDex.ParamModel
                         continue;
                     }
                     List<XYZ> xyzs1 = new List<XYZ>();
-                    xyzs1.Add(m.RalneNixLine.XYZ1);
+                    xyzs1.Add(m.BeePCLine.XYZ1);
                     // The side rule is the reverse of the 3a rule: even indices go to +Thickness
                     // and odd ones to -Thickness. This keeps 3a and 3b labels at the same index on
                     // opposite faces.
-                    var xyz1 = new XYZ(m.RalneNixLine.XYZ1.X+ Rebar_Dis_YAxis / 2, rebarV_3b.IndexOf(m) % 2 == 0 ? Thickness : -Thickness, 0);
-                    rebarFlags.Add(new RalneNixChildEnt_RebarFlag(this, RebarFlag_DirectionStepModeENUM.VToH, "3b", xyz1, xyzs1, "Rebar_Level_3b", "Rebar_Diameter_3b")
+                    var xyz1 = new XYZ(m.BeePCLine.XYZ1.X+ Rebar_Dis_YAxis / 2, rebarV_3b.IndexOf(m) % 2 == 0 ? Thickness : -Thickness, 0);
+                    rebarFlags.Add(new BeePCChildEnt_RebarFlag(this, RebarFlag_DirectionStepModeENUM.VToH, "3b", xyz1, xyzs1, "Rebar_Level_3b", "Rebar_Diameter_3b")
                     {
                         FriendNames = new List<string>() { "3b" },
                         RelationIds = rebarV_3b.Select(p => p.ID)
@@ -779,7 +779,7 @@ namespace ZalteDex.ParamModel
 
                 }
             }
-            IEnumerable<IRalneNixChild_Rebar> rebarV_3c = null;
+            IEnumerable<IBeePCChild_Rebar> rebarV_3c = null;
 
             // This result is not copied to a list. Count(), ElementAt() and the RelationIds
             // projection each enumerate the sequence again.
@@ -792,9 +792,9 @@ namespace ZalteDex.ParamModel
                 // Only the first 3c bar is used as the leader target. Its end point XYZ2 is
                 // flattened to Z = 0 so it lies in the plan plane.
                 var firstRebar = rebarV_3c.ElementAt(0);
-                xyzs1.Add(new XYZ(firstRebar.RalneNixLine.XYZ2.X, firstRebar.RalneNixLine.XYZ2.Y, 0));
+                xyzs1.Add(new XYZ(firstRebar.BeePCLine.XYZ2.X, firstRebar.BeePCLine.XYZ2.Y, 0));
                 var xyz1 = new XYZ(x, Thickness, 0);
-                rebarFlags.Add(new RalneNixChildEnt_RebarFlag(this, RebarFlag_DirectionStepModeENUM.HToV, "3c", xyz1, xyzs1, "Rebar_Level_3c", "Rebar_Diameter_3c")
+                rebarFlags.Add(new BeePCChildEnt_RebarFlag(this, RebarFlag_DirectionStepModeENUM.HToV, "3c", xyz1, xyzs1, "Rebar_Level_3c", "Rebar_Diameter_3c")
                 {
                     FriendNames = new List<string>() { "3c" },
                     RelationIds = rebarV_3c.Select(p => p.ID)
@@ -809,9 +809,9 @@ namespace ZalteDex.ParamModel
         /// Top-view labels come first, then the front-view labels. Callers that index into the
         /// result depend on this order.
         /// </summary>
-        public IEnumerable<IRalneNixChild_RebarFlag> GetRebarFlags_All()
+        public IEnumerable<IBeePCChild_RebarFlag> GetRebarFlags_All()
         {
-            var rtn = new List<IRalneNixChild_RebarFlag>();
+            var rtn = new List<IBeePCChild_RebarFlag>();
             rtn.AddRange(GetRebarFlags_FromTop());
             rtn.AddRange(GetRebarFlags_FromFront());
             return rtn;
@@ -821,19 +821,19 @@ namespace ZalteDex.ParamModel
         /// Returns the lifting core line. X is taken from Hoist_Core_Left, Y is on the wall axis
         /// (0), and Z comes from the top offsets and half of Hq.
         /// </summary>
-        public IRalneNixChild_CoreLine GetCoreLine()
+        public IBeePCChild_CoreLine GetCoreLine()
         {
-            return new RalneNixChildEnt_CoreLine(this, new XYZ(Hoist_Core_Left, 0, -TopDis1 - TopDis1 - Hq / 2));
+            return new BeePCChildEnt_CoreLine(this, new XYZ(Hoist_Core_Left, 0, -TopDis1 - TopDis1 - Hq / 2));
         }
 
         /// <summary>
         /// Returns one button that changes RebarRemoveChecked, the choice of whether one bar is
         /// dropped where the spacing is divided evenly.
         /// </summary>
-        public IEnumerable<IRalneNixChild_Button> GetRebarButton()
+        public IEnumerable<IBeePCChild_Button> GetRebarButton()
         {
-            return new List<IRalneNixChild_Button>() {
-                new RalneNixChildEnt_Button_Dec(this, RebarRemoveCheckedProperty, new XYZ(Cube.XLength_End-200,Cube.YLength_End, Cube.ZLength_Start-400)){
+            return new List<IBeePCChild_Button>() {
+                new BeePCChildEnt_Button_Dec(this, RebarRemoveCheckedProperty, new XYZ(Cube.XLength_End-200,Cube.YLength_End, Cube.ZLength_Start-400)){
                     // MaxNum 1 limits the value to 0 or 1, which makes the button work as an
                     // on/off switch.
                     MaxNum = 1,
@@ -844,9 +844,9 @@ namespace ZalteDex.ParamModel
         /// The 1 is the ring count passed to the setting. The property order given must match what
         /// the ring-setting constructor expects.
         /// </summary>
-        public override IRalneNixChild_Hoist_RingSetting GetHoist_RingSetting()
+        public override IBeePCChild_Hoist_RingSetting GetHoist_RingSetting()
         {
-            return new RalneNixChildEnt_Hoist_RingSetting(this, this, 1, Ring_DiameterProperty, Ring_Length_HProperty, Ring_Height_TopProperty, Ring_Height_BottomProperty,
+            return new BeePCChildEnt_Hoist_RingSetting(this, this, 1, Ring_DiameterProperty, Ring_Length_HProperty, Ring_Height_TopProperty, Ring_Height_BottomProperty,
                 Ring_TurnDiameterProperty, Ring_TurnDiameter_BottomProperty, Ring_HookLength_BottomProperty);
         }
     }

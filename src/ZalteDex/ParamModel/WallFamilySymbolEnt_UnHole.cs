@@ -1,11 +1,11 @@
 using Autodesk.Revit.DB;
-using ZalteDex.ParamModel.Base;
-using ZalteDex.ParamModel.Interface;
-using RalneNix_ResourceLibrary.CommonLibrary;
-using RalneNix_ResourceLibrary.CommonLibrary.Common;
-using RalneNix_ResourceLibrary.CommonLibrary.Expression;
-using RalneNix_ResourceLibrary.CommonLibrary.Tag;
-using RalneNix_ResourceLibrary.DataAccess.Db_Table;
+using BeePC_Model.ParamModel.Base;
+using BeePC_Model.ParamModel.Interface;
+using BeePC_ResourceLibrary.CommonLibrary;
+using BeePC_ResourceLibrary.CommonLibrary.Common;
+using BeePC_ResourceLibrary.CommonLibrary.Expression;
+using BeePC_ResourceLibrary.CommonLibrary.Tag;
+using BeePC_ResourceLibrary.DataAccess.Db_Table;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
@@ -15,9 +15,9 @@ using System.Linq;
 using System.Reflection;
 using System.Text;
 
-namespace ZalteDex.ParamModel
+namespace BeePC_Model.ParamModel
 {
-    public partial class WallFamilySymbolEnt_UnHole : WallFamilySymbolEnt, IRalneNixHost_Wall_UnHole
+    public partial class WallFamilySymbolEnt_UnHole : WallFamilySymbolEnt, IBeePCHost_Wall_UnHole
     {
         /// <summary>
         /// The order of these labels is tied to Anti, which maps the first four by text to 1–4 and
@@ -595,8 +595,8 @@ namespace ZalteDex.ParamModel
                         // The service assembly is loaded by reflection from the running plugin
                         // folder. Any failure along the chain is swallowed and the default is
                         // kept.
-                        var assembly = Assembly.LoadFrom(Path.Combine(RelatePathManager.CurrentDllPath, "RalneNix_Service.dll"));
-                        var obj = assembly.CreateInstance("RalneNix_Service.DBFactoryService", false, BindingFlags.CreateInstance, null, new object[] { Fs.Document }, null, null);
+                        var assembly = Assembly.LoadFrom(Path.Combine(RelatePathManager.CurrentDllPath, "BeePC_Service.dll"));
+                        var obj = assembly.CreateInstance("BeePC_Service.DBFactoryService", false, BindingFlags.CreateInstance, null, new object[] { Fs.Document }, null, null);
                         var dataApp = obj.GetType().GetProperty("IProjectSet").GetGetMethod().Invoke(obj, null);
                         // Asks the project settings for the unit weight entry. A null result makes
                         // double.Parse throw, which the catch turns into the default.

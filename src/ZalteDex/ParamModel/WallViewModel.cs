@@ -10,17 +10,17 @@ using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
 using Autodesk.Revit.UI.Selection;
 
-using ZalteDex.ParamModel.Base;
+using BeePC_Model.ParamModel.Base;
 
-using RalneNix_BaseModel.Common;
-using RalneNix_BaseModel.Enum;
-using RalneNix_ResourceLibrary.CommonLibrary;
-using RalneNix_ResourceLibrary.RevitLibrary;
-using ZalteDex.ParamModel.Attached;
+using BeePC_BaseModel.Common;
+using BeePC_BaseModel.Enum;
+using BeePC_ResourceLibrary.CommonLibrary;
+using BeePC_ResourceLibrary.RevitLibrary;
+using BeePC_Model.ParamModel.Attached;
 
-namespace ZalteDex.ParamModel
+namespace BeePC_Model.ParamModel
 {
-    public class WallViewModel : RalneNixDesignedViewModel_Sleeve_Hoist<WallFamilySymbolEnt, WallFamilyEnt, Interface.IRalneNixHost_Wall>
+    public class WallViewModel : BeePCDesignedViewModel_Sleeve_Hoist<WallFamilySymbolEnt, WallFamilyEnt, Interface.IBeePCHost_Wall>
     {
         /// <summary>
         /// Display labels for concrete grade choices, C20 through C60 in steps of 5.
@@ -38,7 +38,7 @@ namespace ZalteDex.ParamModel
 
         public override ISelectionFilter SelectionFilter => new WallSelectionFilter();
 
-        public WallViewModel(UIApplication uiApp, Window window, Interface.IUIPaint<Interface.IRalneNixHost_Wall> uiPaint) : base(uiApp, window, uiPaint)
+        public WallViewModel(UIApplication uiApp, Window window, Interface.IUIPaint<Interface.IBeePCHost_Wall> uiPaint) : base(uiApp, window, uiPaint)
         {
             if (!TransactionUtils.InvokeTransactionGroup(doc, TransactionName, new Action(() =>
             {
@@ -46,8 +46,8 @@ namespace ZalteDex.ParamModel
                 SetHoistProductData(false);
                 // FamilyNames order is fixed: index 0 is the no-opening family, index 1 the family
                 // holding every opening variant.
-                Family family_WUKOUCE = FamilyLoadUtils.LoadFamilyFromLibrary_RalneNixFamily(doc, FamilyNames[0], true);
-                Family family_FIXEDCHUIDUO = FamilyLoadUtils.LoadFamilyFromLibrary_RalneNixFamily(doc, FamilyNames[1], true);
+                Family family_WUKOUCE = FamilyLoadUtils.LoadFamilyFromLibrary_BeePCFamily(doc, FamilyNames[0], true);
+                Family family_FIXEDCHUIDUO = FamilyLoadUtils.LoadFamilyFromLibrary_BeePCFamily(doc, FamilyNames[1], true);
                 FamilyEnts.Add(new WallFamilyEnt(doc, family_WUKOUCE, "无洞口内墙", this));
                 FamilyEnts.Add(new WallFamilyEnt(doc, family_FIXEDCHUIDUO, "固定门垛内墙", this));
                 // Three entries share one loaded family and split its types by the 墙身类型 value in
@@ -67,7 +67,7 @@ namespace ZalteDex.ParamModel
                 if (FamilySymbolEnt == null)
                     FamilyEnt = FamilyEnts.First();
             })))
-                RalneNixMessageBox.Show(TransactionUtils.LastError.ToString());
+                BeePCMessageBox.Show(TransactionUtils.LastError.ToString());
         }
 
         protected override void ApplyAttachedToFi(object obj)
@@ -76,7 +76,7 @@ namespace ZalteDex.ParamModel
             {
                 if (!TransactionUtils.InvokeTransactionGroup(doc, TransactionName + "-应用到实例", new Action(() =>
                 {
-                    RalneNixComponentManager manager = obj as RalneNixComponentManager;
+                    BeePCComponentManager manager = obj as BeePCComponentManager;
                     WallFamilySymbolEnt ent = FamilySymbolEnt;
                     FamilyInstance fi = SelectedFi as FamilyInstance;
                     if (ent != null && fi != null)
@@ -84,16 +84,16 @@ namespace ZalteDex.ParamModel
                         // The attached components go onto the nested sub-instance whose name is in
                         // the sub-name list, not onto the outer instance.
                         FamilyInstance host = fi.GetSubComponentIds().Select(p => fi.Document.GetElement(p) as FamilyInstance).FirstOrDefault(p => WallSelectionFilter.SubNames.Contains(p.Name));
-                        RalneNixComponentCreator.CreateAllInstances(manager, host, ent.GetAttacheds(), ent);
+                        BeePCComponentCreator.CreateAllInstances(manager, host, ent.GetAttacheds(), ent);
                         UIPaint?.Paint(FamilySymbolEnt, FamilySymbolEnt.ShowMode);
                         uiApp?.ActiveUIDocument.Selection.SetElementIds(new List<ElementId>() { fi.Id });
                     }
                 })))
                 {
-                    RalneNixMessageBox.Show(TransactionUtils.LastError.ToString());
+                    BeePCMessageBox.Show(TransactionUtils.LastError.ToString());
                     return;
                 }
-                RalneNixMessageBox.Show("应用成功");
+                BeePCMessageBox.Show("应用成功");
             });
             // The work runs through an external event because the model may only be changed inside
             // a Revit API context.
@@ -106,7 +106,7 @@ namespace ZalteDex.ParamModel
             {
                 TransactionUtils.InvokeTransactionGroup(doc, TransactionName + "-应用到类型", new Action(() =>
                 {
-                    RalneNixComponentManager manager = obj as RalneNixComponentManager;
+                    BeePCComponentManager manager = obj as BeePCComponentManager;
                     WallFamilySymbolEnt ent = FamilySymbolEnt;
                     FamilySymbol fs = ent.Fs;
                     if (fs != null)
@@ -116,12 +116,12 @@ namespace ZalteDex.ParamModel
                         IEnumerable<FamilyInstance> fis = new FilteredElementCollector(doc).OfClass(typeof(FamilyInstance)).Select(p => p as FamilyInstance).Where(p => p.Symbol.Id == fs.Id);
                         // Answering No returns from the group action, so nothing is applied and no
                         // message is shown.
-                        if (RalneNixMessageBox.ShowQuestion("将当前附属构件的设置应用到该类型下" + fis.Count() + "个实例，是否继续？") == System.Windows.Forms.DialogResult.No)
+                        if (BeePCMessageBox.ShowQuestion("将当前附属构件的设置应用到该类型下" + fis.Count() + "个实例，是否继续？") == System.Windows.Forms.DialogResult.No)
                             return;
                         foreach (FamilyInstance fi in fis)
                         {
                             FamilyInstance host = fi.GetSubComponentIds().Select(p => fi.Document.GetElement(p) as FamilyInstance).FirstOrDefault(p => WallSelectionFilter.SubNames.Contains(p.Name));
-                            RalneNixComponentCreator.CreateAllInstances(manager, host, ent.GetAttacheds(), ent);
+                            BeePCComponentCreator.CreateAllInstances(manager, host, ent.GetAttacheds(), ent);
                         }
                         UIPaint?.Paint(FamilySymbolEnt, FamilySymbolEnt.ShowMode);
                         uiApp?.ActiveUIDocument.Selection.SetElementIds(fis.Select(p => p.Id).ToList());
@@ -140,7 +140,7 @@ namespace ZalteDex.ParamModel
         public override FMode FMode => FMode.Wall;
     }
 
-    public class WallFamilyEnt : RalneNixFamilyEnt<WallFamilySymbolEnt>
+    public class WallFamilyEnt : BeePCFamilyEnt<WallFamilySymbolEnt>
     {
         public WallFamilyEnt(Document doc, Family family, string wallTypeName, WallViewModel wallViewModel) : base(doc, family)
         {
@@ -198,7 +198,7 @@ namespace ZalteDex.ParamModel
         public WallViewModel WallViewModel { get; private set; }
     }
 
-    public abstract class WallFamilySymbolEnt : RalneNixFamilySymbolEnt_Sleeve_Hoist<WallFamilyEnt>, Interface.IRalneNixHost_Wall, Interface.IRalneNixHost
+    public abstract class WallFamilySymbolEnt : BeePCFamilySymbolEnt_Sleeve_Hoist<WallFamilyEnt>, Interface.IBeePCHost_Wall, Interface.IBeePCHost
     {
         public WallFamilySymbolEnt(FamilySymbol fs, WallFamilyEnt familyEnt) : base(fs, familyEnt) { }
 
@@ -320,7 +320,7 @@ namespace ZalteDex.ParamModel
             return "";
         }
 
-        public abstract IRalneNixChild_Hoist_RingSetting GetHoist_RingSetting();
+        public abstract IBeePCChild_Hoist_RingSetting GetHoist_RingSetting();
 
         public abstract List<string> AseismaticLevels { get; }
 

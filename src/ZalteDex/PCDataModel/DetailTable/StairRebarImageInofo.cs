@@ -1,13 +1,13 @@
 using Autodesk.Revit.DB;
-using RalneNix_BaseModel.CommonModel;
-using RalneNix_BraleNo_UI.AtlaView.ViewAssists;
-using RalneNix_ResourceLibrary.RevitLibrary;
+using BeePC_BaseModel.CommonModel;
+using BeePC_BraleNo_UI.AtlaView.ViewAssists;
+using BeePC_ResourceLibrary.RevitLibrary;
 using System;
-using RalneNix_BraleNo_UI.GemotryAssits;
+using BeePC_BraleNo_UI.GemotryAssits;
 using System.Windows;
 using Vector = System.Windows.Vector;
 
-namespace ZalteDex.PCDataModel.DetailTable
+namespace BeePC_Model.PCDataModel.DetailTable
 {
     public class StairRebarImageInofo : AbsRebarImage
     {

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Windows;
 
-namespace ZalteDex.PCDataModel.DetailTable
+namespace BeePC_Model.PCDataModel.DetailTable
 {
     /// <summary>
     /// Image data for one stair rebar as listed in a detail table; RebarName combines the type

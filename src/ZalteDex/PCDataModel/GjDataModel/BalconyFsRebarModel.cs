@@ -1,11 +1,11 @@
 using System;
-using ZalteDex.PCDataModel.Interface;
+using BeePC_Model.PCDataModel.Interface;
 using Autodesk.Revit.DB;
-using RalneNix_ResourceLibrary.RevitLibrary;
-using ZalteDex.PCDataModel.BaseRaberData;
-using RalneNix_ResourceLibrary.CommonLibrary;
+using BeePC_ResourceLibrary.RevitLibrary;
+using BeePC_Model.PCDataModel.BaseRaberData;
+using BeePC_ResourceLibrary.CommonLibrary;
 
-namespace ZalteDex.PCDataModel.GjDataModel
+namespace BeePC_Model.PCDataModel.GjDataModel
 {
     public class BalconyFsRebarModel : FsRebarModel
     {

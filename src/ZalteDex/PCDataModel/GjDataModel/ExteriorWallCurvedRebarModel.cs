@@ -1,9 +1,9 @@
 using System;
 using Autodesk.Revit.DB;
-using ZalteDex.PCDataModel.BaseRaberData;
-using RalneNix_ResourceLibrary.RevitLibrary;
+using BeePC_Model.PCDataModel.BaseRaberData;
+using BeePC_ResourceLibrary.RevitLibrary;
 
-namespace ZalteDex.PCDataModel.GjDataModel
+namespace BeePC_Model.PCDataModel.GjDataModel
 {
     /// <summary>
     /// 表示外墙中的弧形筋

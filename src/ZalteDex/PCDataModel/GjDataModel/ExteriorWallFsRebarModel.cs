@@ -1,8 +1,8 @@
 using System.Linq;
 using Autodesk.Revit.DB;
-using ZalteDex.PCDataModel.BaseRaberData;
+using BeePC_Model.PCDataModel.BaseRaberData;
 
-namespace ZalteDex.PCDataModel.GjDataModel
+namespace BeePC_Model.PCDataModel.GjDataModel
 {
     /// <summary>
     /// Straight through-wall rebar running along world Z across the panel.

@@ -2,9 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Autodesk.Revit.DB;
-using ZalteDex.PCDataModel.BaseRaberData;
+using BeePC_Model.PCDataModel.BaseRaberData;
 
-namespace ZalteDex.PCDataModel.GjDataModel
+namespace BeePC_Model.PCDataModel.GjDataModel
 {
     /// <summary>
     /// A pair of parallel, tilted reinforcing bars at a window corner.

@@ -1,11 +1,11 @@
 using System;
 using Autodesk.Revit.DB;
-using ZalteDex.PCDataModel.Interface;
-using RalneNix_ResourceLibrary.RevitLibrary;
+using BeePC_Model.PCDataModel.Interface;
+using BeePC_ResourceLibrary.RevitLibrary;
 using System.Collections.Generic;
 
 
-namespace ZalteDex.PCDataModel.GjDataModel
+namespace BeePC_Model.PCDataModel.GjDataModel
 {
     public class FSFillingMaterialModel : FsFillingMaterialBase 
     {

@@ -1,8 +1,8 @@
 using Autodesk.Revit.DB;
-using ZalteDex.PCDataModel.Interface;
+using BeePC_Model.PCDataModel.Interface;
 using System.Collections.Generic;
-using RalneNix_ResourceLibrary.RevitLibrary;
-namespace ZalteDex.PCDataModel.GjDataModel
+using BeePC_ResourceLibrary.RevitLibrary;
+namespace BeePC_Model.PCDataModel.GjDataModel
 {
     /// <summary>
     /// Wooden brick whose outline is a plain rectangle, Length along the hand direction and Width

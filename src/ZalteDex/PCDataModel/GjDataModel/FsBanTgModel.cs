@@ -1,9 +1,9 @@
 using Autodesk.Revit.DB;
-using RalneNix_ResourceLibrary.CommonLibrary;
+using BeePC_ResourceLibrary.CommonLibrary;
 
-using RalneNix_ResourceLibrary.RevitLibrary;
+using BeePC_ResourceLibrary.RevitLibrary;
 
-namespace ZalteDex.PCDataModel.GjDataModel
+namespace BeePC_Model.PCDataModel.GjDataModel
 {
     /// <summary>
     /// Part compared by diameter in addition to the base comparison.

@@ -1,9 +1,9 @@
 using Autodesk.Revit.DB;
-using ZalteDex.PCDataModel.BaseRaberData;
-using ZalteDex.PCDataModel.Interface;
-using RalneNix_ResourceLibrary.RevitLibrary;
+using BeePC_Model.PCDataModel.BaseRaberData;
+using BeePC_Model.PCDataModel.Interface;
+using BeePC_ResourceLibrary.RevitLibrary;
 
-namespace ZalteDex.PCDataModel.GjDataModel
+namespace BeePC_Model.PCDataModel.GjDataModel
 {
     /// <summary>
     /// 楼层降板筋

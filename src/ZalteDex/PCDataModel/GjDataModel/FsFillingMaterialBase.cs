@@ -1,9 +1,9 @@
 using Autodesk.Revit.DB;
-using ZalteDex.PCDataModel.Interface;
-using RalneNix_ResourceLibrary.RevitLibrary;
+using BeePC_Model.PCDataModel.Interface;
+using BeePC_ResourceLibrary.RevitLibrary;
 using System.Collections.Generic;
 
-namespace ZalteDex.PCDataModel.GjDataModel
+namespace BeePC_Model.PCDataModel.GjDataModel
 {
     /// <summary>
     /// Base for filling material parts; without an override it returns an empty profile.

@@ -1,9 +1,9 @@
 using System.Collections.Generic;
 using Autodesk.Revit.DB;
-using ZalteDex.PCDataModel.Interface;
-using RalneNix_ResourceLibrary.RevitLibrary;
+using BeePC_Model.PCDataModel.Interface;
+using BeePC_ResourceLibrary.RevitLibrary;
 
-namespace ZalteDex.PCDataModel.GjDataModel
+namespace BeePC_Model.PCDataModel.GjDataModel
 {
     /// <summary>
     /// Trapezoidal hand hole whose bottom edge is centred on Location and whose top edge is _height

@@ -1,10 +1,10 @@
 using System.Collections.Generic;
 using Autodesk.Revit.DB;
-using RalneNix_ResourceLibrary.CommonLibrary;
+using BeePC_ResourceLibrary.CommonLibrary;
 
-using RalneNix_ResourceLibrary.RevitLibrary;
+using BeePC_ResourceLibrary.RevitLibrary;
 
-namespace ZalteDex.PCDataModel.GjDataModel
+namespace BeePC_Model.PCDataModel.GjDataModel
 {
     /// <summary>
     /// A group of parallel pipes with equal spacing along Parent.VecX, running along the facing

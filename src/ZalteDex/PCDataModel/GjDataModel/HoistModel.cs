@@ -1,8 +1,8 @@
 using Autodesk.Revit.DB;
-using RalneNix_ResourceLibrary.RevitLibrary;
-using RalneNix_BaseModel.Enum;
+using BeePC_ResourceLibrary.RevitLibrary;
+using BeePC_BaseModel.Enum;
 
-namespace ZalteDex.PCDataModel.GjDataModel
+namespace BeePC_Model.PCDataModel.GjDataModel
 {
     /// <summary>
     /// 吊 模 

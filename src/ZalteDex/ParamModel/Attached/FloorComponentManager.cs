@@ -1,11 +1,11 @@
 using System.Collections.Generic;
 using Autodesk.Revit.DB;
-using RalneNix_BaseModel.Component;
-using RalneNix_BaseModel.Enum;
+using BeePC_BaseModel.Component;
+using BeePC_BaseModel.Enum;
 
-namespace ZalteDex.ParamModel.Attached
+namespace BeePC_Model.ParamModel.Attached
 {
-    public class FloorComponentManager : RalneNixComponentManager
+    public class FloorComponentManager : BeePCComponentManager
     {
         /// <summary>
         /// A new list is built on every get, so callers may change it without affecting the
@@ -28,13 +28,13 @@ namespace ZalteDex.ParamModel.Attached
         }
 
         /// <summary>
-        /// This manager has no hoist creator; callers must allow RalneNixHoistCreator to be null.
+        /// This manager has no hoist creator; callers must allow BeePCHoistCreator to be null.
         /// </summary>
         public override void Init(Document doc)
         {
-            RalneNixAttachedCreator = new FloorAttachedCreator(doc);
-            RalneNixAdjustCreator = new FloorAdjustCreator(doc);
-            RalneNixHoistCreator = null;
+            BeePCAttachedCreator = new FloorAttachedCreator(doc);
+            BeePCAdjustCreator = new FloorAdjustCreator(doc);
+            BeePCHoistCreator = null;
         }
     }
 }

@@ -1,24 +1,24 @@
 using Autodesk.Revit.DB;
-using RalneNix_BaseModel.Enum;
-using RalneNix_ResourceLibrary.CommonLibrary;
-using RalneNix_ResourceLibrary.RevitLibrary;
+using BeePC_BaseModel.Enum;
+using BeePC_ResourceLibrary.CommonLibrary;
+using BeePC_ResourceLibrary.RevitLibrary;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 
-namespace ZalteDex.ParamModel.Attached
+namespace BeePC_Model.ParamModel.Attached
 {
     /// <summary>
     /// Adjustable double-bar component; same placement as the single bar, plus a centre spacing
     /// between the two bars.
     /// </summary>
-    public class RalneNixAdjustSymbol_Rebar_Double : RalneNixComponentSymbolBase
+    public class BeePCAdjustSymbol_Rebar_Double : BeePCComponentSymbolBase
     {
         public override GJTypeEume GJType
         {
             get
             {
-                return GJTypeEume.RalneNixAdjustSymbol_Rebar_Double;
+                return GJTypeEume.BeePCAdjustSymbol_Rebar_Double;
             }
         }
 
@@ -30,7 +30,7 @@ namespace ZalteDex.ParamModel.Attached
             }
         }
 
-        public RalneNixAdjustSymbol_Rebar_Double(FamilySymbol fs) : base(fs)
+        public BeePCAdjustSymbol_Rebar_Double(FamilySymbol fs) : base(fs)
         {
 
         }
@@ -113,7 +113,7 @@ namespace ZalteDex.ParamModel.Attached
             else
             {
                 // Shown when the host has no upward face; the method then returns null.
-                RalneNixMessageBox.Show("未找到平面，故[" + Parent.Name + ":" + Name + "]无法生成");
+                BeePCMessageBox.Show("未找到平面，故[" + Parent.Name + ":" + Name + "]无法生成");
             }
             return fin;
         }

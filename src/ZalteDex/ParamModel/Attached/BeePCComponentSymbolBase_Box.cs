@@ -1,22 +1,22 @@
-using RalneNix_BaseModel.ParamModel.Symbols;
-using ZalteDex.ParamModel.Interface;
+using BeePC_BaseModel.ParamModel.Symbols;
+using BeePC_Model.ParamModel.Interface;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.DB.Structure;
-using RalneNix_ResourceLibrary.CommonLibrary;
-using RalneNix_ResourceLibrary.RevitLibrary;
+using BeePC_ResourceLibrary.CommonLibrary;
+using BeePC_ResourceLibrary.RevitLibrary;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using ZalteDex.ParamModel.Main;
+using BeePC_Model.ParamModel.Main;
 
-namespace ZalteDex.ParamModel.Attached
+namespace BeePC_Model.ParamModel.Attached
 {
     /// <summary>
     /// This is the base for attached junction-box symbols. It numbers each new box as "XH" plus the
     /// next free integer, places it on a +Z face of a floor or balcony host, and reads its settings
     /// back as a name-to-double map.
     /// </summary>
-    public abstract class RalneNixComponentSymbolBase_Box : RalneNixComponentSymbolBase
+    public abstract class BeePCComponentSymbolBase_Box : BeePCComponentSymbolBase
     {
         #region Properties
         public override ComponentypeENUM ComponentType
@@ -39,7 +39,7 @@ namespace ZalteDex.ParamModel.Attached
         #endregion
 
         #region Constructors
-        public RalneNixComponentSymbolBase_Box(FamilySymbol fs) : base(fs)
+        public BeePCComponentSymbolBase_Box(FamilySymbol fs) : base(fs)
         {
         }
         #endregion
@@ -66,14 +66,14 @@ namespace ZalteDex.ParamModel.Attached
         public override void Created()
         {
             int num = 0;
-            foreach (IRalneNixChildCreator i in Parent.ChildCreators)
+            foreach (IBeePCChildCreator i in Parent.ChildCreators)
             {
                 // Takes the highest number among sibling child creators' "部件编号" values after
                 // stripping "XH"; values that do not parse, such as an empty string or text with
                 // other letters, are skipped. If the siblings hold XH1, XH3 and "abc", num ends at
                 // 3 and this box becomes XH4. This creator is probably in Parent.ChildCreators as
                 // well, so the order in which boxes are created decides the numbering.
-                if (int.TryParse(((RalneNixComponentSymbolBase)i).SymbolParams.GetValue<string>("部件编号").Replace("XH", ""), out int t1) && t1 > num)
+                if (int.TryParse(((BeePCComponentSymbolBase)i).SymbolParams.GetValue<string>("部件编号").Replace("XH", ""), out int t1) && t1 > num)
                     num = t1;
             }
             // The number is written to both the cached SymbolParams and the family symbol itself.
@@ -223,7 +223,7 @@ namespace ZalteDex.ParamModel.Attached
                 // appear.
                 if (!instanceParams.ContainsKey("是否显示未找到面提示") || !instanceParams["是否显示未找到面提示"].IsAlmostEqualTo(0, 0.00328))
                 {
-                    RalneNixMessageBox.Show("未找到平面，故[" + Parent.Name + ":" + Name + "]无法生成");
+                    BeePCMessageBox.Show("未找到平面，故[" + Parent.Name + ":" + Name + "]无法生成");
                 }
             }
 

@@ -1,23 +1,23 @@
 using Autodesk.Revit.UI;
-using RalneNix_BaseModel.Enum;
-using ZalteDex.ParamModel.Base;
-using ZalteDex.ParamModel.Interface;
-using RalneNix_ResourceLibrary.CommonLibrary;
-using RalneNix_ResourceLibrary.RevitLibrary;
+using BeePC_BaseModel.Enum;
+using BeePC_Model.ParamModel.Base;
+using BeePC_Model.ParamModel.Interface;
+using BeePC_ResourceLibrary.CommonLibrary;
+using BeePC_ResourceLibrary.RevitLibrary;
 
-namespace ZalteDex.ParamModel
+namespace BeePC_Model.ParamModel
 {
     /// <summary>
     /// 预留洞
     /// </summary>
-    public class RalneNixChildEnt_Instance_Hole_ExteriorWall : RalneNixChildEnt_Base_HaveID, IRalneNixChild_Instance_Hole_ExteriorWall
+    public class BeePCChildEnt_Instance_Hole_ExteriorWall : BeePCChildEnt_Base_HaveID, IBeePCChild_Instance_Hole_ExteriorWall
     {
         /// <summary>
         /// 附属模式
         /// </summary>
-        public override RalneNixChildModeEnum RalneNixChildModeEnum
+        public override BeePCChildModeEnum BeePCChildModeEnum
         {
-            get { return RalneNixChildModeEnum.Instance_Hole; }
+            get { return BeePCChildModeEnum.Instance_Hole; }
         }
 
         /// <summary>
@@ -140,7 +140,7 @@ namespace ZalteDex.ParamModel
             }
         }
 
-        public RalneNixChildEnt_Instance_Hole_ExteriorWall(IRalneNixHost host, BaseElementParamEnt familyInstanceEnt, 
+        public BeePCChildEnt_Instance_Hole_ExteriorWall(IBeePCHost host, BaseElementParamEnt familyInstanceEnt, 
             RevitParamProperty widthProperty, RevitParamProperty heightProperty, RevitParamProperty location_XProperty, int holeLocation) : base(host)
         {
             FamilyInstanceEnt = familyInstanceEnt;

@@ -1,21 +1,21 @@
 using Autodesk.Revit.DB;
 using Autodesk.Revit.DB.Plumbing;
-using ZalteDex.ParamModel.Base;
-using ZalteDex.ParamModel.Interface;
-using RalneNix_ResourceLibrary.RevitLibrary;
+using BeePC_Model.ParamModel.Base;
+using BeePC_Model.ParamModel.Interface;
+using BeePC_ResourceLibrary.RevitLibrary;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows;
-using RalneNix_ResourceLibrary.WpfLibrary;
-using RalneNix_ResourceLibrary.CommonLibrary;
-using RalneNix_ResourceLibrary.GeometryLibrary;
+using BeePC_ResourceLibrary.WpfLibrary;
+using BeePC_ResourceLibrary.CommonLibrary;
+using BeePC_ResourceLibrary.GeometryLibrary;
 
-namespace ZalteDex.ParamModel
+namespace BeePC_Model.ParamModel
 {
     /// <summary>
     /// 钢筋标注子部件
     /// </summary>
-    public class RalneNixChildEnt_Mark : RalneNixChildEnt_Base_HaveID, IRalneNixChild_Mark
+    public class BeePCChildEnt_Mark : BeePCChildEnt_Base_HaveID, IBeePCChild_Mark
     {
         private RevitParamProperty DiameterProperty;
         private RevitParamProperty RebarLevelProperty;
@@ -34,7 +34,7 @@ namespace ZalteDex.ParamModel
         private string _leftLockTxt;
         private string _rightLockTxt;
 
-        #region IRalneNixChild_Mark接口实现
+        #region IBeePCChild_Mark接口实现
 
         public double Distance { get; set; } = 500;
 
@@ -62,7 +62,7 @@ namespace ZalteDex.ParamModel
         /// <param name="startPoints">标注起始点集合</param>
         /// <param name="markType">标注类型--1：基准面标注，2：基准面+相对距离标注，3：基准面+排数标注，4：基准面+相对距离+出筋类型标注</param>
         /// <param name="normalVector2">法向量</param>
-        public RalneNixChildEnt_Mark(IRalneNixHost_BalconyFloor beepchost, string title, List<XYZ> startPoints,int markType, System.Windows.Vector normalVector2) : base(beepchost)
+        public BeePCChildEnt_Mark(IBeePCHost_BalconyFloor beepchost, string title, List<XYZ> startPoints,int markType, System.Windows.Vector normalVector2) : base(beepchost)
         {
             this.Title = title;
             this.StartPoints = startPoints;
@@ -86,7 +86,7 @@ namespace ZalteDex.ParamModel
         /// <param name="diameter"></param>
         /// <param name="rebarlevel"></param>
         /// <param name="normalVector2"></param>
-        public RalneNixChildEnt_Mark(IRalneNixHost_BalconyFloor beepchost,string title, List<XYZ> startPoints, RevitParamProperty diameter,
+        public BeePCChildEnt_Mark(IBeePCHost_BalconyFloor beepchost,string title, List<XYZ> startPoints, RevitParamProperty diameter,
             RevitParamProperty rebarlevel,  System.Windows.Vector normalVector2)
             : this(beepchost,title, startPoints,1, normalVector2)
         {
@@ -105,7 +105,7 @@ namespace ZalteDex.ParamModel
         /// <param name="rebarlevel"></param>
         /// <param name="hookline"></param>
         /// <param name="normalVector2"></param>
-        public RalneNixChildEnt_Mark(IRalneNixHost_BalconyFloor beepchost, string title, List<XYZ> startPoints, RevitParamProperty diameter,
+        public BeePCChildEnt_Mark(IBeePCHost_BalconyFloor beepchost, string title, List<XYZ> startPoints, RevitParamProperty diameter,
             RevitParamProperty rebarlevel, RevitParamProperty hookline, RevitParamProperty leftLocked, System.Windows.Vector normalVector2)
             : this(beepchost, title, startPoints, diameter, rebarlevel, normalVector2)
         {
@@ -124,7 +124,7 @@ namespace ZalteDex.ParamModel
         /// <param name="rebarlevel"></param>
         /// <param name="rebarRow"></param>
         /// <param name="normalVector2"></param>
-        public RalneNixChildEnt_Mark(IRalneNixHost_BalconyFloor beepchost, string title, List<XYZ> startPoints, RevitParamProperty diameter,
+        public BeePCChildEnt_Mark(IBeePCHost_BalconyFloor beepchost, string title, List<XYZ> startPoints, RevitParamProperty diameter,
             RevitParamProperty rebarlevel, RevitParamProperty rebarRow, System.Windows.Vector normalVector2)
             : this(beepchost, title, startPoints, diameter, rebarlevel, normalVector2)
         {
@@ -135,7 +135,7 @@ namespace ZalteDex.ParamModel
         /// <summary>
         /// 构造函数--基准面+相对距离+出筋类型
         /// </summary>
-        public RalneNixChildEnt_Mark(IRalneNixHost_BalconyFloor beepchost, string title, List<XYZ> startPoints, RevitParamProperty diameter,
+        public BeePCChildEnt_Mark(IBeePCHost_BalconyFloor beepchost, string title, List<XYZ> startPoints, RevitParamProperty diameter,
             RevitParamProperty rebarlevel, RevitParamProperty rebarRow, RevitParamProperty lefthookline,
             RevitParamProperty righthookline, RevitParamProperty leftOutStyle, RevitParamProperty rightOutStyle,
             RevitParamProperty leftLocked, RevitParamProperty rightLocked, 
@@ -151,7 +151,7 @@ namespace ZalteDex.ParamModel
             RightEndTypedProperty = rightEndType;
         }
 
-        public override RalneNixChildModeEnum RalneNixChildModeEnum => RalneNixChildModeEnum.RebarFlag;
+        public override BeePCChildModeEnum BeePCChildModeEnum => BeePCChildModeEnum.RebarFlag;
         /// <summary>
         /// 标题
         /// </summary>

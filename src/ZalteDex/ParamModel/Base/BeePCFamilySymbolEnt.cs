@@ -1,10 +1,10 @@
 using Autodesk.Revit.DB;
-using RalneNix_BaseModel;
-using RalneNix_BaseModel.RevitModel.BIMModel;
-using RalneNix_ResourceLibrary;
-using RalneNix_ResourceLibrary.CommonLibrary;
-using RalneNix_ResourceLibrary.RevitLibrary;
-using ZalteDex.ParamModel.Interface;
+using BeePC_BaseModel;
+using BeePC_BaseModel.RevitModel.BIMModel;
+using BeePC_ResourceLibrary;
+using BeePC_ResourceLibrary.CommonLibrary;
+using BeePC_ResourceLibrary.RevitLibrary;
+using BeePC_Model.ParamModel.Interface;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -17,19 +17,19 @@ using Newtonsoft.Json.Linq;
 using System.IO;
 using System.Windows.Media.Media3D;
 
-namespace ZalteDex.ParamModel.Base
+namespace BeePC_Model.ParamModel.Base
 {
     //族类型参数实体
-    public abstract class RalneNixFamilySymbolEnt<T> : BaseElementParamEnt, IRalneNixFamilySymbolEnt, IRalneNixHost where T : class, IRalneNixFamilyEnt
+    public abstract class BeePCFamilySymbolEnt<T> : BaseElementParamEnt, IBeePCFamilySymbolEnt, IBeePCHost where T : class, IBeePCFamilyEnt
     {
-        public abstract RalneNixHostModeEnum RalneNixHostMode { get; }
-        public abstract RalneNixCube Cube { get; }
+        public abstract BeePCHostModeEnum BeePCHostMode { get; }
+        public abstract BeePCCube Cube { get; }
 
         #region 临时修改
-        private List<IRalneNixChild_Attached> attacheds = new List<IRalneNixChild_Attached>();
-        public IEnumerable<IRalneNixChild_Attached> GetAttacheds() => attacheds;
-        public void AddAttached(IRalneNixChild_Attached attached) => attacheds.Add(attached);
-        public void RemoveAttached(IRalneNixChild_Attached attached) => attacheds.Remove(attached);
+        private List<IBeePCChild_Attached> attacheds = new List<IBeePCChild_Attached>();
+        public IEnumerable<IBeePCChild_Attached> GetAttacheds() => attacheds;
+        public void AddAttached(IBeePCChild_Attached attached) => attacheds.Add(attached);
+        public void RemoveAttached(IBeePCChild_Attached attached) => attacheds.Remove(attached);
         public void ClearAttached() => attacheds.Clear();
         #endregion
         //族类型共用参数
@@ -221,7 +221,7 @@ namespace ZalteDex.ParamModel.Base
         protected List<List<KeyValuePair<string, object>>> historyPairs_FamilySymbols = new List<List<KeyValuePair<string, object>>>();
         #endregion
 
-        public RalneNixFamilySymbolEnt(FamilySymbol fs, T familyEnt) : base(fs)
+        public BeePCFamilySymbolEnt(FamilySymbol fs, T familyEnt) : base(fs)
         {
             FamilyEnt = familyEnt;
 
@@ -245,12 +245,12 @@ namespace ZalteDex.ParamModel.Base
             var show = Fs.GetParameters("水印可见性").FirstOrDefault();
             if (show != null)
             {
-                RalneNix_ResourceLibrary.RevitLibrary.RevitExpand.SetVisibility(show, false);
+                BeePC_ResourceLibrary.RevitLibrary.RevitExpand.SetVisibility(show, false);
             }
             var showT = Fs.GetParameters("水印类型").FirstOrDefault();
             if (showT != null)
             {
-                RalneNix_ResourceLibrary.RevitLibrary.RevitExpand.SetVisibility(showT, false);
+                BeePC_ResourceLibrary.RevitLibrary.RevitExpand.SetVisibility(showT, false);
             }
             // Defaults are used when the account lookup fails: the error is shown and visible and
             // type stay 1.
@@ -258,12 +258,12 @@ namespace ZalteDex.ParamModel.Base
             int type = 1;
             try
             {
-                string dllPath = Path.Combine(RelatePathManager.CurrentDllPath, "RalneNix_WebInteractive.dll");
+                string dllPath = Path.Combine(RelatePathManager.CurrentDllPath, "BeePC_WebInteractive.dll");
                 // The account is read by reflection from the login assembly beside this one, so
                 // the static AccountInfo field and its AccountTypeId, DeepenAuthorityDic and
                 // HasSpecialWatermark members must keep these names.
                 var asm = Assembly.LoadFrom(dllPath);
-                var clsType = asm.GetType("RalneNix_WebInteractive.Login.LoginExternalCmd");
+                var clsType = asm.GetType("BeePC_WebInteractive.Login.LoginExternalCmd");
                 var fieldInfo = clsType.GetField("AccountInfo", BindingFlags.Public | BindingFlags.Static | BindingFlags.GetField);
                 var obj = fieldInfo.GetValue(null);
                 // No signed-in account leaves the watermark visible.
@@ -344,7 +344,7 @@ namespace ZalteDex.ParamModel.Base
             }
             catch (Exception ex)
             {
-                RalneNixMessageBox.Show("检测水印问题时报错" + ex.ToString());
+                BeePCMessageBox.Show("检测水印问题时报错" + ex.ToString());
             }
 
             show?.Set(visible);
@@ -460,12 +460,12 @@ namespace ZalteDex.ParamModel.Base
         /// 粘贴族类型对象的属性
         /// </summary>
         /// <param name="ent"></param>
-        public void CopyFS_FamilySymbol(IRalneNixFamilySymbolEnt ent)
+        public void CopyFS_FamilySymbol(IBeePCFamilySymbolEnt ent)
         {
             OnCopyFS_FamilySymbol(ent);
             PasteValues_FamilySymbol(ent.GetKeyValues_FamilySymbol());
         }
-        protected virtual void OnCopyFS_FamilySymbol(IRalneNixFamilySymbolEnt ent) { }
+        protected virtual void OnCopyFS_FamilySymbol(IBeePCFamilySymbolEnt ent) { }
 
         /// <summary>
         /// 获取键值对（记录什么属性需要粘贴）
@@ -574,7 +574,7 @@ namespace ZalteDex.ParamModel.Base
             }
             catch (Exception ex)
             {
-                RalneNixMessageBox.Show("参数联动修改出错：\r\n" + ex.ToString());
+                BeePCMessageBox.Show("参数联动修改出错：\r\n" + ex.ToString());
             }
         }
         protected virtual void OnPC_ParamChanging(ParamChangingEventArgs e) { }
@@ -604,7 +604,7 @@ namespace ZalteDex.ParamModel.Base
             }
             catch (Exception ex)
             {
-                RalneNixMessageBox.Show("参数联动修改出错：\r\n" + ex.ToString());
+                BeePCMessageBox.Show("参数联动修改出错：\r\n" + ex.ToString());
             }
             if (noRelate)
                 ParamChanged += PC_ParamChanged;
@@ -636,7 +636,7 @@ namespace ZalteDex.ParamModel.Base
             }
             catch (Exception ex)
             {
-                RalneNixMessageBox.Show("参数修改出错：\r\n" + ex.ToString());
+                BeePCMessageBox.Show("参数修改出错：\r\n" + ex.ToString());
             }
 
             if (noRelate)
@@ -686,12 +686,12 @@ namespace ZalteDex.ParamModel.Base
     }
 
     //族类型参数实体，包含实体族类型
-    public abstract class RalneNixFamilySymbolEnt<FamilyEntT, FamilyInstanceEntT> : RalneNixFamilySymbolEnt<FamilyEntT> where FamilyEntT : class, IRalneNixFamilyEnt where FamilyInstanceEntT : class, IRalneNixFamilyInstanceEnt
+    public abstract class BeePCFamilySymbolEnt<FamilyEntT, FamilyInstanceEntT> : BeePCFamilySymbolEnt<FamilyEntT> where FamilyEntT : class, IBeePCFamilyEnt where FamilyInstanceEntT : class, IBeePCFamilyInstanceEnt
     {
         //实体族实例，每次建图元时都会刷新properties交给它直接添加
         public FamilyInstanceEntT FamilyInstanceEnt { get; protected set; }
 
-        public RalneNixFamilySymbolEnt(FamilySymbol fs, FamilyEntT familyEnt) : base(fs, familyEnt) { }
+        public BeePCFamilySymbolEnt(FamilySymbol fs, FamilyEntT familyEnt) : base(fs, familyEnt) { }
 
         /// <summary>
         /// Builds a new instance entity for the given instance, replacing any previous one.
@@ -702,9 +702,9 @@ namespace ZalteDex.ParamModel.Base
     }
 
     //带开孔和吊装的族类型参数实体
-    public abstract class RalneNixFamilySymbolEnt_Sleeve_Hoist<T> : RalneNixFamilySymbolEnt<T>, IRalneNixFamilySymbolEnt_Sleeve_Hoist where T : class, IRalneNixFamilyEnt
+    public abstract class BeePCFamilySymbolEnt_Sleeve_Hoist<T> : BeePCFamilySymbolEnt<T>, IBeePCFamilySymbolEnt_Sleeve_Hoist where T : class, IBeePCFamilyEnt
     {
-        public RalneNixFamilySymbolEnt_Sleeve_Hoist(FamilySymbol fs, T familyEnt) : base(fs, familyEnt) { }
+        public BeePCFamilySymbolEnt_Sleeve_Hoist(FamilySymbol fs, T familyEnt) : base(fs, familyEnt) { }
 
         /// <summary>
         /// 调整开孔相关的属性
@@ -715,12 +715,12 @@ namespace ZalteDex.ParamModel.Base
     }
 
     //带开孔和吊装的族类型参数实体，包含实体族类型
-    public abstract class RalneNixFamilySymbolEnt_Sleeve_Hoist<FamilyEntT, FamilyInstanceEntT> : RalneNixFamilySymbolEnt_Sleeve_Hoist<FamilyEntT> where FamilyEntT : class, IRalneNixFamilyEnt where FamilyInstanceEntT : class, IRalneNixFamilyInstanceEnt
+    public abstract class BeePCFamilySymbolEnt_Sleeve_Hoist<FamilyEntT, FamilyInstanceEntT> : BeePCFamilySymbolEnt_Sleeve_Hoist<FamilyEntT> where FamilyEntT : class, IBeePCFamilyEnt where FamilyInstanceEntT : class, IBeePCFamilyInstanceEnt
     {
         //实体族实例，每次建图元时都会刷新properties交给它直接添加
         public FamilyInstanceEntT FamilyInstanceEnt { get; protected set; }
 
-        public RalneNixFamilySymbolEnt_Sleeve_Hoist(FamilySymbol fs, FamilyEntT familyEnt) : base(fs, familyEnt) { }
+        public BeePCFamilySymbolEnt_Sleeve_Hoist(FamilySymbol fs, FamilyEntT familyEnt) : base(fs, familyEnt) { }
 
         public virtual void SetFamilyInstance(FamilyInstance fi) => FamilyInstanceEnt = GreateFamilyInstanceEnt(fi);
 
@@ -729,20 +729,20 @@ namespace ZalteDex.ParamModel.Base
 
 
     //带吊装的族类型参数实体
-    public abstract class RalneNixFamilySymbolEnt_Hoist<T> : RalneNixFamilySymbolEnt<T>, IRalneNixFamilySymbolEnt_Hoist where T : class, IRalneNixFamilyEnt
+    public abstract class BeePCFamilySymbolEnt_Hoist<T> : BeePCFamilySymbolEnt<T>, IBeePCFamilySymbolEnt_Hoist where T : class, IBeePCFamilyEnt
     {
-        public RalneNixFamilySymbolEnt_Hoist(FamilySymbol fs, T familyEnt) : base(fs, familyEnt) { }
+        public BeePCFamilySymbolEnt_Hoist(FamilySymbol fs, T familyEnt) : base(fs, familyEnt) { }
 
         public abstract void AdjustHoist();
     }
 
     //带吊装的族类型参数实体，包含实体族类型
-    public abstract class RalneNixFamilySymbolEnt_Hoist<FamilyEntT, FamilyInstanceEntT> : RalneNixFamilySymbolEnt_Hoist<FamilyEntT>, IRalneNixFamilySymbolEnt_Hoist where FamilyEntT : class, IRalneNixFamilyEnt where FamilyInstanceEntT : class, IRalneNixFamilyInstanceEnt
+    public abstract class BeePCFamilySymbolEnt_Hoist<FamilyEntT, FamilyInstanceEntT> : BeePCFamilySymbolEnt_Hoist<FamilyEntT>, IBeePCFamilySymbolEnt_Hoist where FamilyEntT : class, IBeePCFamilyEnt where FamilyInstanceEntT : class, IBeePCFamilyInstanceEnt
     {
         //实体族实例，每次建图元时都会刷新properties交给它直接添加
         public FamilyInstanceEntT FamilyInstanceEnt { get; protected set; }
 
-        public RalneNixFamilySymbolEnt_Hoist(FamilySymbol fs, FamilyEntT familyEnt) : base(fs, familyEnt) { }
+        public BeePCFamilySymbolEnt_Hoist(FamilySymbol fs, FamilyEntT familyEnt) : base(fs, familyEnt) { }
 
         public virtual void SetFamilyInstance(FamilyInstance fi) => FamilyInstanceEnt = GreateFamilyInstanceEnt(fi);
 

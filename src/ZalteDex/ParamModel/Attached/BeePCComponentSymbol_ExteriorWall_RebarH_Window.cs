@@ -1,25 +1,25 @@
 using System;
 using System.Linq;
-using RalneNix_BaseModel.Component;
-using RalneNix_BaseModel.Enum;
-using RalneNix_ResourceLibrary.CommonLibrary;
-using RalneNix_ResourceLibrary.RevitLibrary;
+using BeePC_BaseModel.Component;
+using BeePC_BaseModel.Enum;
+using BeePC_ResourceLibrary.CommonLibrary;
+using BeePC_ResourceLibrary.RevitLibrary;
 using System.Collections.Generic;
-using RalneNix_BaseModel.Revit.Element;
+using BeePC_BaseModel.Revit.Element;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.DB.Structure;
 
-namespace ZalteDex.ParamModel.Attached
+namespace BeePC_Model.ParamModel.Attached
 {
     /// <summary>
     /// Places a bar under a window opening on an exterior wall panel; its grade, material and edge
     /// offset come from the host panel's family symbol.
     /// </summary>
-    public class RalneNixComponentSymbol_ExteriorWall_RebarH_Window : RalneNixComponentSymbolBase
+    public class BeePCComponentSymbol_ExteriorWall_RebarH_Window : BeePCComponentSymbolBase
     {
         public override GJTypeEume GJType { get { return GJTypeEume.GJType_ExteriorWall_RebarH_Window_71013; } }
         public override ComponentypeENUM ComponentType { get { return ComponentypeENUM.Adjust; } }
-        public RalneNixComponentSymbol_ExteriorWall_RebarH_Window(FamilySymbol fs) : base(fs) { }
+        public BeePCComponentSymbol_ExteriorWall_RebarH_Window(FamilySymbol fs) : base(fs) { }
         public override void Init()
         {
             ComponentOrientation = ComponentOrientationENUM.Vertical;
@@ -77,7 +77,7 @@ namespace ZalteDex.ParamModel.Attached
             else
             {
                 // No face facing -Y was found at the point; the user is told and null is returned.
-                RalneNixMessageBox.Show("未找到平面，故[" + Parent.Name + ":" + Name + "]无法生成");
+                BeePCMessageBox.Show("未找到平面，故[" + Parent.Name + ":" + Name + "]无法生成");
             }
             return newInstance;
         }

@@ -1,24 +1,24 @@
 using System.Linq;
-using RalneNix_BaseModel.Component;
-using RalneNix_BaseModel.Enum;
-using RalneNix_ResourceLibrary.CommonLibrary;
-using RalneNix_ResourceLibrary.RevitLibrary;
+using BeePC_BaseModel.Component;
+using BeePC_BaseModel.Enum;
+using BeePC_ResourceLibrary.CommonLibrary;
+using BeePC_ResourceLibrary.RevitLibrary;
 using System.Collections.Generic;
-using RalneNix_BaseModel.Revit.Element;
+using BeePC_BaseModel.Revit.Element;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.DB.Structure;
 
-namespace ZalteDex.ParamModel.Attached
+namespace BeePC_Model.ParamModel.Attached
 {
     /// <summary>
     /// Places bars around a window hole in the outer leaf of an exterior wall panel, sized from the
     /// host panel's outer-leaf parameters.
     /// </summary>
-    public class RalneNixComponentSymbol_ExteriorWall_Rebar_WindowHole : RalneNixComponentSymbolBase
+    public class BeePCComponentSymbol_ExteriorWall_Rebar_WindowHole : BeePCComponentSymbolBase
     {
         public override GJTypeEume GJType { get { return GJTypeEume.GJType_ExteriorWall_Rebar_WindowHole_71014; } }
         public override ComponentypeENUM ComponentType { get { return ComponentypeENUM.Adjust; } }
-        public RalneNixComponentSymbol_ExteriorWall_Rebar_WindowHole(FamilySymbol fs) : base(fs) { }
+        public BeePCComponentSymbol_ExteriorWall_Rebar_WindowHole(FamilySymbol fs) : base(fs) { }
         public override void Init()
         {
             ComponentOrientation = ComponentOrientationENUM.Vertical;

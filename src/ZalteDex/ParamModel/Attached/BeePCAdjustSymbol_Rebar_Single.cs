@@ -1,24 +1,24 @@
 using Autodesk.Revit.DB;
-using RalneNix_BaseModel.Enum;
-using RalneNix_ResourceLibrary.CommonLibrary;
-using RalneNix_ResourceLibrary.RevitLibrary;
+using BeePC_BaseModel.Enum;
+using BeePC_ResourceLibrary.CommonLibrary;
+using BeePC_ResourceLibrary.RevitLibrary;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 
-namespace ZalteDex.ParamModel.Attached
+namespace BeePC_Model.ParamModel.Attached
 {
     /// <summary>
     /// Adjustable single-bar component placed on a slab's top face; its settings are stored in
     /// millimetres and degrees and converted to Revit internal units when written.
     /// </summary>
-    public class RalneNixAdjustSymbol_Rebar_Single : RalneNixComponentSymbolBase
+    public class BeePCAdjustSymbol_Rebar_Single : BeePCComponentSymbolBase
     {
         public override GJTypeEume GJType
         {
             get
             {
-                return GJTypeEume.RalneNixAdjustSymbol_Rebar_Single;
+                return GJTypeEume.BeePCAdjustSymbol_Rebar_Single;
             }
         }
 
@@ -30,7 +30,7 @@ namespace ZalteDex.ParamModel.Attached
             }
         }
 
-        public RalneNixAdjustSymbol_Rebar_Single(FamilySymbol fs) : base(fs)
+        public BeePCAdjustSymbol_Rebar_Single(FamilySymbol fs) : base(fs)
         {
 
         }
@@ -113,7 +113,7 @@ namespace ZalteDex.ParamModel.Attached
             else
             {
                 // No upward face means no instance is created and null is returned.
-                RalneNixMessageBox.Show("未找到平面，故[" + Parent.Name + ":" + Name + "]无法生成");
+                BeePCMessageBox.Show("未找到平面，故[" + Parent.Name + ":" + Name + "]无法生成");
             }
             return fin;
         }
