@@ -103,7 +103,7 @@ namespace BeePC_Model.IxvirioUIModel
             ColumnName = name;
             BindProperty = bindProperty;
             Width = new GridLength(widthStar, GridUnitType.Star);
-            Backgroud = new SolidColorBrush((Color)ColorConverter.ConvertFromString("#92D050"));
+            Backgroud = new SolidColorBrush((System.Windows.Media.Color)ColorConverter.ConvertFromString("#92D050"));
             // RowSpan 2 lets a single-level header cover both header rows next to grouped columns.
             RowSpan = 2;
             RowIndex = 0;

@@ -1,5 +1,4 @@
 using BeePC_BaseModel.CommonModel;
-using BeePC_ModelComponentMgr.EmbedModel;
 using BeePC_ResourceLibrary.RevitLibrary;
 using System.Collections.Generic;
 using System.Linq;

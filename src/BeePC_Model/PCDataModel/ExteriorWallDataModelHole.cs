@@ -5,7 +5,7 @@ using BeePC_Model.GlobalSet;
 using BeePC_Model.ParamModel;
 using BeePC_Model.ParamModel.Interface;
 using BeePC_Model.PCDataModel.BaseRaberData;
-using BeePC_Model.PCDataModel.CommonTool.DataChangeAssist;
+using static BeePC_Model.PCDataModel.CommonTool.DataChangeAssist;
 using BeePC_Model.PCDataModel.GjDataModel;
 using BeePC_ResourceLibrary.CommonLibrary;
 using BeePC_ResourceLibrary.RevitLibrary;

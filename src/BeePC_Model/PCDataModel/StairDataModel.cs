@@ -9,6 +9,7 @@ using BeePC_BaseModel.CommonInterface.UpSide;
 using BeePC_BaseModel.CommonModel;
 using BeePC_BaseModel.Enum;
 using BeePC_Model.ParamModel;
+using BeePC_Model.ParamModel.Interface;
 using BeePC_Model.PCDataModel.BaseRaberData;
 using BeePC_Model.PCDataModel.Interface;
 using BeePC_ResourceLibrary.RevitLibrary;

@@ -1,6 +1,5 @@
 using Autodesk.Revit.DB;
 using BeePC_Model.ParamModel.Base;
-using BeePC_Model.ParamModel.ChildModel;
 using BeePC_Model.ParamModel.Interface;
 using BeePC_ResourceLibrary;
 using System.CodeDom;

@@ -3,7 +3,6 @@ using Autodesk.Revit.DB;
 using Autodesk.Revit.DB.Structure;
 using BeePC_BaseModel;
 using BeePC_Model.ParamModel.Base;
-using BeePC_Model.ParamModel.ExtraModel;
 using BeePC_Model.ParamModel.Interface;
 using BeePC_ResourceLibrary;
 using Newtonsoft.Json;

@@ -3,8 +3,6 @@ using Autodesk.Revit.DB;
 
 using BeePC_Model.ParamModel.Base;
 
-using BaseModel.Model;
-using BaseModel.ModelHelper;
 
 using Newtonsoft.Json;
 

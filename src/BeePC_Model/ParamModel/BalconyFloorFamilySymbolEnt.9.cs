@@ -16,97 +16,6 @@ namespace BeePC_Model.ParamModel
     public partial class BalconyFloorFamilySymbolEnt : BeePCFamilySymbolEnt<BalconyFloorFamilyEnt, BalconyFloorFamilyInstanceEnt>,
         IBeePCHost_BalconyFloor
     {
-        #region Info
-        public int BalconyType { get; set; }
-        public double BalconyWidth { get; set; }
-        public double BalconyLength { get; set; }
-        public double BalconyThickness { get; set; }
-        public double Q1LeftTop { get; set; }
-        public double Q1RightTop { get; set; }
-        public double Q1LeftBottom { get; set; }
-        public double Q1RightBottom { get; set; }
-        public double Q2 { get; set; }
-        public double Q5 { get; set; }
-
-        public double EdgebandingWidth { get; set; }
-        public double EdgebandingWidthLeft { get; set; }
-        public double EdgebandingWidthRight { get; set; }
-        public double ProtectBoardThickness { get; set; }
-        public int RebarVisible_Left { get; set; }
-        public int RebarVisible_Right { get; set; }
-
-        public double Rebar4Diameter { get; set; }
-        public double Rebar4Diameter1 { get; set; }
-        public double Rebar4Angle { get; set; }
-        public double Rebar4Angle1 { get; set; }
-        public double Rebar4DistanceUp1 { get; set; }
-        public double Rebar4DistanceUp2 { get; set; }
-        public double Rebar4DistanceDown { get; set; }
-        public double Rebar4Space { get; set; }
-        public double Rebar4LineLeftLength { get; set; }
-        public double Rebar4LineRightLength { get; set; }
-        public double Rebar4LineLeftLength1 { get; set; }
-        public double Rebar4LineRightLength1 { get; set; }
-        public double Rebar4HookLineLeftLength { get; set; }
-        public double Rebar4HookLineRightLength { get; set; }
-        public double Rebar4HookLineLeftLength1 { get; set; }
-        public double Rebar4HookLineRightLength1 { get; set; }
-
-        public double HoopingDiameter { get; set; }
-        public double HoopingHookLineLength { get; set; }
-        public double HoopingHookLineLength_Up { get; set; }
-        public int Rebar4Visible1 { get; set; }
-        public int Rebar4Visible2 { get; set; }
-
-        public int Rebar4NoHooking { get; set; }
-        public int Rebar4NoHooking1 { get; set; }
-
-        public double HoopingEdgeUpRight { get; set; }
-        public double HoopingEdgeUpLeft { get; set; }
-        public double HoopingEdgeDownRight { get; set; }
-        public double HoopingEdgeDownLeft { get; set; }
-        public double HoopingSpace_Left { get; set; }
-        public double HoopingSpace_Right { get; set; }
-
-        /// <summary>
-        /// Cover for stirrups: board cover plus a main bar diameter, used to inset the stirrup
-        /// corners.
-        /// </summary>
-        public double EdgebandingProtectThickness => ProtectBoardThickness + Rebar4Diameter;
-        #endregion
-        /// <summary>
-        /// Effective depth: slab thickness less cover and half the main bar diameter, plus the Q2
-        /// offset that also shifts the bars at line 112.
-        /// </summary>
-        public double d => BalconyThickness - ProtectBoardThickness - Rebar4Diameter / 2 + Q2;
-        /// <summary>
-        /// Length left between the two upper stirrup edge distances; it becomes negative if twice
-        /// the edge is greater than BalconyLength.
-        /// </summary>
-        public double HoopingSpace_Up_Left => BalconyLength - 2 * HoopingEdgeUpLeft;
-        public double HoopingSpace_Up_Right => BalconyLength - 2 * HoopingEdgeUpRight;
-
-        /// <summary>
-        /// Height of the fourth default left edge-beam bar minus the first top bar; it throws when
-        /// those lists are shorter than 4 and 1.
-        /// </summary>
-        public double EdgebandingHeightLeft_Diff => Edgebanding.GetEdgebanding_Height(Edgebanding.EdgebandingLeft, Edgebanding.EdgebandingLeft.DefaultEdgebandingList[3]) - Edgebanding.GetEdgebanding_Height(Edgebanding.EdgebandingLeft, Edgebanding.EdgebandingLeft.TopEdgebandingList[0]);
-        public double EdgebandingHeightRight_Diff => Edgebanding.GetEdgebanding_Height(Edgebanding.EdgebandingRight, Edgebanding.EdgebandingRight.DefaultEdgebandingList[3]) - Edgebanding.GetEdgebanding_Height(Edgebanding.EdgebandingRight, Edgebanding.EdgebandingRight.TopEdgebandingList[0]);
-
-        public override BeePCCube Cube
-        {
-            get
-            {
-                // The origin is at the top near corner: X grows along the width, while Y and Z run
-                // negative over length and thickness.
-                return new BeePCCube(0, 0, 0, BalconyWidth, -BalconyLength, -BalconyThickness);
-            }
-        }
-
-        public double Rebar4LeftLength_All { get; set; }
-        public double Rebar4RightLength_All { get; set; }
-        public int FlangingType { get; set; }
-
         #region Rebar
         public IEnumerable<IBeePCChild_BalconyRebar> GetRebars_4(int type = 0)
         {
@@ -124,8 +33,7 @@ namespace BeePC_Model.ParamModel
             double xR2 = Cube.XLength_End - EdgebandingWidthRight + Rebar4LineRightLength;
 
             // The bars sit at the bottom cover plus half a bar diameter above the slab underside
-            // (Cube runs from 0 down to -BalconyThickness), shifted by -Q2; property d measures
-            // the same level from the top.
+            // (-BalconyThickness), shifted by -Q2.
             double z = -BalconyThickness + ProtectBoardThickness + Rebar4Diameter / 2 - Q2;
 
             // The last main bar lies Rebar4DistanceDown inside the edge-beam width, measured from
@@ -492,19 +400,16 @@ namespace BeePC_Model.ParamModel
                                 end += (startUp - end) / 2 + HoopingDiameter;
                                 flag = true;
                             }
-                            // The upper stirrup end is at the beam top, five diameters below the
-                            // layered height; the lower end is at cover plus Q5 above the cube
-                            // end.
+                            // One end sits five diameters below the closed stirrups' top; the
+                            // other is cover plus Q5 below the cube top (ZLength_End).
                             list.Add(new BeePCChildEnt_Hooping_Beam(this, HoopingDiameter,
                                 new XYZ(EdgebandingProtectThickness + HoopingDiameter / 2, -BalconyLength + end
                                 , Cube.ZLength_Start + (GetEdgebanding1011Height(Edgebanding.EdgebandingLeft) + EdgebandingHeightLeft_Diff + Edgebanding.EdgebandingLeft.EdgebandingDiff) - 5 * HoopingDiameter),
                                  new XYZ(EdgebandingWidthLeft - EdgebandingProtectThickness - HoopingDiameter / 2, -BalconyLength + end,
                                  Cube.ZLength_End - EdgebandingProtectThickness - Q5 - HoopingDiameter / 2),
                                 2, 135, HoopingHookLineLength_Up, true));
-                            // Stepping by HoopingSpace_Up_Left (BalconyLength -
-                            // 2*HoopingEdgeUpLeft) instead of the side spacing gives large jumps.
-                            // Example: length 1200, edge 50 means a step of 1100, so usually one
-                            // or two stirrups come before the break.
+                            // Steps by HoopingSpace_Up_Left (twice HoopingSpace_Left) while the
+                            // halving above uses HoopingSpace_Left, as the centre stirrups do.
                             end += HoopingSpace_Up_Left;
                             if (flag)
                                 break;

@@ -1,5 +1,4 @@
 using Autodesk.Revit.DB;
-using BeePC_Model.Helper;
 using BeePC_Model.ParamModel.Base;
 using BeePC_Model.ParamModel.Interface;
 using BeePC_ResourceLibrary.Model;

@@ -2,7 +2,6 @@ namespace BeePC_Model.ParamModel
 {
     using BeePC_Model.ParamModel.Base;
     using BeePC_Model.ParamModel.Interface;
-    using BeePC_ResourceLibrary.BaseModel;
     using BeePC_ResourceLibrary.CommonLibrary;
     using System;
     using System.Collections.Generic;

@@ -1,14 +1,10 @@
 using System;
 using System.Linq;
 using Autodesk.Revit.DB;
-using BeePC_Model.EntityModel;
 using BeePC_Model.ParamModel.Base;
-using BeePC_Model.ParamModel.Base.Debugs;
 using BeePC_ResourceLibrary.CommonLibrary;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using RevitClassLibrary.ParamModel.Interface;
-using BeePC_Model.HoistModel;
 using BeePC_Model.ParamModel.Interface;
 using Exception = System.Exception;
 using Point = System.Windows.Point;

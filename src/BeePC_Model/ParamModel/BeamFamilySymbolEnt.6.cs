@@ -2,8 +2,6 @@ using Autodesk.Revit.DB;
 using BeePC_BaseModel;
 using BeePC_Model.ParamModel.Base;
 using BeePC_Model.ParamModel.Interface;
-using BeePC_ResourceLibrary.AttributeEx;
-using BeePC_ResourceLibrary.DataEx;
 using System;
 using System.Collections.Generic;
 using System.Linq;

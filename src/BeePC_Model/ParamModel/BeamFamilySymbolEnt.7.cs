@@ -2,7 +2,6 @@ using Autodesk.Revit.DB;
 using BeePC_Model.ParamModel;
 using BeePC_Model.ParamModel.Base;
 using BeePC_Model.ParamModel.Interface;
-using BeePC_Model.ParamModel.View_LockFamilySetting;
 using BeePC_ResourceLibrary.CommonLibrary;
 using System.Collections.Generic;
 

@@ -1,12 +1,9 @@
 using BeePC_BaseModel;
-using BeePC_Model.ParamExtention;
 using BeePC_Model.ParamModel.Interface;
-using BeePC_Model.RebarModel;
 using Autodesk.Revit.DB;
 using System.Collections;
 using System.Collections.Generic;
 using BeePC_Model.ParamModel.Base;
-using BeePC_Model.RelationSimulateModel;
 
 namespace BeePC_Model.ParamModel
 {

@@ -3,18 +3,12 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using BeePC_ResourceLibrary.CommonLibrary;
-using BeePC_ResourceLibrary.Converters;
-using BeePC_ResourceLibrary.ModelLibrary.ParamEntBase;
 using BeePC_ResourceLibrary.RevitLibrary;
 using System.Windows;
 using Autodesk.Revit.DB;
 using BeePC_Model.ParamModel.Base;
 using BeePC_Model.ParamModel.Interface;
 using Autodesk.Revit.DB.Structure;
-using BeePC_ResourceLibrary.PresentationLibrary;
-using BeePC_ResourceLibrary.PresentationLibrary.ButtonItems;
-using BeePC_ResourceLibrary.PresentationLibrary.DataTemplates;
-using BeePC_Model.Windows;
 
 namespace BeePC_Model.ParamModel
 {

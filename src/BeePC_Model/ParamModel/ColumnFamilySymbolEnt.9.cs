@@ -1,10 +1,8 @@
 using BeePC_BaseModel;
-using BeePC_Model.ParamModel.IO;
 using BeePC_Model.ParamModel.Base;
 using BeePC_Model.ParamModel.Interface;
 using BeePC_ResourceLibrary;
 using BeePC_ResourceLibrary.CommonLibrary;
-using BeePC_ResourceLibrary.Data;
 using System;
 using System.Collections.Generic;
 using Autodesk.Revit.DB;

@@ -8,7 +8,6 @@ using BeePC_Model.ParamModel.Interface;
 using BeePC_ResourceLibrary.CommonLibrary;
 using BeePC_ResourceLibrary.CommonLibrary.AngleLibrary;
 using BeePC_ResourceLibrary.CommonLibrary.ModelLibrary;
-using BeePC_ResourceLibrary.CommonLibrary.TChart;
 using BeePC_ResourceLibrary.RevitLibrary;
 using System;
 using System.Collections.Generic;

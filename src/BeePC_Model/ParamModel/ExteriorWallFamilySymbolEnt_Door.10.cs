@@ -6,9 +6,6 @@ using BeePC_ResourceLibrary.CommonLibrary;
 using System.Windows.Controls;
 using System.Windows;
 using BeePC_ResourceLibrary;
-using BeePC_ResourceLibrary.ParamLibrary;
-using BeePC_ResourceLibrary.ParamLibrary.ViewParamLibrary;
-using BeePC_ResourceLibrary.ParamLibrary.ModelParamLibrary;
 using BeePC_Model.ParamModel.Interface;
 
 namespace BeePC_Model.ParamModel

@@ -4,17 +4,11 @@ using System.Linq;
 using System.Windows.Media;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.DB.Architecture;
-using BeePC_Model.Localize;
-using BeePC_Model.Param_Family;
 using BeePC_Model.ParamModel.Interface;
-using BeePC_ResourceLibrary.ParamUILibrary;
 using BeePC_ResourceLibrary.RevitLibrary;
 using BeePC_ResourceLibrary.CommonLibrary;
-using BeePC_ResourceLibrary.ComputationLibrary;
-using BeePC_Model.ParamLibrary;
 using BeePC_BaseModel;
 using BeePC_Model.ParamModel;
-using BeePC_BaseModel.IRecordClass;
 
 namespace BeePC_Model.ParamModel
 {

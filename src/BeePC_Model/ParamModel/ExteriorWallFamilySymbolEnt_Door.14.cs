@@ -4,10 +4,7 @@ using Autodesk.Revit.DB;
 using BeePC_BaseModel;
 using BeePC_Model.ParamModel.Base;
 using BeePC_Model.ParamModel.Interface;
-using BeePC_Model.RvtHandleModel;
-using BeePC_Model.SqlModel;
 using BeePC_ResourceLibrary;
-using BeePC_ResourceLibrary.Properties;
 
 namespace BeePC_Model.ParamModel
 {

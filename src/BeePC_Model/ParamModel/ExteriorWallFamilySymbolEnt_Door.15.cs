@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Autodesk.Revit.DB;
-using BeePC_BaseModel.API.RevitAPI.Base.ExObject;
 using BeePC_Model.ParamModel.Base;
 using BeePC_ResourceLibrary.RevitLibrary;
 using System.ComponentModel;

@@ -6,10 +6,6 @@ using BeePC_Model.Utils;
 using BeePC_ResourceLibrary.CommonLibrary;
 using BeePC_BaseModel;
 using BeePC_Model.ParamModel.Interface;
-using BeePC_ResourceLibrary.BasicComponent;
-using BeePC_ResourceLibrary.BasicComponent.Interface;
-using BeePC_ResourceLibrary.PropertyEntity;
-using BeePC_ResourceLibrary.Utils;
 
 namespace BeePC_Model.ParamModel
 {

@@ -12,255 +12,85 @@ namespace BeePC_Model.ParamModel
     public partial class ExteriorWallFamilySymbolEnt_Door : ExteriorWallFamilySymbolEnt, IBeePCHost_ExteriorWall_Door
     {
         /// <summary>
-        /// 工艺参数-门下混凝土整浇厚度
-        /// </summary>
-        public double Floor_Thickness { get; set; }
-
-        /// <summary>
-        /// 工艺参数-高度余量
-        /// </summary>
-        public double Height_Modify { get; set; }
-
-        /// <summary>
-        /// 工艺参数-底座厚度
-        /// </summary>
-        public double Pedestal_Thickness { get; set; }
-
-        /// <summary>
-        /// 工艺参数-整体厚度
-        /// </summary>
-        public double Thickness { get; set; }
-
-        /// <summary>
-        /// 工艺参数-左侧宽
-        /// </summary>
-        public double Width_Left { get; set; }
-
-        /// <summary>
-        /// 工艺参数-右侧宽
-        /// </summary>
-        public double Width_Right { get; set; }
-
-        /// <summary>
-        /// 钢筋参数-混凝土保护层厚度
-        /// </summary>
-        public double Protect_Thickness { get; set; }
-
-        /// <summary>
-        /// 其它参数-窗上及窗下预埋件长
-        /// </summary>
-        public double Qikou_Upa { get; set; }
-
-        /// <summary>
-        /// 其它参数-窗上及窗下预埋件宽
-        /// </summary>
-        public double Qikou_Upb { get; set; }
-
-        /// <summary>
-        /// 其它参数-窗上及窗下预埋件长
-        /// </summary>
-        public double Qikou_Downa { get; set; }
-
-        /// <summary>
-        /// 其它参数-窗上及窗下预埋件宽
-        /// </summary>
-        public double Qikou_Downb { get; set; }
-
-        /// <summary>
-        /// 其它参数-窗上预埋件至顶间距
-        /// </summary>
-        public double Qikou_HeightUp { get; set; }
-
-        /// <summary>
-        /// 其它参数-窗下预埋件至底间距
-        /// </summary>
-        public double Qikou_HeightDown { get; set; }
-
-        /// <summary>
-        /// 外叶参数-厚度
-        /// </summary>
-        public double Outerleaf_Thickness { get; set; }
-
-        /// <summary>
-        /// 外叶参数-左侧超出间距（向外为负，向内为正）
-        /// </summary>
-        public double Outerleaf_OutLeft { get; set; }
-
-        /// <summary>
-        /// 外叶参数-右侧超出间距（向外为负，向内为正）
-        /// </summary>
-        public double Outerleaf_OutRight { get; set; }
-
-        /// <summary>
-        /// 外叶参数-顶部超出间距（向外为负，向内为正）
-        /// </summary>
-        public double Outerleaf_OutUp { get; set; }
-
-        /// <summary>
-        /// 外叶参数-底部超出间距（向外为负，向内为正）
-        /// </summary>
-        public double Outerleaf_OutDown { get; set; }
-
-        /// <summary>
-        /// 保温层参数-左侧超出间距（向外为负，向内为正）
-        /// </summary>
-        public double KeepWarm_OutLeft { get; set; }
-
-        /// <summary>
-        /// 保温层参数-右侧超出间距（向外为负，向内为正）
-        /// </summary>
-        public double KeepWarm_OutRight { get; set; }
-
-        /// <summary>
-        /// 保温层参数-顶部超出间距（向外为负，向内为正）
-        /// </summary>
-        public double KeepWarm_OutUp { get; set; }
-
-        /// <summary>
-        /// 保温层参数-底部超出间距（向外为负，向内为正）
-        /// </summary>
-        public double KeepWarm_OutDown { get; set; }
-
-        /// <summary>
-        /// 保温层参数-厚度
-        /// </summary>
-        public double KeepWarm_Thickness { get; set; }
-
-        /// <summary>
-        /// 钢筋参数-洞口底部起算距离
-        /// </summary>
-        public double Height_Floor { get; set; }
-
-        /// <summary>
         /// 钢筋参数-底筋0距边距离
         /// </summary>
-        public double Rebar_Bottom_0ToEdge { get; set; }
+        public double Rebar_Bottom_0ToEdge
+        {
+            get { return (double)GetValue(Rebar_Bottom_0ToEdgeProperty); }
+            set { SetValue(Rebar_Bottom_0ToEdgeProperty, value); }
+        }
 
         /// <summary>
         /// 钢筋参数-腰筋第0行距顶部距离
         /// </summary>
-        public double Rebar_Lumbar_Distance_Row0ToTop { get; set; }
+        public double Rebar_Lumbar_Distance_Row0ToTop
+        {
+            get { return (double)GetValue(Rebar_Lumbar_Distance_Row0ToTopProperty); }
+            set { SetValue(Rebar_Lumbar_Distance_Row0ToTopProperty, value); }
+        }
 
         /// <summary>
-        /// 钢筋参数-洞口底部左侧预埋门高
+        /// 腰筋间距01
         /// </summary>
-        public double Hole_Location_Left { get; set; }
+        public double Rebar_Lumbar_Distance_Row1To0
+        {
+            get { return (double)GetValue(Rebar_Lumbar_Distance_Row1To0Property); }
+            set { SetValue(Rebar_Lumbar_Distance_Row1To0Property, value); }
+        }
 
         /// <summary>
-        /// 钢筋参数-洞口底部右侧预埋门高
+        /// 腰筋间距12
         /// </summary>
-        public double Hole_Location_Right { get; set; }
+        public double Rebar_Lumbar_Distance_Row2To1
+        {
+            get { return (double)GetValue(Rebar_Lumbar_Distance_Row2To1Property); }
+            set { SetValue(Rebar_Lumbar_Distance_Row2To1Property, value); }
+        }
 
         /// <summary>
-        /// 钢筋参数-洞口左侧预埋门宽
+        /// 腰筋间距23
         /// </summary>
-        public double Hole_Width_Left { get; set; }
+        public double Rebar_Lumbar_Distance_Row3To2
+        {
+            get { return (double)GetValue(Rebar_Lumbar_Distance_Row3To2Property); }
+            set { SetValue(Rebar_Lumbar_Distance_Row3To2Property, value); }
+        }
 
         /// <summary>
-        /// 钢筋参数-洞口右侧预埋门宽
+        /// 腰筋间距34
         /// </summary>
-        public double Hole_Width_Right { get; set; }
+        public double Rebar_Lumbar_Distance_Row4To3
+        {
+            get { return (double)GetValue(Rebar_Lumbar_Distance_Row4To3Property); }
+            set { SetValue(Rebar_Lumbar_Distance_Row4To3Property, value); }
+        }
 
         /// <summary>
-        /// 钢筋参数-洞口X轴原点偏移量1
+        /// 腰筋间距45
         /// </summary>
-        public double Hole_X1 { get; set; }
+        public double Rebar_Lumbar_Distance_Row5To4
+        {
+            get { return (double)GetValue(Rebar_Lumbar_Distance_Row5To4Property); }
+            set { SetValue(Rebar_Lumbar_Distance_Row5To4Property, value); }
+        }
 
         /// <summary>
-        /// 钢筋参数-洞口X轴原点偏移量2
+        /// 腰筋间距56
         /// </summary>
-        public double Hole_X2 { get; set; }
+        public double Rebar_Lumbar_Distance_Row6To5
+        {
+            get { return (double)GetValue(Rebar_Lumbar_Distance_Row6To5Property); }
+            set { SetValue(Rebar_Lumbar_Distance_Row6To5Property, value); }
+        }
 
         /// <summary>
-        /// 钢筋参数-窗侧钢筋-直径
+        /// 腰筋间距67
         /// </summary>
-        public double HoopingV_1G_Diameter { get; set; }
-
-        /// <summary>
-        /// 钢筋参数-窗侧钢筋-中-边距
-        /// </summary>
-        public double HoopingV_1G_Space { get; set; }
-
-        /// <summary>
-        /// 钢筋参数-窗侧钢筋-b2
-        /// </summary>
-        public double HoopingV_1G_b2 { get; set; }
-
-        /// <summary>
-        /// 钢筋参数-窗侧钢筋-a1
-        /// </summary>
-        public double HoopingV_1G_a1 { get; set; }
-
-        /// <summary>
-        /// 钢筋参数-窗侧钢筋-a2
-        /// </summary>
-        public double HoopingV_1G_a2 { get; set; }
-
-        /// <summary>
-        /// 钢筋参数-窗侧钢筋-左侧-是否显示
-        /// </summary>
-        public int HoopingV_1G_Left_IsVisible { get; set; }
-
-        /// <summary>
-        /// 钢筋参数-窗侧钢筋-右侧-是否显示
-        /// </summary>
-        public int HoopingV_1G_Right_IsVisible { get; set; }
-
-        /// <summary>
-        /// 钢筋参数-窗侧钢筋-左侧-根数
-        /// </summary>
-        public int HoopingV_1G_Left_Count { get; set; }
-
-        /// <summary>
-        /// 钢筋参数-窗侧钢筋-右侧-根数
-        /// </summary>
-        public int HoopingV_1G_Right_Count { get; set; }
-
-        /// <summary>
-        /// 钢筋参数-窗侧钢筋-左侧-到边距离
-        /// </summary>
-        public double HoopingV_1G_Left_Distance_ToEdge { get; set; }
-
-        /// <summary>
-        /// 钢筋参数-窗侧钢筋-右侧-到边距离
-        /// </summary>
-        public double HoopingV_1G_Right_Distance_ToEdge { get; set; }
-
-        /// <summary>
-        /// 钢筋参数-窗侧钢筋-左侧-间距
-        /// </summary>
-        public double HoopingV_1G_Left_Space { get; set; }
-
-        /// <summary>
-        /// 钢筋参数-窗侧钢筋-右侧-间距
-        /// </summary>
-        public double HoopingV_1G_Right_Space { get; set; }
-
-        /// <summary>
-        /// 钢筋参数-窗侧钢筋-底部到底边距离
-        /// </summary>
-        public double HoopingV_1G_Distance_ToBottom => Height_Floor - Floor_Thickness - Height_Modify + HoopingV_1G_b2;
-
-        /// <summary>
-        /// 钢筋参数-拉结筋1-直径
-        /// </summary>
-        public double Lacing_1L_Diameter { get; set; }
-
-        /// <summary>
-        /// 钢筋参数-拉结筋1-钩长
-        /// </summary>
-        public double Lacing_1L_HookLength { get; set; }
-
-        /// <summary>
-        /// BeamHeight is the depth of wall above the door opening, after the floor pour and the
-        /// height allowance are taken off.
-        /// </summary>
-        public double BeamHeight => Height_Floor - Floor_Thickness - Height_Modify;
-        /// <summary>
-        /// The panel width is the sum of both piers, both hole widths and both hole offsets.
-        /// Example: 300 + 300 + 900 + 0 + 100 + 100 = 1700.
-        /// </summary>
-        public double Width_Wall => Width_Left + Width_Right + Hole_Width_Left + Hole_Width_Right + Hole_X1 + Hole_X2;
+        public double Rebar_Lumbar_Distance_Row7To6
+        {
+            get { return (double)GetValue(Rebar_Lumbar_Distance_Row7To6Property); }
+            set { SetValue(Rebar_Lumbar_Distance_Row7To6Property, value); }
+        }
 
         /// <summary>
         /// The cube is centred on Y across the thickness. Its Z span runs from the

@@ -6,12 +6,9 @@ using System.Windows;
 using Autodesk.Revit.DB;
 using BeePC_BaseModel;
 using BeePC_ResourceLibrary.CommonLibrary;
-using BeePC_Model.ParamModel.ExteriorWall;
 using BeePC_Model.ParamModel;
 using BeePC_Model.ParamModel.Interface;
-using BeePC_ResourceLibrary.CommonLibrary.Helper;
 using System.IO;
-using BeePC_ResourceLibrary.CommonLibrary.RevitHelper.LineHelper;
 using static BeePC_Model.ParamModel.BeamFamilySymbolEnt;
 using Newtonsoft.Json;
 

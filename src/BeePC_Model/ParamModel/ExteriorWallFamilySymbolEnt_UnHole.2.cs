@@ -2,13 +2,10 @@ using Autodesk.Revit.DB;
 using System;
 using System.Linq;
 using BeePC_Model.ParamModel.Interface;
-using BeePC_ResourceLibrary.ViewModel;
 using BeePC_ResourceLibrary.CommonLibrary;
 using BeePC_ResourceLibrary.Model;
 using System.Collections.ObjectModel;
 using Autodesk.Revit.DB.Structure;
-using BeePC_Model.Schema;
-using BeePC_Model.Schema.Interface;
 using BeePC_ResourceLibrary;
 
 namespace BeePC_Model.ParamModel

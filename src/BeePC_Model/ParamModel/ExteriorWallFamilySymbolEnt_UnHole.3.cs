@@ -1,7 +1,5 @@
 using Autodesk.Revit.DB;
 using BeePC_BaseModel;
-using BeePC_BaseModel.BaseClass.BaseModel;
-using BeePC_BaseModel.Model.FamilyManager.EntityBatch;
 using BeePC_ResourceLibrary.CommonLibrary;
 using System;
 using System.Collections.Generic;

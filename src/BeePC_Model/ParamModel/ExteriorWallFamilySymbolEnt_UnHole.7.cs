@@ -1,5 +1,4 @@
 using Autodesk.Revit.DB;
-using BeePC_Model.FFCtrl;
 using BeePC_Model.ParamModel.Interface;
 using System.Collections.Generic;
 
@@ -68,7 +67,7 @@ namespace BeePC_Model.ParamModel
             {
                 // One chained dimension covers all equal spaces between the third-from-bottom bar
                 // and the top bar; the prefix and suffix turn it into "n x space = total".
-                IBeePCChild_Dimension x = new BeePCChildEnt_Dimension(
+                BeePCChildEnt_Dimension x = new BeePCChildEnt_Dimension(
                    this,
                    new XYZ(Cube.XLength_Start - Outerleaf_OutLeft, 0, Reabr_Hs[count - 3].BeePCLine.XYZ1.Z),
                    new XYZ(Cube.XLength_Start - Outerleaf_OutLeft, 0, Reabr_Hs[0].BeePCLine.XYZ1.Z),
@@ -97,7 +96,7 @@ namespace BeePC_Model.ParamModel
             {
                 // The upper groove height is shown on its own so the chain reaches the true leaf
                 // top.
-                IBeePCChild_Dimension x = new BeePCChildEnt_Dimension(
+                BeePCChildEnt_Dimension x = new BeePCChildEnt_Dimension(
                    this,
                    new XYZ(Cube.XLength_Start - Outerleaf_OutLeft, 0, Cube.ZLength_End + Outerleaf_OutUp- this.Qikou_HeightUp),
                    new XYZ(Cube.XLength_Start - Outerleaf_OutLeft, 0, Cube.ZLength_End + Outerleaf_OutUp),
@@ -155,7 +154,7 @@ namespace BeePC_Model.ParamModel
                 result.Add(x);
             }
             {
-                IBeePCChild_Dimension x = new BeePCChildEnt_Dimension(
+                BeePCChildEnt_Dimension x = new BeePCChildEnt_Dimension(
                    this,
                    new XYZ(Reabr_Vs[count-3].BeePCLine.XYZ1.X, 0, Cube.ZLength_End + Outerleaf_OutUp),
                    new XYZ(Reabr_Vs[0].BeePCLine.XYZ1.X, 0, Cube.ZLength_End + Outerleaf_OutUp),

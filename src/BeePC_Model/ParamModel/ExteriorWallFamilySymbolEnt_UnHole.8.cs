@@ -3,7 +3,6 @@ using System.Linq;
 using BeePC_Model.ParamModel.Interface;
 
 using Autodesk.Revit.DB;
-using BeePC_Model.IndustrialClass;
 using Transaction = Autodesk.Revit.DB.Transaction;
 using Line = Autodesk.Revit.DB.Line;
 

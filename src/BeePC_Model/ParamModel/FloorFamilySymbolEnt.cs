@@ -1,11 +1,7 @@
 using Autodesk.Revit.DB;
-using BeePC_Model.Interface;
 using BeePC_Model.ParamModel.Base;
 using BeePC_Model.ParamModel.Interface;
-using BeePC_Model.ParamModel.Support;
-using BeePC_Model.Support;
 using BeePC_ResourceLibrary.CommonLibrary;
-using BeePC_ResourceLibrary.Entity;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;

@@ -1,5 +1,4 @@
 using Autodesk.Revit.DB;
-using BeePC_Resource.Method;
 using System;
 using System.Collections.Generic;
 using System.Linq;

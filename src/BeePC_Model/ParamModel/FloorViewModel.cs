@@ -15,6 +15,7 @@ using Autodesk.Revit.DB.Structure;
 using Autodesk.Revit.UI;
 using Autodesk.Revit.UI.Selection;
 using BeePC_Model.PCDataModel;
+using BeePC_Model.CaltenoUIModel;
 using BeePC_Model.ParamModel.Attached;
 using BeePC_Model.ParamModel.Base;
 using BeePC_Model.ParamModel.Interface;

@@ -1,9 +1,5 @@
 using Autodesk.Revit.DB;
-using BeePC_Model.ParamModel.Functions;
-using BeePC_Model.ParamModel.Functions.ExternalEvents;
 using BeePC_Model.ParamModel.Interface;
-using BeePC_Model.ParamModel.Interface.Interface_Exteior_Wall_Childs;
-using BeePC_Model.Tools_PC;
 using System.Collections.Generic;
 
 namespace BeePC_Model.ParamModel

@@ -1,10 +1,4 @@
-using BeePC_Model.ParamModel.Functions.ExternalEvents;
 using BeePC_Model.ParamModel.Interface;
-using BeePC_Model.ParamModel.Interface.Interface_External;
-using BeePC_Model.ParamModel.Interface.Interface_Exteior_Wall_Childs;
-using BeePC_Model.ParamModel.Interface.Interface_Wall;
-using BeePC_Model.ParamModel.Interface.Interface_Wall_Childs;
-using BeePC_Model.ParamModel.Interface.Interface_W_B_Rebar_Control;
 using System.Collections.Generic;
 
 namespace BeePC_Model.ParamModel

@@ -66,7 +66,7 @@ namespace BeePC_Model.ParamModel
         /// Description starts out equal to revitParamName and stays settable afterwards, while the
         /// identity fields are fixed once built.
         /// </summary>
-        public static RevitParamProperty Register(string name, Type type, string revitParamName)
+        public static RevitParamProperty Register(string name = null, Type type = null, string revitParamName = null)
         {
             RevitParamProperty revitParamProperty = new RevitParamProperty
             {
@@ -78,7 +78,7 @@ namespace BeePC_Model.ParamModel
             return revitParamProperty;
         }
 
-        public static RevitParamProperty Register_Double(string name, string revitParamName, double minValue = -100000, double maxValue = 100000)
+        public static RevitParamProperty Register_Double(string name = null, string revitParamName = null, double minValue = -100000, double maxValue = 100000)
         {
             RevitParamProperty revitParamProperty = new RevitParamProperty
             {
@@ -92,7 +92,7 @@ namespace BeePC_Model.ParamModel
             return revitParamProperty;
         }
 
-        public static RevitParamProperty Register_Int(string name, string revitParamName)
+        public static RevitParamProperty Register_Int(string name, string revitParamName = null)
         {
             RevitParamProperty revitParamProperty = new RevitParamProperty
             {

@@ -5,10 +5,6 @@ using System.Linq;
 using System.Windows;
 using Autodesk.Revit.DB;
 using BeePC_Model.ParamModel.Interface;
-using BeePC_ResourceLibrary.ARX;
-using BeePC_ResourceLibrary.ARX.Extension;
-using BeePC_ResourceLibrary.ARX.Wall;
-using BeePC_ResourceLibrary.Common;
 
 namespace BeePC_Model.ParamModel
 {

@@ -3,8 +3,6 @@ using Autodesk.Revit.DB.Structure;
 using BeePC_Model.CommonModel;
 using BeePC_Model.ParamModel.Interface;
 using BeePC_ResourceLibrary.CommonLibrary;
-using BeePC_ResourceLibrary.CommonLibrary.WallFamily;
-using BeePC_ResourceLibrary.GlobalResourceLibrary;
 using System;
 using System.Collections.Generic;
 using System.Linq;

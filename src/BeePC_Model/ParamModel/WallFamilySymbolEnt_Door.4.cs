@@ -1,5 +1,4 @@
 using BeePC_ResourceLibrary.CommonLibrary;
-using BeePC_ResourceLibrary.UnitConvert;
 using System;
 using System.Collections.Generic;
 using System.Linq;

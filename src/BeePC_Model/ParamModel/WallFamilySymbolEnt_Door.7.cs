@@ -1,6 +1,4 @@
 using BeePC_Model.ParamModel.Interface;
-using BeePC_Model.Query;
-using BeePC_ResourceLibrary.Interface;
 using Newtonsoft.Json;
 
 namespace BeePC_Model.ParamModel

@@ -1,6 +1,4 @@
 using Autodesk.Revit.DB;
-using BeePC_Model.Assist;
-using BeePC_Model.Family;
 using BeePC_Model.ParamModel.Base;
 using BeePC_Model.ParamModel.Interface;
 using BeePC_ResourceLibrary.CommonLibrary;

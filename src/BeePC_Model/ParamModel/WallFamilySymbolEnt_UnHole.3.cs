@@ -9,7 +9,7 @@ using System.Windows.Media.Media3D;
 
 namespace BeePC_Model.ParamModel
 {
-    public partial class WallFamilySymbolEnt_UnHole : WallFamilySymbolEnt, BeePC_Model.ParamModel.Interface.IBeePCHost_Wall_UnHole
+    public partial class WallFamilySymbolEnt_UnHole : WallFamilySymbolEnt, BeePC_Model.ParamModel.IBeePCHost_Wall_UnHole
     {
         public List<BeePC_Model.ParamModel.Interface.IBeePCChild_Dimension> GetFushiDimension () {
             List<BeePC_Model.ParamModel.Interface.IBeePCChild_Dimension> list = new List<BeePC_Model.ParamModel.Interface.IBeePCChild_Dimension>();

@@ -14,6 +14,12 @@ namespace BeePC_Model.CaltenoUIModel
 			this._execute = execute;
 			this._canExecute = canExecute;
 		}
+		/// <summary>
+		/// A command that can always execute.
+		/// </summary>
+		public DelegateCommand(Action<object> execute) : this(execute, obj => true)
+		{
+		}
 
 		public event EventHandler CanExecuteChanged
 		{

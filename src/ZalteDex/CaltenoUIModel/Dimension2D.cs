@@ -1,6 +1,4 @@
-using BeePC_ResourceLibrary.BeePCExSet;
 using BeePC_ResourceLibrary.CommonLibrary;
-using BeePC_ResourceLibrary.CaltenoMathLibrary;
 
 using System;
 using System.Collections.Generic;

@@ -7,10 +7,8 @@ using System.Collections.Generic;
 using System.Linq;
 using Autodesk.Revit;
 using Autodesk.Revit.DB.Mechanical;
-using BeePC_Model.Model;
 using BeePC_Model;
 using BeePC_Model.ParamModel.Base;
-using BeePC_Model.ParamModel.Package;
 
 namespace BeePC_Model.ParamModel
 {

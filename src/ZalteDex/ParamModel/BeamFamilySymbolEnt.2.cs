@@ -1,16 +1,8 @@
 using Autodesk.Revit.DB;
 using BeePC_BaseModel;
-using BeePC_BaseModel.CadEnt.Base;
-using BeePC_BaseModel.Model_EditCmdResult;
 using BeePC_Model.ParamModel.Base;
 using BeePC_Model.ParamModel.Interface;
 using BeePC_ResourceLibrary.CommonLibrary;
-using BeePC_ResourceLibrary.CommonLibrary.CommonConverter;
-using BeePC_ResourceLibrary.CommonLibrary.CommonEntity;
-using BeePC_ResourceLibrary.CommonLibrary.CommonEnum;
-using BeePC_ResourceLibrary.CommonLibrary.CommonExpand;
-using BeePC_ResourceLibrary.CommonLibrary.CommonRevit;
-using BeePC_ResourceLibrary.CustomResource;
 using BeePC_ResourceLibrary.ResourceLibrary;
 using Newtonsoft.Json;
 using System;

@@ -6,9 +6,7 @@ using BeePC_ResourceLibrary.RevitLibrary;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows;
-using BeePC_ResourceLibrary.WpfLibrary;
 using BeePC_ResourceLibrary.CommonLibrary;
-using BeePC_ResourceLibrary.GeometryLibrary;
 
 namespace BeePC_Model.ParamModel
 {

@@ -1,7 +1,6 @@
 using Autodesk.Revit.DB;
 using BeePC_Model.ParamModel.Base;
 using BeePC_Model.ParamModel.Interface;
-using BeePC_ResourceLibrary.ValueEquating;
 using Newtonsoft.Json;
 
 namespace BeePC_Model.ParamModel

@@ -7,9 +7,7 @@ using System.Windows.Controls;
 using System.Windows;
 using System.Windows.Data;
 using BeePC_Model.ParamModel.Interface;
-using BeePC_Model.Helper.Command;
 using Autodesk.Revit.DB;
-using BeePC_ResourceLibrary.BeeBase;
 
 namespace BeePC_Model.ParamModel
 {

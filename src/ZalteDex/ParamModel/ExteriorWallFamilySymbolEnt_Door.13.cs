@@ -1,8 +1,5 @@
 using Autodesk.Revit.DB;
-using BeePC_Model.ParamModel.DisplayModel;
 using BeePC_Model.ParamModel.Interface;
-using BeePC_Model.ParamModel.Linq;
-using BeePC_Model.ParamModel.ValueConverter;
 
 namespace BeePC_Model.ParamModel
 {

@@ -1,6 +1,6 @@
 using Autodesk.Revit.DB;
 using BeePC_Model.ParamModel.Base;
-using BeePC_Model.ParamModel.BeamFamilySymbolEnt;
+using static BeePC_Model.ParamModel.BeamFamilySymbolEnt;
 using BeePC_Model.ParamModel.Interface;
 using BeePC_ResourceLibrary.CommonLibrary;
 using BeePC_ResourceLibrary.RevitLibrary;

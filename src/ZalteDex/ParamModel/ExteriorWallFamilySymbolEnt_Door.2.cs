@@ -1,5 +1,4 @@
 using Autodesk.Revit.DB;
-using BeePC_BaseModel.Model.ParamModel.FamilyModel.OModel;
 using BeePC_Model.ParamModel.Interface;
 using BeePC_ResourceLibrary.CommonLibrary;
 using System;

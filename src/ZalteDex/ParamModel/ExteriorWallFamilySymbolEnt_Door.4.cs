@@ -6,7 +6,6 @@ using Autodesk.Revit.UI;
 using Autodesk.Revit.DB;
 using System.Windows;
 using BeePC_ResourceLibrary.CommonLibrary;
-using BeePC_ResourceLibrary.BLL;
 
 namespace BeePC_Model.ParamModel
 {

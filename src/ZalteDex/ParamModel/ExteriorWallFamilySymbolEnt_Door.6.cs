@@ -1,7 +1,5 @@
 using Autodesk.Revit.UI;
 using BeePC_BaseModel.ParamModel;
-using BeePC_BaseModel.ParamModel.Interface;
-using BeePC_BaseModel.ParamModel.Interface;
 using BeePC_Model.ParamModel.Interface;
 using BeePC_ResourceLibrary.CommonLibrary;
 using System;

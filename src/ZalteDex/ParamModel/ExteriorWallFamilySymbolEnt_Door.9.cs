@@ -1,10 +1,6 @@
 using Autodesk.Revit.DB;
-using BeePC_BaseModel.BaseModel;
-using BeePC_Model.Base.Util;
 using BeePC_Model.ParamModel.Base;
-using BeePC_Model.ParamModel.CommonChildEnt;
 using BeePC_Model.ParamModel.Interface;
-using BeePC_Resource.Res;
 using BeePC_ResourceLibrary.CommonLibrary;
 using System;
 using System.Collections.Generic;

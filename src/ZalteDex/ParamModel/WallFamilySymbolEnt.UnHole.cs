@@ -991,7 +991,7 @@ namespace BeePC_Model.ParamModel
 
         #region 对上老暗柱幕墙过滤参数值
 
-        [Flaw("DouZNumber", "斗轴个数", "", "AddType({1个:1,2个:2})", FlawType.WPF_Label_PatternU)]
+        [Flaw("DouZNumber", "斗轴个数", "", "AddType({1个:1,2个:2})", Model.FlawType.WPF_Label_PatternU)]
         [ParamModelMark]
         public int DDCount
         {

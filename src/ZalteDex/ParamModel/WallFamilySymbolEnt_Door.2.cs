@@ -1,5 +1,4 @@
 using Autodesk.Revit.DB;
-using BeePC_Model.BaseModel.Enhance;
 using BeePC_Model.ParamModel.Interface;
 using BeePC_ResourceLibrary;
 using BeePC_ResourceLibrary.CommonLibrary;

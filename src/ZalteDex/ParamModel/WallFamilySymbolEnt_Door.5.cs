@@ -7,8 +7,6 @@ using BeePC_ResourceLibrary;
 
 using BeePC_Model.ParamModel.Interface;
 
-using BeePC_Model.ParamModel.FamilyEnt;
-using BeePC_Model.ParamModel.FamilyEnt.Interface;
 
 namespace BeePC_Model.ParamModel
 {

@@ -1,10 +1,7 @@
 using Autodesk.Revit.DB;
 using Autodesk.Revit.DB.Structure;
-using BeePC_Model.Interface;
 using BeePC_Model.ParamModel.Interface;
 using BeePC_Model.ParamModel.Model;
-using BeePC_Model.ParamModel.Model.Base;
-using BeePC_Model.ParamModel.RebarModel;
 using BeePC_ResourceLibrary.CommonLibrary;
 using BeePC_ResourceLibrary.RevitLibrary;
 using System;

@@ -1,6 +1,5 @@
 using Autodesk.Revit.DB;
 using BeePC_BaseModel;
-using BeePC_BaseModel.ParamModel.Base;
 using BeePC_Model.ParamModel.Interface;
 using Newtonsoft.Json;
 using System;

@@ -320,7 +320,7 @@ namespace BeePC_Model.ParamModel
             return "";
         }
 
-        public abstract IBeePCChild_Hoist_RingSetting GetHoist_RingSetting();
+        public abstract Interface.IBeePCChild_Hoist_RingSetting GetHoist_RingSetting();
 
         public abstract List<string> AseismaticLevels { get; }
 

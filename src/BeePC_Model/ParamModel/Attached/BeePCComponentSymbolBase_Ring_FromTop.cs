@@ -19,11 +19,11 @@ namespace BeePC_Model.ParamModel.Attached
 
         public override bool IsNeedFamilySymbolEdit => true;
 
-        public override BeePCModelLibrary.ENUM.ComponentypeENUM ComponentType
+        public override ComponentypeENUM ComponentType
         {
             get
             {
-                return BeePCModelLibrary.ENUM.ComponentypeENUM.Hoist;
+                return ComponentypeENUM.Hoist;
             }
         }
 
@@ -75,7 +75,7 @@ namespace BeePC_Model.ParamModel.Attached
                 this.SymbolParams.Add(this.Fs.GetParameters("水平段长度").FirstOrDefault());
                 this.SymbolParams.Add(this.Fs.GetParameters("钢筋等级").FirstOrDefault());
             }
-            ComponentOrientation = BeePCModelLibrary.ENUM.ComponentOrientationENUM.Vertical;
+            ComponentOrientation = ComponentOrientationENUM.Vertical;
         }
 
         protected override FamilyInstance OnCreateInstance(FamilyInstance fi, XYZ xyz, Dictionary<string, double> instanceParams)

@@ -11,6 +11,12 @@ namespace BeePC_Model.ParamModel.Interface
         Left,
         Right,
         Up,
-        Down
+        Down,
+        /// <summary>
+        /// Rough-face mark modes (IBeePCChild_Rough). 0 and 1 alias Left and Right; keep them
+        /// stable if they are stored as numbers.
+        /// </summary>
+        Horizontal = 0,   // 横朝向
+        Vertical = 1      // 竖朝向
     }
 }

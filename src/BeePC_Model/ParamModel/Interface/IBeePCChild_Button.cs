@@ -16,9 +16,9 @@ namespace BeePC_Model.ParamModel.Interface
         string Text { get; }
         string Tip { get; }
 
-        Color BackColor { get; }
+        System.Windows.Media.Color BackColor { get; }
 
-        Color BorderColor { get; }
+        System.Windows.Media.Color BorderColor { get; }
 
         /// <summary>
         /// The parameter the button edits; Command runs on click.

@@ -2,14 +2,6 @@ using Autodesk.Revit.DB;
 
 namespace BeePC_Model.ParamModel.Interface
 {
-    /// <summary>
-    /// The explicit values 0 and 1 should be kept stable if they are stored as numbers.
-    /// </summary>
-    public enum DirectionFlagModeENUM
-    {
-        Horizontal = 0,   // 横朝向
-        Vertical = 1      // 竖朝向
-    }
     public interface IBeePCChild_Rough : IBeePCChild
     {
         /// <summary>

@@ -1,10 +1,8 @@
 using System.Linq;
-using BeePC_BaseModel.Component;
 using BeePC_BaseModel.Enum;
 using BeePC_ResourceLibrary.CommonLibrary;
 using BeePC_ResourceLibrary.RevitLibrary;
 using System.Collections.Generic;
-using BeePC_BaseModel.Revit.Element;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.DB.Structure;
 

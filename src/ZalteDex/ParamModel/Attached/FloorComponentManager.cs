@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Autodesk.Revit.DB;
-using BeePC_BaseModel.Component;
 using BeePC_BaseModel.Enum;
 
 namespace BeePC_Model.ParamModel.Attached
