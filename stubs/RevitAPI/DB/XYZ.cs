@@ -3,8 +3,14 @@ using System;
 
 namespace Autodesk.Revit.DB
 {
+    /// <summary>
+    /// An immutable point or vector (Revit internal units: feet).
+    /// </summary>
     public class XYZ
     {
+        /// <summary>Tolerance of <see cref="IsAlmostEqualTo(XYZ)"/>.</summary>
+        internal const double Tolerance = 1e-9;
+
         public static readonly XYZ Zero = new XYZ(0, 0, 0);
         public static readonly XYZ BasisX = new XYZ(1, 0, 0);
         public static readonly XYZ BasisY = new XYZ(0, 1, 0);
@@ -25,11 +31,6 @@ namespace Autodesk.Revit.DB
         public double Y { get; }
         public double Z { get; }
 
-        public double this[int index]
-        {
-            get { return index == 0 ? X : index == 1 ? Y : Z; }
-        }
-
         public static XYZ operator +(XYZ a, XYZ b) { return new XYZ(a.X + b.X, a.Y + b.Y, a.Z + b.Z); }
         public static XYZ operator -(XYZ a, XYZ b) { return new XYZ(a.X - b.X, a.Y - b.Y, a.Z - b.Z); }
         public static XYZ operator -(XYZ a) { return new XYZ(-a.X, -a.Y, -a.Z); }
@@ -38,9 +39,6 @@ namespace Autodesk.Revit.DB
         public static XYZ operator /(XYZ a, double k) { return new XYZ(a.X / k, a.Y / k, a.Z / k); }
 
         public XYZ Add(XYZ p) { return this + p; }
-        public XYZ Subtract(XYZ p) { return this - p; }
-        public XYZ Multiply(double k) { return this * k; }
-        public XYZ Divide(double k) { return this / k; }
         public XYZ Negate() { return -this; }
 
         public double GetLength() { return Math.Sqrt(X * X + Y * Y + Z * Z); }
@@ -48,17 +46,15 @@ namespace Autodesk.Revit.DB
         public XYZ CrossProduct(XYZ p) { return new XYZ(Y * p.Z - Z * p.Y, Z * p.X - X * p.Z, X * p.Y - Y * p.X); }
         public double DistanceTo(XYZ p) { return (this - p).GetLength(); }
 
+        /// <summary>Unit vector of the same direction; a zero vector stays zero.</summary>
         public XYZ Normalize()
         {
             double length = GetLength();
             return length == 0 ? new XYZ(0, 0, 0) : this / length;
         }
 
-        public bool IsZeroLength() { return GetLength() == 0; }
-
-        public bool IsUnitLength() { return Math.Abs(GetLength() - 1) < 1e-9; }
-
-        public bool IsAlmostEqualTo(XYZ p) { return IsAlmostEqualTo(p, 1e-9); }
+        /// <summary>Equal within the default tolerance (1e-9 feet apart).</summary>
+        public bool IsAlmostEqualTo(XYZ p) { return IsAlmostEqualTo(p, Tolerance); }
 
         public bool IsAlmostEqualTo(XYZ p, double tolerance) { return DistanceTo(p) <= tolerance; }
 
