@@ -18,11 +18,27 @@ namespace BeePC_BaseModel
         public XYZ XYZ { get; }
 
         /// <summary>
+        /// 定位点的X坐标
+        /// </summary>
+        public double X
+        {
+            get { return XYZ.X; }
+        }
+
+        /// <summary>
         /// 定位点的Y坐标
         /// </summary>
         public double Y
         {
             get { return XYZ.Y; }
+        }
+
+        /// <summary>
+        /// 定位点的Z坐标
+        /// </summary>
+        public double Z
+        {
+            get { return XYZ.Z; }
         }
     }
 }

@@ -11,7 +11,6 @@ using BeePC_Model.ParamModel.Interface;
 using BeePC_Model.PCDataModel.BaseRaberData;
 using BeePC_Model.PCDataModel.GjDataModel;
 using BeePC_Model.PCDataModel.Interface;
-using BeePC_Model.TemplateModel;
 using BeePC_ResourceLibrary.RevitLibrary;
 
 namespace BeePC_Model.PCDataModel
@@ -853,9 +852,9 @@ namespace BeePC_Model.PCDataModel
         {
             get
             {
-                var l = _gjModel.FindAll(x => x.GJType == GJType.BeePC_Hole);
-                l.AddRange(_gjModel.FindAll(x => x.GJType == GJType.NormalHoleRebar));
-                l.AddRange(_gjModel.FindAll(x => x.GJType == GJType.MJHole));
+                var l = _gjModel.FindAll(x => x.GJType == GJTypeEume.BeePC_Hole);
+                l.AddRange(_gjModel.FindAll(x => x.GJType == GJTypeEume.NormalHoleRebar));
+                l.AddRange(_gjModel.FindAll(x => x.GJType == GJTypeEume.MJHole));
                 return l.Count;
             }
         }

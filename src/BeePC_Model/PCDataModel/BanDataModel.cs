@@ -1452,6 +1452,11 @@ namespace BeePC_Model.PCDataModel
                 return _floorFamilySymbol.Point_Type;
             }
         }
+        /// <summary>
+        /// 板只有一组点支撑，第二组为 0
+        /// </summary>
+        public int DDType1 => 0;
+        public int MJCount1 => 0;
 
         public double RebarCutExLengthLT_1
         {

@@ -1,7 +1,5 @@
 using Autodesk.Revit.DB;
-using BeePC_BraleNo_UI.BeePC_Define;
 using BeePC_BraleNo_UI.GemotryAssits;
-using BeePC_Model.GlobalSet;
 using BeePC_Model.ParamModel;
 using BeePC_Model.ParamModel.Interface;
 using BeePC_Model.PCDataModel.BaseRaberData;

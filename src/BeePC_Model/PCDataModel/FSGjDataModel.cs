@@ -3,7 +3,6 @@ using BeePC_ResourceLibrary.CommonLibrary;
 using Autodesk.Revit.DB;
 using BeePC_Model.PCDataModel.Interface;
 using BeePC_BaseModel.Enum;
-using BeePC_Model.JSONSerialization.Converters;
 using Newtonsoft.Json;
 using System;
 

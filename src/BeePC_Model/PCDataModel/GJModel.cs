@@ -1,4 +1,3 @@
-using BeePC_Model.JSONSerialization.Converters;
 using Newtonsoft.Json;
 using Autodesk.Revit.DB;
 

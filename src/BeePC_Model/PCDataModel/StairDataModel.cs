@@ -4,8 +4,6 @@ using System.Linq;
 using Autodesk.Revit.DB;
 using BeePC_BaseModel;
 using BeePC_BaseModel.CommonInterface.Serial;
-using BeePC_BaseModel.CommonInterface.StairStrRas;
-using BeePC_BaseModel.CommonInterface.UpSide;
 using BeePC_BaseModel.CommonModel;
 using BeePC_BaseModel.Enum;
 using BeePC_Model.ParamModel;

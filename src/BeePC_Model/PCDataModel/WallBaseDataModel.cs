@@ -5,17 +5,12 @@ using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
 using BeePC_BaseModel.CommonModel;
 using BeePC_BaseModel.CommonInterface.Serial;
-using BeePC_BaseModel.Config;
-using BeePC_BaseModel.Config.ConfigXml.FVParamXml;
 using BeePC_BaseModel.Enum;
-using BeePC_BaseModel.Enum.EnumParam;
 using BeePC_Model.ParamModel;
 using BeePC_Model.ParamModel.Interface;
 using BeePC_Model.PCDataModel.BaseRaberData;
 using BeePC_Model.PCDataModel.GjDataModel;
 using BeePC_Model.PCDataModel.Interface;
-using BeePC_Model.ModelTools.SubModelTools;
-using BeePC_BaseModel.ViewSet;
 
 namespace BeePC_Model.PCDataModel
 {

@@ -15,5 +15,9 @@ namespace BeePC_Model.ParamModel
         Hook135,
         Hook90Down,
         Null = -1,
+        /// <summary>
+        /// 同 Null（外墙门洞的写法）
+        /// </summary>
+        None = Null,
     }
 }

@@ -43,12 +43,12 @@ namespace BeePC_Model.ParamModel
                 dimensions.Add(new BeePCChildEnt_Dimension(this,
                 new XYZ(Cube.XLength_Start, Cube.YLength_End, 0),
                 new XYZ(Cube.XLength_Start, Cube.YLength_Start, 0), 0.6,
-                this.BalconyLengthProperty,
+                BalconyLengthProperty,
                 BalconyLength, DimensionTextLocationModeENUM.Left));
                 dimensions.Add(new BeePCChildEnt_Dimension(this,
                 new XYZ(Cube.XLength_Start, Cube.YLength_Start, 0),
                 new XYZ(Cube.XLength_End, Cube.YLength_Start, 0), 0.4,
-                this.BalconyWidthProperty,
+                BalconyWidthProperty,
                 BalconyWidth, DimensionTextLocationModeENUM.Bottom));
 
                 // Truss positions are only annotated for BalconyTypeEx 3. Each row is measured
@@ -65,7 +65,7 @@ namespace BeePC_Model.ParamModel
                         dimensions.Add(new BeePCChildEnt_Dimension(this,
                                        new XYZ((Cube.XLength_Start + Cube.XLength_End) / 2d, Cube.YLength_End, Cube.ZLength_End),
                                        new XYZ((Cube.XLength_Start + Cube.XLength_End) / 2d, Cube.YLength_End - TrussLocation1, Cube.ZLength_End), 0.1,
-                                       this.TrussLocation1Property,
+                                       TrussLocation1Property,
                                        TrussLocation1, DimensionTextLocationModeENUM.Left));
                         lasterY = (Cube.YLength_End - TrussLocation1);
                     } if (TrussRows >= 2)
@@ -75,7 +75,7 @@ namespace BeePC_Model.ParamModel
                         dimensions.Add(new BeePCChildEnt_Dimension(this,
                                        new XYZ((Cube.XLength_Start + Cube.XLength_End) / 2d, Cube.YLength_End - TrussLocation1, Cube.ZLength_End),
                                        new XYZ((Cube.XLength_Start + Cube.XLength_End) / 2d, Cube.YLength_End - TrussLocation1 - TrussLocation2, Cube.ZLength_End), 0.1,
-                                       this.TrussLocation2Property, TrussLocation2, DimensionTextLocationModeENUM.Left));
+                                       TrussLocation2Property, TrussLocation2, DimensionTextLocationModeENUM.Left));
                         lasterY = (Cube.YLength_End - TrussLocation1 - TrussLocation2);
                     }
                     if (TrussRows >= 3)
@@ -85,7 +85,7 @@ namespace BeePC_Model.ParamModel
                         dimensions.Add(new BeePCChildEnt_Dimension(this,
                                        new XYZ((Cube.XLength_Start + Cube.XLength_End) / 2d, Cube.YLength_End - TrussLocation1 - TrussLocation2, Cube.ZLength_End),
                                        new XYZ((Cube.XLength_Start + Cube.XLength_End) / 2d, Cube.YLength_End - TrussLocation1 - TrussLocation2 - TrussLocation3, Cube.ZLength_End), 0.1,
-                                       this.TrussLocation3Property, TrussLocation3, DimensionTextLocationModeENUM.Left));
+                                       TrussLocation3Property, TrussLocation3, DimensionTextLocationModeENUM.Left));
                         lasterY = (Cube.YLength_End - TrussLocation1 - TrussLocation2 - TrussLocation3);
                     }
                     // Closing segment from the last truss to the bottom face. It is read-only
@@ -302,9 +302,9 @@ namespace BeePC_Model.ParamModel
                         // drives IsEditable on the top-end entries below, inverted, so both follow
                         // the same link state.
                         boundDimensions = GetLineList(rebars,
-                                   this.Rebar2DistanceDownProperty,
-                                   this.Rebar2SpaceProperty,
-                                   this.Rebar2DistanceUpProperty1,
+                                   Rebar2DistanceDownProperty,
+                                   Rebar2SpaceProperty,
+                                   Rebar2DistanceUpProperty1,
                                    this.Rebar2DistanceDown,
                                    this.Rebar2Space,
                                    this.Rebar2DistanceUp1, this.RebarLinkChecked == 1);
@@ -319,7 +319,7 @@ namespace BeePC_Model.ParamModel
                                                                 new XYZ(Cube.XLength_Start,
                                                                    Cube.YLength_End,
                                                                    0), 0.4,
-                                                               this.Rebar2DistanceUpProperty2,
+                                                               Rebar2DistanceUpProperty2,
                                                                Rebar2DistanceUp2, DimensionTextLocationModeENUM.Left)
                             { IsEditable = this.RebarLinkChecked == 0 }); ;
 
@@ -342,7 +342,7 @@ namespace BeePC_Model.ParamModel
                                                                   new XYZ(Cube.XLength_Start,
                                                                      Cube.YLength_End,
                                                                      0), 0.4,
-                                                                 this.Rebar2DistanceUpProperty1,
+                                                                 Rebar2DistanceUpProperty1,
                                                                  Rebar2DistanceUp1, DimensionTextLocationModeENUM.Left)
                             { IsEditable = this.RebarLinkChecked == 0 }); ;
                         }
@@ -377,9 +377,9 @@ namespace BeePC_Model.ParamModel
                     // and it does not depend on the link flag.
                     List<XYZ> rebars = this.GetRebars_4(0).Select(rebar => rebar.BeePCLine.XYZ1).ToList();
                     boundDimensions = GetLineList(rebars,
-                               this.Rebar4DistanceDownProperty,
-                               this.Rebar4SpaceProperty,
-                               this.Rebar4DistanceUpProperty1,
+                               Rebar4DistanceDownProperty,
+                               Rebar4SpaceProperty,
+                               Rebar4DistanceUpProperty1,
                                this.Rebar4DistanceDown,
                                this.Rebar4Space,
                                this.Rebar4DistanceUp1, false);
@@ -394,7 +394,7 @@ namespace BeePC_Model.ParamModel
                                                             new XYZ(Cube.XLength_Start,
                                                                Cube.YLength_End,
                                                                0), 0.4,
-                                                           this.Rebar4DistanceUpProperty2,
+                                                           Rebar4DistanceUpProperty2,
                                                            Rebar4DistanceUp2, DimensionTextLocationModeENUM.Left));
 
                         boundDimensions.Add(new BeePCChildEnt_Dimension(this,
@@ -412,7 +412,7 @@ namespace BeePC_Model.ParamModel
                                                               new XYZ(Cube.XLength_Start,
                                                                  Cube.YLength_End,
                                                                  0), 0.4,
-                                                             this.Rebar4DistanceUpProperty1,
+                                                             Rebar4DistanceUpProperty1,
                                                              Rebar4DistanceUp1, DimensionTextLocationModeENUM.Left)); ;
                     }
                 }
@@ -439,7 +439,7 @@ namespace BeePC_Model.ParamModel
                     // and the spacing, follow the link flag.
                     farDimensions = GetLineList2(rebars1,
                                RevitParamProperty.Register_Double("Rebar1Distance_Right"),
-                               this.Rebar1SpaceProperty,
+                               Rebar1SpaceProperty,
                                RevitParamProperty.Register_Double("Rebar1Distance_Left"),
                                Rebar1Distance_Right,
                                Rebar1Space,
@@ -455,7 +455,7 @@ namespace BeePC_Model.ParamModel
                                                         new XYZ((Cube.XLength_End),
                                                                Cube.YLength_Start,
                                                                0), 0.3,
-                                                           this.Rebar1DistanceRightProperty1,
+                                                           Rebar1DistanceRightProperty1,
                                                            Rebar1DistanceRight1, DimensionTextLocationModeENUM.Bottom)
                         { IsEditable = !(this.RebarLinkChecked == 1) });
                         // With a second right bar, the chain is: the Rebar1Right2 span up to the
@@ -506,7 +506,7 @@ namespace BeePC_Model.ParamModel
                                                         new XYZ((Cube.XLength_Start),
                                                                Cube.YLength_Start,
                                                                0), 0.3,
-                                                           this.Rebar1DistanceLeftProperty1,
+                                                           Rebar1DistanceLeftProperty1,
                                                            Rebar1DistanceLeft1, DimensionTextLocationModeENUM.Bottom)
                         { IsEditable = !(this.RebarLinkChecked == 1) });
                         if (Rebar1VisibleLeft2 == 1)
@@ -555,7 +555,7 @@ namespace BeePC_Model.ParamModel
                     List<XYZ> rebars3 = rebarlist.Select(rebar => rebar.BeePCLine.XYZ1).ToList();
                     farDimensions = GetLineList2(rebars3,
                                RevitParamProperty.Register_Double("Rebar3Distance_Right"),
-                               this.Rebar3SpaceProperty,
+                               Rebar3SpaceProperty,
                                RevitParamProperty.Register_Double("Rebar3Distance_Left"),
                                Rebar3Distance_Right,
                                Rebar3Space,
@@ -570,7 +570,7 @@ namespace BeePC_Model.ParamModel
                                                         new XYZ((Cube.XLength_End),
                                                                Cube.YLength_Start,
                                                                0), 0.3,
-                                                           this.Rebar3DistanceRightProperty1,
+                                                           Rebar3DistanceRightProperty1,
                                                            Rebar3DistanceRight1, DimensionTextLocationModeENUM.Bottom));
                         if (Rebar3VisibleRight2 == 1)
                         {
@@ -613,7 +613,7 @@ namespace BeePC_Model.ParamModel
                                                         new XYZ((Cube.XLength_Start),
                                                                Cube.YLength_Start,
                                                                0), 0.3,
-                                                           this.Rebar3DistanceLeftProperty1,
+                                                           Rebar3DistanceLeftProperty1,
                                                            Rebar3DistanceLeft1, DimensionTextLocationModeENUM.Bottom));
                         if (Rebar3VisibleLeft2 == 1)
                         {
@@ -801,7 +801,7 @@ namespace BeePC_Model.ParamModel
                 List<XYZ> rebars1 = rebarlist.Select(rebar => rebar.Min).ToList();
                 List<IBeePCChild_Dimension> leftdimensions = GetLineList(rebars1,
                            RevitParamProperty.Register_Double("HoopingEdgeUp"),
-                           this.HoopingSpace_LeftProperty,
+                           HoopingSpace_LeftProperty,
                            RevitParamProperty.Register_Double("HoopingEdgeDown"),
                            HoopingEdgeUp,
                            HoopingSpace_Left,
@@ -811,7 +811,7 @@ namespace BeePC_Model.ParamModel
                 List<XYZ> rebars2 = GetRebars_Hooping_Center(1).Select(rebar => rebar.Min).ToList();
                 List<IBeePCChild_Dimension> rightdimensions = GetLineList2(rebars2,
                  RevitParamProperty.Register_Double("HoopingDistance_Right_Beam"),
-                        this.HoopingSpaceProperty,
+                        HoopingSpaceProperty,
                            RevitParamProperty.Register_Double("HoopingDistance_Left_Beam"),
                          HoopingDistance_Right_Beam,
                           HoopingSpace,

@@ -5,6 +5,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 
 namespace BeePC_Model.ParamModel
 {
@@ -61,6 +62,27 @@ namespace BeePC_Model.ParamModel
             /// 所属于模型
             /// </summary>
             public BalconyFloorFamilySymbolEnt FamilySymbolEnt { get; set; }
+
+            /// <summary>
+            /// 下一根钢筋的索引名称，所在组在构造每根钢筋前设定，构造函数复制到 IndexName
+            /// </summary>
+            public static string StaticIndexName { get; set; } = "右00";
+
+            /// <summary>
+            /// 下一根钢筋的钢筋类型（1 左右方向，其余上下方向），构造函数复制到 RebarType
+            /// </summary>
+            public static int StaticRebarType { get; set; } = 1;
+
+            /// <summary>
+            /// 复制另一根钢筋的全部参数值（按各自的 XxxProperty 一一对应）
+            /// </summary>
+            public void CopyFrom(RebarEdgebandingEnt ent)
+            {
+                foreach (PropertyInfo info in typeof(RebarEdgebandingEnt).GetProperties().Where(p => p.PropertyType == typeof(RevitParamProperty)))
+                {
+                    SetValue((RevitParamProperty)info.GetValue(this), ent.GetValue((RevitParamProperty)info.GetValue(ent)), false, false);
+                }
+            }
 
             /// <summary>
             /// 左或上方向名称

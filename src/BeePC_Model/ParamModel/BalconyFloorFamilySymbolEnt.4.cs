@@ -45,15 +45,15 @@ namespace BeePC_Model.ParamModel
             // only zero clears the first flag.
             if (value == 0)
             {
-                this.SetValue(this.Rebar3VisibleLeftProperty1, 0);
-                this.SetValue(this.Rebar3VisibleLeftProperty2, 0);
+                this.SetValue(Rebar3VisibleLeftProperty1, 0);
+                this.SetValue(Rebar3VisibleLeftProperty2, 0);
             }
-            else this.SetValue(this.Rebar3VisibleLeftProperty1, 1);
+            else this.SetValue(Rebar3VisibleLeftProperty1, 1);
 
             // The second flag follows value > 1 on its own, so it is rewritten here even after the
             // zero branch has already cleared it.
-            if (value > 1) this.SetValue(this.Rebar3VisibleLeftProperty2, 1);
-            else this.SetValue(this.Rebar3VisibleLeftProperty2, 0);
+            if (value > 1) this.SetValue(Rebar3VisibleLeftProperty2, 1);
+            else this.SetValue(Rebar3VisibleLeftProperty2, 0);
         }
 
         //牛腿右列数
@@ -80,13 +80,13 @@ namespace BeePC_Model.ParamModel
         {
             if (value == 0)
             {
-                this.SetValue(this.Rebar3VisibleRightProperty1, 0);
-                this.SetValue(this.Rebar3VisibleRightProperty2, 0);
+                this.SetValue(Rebar3VisibleRightProperty1, 0);
+                this.SetValue(Rebar3VisibleRightProperty2, 0);
             }
-            else this.SetValue(this.Rebar3VisibleRightProperty1, 1);
+            else this.SetValue(Rebar3VisibleRightProperty1, 1);
 
-            if (value > 1) this.SetValue(this.Rebar3VisibleRightProperty2, 1);
-            else this.SetValue(this.Rebar3VisibleRightProperty2, 0);
+            if (value > 1) this.SetValue(Rebar3VisibleRightProperty2, 1);
+            else this.SetValue(Rebar3VisibleRightProperty2, 0);
         }
 
         //板顶筋-距端头距离_差值（行距）
@@ -144,13 +144,13 @@ namespace BeePC_Model.ParamModel
             var old = this.Rebar2Rows;
             if (value == 0)
             {
-                this.SetValue(this.Rebar2VisibleProperty1, 0);
-                this.SetValue(this.Rebar2VisibleProperty2, 0);
+                this.SetValue(Rebar2VisibleProperty1, 0);
+                this.SetValue(Rebar2VisibleProperty2, 0);
             }
-            else this.SetValue(this.Rebar2VisibleProperty1, 1);
+            else this.SetValue(Rebar2VisibleProperty1, 1);
 
-            if (value > 1) this.SetValue(this.Rebar2VisibleProperty2, 1);
-            else this.SetValue(this.Rebar2VisibleProperty2, 0);
+            if (value > 1) this.SetValue(Rebar2VisibleProperty2, 1);
+            else this.SetValue(Rebar2VisibleProperty2, 0);
 
             // Runs after the flags are written so the swap sees the final layout; moving it
             // earlier would pass a stale state.
@@ -183,13 +183,13 @@ namespace BeePC_Model.ParamModel
             var old = this.Rebar4Rows;
             if (value == 0)
             {
-                this.SetValue(this.Rebar4VisibleProperty1, 0);
-                this.SetValue(this.Rebar4VisibleProperty2, 0);
+                this.SetValue(Rebar4VisibleProperty1, 0);
+                this.SetValue(Rebar4VisibleProperty2, 0);
             }
-            else this.SetValue(this.Rebar4VisibleProperty1, 1);
+            else this.SetValue(Rebar4VisibleProperty1, 1);
 
-            if (value > 1) this.SetValue(this.Rebar4VisibleProperty2, 1);
-            else this.SetValue(this.Rebar4VisibleProperty2, 0);
+            if (value > 1) this.SetValue(Rebar4VisibleProperty2, 1);
+            else this.SetValue(Rebar4VisibleProperty2, 0);
 
             this.ChangedRebar4Edge(old, value);
         }
@@ -204,8 +204,8 @@ namespace BeePC_Model.ParamModel
                 // Written through SetValue rather than the Rebar2DistanceUp1 property, so the swap
                 // does not go back through the difference setter.
                 var temp = this.Rebar2DistanceUp1;
-                this.SetValue(this.Rebar2DistanceUpProperty1, this.Rebar2DistanceUp2);
-                this.SetValue(this.Rebar2DistanceUpProperty2, temp);
+                this.SetValue(Rebar2DistanceUpProperty1, this.Rebar2DistanceUp2);
+                this.SetValue(Rebar2DistanceUpProperty2, temp);
             }
         }
 
@@ -216,8 +216,8 @@ namespace BeePC_Model.ParamModel
             if ((oldval == 1 && newval == 2) || (oldval == 2 && newval == 1))
             {
                 var temp = this.Rebar4DistanceUp1;
-                this.SetValue(this.Rebar4DistanceUpProperty1, this.Rebar4DistanceUp2);
-                this.SetValue(this.Rebar4DistanceUpProperty2, temp);
+                this.SetValue(Rebar4DistanceUpProperty1, this.Rebar4DistanceUp2);
+                this.SetValue(Rebar4DistanceUpProperty2, temp);
             }
         }
 
@@ -383,10 +383,10 @@ namespace BeePC_Model.ParamModel
                     // The delta has to be taken before PouringThickness is overwritten; afterwards
                     // it would always be zero.
                     Double temp = value - this.PouringThickness;
-                    this.SetValue(this.PouringThicknessProperty, value);//板底现浇厚度
+                    this.SetValue(PouringThicknessProperty, value);//板底现浇厚度
                     // Total thickness moves by the same delta, so the bottom thickness (total
                     // minus poured) is unchanged; e.g. poured 60→80 with total 180 gives 200.
-                    this.SetValue(this.BalconyThicknessProperty, this.BalconyThickness + temp);//板厚
+                    this.SetValue(BalconyThicknessProperty, this.BalconyThickness + temp);//板厚
                 });
                 // Raised after WantToModify, so it also fires if that call declines the change.
                 base.OnPropertyChanged("FloorPourThickness");
@@ -417,17 +417,17 @@ namespace BeePC_Model.ParamModel
                     // The drip-line edge follows the band width only when DripLineType is 0; other
                     // drip-line types keep their own edge.
                     if (this.DripLineType == 0)
-                        SetValue(this.DriplineEdgeProperty, value);
+                        SetValue(DriplineEdgeProperty, value);
                     // The old width is captured before the writes below because the type 2
                     // outside-length updates need both old and new values.
                     var old = this.EdgebandingWidth;
                     var newvalue = value;
-                    this.SetValue(this.EdgebandingWidthProperty, value);
-                    this.SetValue(this.EdgebandingWidthLeftProperty, value);
-                    this.SetValue(this.EdgebandingWidthRightProperty, value);
+                    this.SetValue(EdgebandingWidthProperty, value);
+                    this.SetValue(EdgebandingWidthLeftProperty, value);
+                    this.SetValue(EdgebandingWidthRightProperty, value);
                     // One width feeds the main, left and right band widths and the beam width, so
                     // per-side widths set elsewhere are overwritten here.
-                    this.SetValue(this.BeamWidthProperty, value);
+                    this.SetValue(BeamWidthProperty, value);
                     this.RebarLineLengthSetting_In("EdgebandingWidth");
                     if (this.BalconyType == 2)
                     {
@@ -532,24 +532,24 @@ namespace BeePC_Model.ParamModel
                     // Maps the ledge type to a hook code: 0→0, 1→2, 2→1; any other value also
                     // gives 1.
                     var rebar2setting = value == 0 ? 0 : value == 1 ? 2 : 1;
-                    this.SetValue(this.Rebar2NoHookingProperty, rebar2setting);
+                    this.SetValue(Rebar2NoHookingProperty, rebar2setting);
                     // Type 2 slabs always use hook code 3 for the bottom bars, whatever the ledge
                     // type.
-                    this.SetValue(this.Rebar4NoHookingProperty, this.BalconyType == 2 ? 3 : rebar2setting);
+                    this.SetValue(Rebar4NoHookingProperty, this.BalconyType == 2 ? 3 : rebar2setting);
                     if (this.BalconyType == 2)
                     {
                         // Type 2 copies the codes just written into the second set, so this has to
                         // run after the two writes above.
-                        this.SetValue(this.Rebar2NoHooking1Property, this.Rebar2NoHooking);
-                        this.SetValue(this.Rebar4NoHooking1Property, this.Rebar4NoHooking);
+                        this.SetValue(Rebar2NoHooking1Property, this.Rebar2NoHooking);
+                        this.SetValue(Rebar4NoHooking1Property, this.Rebar4NoHooking);
                     }
                     else
                     {
                         // Second top-bar code for other slab types: 0→0, 2→1, else 2; the matching
                         // bottom code is fixed at 3.
                         var rebar1setting = value == 0 ? 0 : value == 2 ? 1 : 2;
-                        this.SetValue(this.Rebar2NoHooking1Property, rebar1setting);
-                        this.SetValue(this.Rebar4NoHooking1Property, 3);
+                        this.SetValue(Rebar2NoHooking1Property, rebar1setting);
+                        this.SetValue(Rebar4NoHooking1Property, 3);
                     }
                     // Ledge 2 hides the left bars and ledge 1 the right; other values show both.
                     this.SetValue(RebarVisible_LeftProperty, value == 2 ? 0 : 1);
@@ -580,33 +580,33 @@ namespace BeePC_Model.ParamModel
             // Length = band width minus cover, minus a 3×diameter allowance unless the code marks
             // that end as straight (1 or 3 on the left); e.g. 200-25-3×10 = 145.
             double newvalue = this.EdgebandingWidthLeft - this.EdgebandingProtectThickness - (this.Rebar2NoHooking == 1 || this.Rebar2NoHooking == 3 ? 0 : this.Rebar2Diameter * 3);
-            this.SetValue(this.Rebar2LineLeftLengthProperty, newvalue);
+            this.SetValue(Rebar2LineLeftLengthProperty, newvalue);
 
             newvalue = this.EdgebandingWidthLeft - this.EdgebandingProtectThickness - (this.Rebar2NoHooking1 == 1 || this.Rebar2NoHooking1 == 3 ? 0 : this.Rebar2Diameter1 * 3);
-            this.SetValue(this.Rebar2LineLeftLengthProperty1, newvalue);
+            this.SetValue(Rebar2LineLeftLengthProperty1, newvalue);
 
             // On the right the straight codes are 2 and 3, so code 3 means both ends are straight.
             newvalue = this.EdgebandingWidthRight - this.EdgebandingProtectThickness - (this.Rebar2NoHooking == 2 || this.Rebar2NoHooking == 3 ? 0 : this.Rebar2Diameter * 3);
-            this.SetValue(this.Rebar2LineRightLengthProperty, newvalue);
+            this.SetValue(Rebar2LineRightLengthProperty, newvalue);
 
             newvalue = this.EdgebandingWidthRight - this.EdgebandingProtectThickness - (this.Rebar2NoHooking1 == 2 || this.Rebar2NoHooking1 == 3 ? 0 : this.Rebar2Diameter1 * 3);
-            this.SetValue(this.Rebar2LineRightLengthProperty1, newvalue);
+            this.SetValue(Rebar2LineRightLengthProperty1, newvalue);
         }
 
         private void ResetRebar4()
         {
             // Same rule as ResetRebar2, using the bottom-bar hook codes and diameters.
             var newvalue = this.EdgebandingWidthLeft - this.EdgebandingProtectThickness - (this.Rebar4NoHooking == 1 || this.Rebar4NoHooking == 3 ? 0 : this.Rebar4Diameter * 3);
-            this.SetValue(this.Rebar4LineLeftLengthProperty, newvalue);
+            this.SetValue(Rebar4LineLeftLengthProperty, newvalue);
 
             newvalue = this.EdgebandingWidthLeft - this.EdgebandingProtectThickness - (this.Rebar4NoHooking1 == 1 || this.Rebar4NoHooking1 == 3 ? 0 : this.Rebar4Diameter1 * 3);
-            this.SetValue(this.Rebar4LineLeftLengthProperty1, newvalue);
+            this.SetValue(Rebar4LineLeftLengthProperty1, newvalue);
 
             newvalue = this.EdgebandingWidthRight - this.EdgebandingProtectThickness - (this.Rebar4NoHooking == 2 || this.Rebar4NoHooking == 3 ? 0 : this.Rebar4Diameter * 3);
-            this.SetValue(this.Rebar4LineRightLengthProperty, newvalue);
+            this.SetValue(Rebar4LineRightLengthProperty, newvalue);
 
             newvalue = this.EdgebandingWidthRight - this.EdgebandingProtectThickness - (this.Rebar4NoHooking1 == 2 || this.Rebar4NoHooking1 == 3 ? 0 : this.Rebar4Diameter1 * 3);
-            this.SetValue(this.Rebar4LineRightLengthProperty1, newvalue);
+            this.SetValue(Rebar4LineRightLengthProperty1, newvalue);
         }
 
         private void ResetRebar9(Int32 type = 0, Double value = -1)
@@ -679,15 +679,15 @@ namespace BeePC_Model.ParamModel
                 // Type 2 slabs hide every ledge column with no ledge; other types show both
                 // columns on both sides.
                 var temp = this.BalconyType == 2 ? 0 : 1;
-                this.SetValue(this.Rebar1VisibleLeftProperty1, temp);
-                this.SetValue(this.Rebar1VisibleLeftProperty2, temp);
-                this.SetValue(this.Rebar3VisibleLeftProperty1, temp);
-                this.SetValue(this.Rebar3VisibleLeftProperty2, temp);
+                this.SetValue(Rebar1VisibleLeftProperty1, temp);
+                this.SetValue(Rebar1VisibleLeftProperty2, temp);
+                this.SetValue(Rebar3VisibleLeftProperty1, temp);
+                this.SetValue(Rebar3VisibleLeftProperty2, temp);
 
-                this.SetValue(this.Rebar1VisibleRightProperty1, temp);
-                this.SetValue(this.Rebar1VisibleRightProperty2, temp);
-                this.SetValue(this.Rebar3VisibleRightProperty1, temp);
-                this.SetValue(this.Rebar3VisibleRightProperty2, temp);
+                this.SetValue(Rebar1VisibleRightProperty1, temp);
+                this.SetValue(Rebar1VisibleRightProperty2, temp);
+                this.SetValue(Rebar3VisibleRightProperty1, temp);
+                this.SetValue(Rebar3VisibleRightProperty2, temp);
             }
             else if (this.FlangingType == 1)
             {
@@ -695,38 +695,38 @@ namespace BeePC_Model.ParamModel
                 // the far side, and sets the first column to 30 from the edge.
                 var left = this.BalconyType == 2 ? 0 : 1;
 
-                this.SetValue(this.Rebar1VisibleLeftProperty1, left);
-                this.SetValue(this.Rebar1VisibleLeftProperty2, left);
-                this.SetValue(this.Rebar3VisibleLeftProperty1, left);
-                this.SetValue(this.Rebar3VisibleLeftProperty2, left);
+                this.SetValue(Rebar1VisibleLeftProperty1, left);
+                this.SetValue(Rebar1VisibleLeftProperty2, left);
+                this.SetValue(Rebar3VisibleLeftProperty1, left);
+                this.SetValue(Rebar3VisibleLeftProperty2, left);
 
-                this.SetValue(this.Rebar1VisibleRightProperty1, 1);
-                this.SetValue(this.Rebar1VisibleRightProperty2, left);
-                this.SetValue(this.Rebar3VisibleRightProperty1, 1);
-                this.SetValue(this.Rebar3VisibleRightProperty2, left);
+                this.SetValue(Rebar1VisibleRightProperty1, 1);
+                this.SetValue(Rebar1VisibleRightProperty2, left);
+                this.SetValue(Rebar3VisibleRightProperty1, 1);
+                this.SetValue(Rebar3VisibleRightProperty2, left);
                 if (this.BalconyType == 2)
                 {
-                    this.SetValue(this.Rebar1DistanceRightProperty1, 30d);
-                    this.SetValue(this.Rebar3DistanceRightProperty1, 30d);
+                    this.SetValue(Rebar1DistanceRightProperty1, 30d);
+                    this.SetValue(Rebar3DistanceRightProperty1, 30d);
                 }
             }
             else if (this.FlangingType == 2)
             {
                 var right = this.BalconyType == 2 ? 0 : 1;
 
-                this.SetValue(this.Rebar1VisibleLeftProperty1, 1);
-                this.SetValue(this.Rebar1VisibleLeftProperty2, right);
-                this.SetValue(this.Rebar3VisibleLeftProperty1, 1);
-                this.SetValue(this.Rebar3VisibleLeftProperty2, right);
+                this.SetValue(Rebar1VisibleLeftProperty1, 1);
+                this.SetValue(Rebar1VisibleLeftProperty2, right);
+                this.SetValue(Rebar3VisibleLeftProperty1, 1);
+                this.SetValue(Rebar3VisibleLeftProperty2, right);
 
-                this.SetValue(this.Rebar1VisibleRightProperty1, right);
-                this.SetValue(this.Rebar1VisibleRightProperty2, right);
-                this.SetValue(this.Rebar3VisibleRightProperty1, right);
-                this.SetValue(this.Rebar3VisibleRightProperty2, right);
+                this.SetValue(Rebar1VisibleRightProperty1, right);
+                this.SetValue(Rebar1VisibleRightProperty2, right);
+                this.SetValue(Rebar3VisibleRightProperty1, right);
+                this.SetValue(Rebar3VisibleRightProperty2, right);
                 if (this.BalconyType == 2)
                 {
-                    this.SetValue(this.Rebar1DistanceLeftProperty1, 30d);
-                    this.SetValue(this.Rebar3DistanceLeftProperty1, 30d);
+                    this.SetValue(Rebar1DistanceLeftProperty1, 30d);
+                    this.SetValue(Rebar3DistanceLeftProperty1, 30d);
                 }
             }
         }
@@ -738,24 +738,24 @@ namespace BeePC_Model.ParamModel
 
             if (this.FlangingType == 0)
             {
-                this.SetValue(this.Rebar1DistanceLeftProperty, 300d);
-                this.SetValue(this.Rebar1DistanceRightProperty, 300d);
-                this.SetValue(this.Rebar3DistanceLeftProperty, 300d);
-                this.SetValue(this.Rebar3DistanceRightProperty, 300d);
+                this.SetValue(Rebar1DistanceLeftProperty, 300d);
+                this.SetValue(Rebar1DistanceRightProperty, 300d);
+                this.SetValue(Rebar3DistanceLeftProperty, 300d);
+                this.SetValue(Rebar3DistanceRightProperty, 300d);
             }
             else if (this.FlangingType == 1)
             {
-                this.SetValue(this.Rebar1DistanceLeftProperty, 300d);
-                this.SetValue(this.Rebar1DistanceRightProperty, 200d);
-                this.SetValue(this.Rebar3DistanceLeftProperty, 300d);
-                this.SetValue(this.Rebar3DistanceRightProperty, 200d);
+                this.SetValue(Rebar1DistanceLeftProperty, 300d);
+                this.SetValue(Rebar1DistanceRightProperty, 200d);
+                this.SetValue(Rebar3DistanceLeftProperty, 300d);
+                this.SetValue(Rebar3DistanceRightProperty, 200d);
             }
             else if (this.FlangingType == 2)
             {
-                this.SetValue(this.Rebar1DistanceLeftProperty, 200d);
-                this.SetValue(this.Rebar1DistanceRightProperty, 300d);
-                this.SetValue(this.Rebar3DistanceLeftProperty, 200d);
-                this.SetValue(this.Rebar3DistanceRightProperty, 300d);
+                this.SetValue(Rebar1DistanceLeftProperty, 200d);
+                this.SetValue(Rebar1DistanceRightProperty, 300d);
+                this.SetValue(Rebar3DistanceLeftProperty, 200d);
+                this.SetValue(Rebar3DistanceRightProperty, 300d);
             }
         }
 
@@ -772,11 +772,11 @@ namespace BeePC_Model.ParamModel
                 if (this.BalconyType == 2)
                 {
                     Double defaultvalue = 100;
-                    this.SetValue(this.Rebar4LineLeftLengthProperty, defaultvalue);
-                    this.SetValue(this.Rebar4LineRightLengthProperty, defaultvalue);
+                    this.SetValue(Rebar4LineLeftLengthProperty, defaultvalue);
+                    this.SetValue(Rebar4LineRightLengthProperty, defaultvalue);
 
-                    this.SetValue(this.Rebar4LineLeftLengthProperty1, defaultvalue);
-                    this.SetValue(this.Rebar4LineRightLengthProperty1, defaultvalue);
+                    this.SetValue(Rebar4LineLeftLengthProperty1, defaultvalue);
+                    this.SetValue(Rebar4LineRightLengthProperty1, defaultvalue);
                 }
             }
             else if (this.FlangingType == 1)
@@ -784,17 +784,17 @@ namespace BeePC_Model.ParamModel
                 if (this.BalconyType == 2)
                 {
                     Double defaultvalue = 100;
-                    this.SetValue(this.Rebar4LineLeftLengthProperty, defaultvalue);
-                    this.SetValue(this.Rebar4LineLeftLengthProperty1, defaultvalue);
+                    this.SetValue(Rebar4LineLeftLengthProperty, defaultvalue);
+                    this.SetValue(Rebar4LineLeftLengthProperty1, defaultvalue);
 
                     // On a type 2 ledge side the top bars run 100 past the band width, e.g. width
                     // 200 gives 300.
                     defaultvalue = 100 + this.EdgebandingWidthRight;
-                    this.SetValue(this.Rebar2LineRightLengthProperty, defaultvalue);
-                    this.SetValue(this.Rebar2LineRightLengthProperty1, defaultvalue);
+                    this.SetValue(Rebar2LineRightLengthProperty, defaultvalue);
+                    this.SetValue(Rebar2LineRightLengthProperty1, defaultvalue);
 
-                    this.SetValue(this.Rebar4LineRightLengthProperty, defaultvalue);
-                    this.SetValue(this.Rebar4LineRightLengthProperty1, defaultvalue);
+                    this.SetValue(Rebar4LineRightLengthProperty, defaultvalue);
+                    this.SetValue(Rebar4LineRightLengthProperty1, defaultvalue);
                 }
                 else if (this.BalconyType == 1 && this.TrussRows == 0)
                 {
@@ -802,12 +802,12 @@ namespace BeePC_Model.ParamModel
                     // Relation_RebarLocked12 diameters past the band; the top bar gets the
                     // Get11LaValue result past the band.
                     var defaultvalue = this.Relation_RebarLocked12 * this.Rebar4Diameter + this.EdgebandingWidthRight;
-                    this.SetValue(this.Rebar4LineRightLengthProperty, defaultvalue);
-                    this.SetValue(this.Rebar4LineRightLengthProperty1, defaultvalue);
+                    this.SetValue(Rebar4LineRightLengthProperty, defaultvalue);
+                    this.SetValue(Rebar4LineRightLengthProperty1, defaultvalue);
 
                     defaultvalue = this.Get11LaValue(this.Rebar2Level, this.Rebar2Diameter) + this.EdgebandingWidthRight;
-                    this.SetValue(this.Rebar2LineRightLengthProperty, defaultvalue);
-                    this.SetValue(this.Rebar2LineRightLengthProperty1, defaultvalue);
+                    this.SetValue(Rebar2LineRightLengthProperty, defaultvalue);
+                    this.SetValue(Rebar2LineRightLengthProperty1, defaultvalue);
                 }
             }
             else if (this.FlangingType == 2)
@@ -815,25 +815,25 @@ namespace BeePC_Model.ParamModel
                 if (this.BalconyType == 2)
                 {
                     Double defaultvalue = 100;
-                    this.SetValue(this.Rebar4LineRightLengthProperty, defaultvalue);
-                    this.SetValue(this.Rebar4LineRightLengthProperty1, defaultvalue);
+                    this.SetValue(Rebar4LineRightLengthProperty, defaultvalue);
+                    this.SetValue(Rebar4LineRightLengthProperty1, defaultvalue);
 
                     defaultvalue = 100 + this.EdgebandingWidthLeft;
-                    this.SetValue(this.Rebar2LineLeftLengthProperty, defaultvalue);
-                    this.SetValue(this.Rebar2LineLeftLengthProperty1, defaultvalue);
+                    this.SetValue(Rebar2LineLeftLengthProperty, defaultvalue);
+                    this.SetValue(Rebar2LineLeftLengthProperty1, defaultvalue);
 
-                    this.SetValue(this.Rebar4LineLeftLengthProperty, defaultvalue);
-                    this.SetValue(this.Rebar4LineLeftLengthProperty1, defaultvalue);
+                    this.SetValue(Rebar4LineLeftLengthProperty, defaultvalue);
+                    this.SetValue(Rebar4LineLeftLengthProperty1, defaultvalue);
                 }
                 else if (this.BalconyType == 1 && this.TrussRows == 0)
                 {
                     var defaultvalue = this.Relation_RebarLocked12 * this.Rebar4Diameter + this.EdgebandingWidthLeft;
-                    this.SetValue(this.Rebar4LineLeftLengthProperty, defaultvalue);
-                    this.SetValue(this.Rebar4LineLeftLengthProperty1, defaultvalue);
+                    this.SetValue(Rebar4LineLeftLengthProperty, defaultvalue);
+                    this.SetValue(Rebar4LineLeftLengthProperty1, defaultvalue);
 
                     defaultvalue = this.Get11LaValue(this.Rebar2Level, this.Rebar2Diameter) + this.EdgebandingWidthLeft;
-                    this.SetValue(this.Rebar2LineLeftLengthProperty, defaultvalue);
-                    this.SetValue(this.Rebar2LineLeftLengthProperty1, defaultvalue);
+                    this.SetValue(Rebar2LineLeftLengthProperty, defaultvalue);
+                    this.SetValue(Rebar2LineLeftLengthProperty1, defaultvalue);
                 }
             }
         }
@@ -905,13 +905,13 @@ namespace BeePC_Model.ParamModel
             // on top and, for type 2, 0 on the bottom.
             var lefttop = this.FlangingType == 2 ? this.BalconyLength : special;
             var leftbottom = this.FlangingType == 2 ? this.BalconyLength : this.BalconyType == 2 ? 0 : special;
-            this.SetValue(this.Q1LeftTopProperty, lefttop);
-            this.SetValue(this.Q1LeftBottomProperty, leftbottom);
+            this.SetValue(Q1LeftTopProperty, lefttop);
+            this.SetValue(Q1LeftBottomProperty, leftbottom);
 
             var righttop = this.FlangingType == 1 ? this.BalconyLength : special;
             var rightbottom = this.FlangingType == 1 ? this.BalconyLength : this.BalconyType == 2 ? 0 : special;
-            this.SetValue(this.Q1RightTopProperty, righttop);
-            this.SetValue(this.Q1RightBottomProperty, rightbottom);
+            this.SetValue(Q1RightTopProperty, righttop);
+            this.SetValue(Q1RightBottomProperty, rightbottom);
         }
 
         private void ChangedRebar12()

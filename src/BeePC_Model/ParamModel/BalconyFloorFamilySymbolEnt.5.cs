@@ -1,18 +1,6 @@
-using BeePC_BaseModel.AllEntity;
-using BeePC_BaseModel.AppClass;
-using BeePC_BaseModel.Enums;
-using BeePC_ResourceLibrary.AppClass;
 using BeePC_ResourceLibrary.CommonLibrary;
-using BeePC_ResourceLibrary.Enums;
-using BeePC_ResourceLibrary.EnumsDIY;
-using BeePC_ResourceLibrary.EnumsXaml;
-using BeePC_ResourceLibrary.Tables;
-using BeePC_ResourceLibrary.XamlLibrary;
 using BeePC_Model.ParamModel.Base;
 using BeePC_Model.ParamModel.Interface;
-using BeePC_Model.ParamModel.LoadData;
-using BeePC_Model.ParamModel.LoadData.EntityData;
-using BeePC_Model.ParamModel.Load.EntityData.ViewMaxValueDataTool;
 using Newtonsoft.Json.Linq;
 using RebarEdgebandingEnt = BeePC_Model.ParamModel.BalconyFloorFamilySymbolEnt.RebarEdgebandingEnt;
 using System;
@@ -115,7 +103,7 @@ namespace BeePC_Model.ParamModel
             {
                 // Shows the value in the UI and calls the service without going through
                 // WantToModify.
-                SetValue(FaceCheckedProperty, value, isShowInUI: true, isCallService: true);
+                SetValue(FaceCheckedProperty, value, true, true);
             }
         }
 
@@ -160,7 +148,7 @@ namespace BeePC_Model.ParamModel
             }
             set
             {
-                SetValue(KeySlotHeightTypeProperty, value, isShowInUI: true, isCallService: true);
+                SetValue(KeySlotHeightTypeProperty, value, true, true);
             }
         }
 
@@ -175,7 +163,7 @@ namespace BeePC_Model.ParamModel
             }
             set
             {
-                SetValue(AseismaticLevelProperty, value, isShowInUI: true, isCallService: true);
+                SetValue(AseismaticLevelProperty, value, true, true);
             }
         }
 
@@ -190,7 +178,7 @@ namespace BeePC_Model.ParamModel
             }
             set
             {
-                SetValue(YaojinLevel_LRProperty, value, isShowInUI: true, isCallService: true);
+                SetValue(YaojinLevel_LRProperty, value, true, true);
             }
         }
 
@@ -205,7 +193,7 @@ namespace BeePC_Model.ParamModel
             }
             set
             {
-                SetValue(YaojinLevel_CProperty, value, isShowInUI: true, isCallService: true);
+                SetValue(YaojinLevel_CProperty, value, true, true);
             }
         }
 

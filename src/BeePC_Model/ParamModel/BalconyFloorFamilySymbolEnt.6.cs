@@ -1,12 +1,6 @@
 using BeePC_Model.ParamModel.Base;
-using BeePC_Model.ParamModel.Data;
 using BeePC_Model.ParamModel.Interface;
 using BeePC_ResourceLibrary.CommonLibrary;
-using RevitEnt.DBEntities.Beam;
-using RevitEnt.DBEntities.Floor;
-using RevitEnt.DBTools.Command;
-using RevitEnt.DBTools.ProjectParameter;
-using RevitEnt.DBTools.Xyz;
 using System;
 using System.Xml.Serialization;
 
@@ -906,7 +900,7 @@ namespace BeePC_Model.ParamModel
                 name == nameof(this.ProtectBoardThickness) && BalconyType == 1 ||
                 name == nameof(this.HoopingDiameter) ||
                 name == nameof(this.Diameter_C) ||
-                name == nameof(BalconyFloorFamilySymbolEnt.EdgebandingRebar)
+                name == "EdgebandingRebar"
                 )
             {
                 // The clear spacing is the width minus the cover on both faces, two hooping
@@ -932,7 +926,7 @@ namespace BeePC_Model.ParamModel
                 name == nameof(this.ProtectBoardThickness) && BalconyType == 1 ||
                 name == nameof(this.HoopingDiameter) ||
                 name == nameof(this.Diameter_LR) ||
-                name == nameof(BalconyFloorFamilySymbolEnt.EdgebandingRebar)
+                name == "EdgebandingRebar"
                 )
             {
                 double dis = (double)(this.EdgebandingWidthLeft - this.EdgebandingProtectThickness * 2.0) - (double)(this.HoopingDiameter * 2.0) - (double)(Edgebanding.EdgebandingLeft.Edgebanding20.EdgebandingDiameter);
@@ -950,7 +944,7 @@ namespace BeePC_Model.ParamModel
                 name == nameof(this.ProtectBoardThickness) && BalconyType == 1 ||
                 name == nameof(this.HoopingDiameter) ||
                 name == nameof(this.Diameter_LR) ||
-                name == nameof(BalconyFloorFamilySymbolEnt.EdgebandingRebar)
+                name == "EdgebandingRebar"
                 )
             {
                 double dis = (double)(this.EdgebandingWidthRight - this.EdgebandingProtectThickness * 2.0) - (double)(this.HoopingDiameter * 2.0) - (double)(Edgebanding.EdgebandingRight.Edgebanding20.EdgebandingDiameter);
@@ -1008,7 +1002,7 @@ namespace BeePC_Model.ParamModel
 
             // One EdgebandingDiameter change can rewrite the Rebar5, Rebar6 and Rebar9 bars
             // together, one for each lock that is set.
-            if (name == nameof(this.EdgebandingDiameter))
+            if (name == "EdgebandingDiameter")
             {
                 if (Rebar5Locked_Top == 1)
                 {

@@ -4,15 +4,9 @@ using BeePC_ResourceLibrary;
 using Autodesk.Revit.UI;
 using BeePC_BaseModel;
 using Autodesk.Revit.DB;
-using BeePC_ResourceLibrary.Windows.BeePCWindow;
 using BeePC_Model.ParamModel.Base;
 using BeePC_Model.ParamModel.Interface;
-using BeePC_Model.ParamModel.ComExpand;
-using BeePC_Model.ParamModel.Enum;
-using BeePC_Model.DataBaseModel.TableModel;
-using BeePC_ResourceLibrary.Windows.BeePCWindow.BalconyFloor;
 using BeePC_ResourceLibrary.CommonLibrary;
-using BeePC_Model.InstanceModel;
 
 namespace BeePC_Model.ParamModel
 {

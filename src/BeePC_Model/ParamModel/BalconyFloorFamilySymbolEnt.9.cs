@@ -3,7 +3,6 @@ using BeePC_BaseModel;
 using BeePC_Model.ParamModel.Base;
 using BeePC_Model.ParamModel.Interface;
 using BeePC_ResourceLibrary.CommonLibrary;
-using BeePC_ResourceLibrary.CommonLibrary.BaseConstValue;
 using System.Collections.Generic;
 using System;
 using Autodesk.Revit.DB.Structure;

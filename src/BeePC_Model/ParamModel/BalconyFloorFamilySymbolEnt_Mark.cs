@@ -1,7 +1,6 @@
 using Autodesk.Revit.DB;
 using BeePC_Model.ParamModel.Base;
 using BeePC_Model.ParamModel.Interface;
-using BeePC_ResourceLibrary.Model;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows;

@@ -2,7 +2,6 @@ using Autodesk.Revit.DB;
 using Autodesk.Revit.DB.Structure;
 using BeePC_Model.ParamModel.Base;
 using BeePC_Model.ParamModel.Interface;
-using BeePC_Model.ParamModel.Rebar;
 using BeePC_ResourceLibrary.CommonLibrary;
 using System;
 using System.Collections.Generic;

@@ -159,6 +159,26 @@ namespace BeePC_Model.ParamModel
             }
         }
 
+        /// <summary>
+        /// Raises change notifications for the Global_* anchorage properties of all bottom bars.
+        /// The flags name the dialog grids that must re-read the bars (detail bar, both, figure);
+        /// those grids are bound to Rebar_Bottom_Rows and Rebar_Lumbar_Rows, so any requested grid
+        /// refresh re-announces both row lists.
+        /// </summary>
+        public void OnPropertyChanged_BeamRebar_Global(bool isNeedUpdateUI_byDataGridInDetailBar = true, bool isNeedUpdateUI_byDataGridInBoth = true, bool isNeedUpdateUI_byDataGridInFigure = true)
+        {
+            base.OnPropertyChanged(nameof(Global_BottomRebars_AnchorageTypeNames_Left));
+            base.OnPropertyChanged(nameof(Global_BottomRebars_AnchorageTypeNames_Right));
+            base.OnPropertyChanged(nameof(Global_BottomRebars_AnchorageTypeName_Left));
+            base.OnPropertyChanged(nameof(Global_BottomRebars_AnchorageTypeName_Right));
+            base.OnPropertyChanged(nameof(Global_BottomRebars_AnchorageOutLengthModes_Left));
+            if (isNeedUpdateUI_byDataGridInDetailBar || isNeedUpdateUI_byDataGridInBoth || isNeedUpdateUI_byDataGridInFigure)
+            {
+                base.OnPropertyChanged(nameof(Rebar_Bottom_Rows));
+                base.OnPropertyChanged(nameof(Rebar_Lumbar_Rows));
+            }
+        }
+
         #endregion
 
         #region 全局直径

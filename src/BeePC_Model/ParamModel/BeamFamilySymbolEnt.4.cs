@@ -1,6 +1,5 @@
 using Autodesk.Revit.DB;
 using Autodesk.Revit.DB.Structure;
-using BeePC_DataConstruction.CommonLibrary;
 using BeePC_Model.ParamModel.Base;
 using BeePC_Model.ParamModel.Interface;
 using BeePC_ResourceLibrary.CommonLibrary;

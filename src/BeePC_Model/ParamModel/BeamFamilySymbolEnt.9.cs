@@ -99,7 +99,7 @@ namespace BeePC_Model.ParamModel
                     new XYZ(-LeftAside + HangingPoint_Distance_Left1, this.Width / 2, 0),
                     new XYZ(Length + RightAside - HangingPoint_Distance_Right1, this.Width / 2, 0),
                     arrowD,
-                    RevitParamProperty.Register_Double(null, null, lowerLimit: -100000,higherLimit:100000),
+                    RevitParamProperty.Register_Double(null, null, minValue: -100000,maxValue: 100000),
                     LeftAside + RightAside + Length - HangingPoint_Distance_Left1 - HangingPoint_Distance_Right1,
                     DimensionTextLocationModeENUM.Top)
                 {
@@ -126,7 +126,7 @@ namespace BeePC_Model.ParamModel
                     new XYZ(-LeftAside + HangingPoint_Distance_Left1 + HangingPoint_Distance_Left2, this.Width / 2, 0),
                     new XYZ(Length + RightAside - HangingPoint_Distance_Right1, this.Width / 2, 0),
                     arrowD,
-                    RevitParamProperty.Register_Double(null, null, lowerLimit: -100000, higherLimit: 100000),
+                    RevitParamProperty.Register_Double(null, null, minValue: -100000, maxValue: 100000),
                     LeftAside + RightAside + Length - HangingPoint_Distance_Left1 - HangingPoint_Distance_Left2 - HangingPoint_Distance_Right1,
                     DimensionTextLocationModeENUM.Top)
                 {
@@ -163,7 +163,7 @@ namespace BeePC_Model.ParamModel
                    new XYZ(-LeftAside + HangingPoint_Distance_Left1 + HangingPoint_Distance_Left2, this.Width / 2, 0),
                     new XYZ(Length + RightAside - HangingPoint_Distance_Right1 - HangingPoint_Distance_Right2, this.Width / 2, 0),
                     arrowD,
-                    RevitParamProperty.Register_Double(null, null, lowerLimit: -100000, higherLimit: 100000),
+                    RevitParamProperty.Register_Double(null, null, minValue: -100000, maxValue: 100000),
                     LeftAside + RightAside + Length - HangingPoint_Distance_Left1 - HangingPoint_Distance_Left2 - HangingPoint_Distance_Right1 - HangingPoint_Distance_Right2,
                     DimensionTextLocationModeENUM.Top)
                 {

@@ -515,6 +515,108 @@ namespace BeePC_Model.ParamModel
                 return new List<string>() { list.First(), "自定义", "<多种>" };
             }
         }
+
+        /// <summary>
+        /// 底筋右侧伸出长度方式选项
+        /// </summary>
+        public IEnumerable<string> Global_BottomRebars_AnchorageOutLengthModes_Right
+        {
+            get
+            {
+                var list = new List<string>();
+                Global_BottomRebars.ForEach(rebar =>
+                {
+                    string outLengthName = rebar.Right_AnchorageTypeSetting.OutLengthNames.First();
+                    if (!list.Contains(outLengthName))
+                    {
+                        list.Add(outLengthName);
+                    }
+                });
+                if (list.Count > 1)
+                {
+                    return new List<string>() { "规则", "自定义", "<多种>" };
+                }
+                return new List<string>() { list.First(), "自定义", "<多种>" };
+            }
+        }
+
+        /// <summary>
+        /// 底筋左侧伸出长度方式（不一致时：含自定义为&lt;多种&gt;，否则为规则）
+        /// </summary>
+        public string Global_BottomRebars_AnchorageOutLengthMode_Left
+        {
+            get { return GetGlobalOutLengthMode(Global_BottomRebars.Select(p => p.Left_AnchorageTypeSetting.OutLengthModeString)); }
+            set
+            {
+                SetGlobalOutLengthMode(value, rebar =>
+                {
+                    rebar.Left_AnchorageTypeSetting.OutLengthMode = value == "自定义" ? 1 : 0;
+                    rebar.LinkSet_Left();
+                    if (IsRebar_Bottom_Symmetry == 1)
+                    {
+                        rebar.LinkSetSymmetry();
+                    }
+                });
+                base.OnPropertyChanged(nameof(Global_BottomRebars_AnchorageOutLengthMode_Left));
+                if (IsRebar_Bottom_Symmetry == 1)
+                {
+                    base.OnPropertyChanged(nameof(Global_BottomRebars_AnchorageOutLengthMode_Right));
+                }
+            }
+        }
+
+        /// <summary>
+        /// 底筋右侧伸出长度方式
+        /// </summary>
+        public string Global_BottomRebars_AnchorageOutLengthMode_Right
+        {
+            get { return GetGlobalOutLengthMode(Global_BottomRebars.Select(p => p.Right_AnchorageTypeSetting.OutLengthModeString)); }
+            set
+            {
+                SetGlobalOutLengthMode(value, rebar =>
+                {
+                    rebar.Right_AnchorageTypeSetting.OutLengthMode = value == "自定义" ? 1 : 0;
+                    rebar.LinkSet_Right();
+                });
+                base.OnPropertyChanged(nameof(Global_BottomRebars_AnchorageOutLengthMode_Right));
+            }
+        }
+
+        private static string GetGlobalOutLengthMode(IEnumerable<string> modes)
+        {
+            List<string> list = modes.Distinct().ToList();
+            if (list.Count > 1)
+            {
+                return list.Contains("自定义") ? "<多种>" : "规则";
+            }
+            return list.First();
+        }
+
+        /// <summary>
+        /// 对所有底筋设置伸出长度方式；&lt;多种&gt; 不是确定的方式，只提示
+        /// </summary>
+        private void SetGlobalOutLengthMode(string value, Action<RebarBottomEnt> setRebar)
+        {
+            if (value == null)
+            {
+                return;
+            }
+            WantToModify(() =>
+            {
+                if (value == "<多种>")
+                {
+                    BeePCMessageBox.Show("请选择确定的一种伸出伸出长度");
+                }
+                else
+                {
+                    foreach (RebarBottomRowEnt bottomRow in Rebar_Bottom_Rows)
+                    {
+                        bottomRow.Reber_Bottoms.ForEach(setRebar);
+                    }
+                }
+                OnPropertyChanged_BeamRebar_Selected(true, false, false);
+            });
+        }
         #endregion
 
         #region ctr

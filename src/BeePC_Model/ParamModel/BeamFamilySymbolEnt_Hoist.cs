@@ -6,9 +6,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using BeePC_Model.ParamModel.Base;
-using BeePC_Model.ParamModel.BeamAnchor;
 using BeePC_Model.ParamModel.Interface;
-using BeePC_Model.ParamModel.Rebar;
 
 namespace BeePC_Model.ParamModel
 {

@@ -94,7 +94,7 @@ namespace BeePC_Model.ParamModel
         /// Target defaults to the host, and distance_Percent only affects layout when
         /// IsDistance_Second_Percent stays true.
         /// </summary>
-        public BeePCChildEnt_Dimension(IBeePCHost host, Autodesk.Revit.DB.XYZ xyz1, Autodesk.Revit.DB.XYZ xyz2, double distance_Percent, RevitParamProperty revitParamProperty, object value, DimensionTextLocationModeENUM dimensionTextLocationMode) : base(host)
+        public BeePCChildEnt_Dimension(IBeePCHost host, Autodesk.Revit.DB.XYZ xyz1, Autodesk.Revit.DB.XYZ xyz2, double distance_Percent, RevitParamProperty revitParamProperty, object value, DimensionTextLocationModeENUM dimensionTextLocationMode = DimensionTextLocationModeENUM.Auto) : base(host)
         {
             this.Target = host;
             this.BeePCLine = new BeePCLine(xyz1, xyz2);

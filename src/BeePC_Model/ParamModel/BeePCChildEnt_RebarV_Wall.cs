@@ -53,7 +53,7 @@ namespace BeePC_Model.ParamModel
         /// <summary>
         /// BothendsType, IsHook1 and IsHook2 are not set by the constructor.
         /// </summary>
-        public BeePCChildEnt_RebarV_Wall(IBeePCHost_Wall host, double diameter, XYZ xyz1, XYZ xyz2, int outType, double hookLength, double outLength) : base(host)
+        public BeePCChildEnt_RebarV_Wall(IBeePCHost_Wall host, double diameter, XYZ xyz1, XYZ xyz2, int outType, double hookLength, double outLength = 0) : base(host)
         {
             this.host = host;
             this.Diameter = diameter;

@@ -5,7 +5,6 @@ using BeePC_Model.ParamModel.Interface;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using BeePC_Model.ParamModel.Common;
 using BeePC_ResourceLibrary;
 
 namespace BeePC_Model.ParamModel

@@ -15,7 +15,7 @@ namespace BeePC_Model.ParamModel {
         /// H_Rebar_Count, and that is split into hoops and lacings. type 1 handles the B side, 2
         /// the H side, and 3 both sides.
         /// </summary>
-        public void LinkSet_BH_HoopingCompositeType(int type, bool isRebarCountChanged) {
+        public void LinkSet_BH_HoopingCompositeType(int type, bool isRebarCountChanged = false) {
             int compositeB = int.Parse(b_HoopingCompositeType);
             int compositeH = int.Parse(h_HoopingCompositeType);
             compositeB -= 2;

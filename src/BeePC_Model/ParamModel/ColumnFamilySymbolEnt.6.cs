@@ -423,10 +423,10 @@ namespace BeePC_Model.ParamModel
                 {
                     // Every delta reads the _Calc getter, which still returns the old distance, so
                     // Distance_1ToLeft must be written last.
-                    SetValue(B_Hooping_Sleeve_Width_1Property, B_Hooping_Sleeve_Width_1 - (value - B_Hooping_Distance_1ToLeft_Sleeve_Calc), isSideEffect: false);
-                    SetValue(B_Hooping_Distance_2To1Property, B_Hooping_Distance_2To1 - (value - B_Hooping_Distance_1ToLeft_Sleeve_Calc), isSideEffect: false);
-                    SetValue(B_Hooping_Distance_3To2Property, B_Hooping_Distance_3To2 - (value - B_Hooping_Distance_1ToLeft_Sleeve_Calc), isSideEffect: false);
-                    SetValue(B_Hooping_Distance_1ToLeft_SleeveProperty, value, isSideEffect: false);
+                    SetValue(B_Hooping_Sleeve_Width_1Property, B_Hooping_Sleeve_Width_1 - (value - B_Hooping_Distance_1ToLeft_Sleeve_Calc), false);
+                    SetValue(B_Hooping_Distance_2To1Property, B_Hooping_Distance_2To1 - (value - B_Hooping_Distance_1ToLeft_Sleeve_Calc), false);
+                    SetValue(B_Hooping_Distance_3To2Property, B_Hooping_Distance_3To2 - (value - B_Hooping_Distance_1ToLeft_Sleeve_Calc), false);
+                    SetValue(B_Hooping_Distance_1ToLeft_SleeveProperty, value, false);
 
                 });
 
@@ -454,11 +454,11 @@ namespace BeePC_Model.ParamModel
 
                     // Width and the following gap shrink by the same delta, which keeps the second
                     // stirrup's right edge and the third's start where they were.
-                    SetValue(B_Hooping_Sleeve_Width_2Property, B_Hooping_Sleeve_Width_2 - (value - B_Hooping_Distance_2ToLeft_Sleeve_Calc), isSideEffect: false);
-                    SetValue(B_Hooping_Distance_3To2Property, B_Hooping_Distance_3To2 - (value - B_Hooping_Distance_2ToLeft_Sleeve_Calc), isSideEffect: false);
+                    SetValue(B_Hooping_Sleeve_Width_2Property, B_Hooping_Sleeve_Width_2 - (value - B_Hooping_Distance_2ToLeft_Sleeve_Calc), false);
+                    SetValue(B_Hooping_Distance_3To2Property, B_Hooping_Distance_3To2 - (value - B_Hooping_Distance_2ToLeft_Sleeve_Calc), false);
                     // This is written last because the lines above take the delta from the getter,
                     // which depends on B_Hooping_Distance_2To1.
-                    SetValue(B_Hooping_Distance_2To1Property, value - B_Hooping_Distance_1ToLeft_Sleeve, isSideEffect: false);
+                    SetValue(B_Hooping_Distance_2To1Property, value - B_Hooping_Distance_1ToLeft_Sleeve, false);
                 });
 
             }
@@ -482,8 +482,8 @@ namespace BeePC_Model.ParamModel
 
                     // The width shrinks by the move, which keeps the third stirrup's right edge
                     // where it was. The gap is written last because the getter reads it.
-                    SetValue(B_Hooping_Sleeve_Width_3Property, B_Hooping_Sleeve_Width_3 - (value - B_Hooping_Distance_3ToLeft_Sleeve_Calc), isSideEffect: false);
-                    SetValue(B_Hooping_Distance_3To2Property, value - B_Hooping_Distance_2ToLeft_Sleeve_Calc, isSideEffect: false);
+                    SetValue(B_Hooping_Sleeve_Width_3Property, B_Hooping_Sleeve_Width_3 - (value - B_Hooping_Distance_3ToLeft_Sleeve_Calc), false);
+                    SetValue(B_Hooping_Distance_3To2Property, value - B_Hooping_Distance_2ToLeft_Sleeve_Calc, false);
                 });
 
             }

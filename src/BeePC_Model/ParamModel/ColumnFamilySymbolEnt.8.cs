@@ -3,8 +3,6 @@ using BeePC_Model.ParamModel.Base;
 using BeePC_Model.ParamModel.Interface;
 using BeePC_ResourceLibrary.CommonLibrary;
 using Newtonsoft.Json;
-using Revit.Core;
-using Revit.Core.Attributes;
 using System.Collections.Generic;
 
 namespace BeePC_Model.ParamModel
@@ -342,7 +340,7 @@ namespace BeePC_Model.ParamModel
                 }
                 base.WantToModify(() =>
                 {
-                    this.SetValue(this.B11Property, this.B11, false);
+                    this.SetValue(B11Property, this.B11, false);
                 });
             }
         }
@@ -421,7 +419,7 @@ namespace BeePC_Model.ParamModel
                 }
                 base.WantToModify(() =>
                 {
-                    this.SetValue(this.H11Property, this.H11, false);
+                    this.SetValue(H11Property, this.H11, false);
                 });
             }
         }

@@ -6,7 +6,6 @@ using BeePC_ResourceLibrary.CommonLibrary;
 using System;
 using System.Collections.Generic;
 using Autodesk.Revit.DB;
-using static BeePC_Model.ParamModel.Interface.IBeePCBase;
 using static BeePC_Model.ParamModel.Interface.IBeePCHost;
 
 namespace BeePC_Model.ParamModel

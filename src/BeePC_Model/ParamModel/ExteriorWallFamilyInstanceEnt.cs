@@ -1,6 +1,6 @@
 using Autodesk.Revit.DB;
 using BeePC_Model.ParamModel.Base;
-using CommomLib.Helper;
+using BeePC_ResourceLibrary.RevitLibrary;
 using System.Collections.Generic;
 using static BeePC_Model.ParamModel.Base.BaseElementParamEnt;
 using static System.Math;

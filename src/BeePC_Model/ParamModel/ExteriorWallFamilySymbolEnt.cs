@@ -5,8 +5,6 @@ using BeePC_BaseModel.Enum;
 using BeePC_Model.ParamModel.Attached;
 using BeePC_Model.ParamModel.Base;
 using BeePC_Model.ParamModel.Interface;
-using BeePC_ResourceLibrary.CommonLibrary.AngleLibrary;
-using BeePC_ResourceLibrary.CommonLibrary.ModelLibrary;
 using BeePC_ResourceLibrary.RevitLibrary;
 using System;
 using System.Collections.Generic;

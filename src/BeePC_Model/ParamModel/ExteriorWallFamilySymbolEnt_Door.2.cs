@@ -22,7 +22,7 @@ namespace BeePC_Model.ParamModel
             get { return (string)GetValue(Left_Sleeve_Type_UpProperty); }
             // Null or empty values are ignored, so this setter can never clear the type. Clearing
             // is done only through direct SetValue calls.
-            set { if (!string.IsNullOrEmpty(value)) { SetValue(Left_Sleeve_Type_UpProperty, value, isAdjust: true, isIntelligent: true); } }
+            set { if (!string.IsNullOrEmpty(value)) { SetValue(Left_Sleeve_Type_UpProperty, value, true, true); } }
         }
         /// <summary>
         /// 右侧预留孔洞套筒类型
@@ -30,7 +30,7 @@ namespace BeePC_Model.ParamModel
         public string Right_Sleeve_Type
         {
             get { return (string)GetValue(Right_Sleeve_TypeProperty); }
-            set { if (!string.IsNullOrEmpty(value)) { SetValue(Right_Sleeve_TypeProperty, value, isAdjust: true, isIntelligent: true); } }
+            set { if (!string.IsNullOrEmpty(value)) { SetValue(Right_Sleeve_TypeProperty, value, true, true); } }
         }
         /// <summary>
         /// 右上预留孔洞套筒类型
@@ -38,7 +38,7 @@ namespace BeePC_Model.ParamModel
         public string Right_Sleeve_Type_Up
         {
             get { return (string)GetValue(Right_Sleeve_Type_UpProperty); }
-            set { if (!string.IsNullOrEmpty(value)) { SetValue(Right_Sleeve_Type_UpProperty, value, isAdjust: true, isIntelligent: true); } }
+            set { if (!string.IsNullOrEmpty(value)) { SetValue(Right_Sleeve_Type_UpProperty, value, true, true); } }
         }
         /// <summary>
         /// 中间预留孔洞套筒类型
@@ -46,7 +46,7 @@ namespace BeePC_Model.ParamModel
         public string Body_Sleeve_Type
         {
             get { return (string)GetValue(Body_Sleeve_TypeProperty); }
-            set { if (!string.IsNullOrEmpty(value)) { SetValue(Body_Sleeve_TypeProperty, value, isAdjust: true, isIntelligent: true); } }
+            set { if (!string.IsNullOrEmpty(value)) { SetValue(Body_Sleeve_TypeProperty, value, true, true); } }
         }
         /// <summary>
         /// 中间预留孔洞套筒类型
@@ -54,7 +54,7 @@ namespace BeePC_Model.ParamModel
         public string Body_Sleeve_Type_Up
         {
             get { return (string)GetValue(Body_Sleeve_Type_UpProperty); }
-            set { if (!string.IsNullOrEmpty(value)) { SetValue(Body_Sleeve_Type_UpProperty, value, isAdjust: true, isIntelligent: true); } }
+            set { if (!string.IsNullOrEmpty(value)) { SetValue(Body_Sleeve_Type_UpProperty, value, true, true); } }
         }
         /// <summary>
         /// 预留孔洞套筒类型（一下）
@@ -64,7 +64,7 @@ namespace BeePC_Model.ParamModel
             get { return (string)GetValue(Sleeve_TypeProperty); }
             // Unlike the other type setters, this one accepts null or empty. The product lists
             // depend on this value and are empty or fail when it is unset.
-            set { SetValue(Sleeve_TypeProperty, value, isAdjust: true, isIntelligent: true); }
+            set { SetValue(Sleeve_TypeProperty, value, true, true); }
         }
 
         /// <summary>
@@ -212,12 +212,12 @@ namespace BeePC_Model.ParamModel
 
                 // A name with no matching product is reset to "" without triggering adjustment, so
                 // no link or recompute runs from here.
-                if (Left_SleeveProduct == null) { SetValue(Left_Sleeve_TypeProperty, Left_SleeveProduct == null ? "" : Left_SleeveProduct.Name, isAdjust: false, isIntelligent: false); }
-                if (Left_SleeveProduct_Up == null) { SetValue(Left_Sleeve_Type_UpProperty, Left_SleeveProduct_Up == null ? "" : Left_SleeveProduct_Up.Name, isAdjust: false, isIntelligent: false); }
-                if (Right_SleeveProduct == null) { SetValue(Right_Sleeve_TypeProperty, Right_SleeveProduct == null ? "" : Right_SleeveProduct.Name, isAdjust: false, isIntelligent: false); }
-                if (Right_SleeveProduct_Up == null) { SetValue(Right_Sleeve_Type_UpProperty, Right_SleeveProduct_Up == null ? "" : Right_SleeveProduct_Up.Name, isAdjust: false, isIntelligent: false); }
-                if (Body_SleeveProduct == null) { SetValue(Body_Sleeve_TypeProperty, Body_SleeveProduct == null ? "" : Body_SleeveProduct.Name, isAdjust: false, isIntelligent: false); }
-                if (Body_SleeveProduct_Up == null) { SetValue(Body_Sleeve_Type_UpProperty, Body_SleeveProduct_Up == null ? "" : Body_SleeveProduct_Up.Name, isAdjust: false, isIntelligent: false); }
+                if (Left_SleeveProduct == null) { SetValue(Left_Sleeve_TypeProperty, Left_SleeveProduct == null ? "" : Left_SleeveProduct.Name, false, false); }
+                if (Left_SleeveProduct_Up == null) { SetValue(Left_Sleeve_Type_UpProperty, Left_SleeveProduct_Up == null ? "" : Left_SleeveProduct_Up.Name, false, false); }
+                if (Right_SleeveProduct == null) { SetValue(Right_Sleeve_TypeProperty, Right_SleeveProduct == null ? "" : Right_SleeveProduct.Name, false, false); }
+                if (Right_SleeveProduct_Up == null) { SetValue(Right_Sleeve_Type_UpProperty, Right_SleeveProduct_Up == null ? "" : Right_SleeveProduct_Up.Name, false, false); }
+                if (Body_SleeveProduct == null) { SetValue(Body_Sleeve_TypeProperty, Body_SleeveProduct == null ? "" : Body_SleeveProduct.Name, false, false); }
+                if (Body_SleeveProduct_Up == null) { SetValue(Body_Sleeve_Type_UpProperty, Body_SleeveProduct_Up == null ? "" : Body_SleeveProduct_Up.Name, false, false); }
 
                 // Raised after the resets so bindings read the possibly cleared names.
                 OnPropertyChanged("Left_Sleeve_Type"); OnPropertyChanged("Left_Sleeve_Type_Up");
@@ -248,7 +248,7 @@ namespace BeePC_Model.ParamModel
                 // This assigns through the property setter, so the new name is stored with adjust
                 // and intelligent flags, unlike the direct SetValue calls in the Link methods.
                 if (paramFamilyStructuralEnt != null) { Left_Sleeve_Type = paramFamilyStructuralEnt.Name; }
-                else { SetValue(Left_Sleeve_TypeProperty, "", isAdjust: true, isIntelligent: true); }
+                else { SetValue(Left_Sleeve_TypeProperty, "", true, true); }
             }
             else { Left_SleeveProduct = productEnt_Left; }
             SleeveProductEnt productEnt_Left_UP = FamilyEnt.WallViewModel.SleeveProductEnts.FirstOrDefault(p => p.Name == Left_Sleeve_Type_Up);
@@ -259,7 +259,7 @@ namespace BeePC_Model.ParamModel
             {
                 SleeveProductEnt paramFamilyStructuralEnt = FamilyEnt.WallViewModel.SleeveProductEnts.FirstOrDefault(p => p.SelProductInfo.ColumnValue2 == Left_SleeveProduct_Up.SelProductInfo.ColumnValue2);
                 if (paramFamilyStructuralEnt != null) { Left_Sleeve_Type_Up = paramFamilyStructuralEnt.Name; }
-                else { SetValue(Left_Sleeve_Type_UpProperty, "", isAdjust: true, isIntelligent: true); }
+                else { SetValue(Left_Sleeve_Type_UpProperty, "", true, true); }
             }
             else { Left_SleeveProduct_Up = productEnt_Left_UP; }
 
@@ -269,7 +269,7 @@ namespace BeePC_Model.ParamModel
             {
                 SleeveProductEnt paramFamilyStructuralEnt = FamilyEnt.WallViewModel.SleeveProductEnts.FirstOrDefault(p => p.SelProductInfo.ColumnValue2 == "⌀" + Right_Sleeve_Type_Up);
                 if (paramFamilyStructuralEnt != null) { Right_Sleeve_Type = paramFamilyStructuralEnt.Name; }
-                else { SetValue(Right_Sleeve_TypeProperty, "", isAdjust: true, isIntelligent: true); }
+                else { SetValue(Right_Sleeve_TypeProperty, "", true, true); }
             }
             else { Right_SleeveProduct = productEnt_Right; }
             SleeveProductEnt productEnt_Right_UP = FamilyEnt.WallViewModel.SleeveProductEnts.FirstOrDefault(p => p.Name == Right_Sleeve_Type_Up);
@@ -279,7 +279,7 @@ namespace BeePC_Model.ParamModel
             {
                 SleeveProductEnt paramFamilyStructuralEnt = FamilyEnt.WallViewModel.SleeveProductEnts.FirstOrDefault(p => p.SelProductInfo.ColumnValue2 == Right_SleeveProduct_Up.SelProductInfo.ColumnValue2);
                 if (paramFamilyStructuralEnt != null) { Right_Sleeve_Type_Up = paramFamilyStructuralEnt.Name; }
-                else { SetValue(Right_Sleeve_Type_UpProperty, "", isAdjust: true, isIntelligent: true); }
+                else { SetValue(Right_Sleeve_Type_UpProperty, "", true, true); }
             }
             else { Right_SleeveProduct_Up = productEnt_Right_UP; }
 
@@ -289,7 +289,7 @@ namespace BeePC_Model.ParamModel
             {
                 SleeveProductEnt paramFamilyStructuralEnt = FamilyEnt.WallViewModel.SleeveProductEnts.FirstOrDefault(p => p.SelProductInfo.ColumnValue2 == "⌀" + Body_Sleeve_Type_Up);
                 if (paramFamilyStructuralEnt != null) { Body_Sleeve_Type = paramFamilyStructuralEnt.Name; }
-                else { SetValue(Body_Sleeve_TypeProperty, "", isAdjust: true, isIntelligent: true); }
+                else { SetValue(Body_Sleeve_TypeProperty, "", true, true); }
             }
             else { Body_SleeveProduct = productEnt_Body; }
             SleeveProductEnt productEnt_Body_UP = FamilyEnt.WallViewModel.SleeveProductEnts.FirstOrDefault(p => p.Name == Body_Sleeve_Type_Up);
@@ -298,7 +298,7 @@ namespace BeePC_Model.ParamModel
             {
                 SleeveProductEnt paramFamilyStructuralEnt = FamilyEnt.WallViewModel.SleeveProductEnts.FirstOrDefault(p => p.SelProductInfo.ColumnValue2 == Body_SleeveProduct_Up.SelProductInfo.ColumnValue2);
                 if (paramFamilyStructuralEnt != null) { Body_Sleeve_Type_Up = paramFamilyStructuralEnt.Name; }
-                else { SetValue(Body_Sleeve_Type_UpProperty, "", isAdjust: true, isIntelligent: true); }
+                else { SetValue(Body_Sleeve_Type_UpProperty, "", true, true); }
             }
             else { Body_SleeveProduct_Up = productEnt_Body_UP; }
 
@@ -327,7 +327,7 @@ namespace BeePC_Model.ParamModel
             Left_SleeveProduct = SleeveProductEnts_Left.FirstOrDefault(p => p.SelProductInfo.ColumnValue2.Contains("⌀" + RebarV_2ZaL_Diameter_Left));
             // Written without adjustment flags, so changing the name here does not start another
             // adjust pass. The Link call below applies the dimensions instead.
-            SetValue(Left_Sleeve_TypeProperty, Left_SleeveProduct == null ? "" : Left_SleeveProduct.Name, isAdjust: false, isIntelligent: false);
+            SetValue(Left_Sleeve_TypeProperty, Left_SleeveProduct == null ? "" : Left_SleeveProduct.Name, false, false);
             OnPropertyChanged("Left_Sleeve_Type");
             // Runs before the upper link because the upper rebar length reads the lower sleeve
             // height and depth set here.
@@ -337,7 +337,7 @@ namespace BeePC_Model.ParamModel
             // SleeveProductEnts_Left_Up.
             Left_SleeveProduct_Up = SleeveProductEnts_Left_Up.FirstOrDefault(p => (p.ProductInfo.ColumnValue3.Contains("⌀" + RebarV_2ZaL_Diameter_Left) && Sleeve_Type == "半灌浆")
                                                                                 || (p.ProductInfo.ColumnValue2.Contains("⌀" + RebarV_2ZaL_Diameter_Left) && Sleeve_Type == "全灌浆"));
-            SetValue(Left_Sleeve_Type_UpProperty, Left_SleeveProduct_Up == null ? "" : Left_SleeveProduct_Up.Name, isAdjust: false, isIntelligent: false);
+            SetValue(Left_Sleeve_Type_UpProperty, Left_SleeveProduct_Up == null ? "" : Left_SleeveProduct_Up.Name, false, false);
             OnPropertyChanged("Left_Sleeve_Type_Up");
             LinkSet_SleeveProduct_Up_Left();
         }
@@ -351,13 +351,13 @@ namespace BeePC_Model.ParamModel
         {
             // Same reset order as the left side: lower sleeve first, then upper.
             Right_SleeveProduct = SleeveProductEnts_Right.FirstOrDefault(p => p.SelProductInfo.ColumnValue2.Contains("⌀" + RebarV_2ZaL_Diameter_Right));
-            SetValue(Right_Sleeve_TypeProperty, Right_SleeveProduct == null ? "" : Right_SleeveProduct.Name, isAdjust: false, isIntelligent: false);
+            SetValue(Right_Sleeve_TypeProperty, Right_SleeveProduct == null ? "" : Right_SleeveProduct.Name, false, false);
             OnPropertyChanged("Right_Sleeve_Type");
             LinkSet_SleeveProduct_Right();
 
             Right_SleeveProduct_Up = SleeveProductEnts_Right_Up.FirstOrDefault(p => (p.ProductInfo.ColumnValue3.Contains("⌀" + RebarV_2ZaL_Diameter_Right) && Sleeve_Type == "半灌浆")
                                                                                  || (p.ProductInfo.ColumnValue2.Contains("⌀" + RebarV_2ZaL_Diameter_Right) && Sleeve_Type == "全灌浆"));
-            SetValue(Right_Sleeve_Type_UpProperty, Right_SleeveProduct_Up == null ? "" : Right_SleeveProduct_Up.Name, isAdjust: false, isIntelligent: false);
+            SetValue(Right_Sleeve_Type_UpProperty, Right_SleeveProduct_Up == null ? "" : Right_SleeveProduct_Up.Name, false, false);
             OnPropertyChanged("Right_Sleeve_Type_Up");
             LinkSet_SleeveProduct_Up_Right();
         }
@@ -371,13 +371,13 @@ namespace BeePC_Model.ParamModel
         {
             // Uses the left middle diameter for the single middle product.
             Body_SleeveProduct = SleeveProductEnts_Body.FirstOrDefault(p => p.SelProductInfo.ColumnValue2.Contains("⌀" + RebarV_3a_Diameter_Left));
-            SetValue(Body_Sleeve_TypeProperty, Body_SleeveProduct == null ? "" : Body_SleeveProduct.Name, isAdjust: false, isIntelligent: false);
+            SetValue(Body_Sleeve_TypeProperty, Body_SleeveProduct == null ? "" : Body_SleeveProduct.Name, false, false);
             OnPropertyChanged("Body_Sleeve_Type");
             LinkSet_SleeveProduct_Body();
 
             Body_SleeveProduct_Up = SleeveProductEnts_Body_Up.FirstOrDefault(p => (p.ProductInfo.ColumnValue3.Contains("⌀" + RebarV_3a_Diameter_Left) && Sleeve_Type == "半灌浆")
                                                                                  || (p.ProductInfo.ColumnValue2.Contains("⌀" + RebarV_3a_Diameter_Left) && Sleeve_Type == "全灌浆"));
-            SetValue(Body_Sleeve_Type_UpProperty, Body_SleeveProduct_Up == null ? "" : Body_SleeveProduct_Up.Name, isAdjust: false, isIntelligent: false);
+            SetValue(Body_Sleeve_Type_UpProperty, Body_SleeveProduct_Up == null ? "" : Body_SleeveProduct_Up.Name, false, false);
             OnPropertyChanged("Body_Sleeve_Type_Up");
             LinkSet_SleeveProduct_Up_Body();
         }
@@ -391,13 +391,13 @@ namespace BeePC_Model.ParamModel
             // If no product is selected, the existing dimension values are left unchanged.
             if (Left_SleeveProduct == null) { return; }
             // Diameter_Up and Diameter_Down map to D1 and D2, and Height_Up maps to the depth L2.
-            SetValue(Sleeve_Rebar_Diameter_D1_LeftProperty, Left_SleeveProduct.Diameter_Up, isAdjust: false, isIntelligent: false);
-            SetValue(Sleeve_Rebar_Diameter_D2_LeftProperty, Left_SleeveProduct.Diameter_Down, isAdjust: false, isIntelligent: false);
-            SetValue(Sleeve_OutSideDiameter_LeftProperty, Left_SleeveProduct.Diameter_OutSide, isAdjust: false, isIntelligent: false);
-            SetValue(Sleeve_Height_LeftProperty, Left_SleeveProduct.Height, isAdjust: false, isIntelligent: false);
-            SetValue(Sleeve_Depth_L2_LeftProperty, Left_SleeveProduct.Height_Up, isAdjust: false, isIntelligent: false);
-            SetValue(Sleeve_InputPosition_a_LeftProperty, Left_SleeveProduct.Position_In, isAdjust: false, isIntelligent: false);
-            SetValue(Sleeve_InputPosition_b_LeftProperty, Left_SleeveProduct.Position_Out, isAdjust: false, isIntelligent: false);
+            SetValue(Sleeve_Rebar_Diameter_D1_LeftProperty, Left_SleeveProduct.Diameter_Up, false, false);
+            SetValue(Sleeve_Rebar_Diameter_D2_LeftProperty, Left_SleeveProduct.Diameter_Down, false, false);
+            SetValue(Sleeve_OutSideDiameter_LeftProperty, Left_SleeveProduct.Diameter_OutSide, false, false);
+            SetValue(Sleeve_Height_LeftProperty, Left_SleeveProduct.Height, false, false);
+            SetValue(Sleeve_Depth_L2_LeftProperty, Left_SleeveProduct.Height_Up, false, false);
+            SetValue(Sleeve_InputPosition_a_LeftProperty, Left_SleeveProduct.Position_In, false, false);
+            SetValue(Sleeve_InputPosition_b_LeftProperty, Left_SleeveProduct.Position_Out, false, false);
         }
         /// <summary>
         /// 联动设置右侧预留孔洞一下套筒属性
@@ -405,13 +405,13 @@ namespace BeePC_Model.ParamModel
         public void LinkSet_SleeveProduct_Right()
         {
             if (Right_SleeveProduct == null) { return; }
-            SetValue(Sleeve_Rebar_Diameter_D1_RightProperty, Right_SleeveProduct.Diameter_Up, isAdjust: false, isIntelligent: false);
-            SetValue(Sleeve_Rebar_Diameter_D2_RightProperty, Right_SleeveProduct.Diameter_Down, isAdjust: false, isIntelligent: false);
-            SetValue(Sleeve_OutSideDiameter_RightProperty, Right_SleeveProduct.Diameter_OutSide, isAdjust: false, isIntelligent: false);
-            SetValue(Sleeve_Height_RightProperty, Right_SleeveProduct.Height, isAdjust: false, isIntelligent: false);
-            SetValue(Sleeve_Depth_L2_RightProperty, Right_SleeveProduct.Height_Up, isAdjust: false, isIntelligent: false);
-            SetValue(Sleeve_InputPosition_a_RightProperty, Right_SleeveProduct.Position_In, isAdjust: false, isIntelligent: false);
-            SetValue(Sleeve_InputPosition_b_RightProperty, Right_SleeveProduct.Position_Out, isAdjust: false, isIntelligent: false);
+            SetValue(Sleeve_Rebar_Diameter_D1_RightProperty, Right_SleeveProduct.Diameter_Up, false, false);
+            SetValue(Sleeve_Rebar_Diameter_D2_RightProperty, Right_SleeveProduct.Diameter_Down, false, false);
+            SetValue(Sleeve_OutSideDiameter_RightProperty, Right_SleeveProduct.Diameter_OutSide, false, false);
+            SetValue(Sleeve_Height_RightProperty, Right_SleeveProduct.Height, false, false);
+            SetValue(Sleeve_Depth_L2_RightProperty, Right_SleeveProduct.Height_Up, false, false);
+            SetValue(Sleeve_InputPosition_a_RightProperty, Right_SleeveProduct.Position_In, false, false);
+            SetValue(Sleeve_InputPosition_b_RightProperty, Right_SleeveProduct.Position_Out, false, false);
         }
         /// <summary>
         /// 联动设置中间预留孔洞一下套筒属性
@@ -421,21 +421,21 @@ namespace BeePC_Model.ParamModel
             if (Body_SleeveProduct == null) { return; }
             // One middle product drives both the left and right "1" sleeve parameter sets, so they
             // always share the same values.
-            SetValue(Sleeve_Rebar_Diameter_D11_LeftProperty, Body_SleeveProduct.Diameter_Up, isAdjust: false, isIntelligent: false);
-            SetValue(Sleeve_Rebar_Diameter_D21_LeftProperty, Body_SleeveProduct.Diameter_Down, isAdjust: false, isIntelligent: false);
-            SetValue(Sleeve_OutSideDiameter_Left1Property, Body_SleeveProduct.Diameter_OutSide, isAdjust: false, isIntelligent: false);
-            SetValue(Sleeve_Height_Left1Property, Body_SleeveProduct.Height, isAdjust: false, isIntelligent: false);
-            SetValue(Sleeve_Depth_L21_LeftProperty, Body_SleeveProduct.Height_Up, isAdjust: false, isIntelligent: false);
-            SetValue(Sleeve_InputPosition_a1_LeftProperty, Body_SleeveProduct.Position_In, isAdjust: false, isIntelligent: false);
-            SetValue(Sleeve_InputPosition_b1_LeftProperty, Body_SleeveProduct.Position_Out, isAdjust: false, isIntelligent: false);
+            SetValue(Sleeve_Rebar_Diameter_D11_LeftProperty, Body_SleeveProduct.Diameter_Up, false, false);
+            SetValue(Sleeve_Rebar_Diameter_D21_LeftProperty, Body_SleeveProduct.Diameter_Down, false, false);
+            SetValue(Sleeve_OutSideDiameter_Left1Property, Body_SleeveProduct.Diameter_OutSide, false, false);
+            SetValue(Sleeve_Height_Left1Property, Body_SleeveProduct.Height, false, false);
+            SetValue(Sleeve_Depth_L21_LeftProperty, Body_SleeveProduct.Height_Up, false, false);
+            SetValue(Sleeve_InputPosition_a1_LeftProperty, Body_SleeveProduct.Position_In, false, false);
+            SetValue(Sleeve_InputPosition_b1_LeftProperty, Body_SleeveProduct.Position_Out, false, false);
 
-            SetValue(Sleeve_Rebar_Diameter_D11_RightProperty, Body_SleeveProduct.Diameter_Up, isAdjust: false, isIntelligent: false);
-            SetValue(Sleeve_Rebar_Diameter_D21_RightProperty, Body_SleeveProduct.Diameter_Down, isAdjust: false, isIntelligent: false);
-            SetValue(Sleeve_OutSideDiameter_Right1Property, Body_SleeveProduct.Diameter_OutSide, isAdjust: false, isIntelligent: false);
-            SetValue(Sleeve_Height_Right1Property, Body_SleeveProduct.Height, isAdjust: false, isIntelligent: false);
-            SetValue(Sleeve_Depth_L21_RightProperty, Body_SleeveProduct.Height_Up, isAdjust: false, isIntelligent: false);
-            SetValue(Sleeve_InputPosition_a1_RightProperty, Body_SleeveProduct.Position_In, isAdjust: false, isIntelligent: false);
-            SetValue(Sleeve_InputPosition_b1_RightProperty, Body_SleeveProduct.Position_Out, isAdjust: false, isIntelligent: false);
+            SetValue(Sleeve_Rebar_Diameter_D11_RightProperty, Body_SleeveProduct.Diameter_Up, false, false);
+            SetValue(Sleeve_Rebar_Diameter_D21_RightProperty, Body_SleeveProduct.Diameter_Down, false, false);
+            SetValue(Sleeve_OutSideDiameter_Right1Property, Body_SleeveProduct.Diameter_OutSide, false, false);
+            SetValue(Sleeve_Height_Right1Property, Body_SleeveProduct.Height, false, false);
+            SetValue(Sleeve_Depth_L21_RightProperty, Body_SleeveProduct.Height_Up, false, false);
+            SetValue(Sleeve_InputPosition_a1_RightProperty, Body_SleeveProduct.Position_In, false, false);
+            SetValue(Sleeve_InputPosition_b1_RightProperty, Body_SleeveProduct.Position_Out, false, false);
         }
         /// <summary>
         /// 联动设置左侧预留孔洞上套筒属性
@@ -449,8 +449,8 @@ namespace BeePC_Model.ParamModel
             // For example, 2800 - 250 + 120 + 100 = 2770. This reads Sleeve_Height_Left and
             // Sleeve_Depth_L2_Left, so LinkSet_SleeveProduct_Left must run first or the lengths
             // use stale sleeve sizes.
-            SetValue(RebarV_2ZaL_LengthBottom_LeftProperty, Height_Wall - Sleeve_Height_Left + Sleeve_Depth_L2_Left + Left_SleeveProduct_Up.Height_Down, isAdjust: false, isIntelligent: false);
-            SetValue(RebarV_2ZaL_LengthTop_LeftProperty, Height_Wall - Sleeve_Height_Left + Sleeve_Depth_L2_Left + Left_SleeveProduct_Up.Height_Down, isAdjust: false, isIntelligent: false);
+            SetValue(RebarV_2ZaL_LengthBottom_LeftProperty, Height_Wall - Sleeve_Height_Left + Sleeve_Depth_L2_Left + Left_SleeveProduct_Up.Height_Down, false, false);
+            SetValue(RebarV_2ZaL_LengthTop_LeftProperty, Height_Wall - Sleeve_Height_Left + Sleeve_Depth_L2_Left + Left_SleeveProduct_Up.Height_Down, false, false);
         }
         /// <summary>
         /// 联动设置右侧预留孔洞上套筒属性
@@ -460,8 +460,8 @@ namespace BeePC_Model.ParamModel
             if (Right_SleeveProduct_Up == null) { return; }
             // Same formula as the left side, using the right lower sleeve values. It depends on
             // LinkSet_SleeveProduct_Right having run first.
-            SetValue(RebarV_2ZaL_LengthBottom_RightProperty, Height_Wall - Sleeve_Height_Right + Sleeve_Depth_L2_Right + Right_SleeveProduct_Up.Height_Down, isAdjust: false, isIntelligent: false);
-            SetValue(RebarV_2ZaL_LengthTop_RightProperty, Height_Wall - Sleeve_Height_Right + Sleeve_Depth_L2_Right + Right_SleeveProduct_Up.Height_Down, isAdjust: false, isIntelligent: false);
+            SetValue(RebarV_2ZaL_LengthBottom_RightProperty, Height_Wall - Sleeve_Height_Right + Sleeve_Depth_L2_Right + Right_SleeveProduct_Up.Height_Down, false, false);
+            SetValue(RebarV_2ZaL_LengthTop_RightProperty, Height_Wall - Sleeve_Height_Right + Sleeve_Depth_L2_Right + Right_SleeveProduct_Up.Height_Down, false, false);
         }
         /// <summary>
         /// 联动设置中间预留孔洞上套筒属性
@@ -472,10 +472,10 @@ namespace BeePC_Model.ParamModel
             // The left and right middle rebars use their own lower sleeve heights and depths but
             // share the one upper product's Height_Down. LinkSet_SleeveProduct_Body must run first
             // so the "1" sleeve values are current.
-            SetValue(RebarV_3a_LengthBottom_LeftProperty, Height_Wall - Sleeve_Height_Left1 + Sleeve_Depth_L21_Left + Body_SleeveProduct_Up.Height_Down, isAdjust: false, isIntelligent: false);
-            SetValue(RebarV_3a_LengthTop_LeftProperty, Height_Wall - Sleeve_Height_Left1 + Sleeve_Depth_L21_Left + Body_SleeveProduct_Up.Height_Down, isAdjust: false, isIntelligent: false);
-            SetValue(RebarV_3a_LengthBottom_RightProperty, Height_Wall - Sleeve_Height_Right1 + Sleeve_Depth_L21_Right + Body_SleeveProduct_Up.Height_Down, isAdjust: false, isIntelligent: false);
-            SetValue(RebarV_3a_LengthTop_RightProperty, Height_Wall - Sleeve_Height_Right1 + Sleeve_Depth_L21_Right + Body_SleeveProduct_Up.Height_Down, isAdjust: false, isIntelligent: false);
+            SetValue(RebarV_3a_LengthBottom_LeftProperty, Height_Wall - Sleeve_Height_Left1 + Sleeve_Depth_L21_Left + Body_SleeveProduct_Up.Height_Down, false, false);
+            SetValue(RebarV_3a_LengthTop_LeftProperty, Height_Wall - Sleeve_Height_Left1 + Sleeve_Depth_L21_Left + Body_SleeveProduct_Up.Height_Down, false, false);
+            SetValue(RebarV_3a_LengthBottom_RightProperty, Height_Wall - Sleeve_Height_Right1 + Sleeve_Depth_L21_Right + Body_SleeveProduct_Up.Height_Down, false, false);
+            SetValue(RebarV_3a_LengthTop_RightProperty, Height_Wall - Sleeve_Height_Right1 + Sleeve_Depth_L21_Right + Body_SleeveProduct_Up.Height_Down, false, false);
         }
     }
 }

@@ -1,11 +1,3 @@
-using BeePC_Model.Model.ProductEnt;
-using BeePC_Model.Model.ProductEnt.Door;
-using BeePC_Model.Model.ProductEnt.Hole;
-using BeePC_Model.Model.ProductEnt.Rebar;
-using BeePC_Model.Model.ProductEnt.Rebar.Interface;
-using BeePC_Model.Model.ProductEnt.SleeveProduct;
-using BeePC_Model.Model.ProductEnt.SleeveProduct.Interface;
-using BeePC_Model.Model.ProductEnt.Soleplate;
 using BeePC_Model.ParamModel.Base;
 using BeePC_Model.ParamModel.Interface;
 using BeePC_ResourceLibrary.CommonLibrary;

@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using Autodesk.Revit.DB;
 using BeePC_Model.ParamModel.Base;
-using BeePC_Model.Utils;
 using BeePC_ResourceLibrary.CommonLibrary;
 using BeePC_BaseModel;
 using BeePC_Model.ParamModel.Interface;

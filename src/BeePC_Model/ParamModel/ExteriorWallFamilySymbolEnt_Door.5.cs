@@ -93,6 +93,116 @@ namespace BeePC_Model.ParamModel
         }
 
         /// <summary>
+        /// 腰筋排数
+        /// </summary>
+        public int Rebar_Lumbar_RowCount
+        {
+            get { return (int)GetValue(Rebar_Lumbar_RowCountProperty); }
+            set { SetValue(Rebar_Lumbar_RowCountProperty, value); }
+        }
+
+        /// <summary>
+        /// 腰筋位置
+        /// </summary>
+        public double Rebar_Lumbar_Distance_Row0ToEdge
+        {
+            get { return (double)GetValue(Rebar_Lumbar_Distance_Row0ToEdgeProperty); }
+            set { SetValue(Rebar_Lumbar_Distance_Row0ToEdgeProperty, value); }
+        }
+
+        /// <summary>
+        /// 底筋排数
+        /// </summary>
+        public int Rebar_Bottom_RowCount
+        {
+            get { return (int)GetValue(Rebar_Bottom_RowCountProperty); }
+            set { SetValue(Rebar_Bottom_RowCountProperty, value); }
+        }
+
+        /// <summary>
+        /// 底筋距底
+        /// </summary>
+        public double Rebar_Bottom_Distance_Row0ToBottom
+        {
+            get { return (double)GetValue(Rebar_Bottom_Distance_Row0ToBottomProperty); }
+            set { SetValue(Rebar_Bottom_Distance_Row0ToBottomProperty, value); }
+        }
+
+        /// <summary>
+        /// 底筋高差01
+        /// </summary>
+        public double Rebar_Bottom_RowDistance1To0
+        {
+            get { return (double)GetValue(Rebar_Bottom_RowDistance1To0Property); }
+            set { SetValue(Rebar_Bottom_RowDistance1To0Property, value); }
+        }
+
+        /// <summary>
+        /// 底筋高差12
+        /// </summary>
+        public double Rebar_Bottom_RowDistance2To1
+        {
+            get { return (double)GetValue(Rebar_Bottom_RowDistance2To1Property); }
+            set { SetValue(Rebar_Bottom_RowDistance2To1Property, value); }
+        }
+
+        /// <summary>
+        /// 箍筋（1G）中心距墙面距离：保护层加半个箍筋直径
+        /// </summary>
+        public double Hooping_Distance_Bottom
+        {
+            get { return HoopingV_1G_Diameter / 2.0 + Protect_Thickness; }
+        }
+
+        /// <summary>
+        /// 底筋外出长度-左边：第一根底筋的伸出长度，有弯钩时加 3 倍直径（同腰筋外出长度）
+        /// </summary>
+        public double Rebar_Bottom_OutLength_Left
+        {
+            get
+            {
+                if (Rebar_Bottom_Rows.Count == 0) return 0;
+                var rebar = Rebar_Bottom_Rows[0].Reber_Bottoms[0];
+                return rebar.Left_Length + (!rebar.Left_Angle_Hook.IsAlmostEqualTo(0, 0.00328) ? 3 * rebar.Diameter : 0);
+            }
+        }
+
+        /// <summary>
+        /// 底筋外出长度-右边
+        /// </summary>
+        public double Rebar_Bottom_OutLength_Right
+        {
+            get
+            {
+                if (Rebar_Bottom_Rows.Count == 0) return 0;
+                var rebar = Rebar_Bottom_Rows[0].Reber_Bottoms[0];
+                return rebar.Right_Length + (!rebar.Right_Angle_Hook.IsAlmostEqualTo(0, 0.00328) ? 3 * rebar.Diameter : 0);
+            }
+        }
+
+        /// <summary>
+        /// Raises change notifications for the Selected_* anchorage and hook properties of the
+        /// chosen bar groups (the same names as the beam), so the bound views re-read them.
+        /// </summary>
+        public void OnPropertyChanged_BeamRebar_Selected(bool isBottom = true, bool isLumbar = true, bool isYG1 = true)
+        {
+            string[] names =
+            {
+                "AnchorageTypeNames_Left", "AnchorageTypeNames_Right", "AnchorageTypeName_Left", "AnchorageTypeName_Right",
+                "AnchorageOutLengthModes_Left", "AnchorageOutLengthModes_Right", "AnchorageOutLengthMode_Left", "AnchorageOutLengthMode_Right",
+                "IsNeedSetHookLength_Left", "IsNeedSetHookLength_Right", "HookLengths_Left", "HookLengths_Right",
+                "HookLengthMode_Left", "HookLengthMode_Right"
+            };
+            foreach (string group in new[] { isBottom ? "Bottom" : null, isLumbar ? "Lumbar" : null, isYG1 ? "YG1" : null })
+            {
+                if (group == null)
+                    continue;
+                foreach (string name in names)
+                    base.OnPropertyChanged("Selected_" + group + "Rebars_" + name);
+            }
+        }
+
+        /// <summary>
         /// The cube is centred on Y across the thickness. Its Z span runs from the
         /// pedestal-adjusted floor to below the floor pour and allowance. The extensions record the
         /// pour and allowance above, the lower embedded-part spacing below, and the outer leaf

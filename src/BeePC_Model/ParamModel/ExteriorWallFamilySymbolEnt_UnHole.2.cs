@@ -3,7 +3,6 @@ using System;
 using System.Linq;
 using BeePC_Model.ParamModel.Interface;
 using BeePC_ResourceLibrary.CommonLibrary;
-using BeePC_ResourceLibrary.Model;
 using System.Collections.ObjectModel;
 using Autodesk.Revit.DB.Structure;
 using BeePC_ResourceLibrary;

@@ -7,7 +7,6 @@ using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using static BeePC_StandardLibrary.StandardLibrary.InitializeParamList;
 
 namespace BeePC_Model.ParamModel
 {
@@ -29,7 +28,7 @@ namespace BeePC_Model.ParamModel
             dimension1.Prefix = "层高=";
             list.Add(dimension1);
             //体总宽
-            BeePCChildEnt_Dimension dimension2 = new BeePCChildEnt_Dimension(this, new XYZ(Cube.XLength_Start - Outerleaf_OutLeft, 0, -H), new XYZ(Cube.XLength_End + Outerleaf_OutRight, 0, -H), 0.5, RevitParamProperty.Register_Double(minvalue: -100000, maxvalue: 100000), OuterleafWidth , DimensionTextLocationModeENUM.Bottom);
+            BeePCChildEnt_Dimension dimension2 = new BeePCChildEnt_Dimension(this, new XYZ(Cube.XLength_Start - Outerleaf_OutLeft, 0, -H), new XYZ(Cube.XLength_End + Outerleaf_OutRight, 0, -H), 0.5, RevitParamProperty.Register_Double(minValue: -100000, maxValue: 100000), OuterleafWidth , DimensionTextLocationModeENUM.Bottom);
             list.Add(dimension2);
             //露头高度
             BeePCChildEnt_Dimension dimension3 = new BeePCChildEnt_Dimension(this, XYZ.Zero + new XYZ(Cube.XLength_Start - Outerleaf_OutLeft, 0, 0) - XYZ.BasisZ * (TopDis2 + TopDis1), new XYZ(0, 0, -(H_Actual + TopDis2 + TopDis1)) + new XYZ(Cube.XLength_Start - Outerleaf_OutLeft, 0, 0), 0.5, RevitParamProperty.Register("H_Actual", typeof(double)), H_Actual , DimensionTextLocationModeENUM.Left);
@@ -59,39 +58,39 @@ namespace BeePC_Model.ParamModel
                 double startvalue = 0;
                 // Distance_Second is floored at 100 so the text keeps a minimum offset even when
                 // the computed value is smaller or negative.
-                list.Add(new BeePCChildEnt_Dimension(this, new XYZ(0, 0, 0), new XYZ(startvalue += Hoist_2_A, 0, 0), dimensionadd, RevitParamProperty.Register_Double("Hoist_2_A", minvalue: -100000, maxvalue: 100000), Hoist_2_A , DimensionTextLocationModeENUM.Top) { IsDistance_Second_Percent = false, Distance_Second = Math.Max(100, -TopDis1 - TopDis2 + RebarV_OutLength_Bottom) });
-                list.Add(new BeePCChildEnt_Dimension(this, new XYZ(startvalue, 0, 0), new XYZ(startvalue += Hoist_2_B, 0, 0), dimensionadd, RevitParamProperty.Register_Double(minvalue: -100000, maxvalue: 100000), Hoist_2_B , DimensionTextLocationModeENUM.Top) { IsDistance_Second_Percent = false, Distance_Second = Math.Max(100, -TopDis1 - TopDis2 + RebarV_OutLength_Bottom) });
-                list.Add(new BeePCChildEnt_Dimension(this, new XYZ(startvalue, 0, 0), new XYZ(startvalue += Hoist_2_C, 0, 0), dimensionadd, RevitParamProperty.Register_Double(minvalue: -100000, maxvalue: 100000), Hoist_2_C , DimensionTextLocationModeENUM.Top) { IsDistance_Second_Percent = false, Distance_Second = Math.Max(100, -TopDis1 - TopDis2 + RebarV_OutLength_Bottom) });
+                list.Add(new BeePCChildEnt_Dimension(this, new XYZ(0, 0, 0), new XYZ(startvalue += Hoist_2_A, 0, 0), dimensionadd, RevitParamProperty.Register_Double("Hoist_2_A", minValue: -100000, maxValue: 100000), Hoist_2_A , DimensionTextLocationModeENUM.Top) { IsDistance_Second_Percent = false, Distance_Second = Math.Max(100, -TopDis1 - TopDis2 + RebarV_OutLength_Bottom) });
+                list.Add(new BeePCChildEnt_Dimension(this, new XYZ(startvalue, 0, 0), new XYZ(startvalue += Hoist_2_B, 0, 0), dimensionadd, RevitParamProperty.Register_Double(minValue: -100000, maxValue: 100000), Hoist_2_B , DimensionTextLocationModeENUM.Top) { IsDistance_Second_Percent = false, Distance_Second = Math.Max(100, -TopDis1 - TopDis2 + RebarV_OutLength_Bottom) });
+                list.Add(new BeePCChildEnt_Dimension(this, new XYZ(startvalue, 0, 0), new XYZ(startvalue += Hoist_2_C, 0, 0), dimensionadd, RevitParamProperty.Register_Double(minValue: -100000, maxValue: 100000), Hoist_2_C , DimensionTextLocationModeENUM.Top) { IsDistance_Second_Percent = false, Distance_Second = Math.Max(100, -TopDis1 - TopDis2 + RebarV_OutLength_Bottom) });
                 // The parameter name is bound only when Hoist_IsAssignCore is 0. Otherwise a null
                 // name is registered.
-                list.Add(new BeePCChildEnt_Dimension(this, new XYZ(startvalue, 0, 0), new XYZ(startvalue += Hoist_2_D, 0, 0), dimensionadd, RevitParamProperty.Register_Double(Hoist_IsAssignCore == 0 ? "Hoist_2_D" : null, minvalue: -100000, maxvalue: 100000), Hoist_2_D , DimensionTextLocationModeENUM.Top) { IsDistance_Second_Percent = false, Distance_Second = Math.Max(100, -TopDis1 - TopDis2 + RebarV_OutLength_Bottom) });
+                list.Add(new BeePCChildEnt_Dimension(this, new XYZ(startvalue, 0, 0), new XYZ(startvalue += Hoist_2_D, 0, 0), dimensionadd, RevitParamProperty.Register_Double(Hoist_IsAssignCore == 0 ? "Hoist_2_D" : null, minValue: -100000, maxValue: 100000), Hoist_2_D , DimensionTextLocationModeENUM.Top) { IsDistance_Second_Percent = false, Distance_Second = Math.Max(100, -TopDis1 - TopDis2 + RebarV_OutLength_Bottom) });
             }
             else if (DDCount == 3)
             {
                 double startvalue = 0;
-                list.Add(new BeePCChildEnt_Dimension(this, new XYZ(0, 0, 0), new XYZ(startvalue += Hoist_3_A, 0, 0), dimensionadd, RevitParamProperty.Register_Double("Hoist_3_A", minvalue: -100000, maxvalue: 100000), Hoist_3_A , DimensionTextLocationModeENUM.Top) { IsDistance_Second_Percent = false, Distance_Second = Math.Max(100, -TopDis1 - TopDis2 + RebarV_OutLength_Bottom) });
+                list.Add(new BeePCChildEnt_Dimension(this, new XYZ(0, 0, 0), new XYZ(startvalue += Hoist_3_A, 0, 0), dimensionadd, RevitParamProperty.Register_Double("Hoist_3_A", minValue: -100000, maxValue: 100000), Hoist_3_A , DimensionTextLocationModeENUM.Top) { IsDistance_Second_Percent = false, Distance_Second = Math.Max(100, -TopDis1 - TopDis2 + RebarV_OutLength_Bottom) });
                 // The name is bound only when the left hanging-point spacing fits within the core
                 // limit, using a 0.00328 tolerance.
-                list.Add(new BeePCChildEnt_Dimension(this, new XYZ(startvalue, 0, 0), new XYZ(startvalue += Hoist_3_B, 0, 0), dimensionadd, RevitParamProperty.Register_Double(Hoist_IsAssignCore == 0 && Distance_HangingPoint_Left1.IsLessThanEqualTo(Hoist_Core_Left - Distance_HangingPoint_Left, 0.00328) ? "Hoist_3_B" : null, minvalue: -100000, maxvalue: 100000), Hoist_3_B , DimensionTextLocationModeENUM.Top) { IsDistance_Second_Percent = false, Distance_Second = Math.Max(100, -TopDis1 - TopDis2 + RebarV_OutLength_Bottom) });
+                list.Add(new BeePCChildEnt_Dimension(this, new XYZ(startvalue, 0, 0), new XYZ(startvalue += Hoist_3_B, 0, 0), dimensionadd, RevitParamProperty.Register_Double(Hoist_IsAssignCore == 0 && Distance_HangingPoint_Left1.IsLessThanEqualTo(Hoist_Core_Left - Distance_HangingPoint_Left, 0.00328) ? "Hoist_3_B" : null, minValue: -100000, maxValue: 100000), Hoist_3_B , DimensionTextLocationModeENUM.Top) { IsDistance_Second_Percent = false, Distance_Second = Math.Max(100, -TopDis1 - TopDis2 + RebarV_OutLength_Bottom) });
                 // A zero-length C segment is skipped entirely. Because startvalue is not advanced
                 // when the segment is skipped, D still begins where B ended.
                 if (!Hoist_3_C.IsAlmostEqualTo( 0, 0.00328))
-                    list.Add(new BeePCChildEnt_Dimension(this, new XYZ(startvalue, 0, 0), new XYZ(startvalue += Hoist_3_C, 0, 0), dimensionadd, RevitParamProperty.Register_Double(minvalue: -100000, maxvalue: 100000), Hoist_3_C , DimensionTextLocationModeENUM.Top) { IsDistance_Second_Percent = false, Distance_Second = Math.Max(100, -TopDis1 - TopDis2 + RebarV_OutLength_Bottom) });
+                    list.Add(new BeePCChildEnt_Dimension(this, new XYZ(startvalue, 0, 0), new XYZ(startvalue += Hoist_3_C, 0, 0), dimensionadd, RevitParamProperty.Register_Double(minValue: -100000, maxValue: 100000), Hoist_3_C , DimensionTextLocationModeENUM.Top) { IsDistance_Second_Percent = false, Distance_Second = Math.Max(100, -TopDis1 - TopDis2 + RebarV_OutLength_Bottom) });
                 // The name is bound only when the remaining right-side length is below the core
                 // limit.
-                list.Add(new BeePCChildEnt_Dimension(this, new XYZ(startvalue, 0, 0), new XYZ(startvalue += Hoist_3_D, 0, 0), dimensionadd, RevitParamProperty.Register_Double(Hoist_IsAssignCore == 0 && (L - Distance_HangingPoint_Left - Distance_HangingPoint_Left1 - Distance_HangingPoint_Right).IsLessThan(Hoist_Core_Right - Distance_HangingPoint_Right1, 0.00328) ? "Hoist_3_D" : null, minvalue: -100000, maxvalue: 100000), Hoist_3_D , DimensionTextLocationModeENUM.Top) { IsDistance_Second_Percent = false, Distance_Second = Math.Max(100, -TopDis1 - TopDis2 + RebarV_OutLength_Bottom) });
-                list.Add(new BeePCChildEnt_Dimension(this, new XYZ(startvalue, 0, 0), new XYZ(startvalue += Hoist_3_E, 0, 0), dimensionadd, RevitParamProperty.Register_Double(Hoist_IsAssignCore == 0 ? "Hoist_3_E" : null, minvalue: -100000, maxvalue: 100000), Hoist_3_E , DimensionTextLocationModeENUM.Top) { IsDistance_Second_Percent = false, Distance_Second = Math.Max(100, -TopDis1 - TopDis2 + RebarV_OutLength_Bottom) });
+                list.Add(new BeePCChildEnt_Dimension(this, new XYZ(startvalue, 0, 0), new XYZ(startvalue += Hoist_3_D, 0, 0), dimensionadd, RevitParamProperty.Register_Double(Hoist_IsAssignCore == 0 && (L - Distance_HangingPoint_Left - Distance_HangingPoint_Left1 - Distance_HangingPoint_Right).IsLessThan(Hoist_Core_Right - Distance_HangingPoint_Right1, 0.00328) ? "Hoist_3_D" : null, minValue: -100000, maxValue: 100000), Hoist_3_D , DimensionTextLocationModeENUM.Top) { IsDistance_Second_Percent = false, Distance_Second = Math.Max(100, -TopDis1 - TopDis2 + RebarV_OutLength_Bottom) });
+                list.Add(new BeePCChildEnt_Dimension(this, new XYZ(startvalue, 0, 0), new XYZ(startvalue += Hoist_3_E, 0, 0), dimensionadd, RevitParamProperty.Register_Double(Hoist_IsAssignCore == 0 ? "Hoist_3_E" : null, minValue: -100000, maxValue: 100000), Hoist_3_E , DimensionTextLocationModeENUM.Top) { IsDistance_Second_Percent = false, Distance_Second = Math.Max(100, -TopDis1 - TopDis2 + RebarV_OutLength_Bottom) });
 
             }
             else if (DDCount == 4)
             {
                 double startvalue = 0;
-                list.Add(new BeePCChildEnt_Dimension(this, new XYZ(0, 0, 0), new XYZ(startvalue += Hoist_4_A, 0, 0), dimensionadd, RevitParamProperty.Register_Double("Hoist_4_A", minvalue: -100000, maxvalue: 100000), Hoist_4_A , DimensionTextLocationModeENUM.Top) { IsDistance_Second_Percent = false, Distance_Second = Math.Max(100, -TopDis1 - TopDis2 + RebarV_OutLength_Bottom) });
-                list.Add(new BeePCChildEnt_Dimension(this, new XYZ(startvalue, 0, 0), new XYZ(startvalue += Hoist_4_B, 0, 0), dimensionadd, RevitParamProperty.Register_Double("Hoist_4_B", minvalue: -100000, maxvalue: 100000), Hoist_4_B , DimensionTextLocationModeENUM.Top) { IsDistance_Second_Percent = false, Distance_Second = Math.Max(100, -TopDis1 - TopDis2 + RebarV_OutLength_Bottom) });
-                list.Add(new BeePCChildEnt_Dimension(this, new XYZ(startvalue, 0, 0), new XYZ(startvalue += Hoist_4_C, 0, 0), dimensionadd, RevitParamProperty.Register_Double(minvalue: -100000, maxvalue: 100000), Hoist_4_C , DimensionTextLocationModeENUM.Top) { IsDistance_Second_Percent = false, Distance_Second = Math.Max(100, -TopDis1 - TopDis2 + RebarV_OutLength_Bottom) });
-                list.Add(new BeePCChildEnt_Dimension(this, new XYZ(startvalue, 0, 0), new XYZ(startvalue += Hoist_4_D, 0, 0), dimensionadd, RevitParamProperty.Register_Double(minvalue: -100000, maxvalue: 100000), Hoist_4_D , DimensionTextLocationModeENUM.Top) { IsDistance_Second_Percent = false, Distance_Second = Math.Max(100, -TopDis1 - TopDis2 + RebarV_OutLength_Bottom) });
-                list.Add(new BeePCChildEnt_Dimension(this, new XYZ(startvalue, 0, 0), new XYZ(startvalue += Hoist_4_E, 0, 0), dimensionadd, RevitParamProperty.Register_Double(Hoist_IsAssignCore == 0 ? "Hoist_4_E" : null, minvalue: -100000, maxvalue: 100000), Hoist_4_E , DimensionTextLocationModeENUM.Top) { IsDistance_Second_Percent = false, Distance_Second = Math.Max(100, -TopDis1 - TopDis2 + RebarV_OutLength_Bottom) });
-                list.Add(new BeePCChildEnt_Dimension(this, new XYZ(startvalue, 0, 0), new XYZ(startvalue += Hoist_4_F, 0, 0), dimensionadd, RevitParamProperty.Register_Double(Hoist_IsAssignCore == 0 ? "Hoist_4_F" : null, minvalue: -100000, maxvalue: 100000), Hoist_4_F , DimensionTextLocationModeENUM.Top) { IsDistance_Second_Percent = false, Distance_Second = Math.Max(100, -TopDis1 - TopDis2 + RebarV_OutLength_Bottom) });
+                list.Add(new BeePCChildEnt_Dimension(this, new XYZ(0, 0, 0), new XYZ(startvalue += Hoist_4_A, 0, 0), dimensionadd, RevitParamProperty.Register_Double("Hoist_4_A", minValue: -100000, maxValue: 100000), Hoist_4_A , DimensionTextLocationModeENUM.Top) { IsDistance_Second_Percent = false, Distance_Second = Math.Max(100, -TopDis1 - TopDis2 + RebarV_OutLength_Bottom) });
+                list.Add(new BeePCChildEnt_Dimension(this, new XYZ(startvalue, 0, 0), new XYZ(startvalue += Hoist_4_B, 0, 0), dimensionadd, RevitParamProperty.Register_Double("Hoist_4_B", minValue: -100000, maxValue: 100000), Hoist_4_B , DimensionTextLocationModeENUM.Top) { IsDistance_Second_Percent = false, Distance_Second = Math.Max(100, -TopDis1 - TopDis2 + RebarV_OutLength_Bottom) });
+                list.Add(new BeePCChildEnt_Dimension(this, new XYZ(startvalue, 0, 0), new XYZ(startvalue += Hoist_4_C, 0, 0), dimensionadd, RevitParamProperty.Register_Double(minValue: -100000, maxValue: 100000), Hoist_4_C , DimensionTextLocationModeENUM.Top) { IsDistance_Second_Percent = false, Distance_Second = Math.Max(100, -TopDis1 - TopDis2 + RebarV_OutLength_Bottom) });
+                list.Add(new BeePCChildEnt_Dimension(this, new XYZ(startvalue, 0, 0), new XYZ(startvalue += Hoist_4_D, 0, 0), dimensionadd, RevitParamProperty.Register_Double(minValue: -100000, maxValue: 100000), Hoist_4_D , DimensionTextLocationModeENUM.Top) { IsDistance_Second_Percent = false, Distance_Second = Math.Max(100, -TopDis1 - TopDis2 + RebarV_OutLength_Bottom) });
+                list.Add(new BeePCChildEnt_Dimension(this, new XYZ(startvalue, 0, 0), new XYZ(startvalue += Hoist_4_E, 0, 0), dimensionadd, RevitParamProperty.Register_Double(Hoist_IsAssignCore == 0 ? "Hoist_4_E" : null, minValue: -100000, maxValue: 100000), Hoist_4_E , DimensionTextLocationModeENUM.Top) { IsDistance_Second_Percent = false, Distance_Second = Math.Max(100, -TopDis1 - TopDis2 + RebarV_OutLength_Bottom) });
+                list.Add(new BeePCChildEnt_Dimension(this, new XYZ(startvalue, 0, 0), new XYZ(startvalue += Hoist_4_F, 0, 0), dimensionadd, RevitParamProperty.Register_Double(Hoist_IsAssignCore == 0 ? "Hoist_4_F" : null, minValue: -100000, maxValue: 100000), Hoist_4_F , DimensionTextLocationModeENUM.Top) { IsDistance_Second_Percent = false, Distance_Second = Math.Max(100, -TopDis1 - TopDis2 + RebarV_OutLength_Bottom) });
             }
             return list;
         }
@@ -116,7 +115,7 @@ namespace BeePC_Model.ParamModel
             {
                 startvalue = endvalue;
                 endvalue = startvalue + Rebar_3eto3e_diff;
-                dimension1 = new BeePCChildEnt_Dimension(this, new XYZ(-HoopingH_b2_Left, 0, startvalue), new XYZ(-HoopingH_b2_Left, 0, endvalue), 0.5, RevitParamProperty.Register_Double("Rebar_3eto3e_diff", minvalue: -100000, maxvalue: 100000), Rebar_3eto3e_diff , DimensionTextLocationModeENUM.Left);
+                dimension1 = new BeePCChildEnt_Dimension(this, new XYZ(-HoopingH_b2_Left, 0, startvalue), new XYZ(-HoopingH_b2_Left, 0, endvalue), 0.5, RevitParamProperty.Register_Double("Rebar_3eto3e_diff", minValue: -100000, maxValue: 100000), Rebar_3eto3e_diff , DimensionTextLocationModeENUM.Left);
                 list.Add(dimension1);
             }
 
@@ -124,7 +123,7 @@ namespace BeePC_Model.ParamModel
             {
                 startvalue = endvalue;
                 endvalue = startvalue + Rebar_3eto3e1_diff;
-                dimension1 = new BeePCChildEnt_Dimension(this, new XYZ(-HoopingH_b2_Left, 0, startvalue), new XYZ(-HoopingH_b2_Left, 0, endvalue), 0.5, RevitParamProperty.Register_Double("Rebar_3eto3e1_diff", minvalue: -100000, maxvalue: 100000), Rebar_3eto3e1_diff , DimensionTextLocationModeENUM.Left);
+                dimension1 = new BeePCChildEnt_Dimension(this, new XYZ(-HoopingH_b2_Left, 0, startvalue), new XYZ(-HoopingH_b2_Left, 0, endvalue), 0.5, RevitParamProperty.Register_Double("Rebar_3eto3e1_diff", minValue: -100000, maxValue: 100000), Rebar_3eto3e1_diff , DimensionTextLocationModeENUM.Left);
                 list.Add(dimension1);
             }
 
@@ -132,12 +131,12 @@ namespace BeePC_Model.ParamModel
             {
                 startvalue = endvalue;
                 endvalue = startvalue + Rebar_3eto3e2_diff;
-                dimension1 = new BeePCChildEnt_Dimension(this, new XYZ(-HoopingH_b2_Left, 0, startvalue), new XYZ(-HoopingH_b2_Left, 0, endvalue), 0.5, RevitParamProperty.Register_Double("Rebar_3eto3e2_diff", minvalue: -100000, maxvalue: 100000), Rebar_3eto3e2_diff , DimensionTextLocationModeENUM.Left);
+                dimension1 = new BeePCChildEnt_Dimension(this, new XYZ(-HoopingH_b2_Left, 0, startvalue), new XYZ(-HoopingH_b2_Left, 0, endvalue), 0.5, RevitParamProperty.Register_Double("Rebar_3eto3e2_diff", minValue: -100000, maxValue: 100000), Rebar_3eto3e2_diff , DimensionTextLocationModeENUM.Left);
                 list.Add(dimension1);
             }
             startvalue = endvalue;
             endvalue = startvalue + Rebar_3dto3e_diff;
-            dimension1 = new BeePCChildEnt_Dimension(this, new XYZ(-HoopingH_b2_Left, 0, startvalue), new XYZ(-HoopingH_b2_Left, 0, endvalue), 0.5, RevitParamProperty.Register_Double("Rebar_3dto3e_diff", minvalue: -100000, maxvalue: 100000), Rebar_3dto3e_diff , DimensionTextLocationModeENUM.Left);
+            dimension1 = new BeePCChildEnt_Dimension(this, new XYZ(-HoopingH_b2_Left, 0, startvalue), new XYZ(-HoopingH_b2_Left, 0, endvalue), 0.5, RevitParamProperty.Register_Double("Rebar_3dto3e_diff", minValue: -100000, maxValue: 100000), Rebar_3dto3e_diff , DimensionTextLocationModeENUM.Left);
             list.Add(dimension1);
 
             startvalue = endvalue;
@@ -196,7 +195,7 @@ namespace BeePC_Model.ParamModel
             dimension1.Prefix = "";
             list.Add(dimension1);
             //非3C边 水平筋起点到边缘距离
-            dimension1 = new BeePCChildEnt_Dimension(this, XYZ.Zero - XYZ.BasisZ * H, new XYZ(-HoopingH_b2_Left, 0, -H), 0.5, RevitParamProperty.Register_Double(HoopingH_OutType_Left == 4 ?  "HoopingH_b2_Left" : null, minvalue: -100000, maxvalue: 100000), HoopingH_b2_Left, DimensionTextLocationModeENUM.Bottom);
+            dimension1 = new BeePCChildEnt_Dimension(this, XYZ.Zero - XYZ.BasisZ * H, new XYZ(-HoopingH_b2_Left, 0, -H), 0.5, RevitParamProperty.Register_Double(HoopingH_OutType_Left == 4 ?  "HoopingH_b2_Left" : null, minValue: -100000, maxValue: 100000), HoopingH_b2_Left, DimensionTextLocationModeENUM.Bottom);
             dimension1.Prefix = "";
             list.Add(dimension1);
 
@@ -218,7 +217,7 @@ namespace BeePC_Model.ParamModel
             dimension1 = new BeePCChildEnt_Dimension(this, new XYZ(DisLeft3C + A1 * 2 + (N3a - 1) * Rebar_Dis_YAxis, 0, -H), new XYZ(DisLeft3C + DisRight3C + A1 * 2 + (N3a - 1) * Rebar_Dis_YAxis, 0, -H), 0.5, DisRight3CProperty, DisRight3C, DimensionTextLocationModeENUM.Bottom);
             list.Add(dimension1);          
             //非3C边 水平筋起点到边缘距离
-            dimension1 = new BeePCChildEnt_Dimension(this, new XYZ(L, 0, -H), new XYZ(L+HoopingH_b2_Right, 0, -H), 0.5, RevitParamProperty.Register_Double(HoopingH_OutType_Right==4? "HoopingH_b2_Right":null, minvalue: -100000, maxvalue: 100000), HoopingH_b2_Right, DimensionTextLocationModeENUM.Bottom);
+            dimension1 = new BeePCChildEnt_Dimension(this, new XYZ(L, 0, -H), new XYZ(L+HoopingH_b2_Right, 0, -H), 0.5, RevitParamProperty.Register_Double(HoopingH_OutType_Right==4? "HoopingH_b2_Right":null, minValue: -100000, maxValue: 100000), HoopingH_b2_Right, DimensionTextLocationModeENUM.Bottom);
             dimension1.Prefix = "";
             list.Add(dimension1);
             return list;

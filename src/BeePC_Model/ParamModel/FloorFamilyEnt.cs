@@ -6,7 +6,6 @@ using BeePC_Model.ParamModel.Attached;
 using BeePC_Model.ParamModel.Base;
 using Autodesk.Revit.DB.Structure;
 using BeePC_Model.PCDataModel;
-using BeePC_Model.Utils;
 
 namespace BeePC_Model.ParamModel
 {

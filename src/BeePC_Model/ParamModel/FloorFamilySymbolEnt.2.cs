@@ -1,18 +1,11 @@
 using Autodesk.Revit.DB;
 using BeePC_BaseModel;
-using BeePC_BaseModel.Base;
-using BeePC_BaseModel.BigModel;
-using BeePC_BaseModel.Interface;
 using BeePC_Model.ParamModel.Base;
 using BeePC_Model.ParamModel.Interface;
-using BeePC_Model.ParamModel.ParamTable;
-using BeePC_ResourceLibrary.SysResource;
-using BeePC_Model.ParamModel.Group;
 using BeePC_ResourceLibrary.CommonLibrary;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using static BeePC_Model.ParamModel.Group.CornerType;
 
 namespace BeePC_Model.ParamModel
 {

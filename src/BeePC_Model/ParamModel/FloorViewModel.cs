@@ -19,8 +19,6 @@ using BeePC_Model.CaltenoUIModel;
 using BeePC_Model.ParamModel.Attached;
 using BeePC_Model.ParamModel.Base;
 using BeePC_Model.ParamModel.Interface;
-using BeePC_Model.PCCustomControl;
-using BeePC_Model.Utils;
 using BeePC_ResourceLibrary.CommonLibrary;
 using BeePC_ResourceLibrary.RevitLibrary;
 using Path = System.IO.Path;

@@ -3,7 +3,6 @@ using Autodesk.Revit.DB.Structure;
 using Autodesk.Revit.UI;
 using BeePC_Model.ParamModel.Attached;
 using BeePC_Model.ParamModel.Base;
-using BeePC_Model.ParamModel.Component;
 using BeePC_Model.ParamModel.Interface;
 using BeePC_ResourceLibrary.CommonLibrary;
 using BeePC_ResourceLibrary.RevitLibrary;

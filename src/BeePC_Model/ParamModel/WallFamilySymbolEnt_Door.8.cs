@@ -14,7 +14,7 @@ namespace BeePC_Model.ParamModel
         #region 联动
         /// <summary>
         /// Pushes edge widths, bar visibility, sleeve direction, stirrup and lacing settings to
-        /// match WallBodyType. Values are written with isMonitored false, and body types other than
+        /// match WallBodyType. Values are written with checkParamChanging false, and body types other than
         /// 2 to 6 leave every value as it was.
         /// </summary>
         private void LinkSet_All()
@@ -23,35 +23,35 @@ namespace BeePC_Model.ParamModel
             // right edge width comes from its vertical bar layout.
             if (WallBodyType == 2)
             {
-                SetValue(Width_LeftProperty, 1050d, isMonitored: false);
-                SetValue(RebarV_2ZbL_IsVisibleProperty, 1, isMonitored: false);
-                SetValue(Hose_Direction_LeftProperty, 32, isMonitored: false);
-                SetValue(RebarV_3a_Edge_IsVisibleProperty, 1, isMonitored: false);
-                SetValue(HoopingH_2GdL_IsOutProperty, 1, isMonitored: false);
-                SetValue(HoopingH_2GdL_TypeProperty, Hooping_Type_Left, isMonitored: false);
-                SetValue(Lacing_2LcL_DiameterProperty, Lacing_3Lc_Diameter, isMonitored: false);
-                SetValue(Lacing_2LcL_HookLengthProperty, Lacing_3Lc_HookLength, isMonitored: false);
+                SetValue(Width_LeftProperty, 1050d, false);
+                SetValue(RebarV_2ZbL_IsVisibleProperty, 1, false);
+                SetValue(Hose_Direction_LeftProperty, 32, false);
+                SetValue(RebarV_3a_Edge_IsVisibleProperty, 1, false);
+                SetValue(HoopingH_2GdL_IsOutProperty, 1, false);
+                SetValue(HoopingH_2GdL_TypeProperty, Hooping_Type_Left, false);
+                SetValue(Lacing_2LcL_DiameterProperty, Lacing_3Lc_Diameter, false);
+                SetValue(Lacing_2LcL_HookLengthProperty, Lacing_3Lc_HookLength, false);
                 // Fixed overhang values for the horizontal bars on the wide left edge. The right
                 // side instead uses its width plus 200.
-                SetValue(RebarH_1Za_b2_LeftProperty, 640d, isMonitored: false);
-                SetValue(RebarH_1Zb_b2_LeftProperty, 480d, isMonitored: false);
-                SetValue(RebarH_1Zb_Last_b2_LeftProperty, 480d, isMonitored: false);
-                SetValue(RebarH_1Zb_Top_b2_LeftProperty, 480d, isMonitored: false);
+                SetValue(RebarH_1Za_b2_LeftProperty, 640d, false);
+                SetValue(RebarH_1Zb_b2_LeftProperty, 480d, false);
+                SetValue(RebarH_1Zb_Last_b2_LeftProperty, 480d, false);
+                SetValue(RebarH_1Zb_Top_b2_LeftProperty, 480d, false);
                 //右边
-                SetValue(Width_RightProperty, RebarV_R2ZaL_Distance_ToRight + (RebarV_R2ZaL_Count - 1) * RebarV_R2ZaL_Distance + RebarV_R2ZaL_Distance_ToRight, isMonitored: false);
-                SetValue(RebarV_R2ZbL_IsVisibleProperty, 0, isMonitored: false);
-                SetValue(Hose_Direction_RightProperty, 41, isMonitored: false);
-                SetValue(RebarV_R3a_Edge_IsVisibleProperty, 0, isMonitored: false);
-                SetValue(HoopingH_R2GdL_IsOutProperty, 0, isMonitored: false);
-                SetValue(HoopingH_R2GdL_TypeProperty, 1, isMonitored: false);
-                SetValue(Lacing_R2LcL_DiameterProperty, Lacing_R2LaL_Diameter, isMonitored: false);
-                SetValue(Lacing_R2LcL_HookLengthProperty, Lacing_R2LaL_HookLength, isMonitored: false);
+                SetValue(Width_RightProperty, RebarV_R2ZaL_Distance_ToRight + (RebarV_R2ZaL_Count - 1) * RebarV_R2ZaL_Distance + RebarV_R2ZaL_Distance_ToRight, false);
+                SetValue(RebarV_R2ZbL_IsVisibleProperty, 0, false);
+                SetValue(Hose_Direction_RightProperty, 41, false);
+                SetValue(RebarV_R3a_Edge_IsVisibleProperty, 0, false);
+                SetValue(HoopingH_R2GdL_IsOutProperty, 0, false);
+                SetValue(HoopingH_R2GdL_TypeProperty, 1, false);
+                SetValue(Lacing_R2LcL_DiameterProperty, Lacing_R2LaL_Diameter, false);
+                SetValue(Lacing_R2LcL_HookLengthProperty, Lacing_R2LaL_HookLength, false);
                 // This must run after Width_Right is set above, because it reads the new width.
                 // For example, a width of 550 gives 750.
-                SetValue(RebarH_1Za_b2_RightProperty, Width_Right + 200d, isMonitored: false);
-                SetValue(RebarH_1Zb_b2_RightProperty, Width_Right + 200d, isMonitored: false);
-                SetValue(RebarH_1Zb_Last_b2_RightProperty, Width_Right + 200d, isMonitored: false);
-                SetValue(RebarH_1Zb_Top_b2_RightProperty, Width_Right + 200d, isMonitored: false);
+                SetValue(RebarH_1Za_b2_RightProperty, Width_Right + 200d, false);
+                SetValue(RebarH_1Zb_b2_RightProperty, Width_Right + 200d, false);
+                SetValue(RebarH_1Zb_Last_b2_RightProperty, Width_Right + 200d, false);
+                SetValue(RebarH_1Zb_Top_b2_RightProperty, Width_Right + 200d, false);
             }
             // Type 3 mirrors type 2. The left width comes from the bar layout and the right edge
             // gets the fixed 1050 width.
@@ -59,94 +59,94 @@ namespace BeePC_Model.ParamModel
             {
                 // Width is the edge distance on both sides plus the spans between bars. For
                 // example, 50 + (4 - 1) × 150 + 50 gives 550.
-                SetValue(Width_LeftProperty, RebarV_2ZaL_Distance_ToRight + (RebarV_2ZaL_Count - 1) * RebarV_2ZaL_Distance + RebarV_2ZaL_Distance_ToRight, isMonitored: false);
-                SetValue(RebarV_2ZbL_IsVisibleProperty, 0, isMonitored: false);
-                SetValue(Hose_Direction_LeftProperty, 41, isMonitored: false);
-                SetValue(RebarV_3a_Edge_IsVisibleProperty, 0, isMonitored: false);
-                SetValue(HoopingH_2GdL_IsOutProperty, 0, isMonitored: false);
-                SetValue(HoopingH_2GdL_TypeProperty, 1, isMonitored: false);
-                SetValue(Lacing_2LcL_DiameterProperty, Lacing_2LaL_Diameter, isMonitored: false);
-                SetValue(Lacing_2LcL_HookLengthProperty, Lacing_2LaL_HookLength, isMonitored: false);
+                SetValue(Width_LeftProperty, RebarV_2ZaL_Distance_ToRight + (RebarV_2ZaL_Count - 1) * RebarV_2ZaL_Distance + RebarV_2ZaL_Distance_ToRight, false);
+                SetValue(RebarV_2ZbL_IsVisibleProperty, 0, false);
+                SetValue(Hose_Direction_LeftProperty, 41, false);
+                SetValue(RebarV_3a_Edge_IsVisibleProperty, 0, false);
+                SetValue(HoopingH_2GdL_IsOutProperty, 0, false);
+                SetValue(HoopingH_2GdL_TypeProperty, 1, false);
+                SetValue(Lacing_2LcL_DiameterProperty, Lacing_2LaL_Diameter, false);
+                SetValue(Lacing_2LcL_HookLengthProperty, Lacing_2LaL_HookLength, false);
                 // This reads Width_Left after it was set just above, so the two lines must stay in
                 // this order.
-                SetValue(RebarH_1Za_b2_LeftProperty, Width_Left + 200d, isMonitored: false);
-                SetValue(RebarH_1Zb_b2_LeftProperty, Width_Left + 200d, isMonitored: false);
-                SetValue(RebarH_1Zb_Last_b2_LeftProperty, Width_Left + 200d, isMonitored: false);
-                SetValue(RebarH_1Zb_Top_b2_LeftProperty, Width_Left + 200d, isMonitored: false);
+                SetValue(RebarH_1Za_b2_LeftProperty, Width_Left + 200d, false);
+                SetValue(RebarH_1Zb_b2_LeftProperty, Width_Left + 200d, false);
+                SetValue(RebarH_1Zb_Last_b2_LeftProperty, Width_Left + 200d, false);
+                SetValue(RebarH_1Zb_Top_b2_LeftProperty, Width_Left + 200d, false);
                 //右
-                SetValue(Width_RightProperty, 1050d, isMonitored: false);
-                SetValue(RebarV_R2ZbL_IsVisibleProperty, 1, isMonitored: false);
-                SetValue(Hose_Direction_RightProperty, 32, isMonitored: false);
-                SetValue(RebarV_R3a_Edge_IsVisibleProperty, 1, isMonitored: false);
-                SetValue(HoopingH_R2GdL_IsOutProperty, 1, isMonitored: false);
-                SetValue(HoopingH_R2GdL_TypeProperty, Hooping_Type_Right, isMonitored: false);
-                SetValue(Lacing_R2LcL_DiameterProperty, Lacing_R3Lc_Diameter, isMonitored: false);
-                SetValue(Lacing_R2LcL_HookLengthProperty, Lacing_R3Lc_HookLength, isMonitored: false);
-                SetValue(RebarH_1Za_b2_RightProperty, 640d, isMonitored: false);
-                SetValue(RebarH_1Zb_b2_RightProperty, 480d, isMonitored: false);
-                SetValue(RebarH_1Zb_Last_b2_RightProperty, 480d, isMonitored: false);
-                SetValue(RebarH_1Zb_Top_b2_RightProperty, 480d, isMonitored: false);
+                SetValue(Width_RightProperty, 1050d, false);
+                SetValue(RebarV_R2ZbL_IsVisibleProperty, 1, false);
+                SetValue(Hose_Direction_RightProperty, 32, false);
+                SetValue(RebarV_R3a_Edge_IsVisibleProperty, 1, false);
+                SetValue(HoopingH_R2GdL_IsOutProperty, 1, false);
+                SetValue(HoopingH_R2GdL_TypeProperty, Hooping_Type_Right, false);
+                SetValue(Lacing_R2LcL_DiameterProperty, Lacing_R3Lc_Diameter, false);
+                SetValue(Lacing_R2LcL_HookLengthProperty, Lacing_R3Lc_HookLength, false);
+                SetValue(RebarH_1Za_b2_RightProperty, 640d, false);
+                SetValue(RebarH_1Zb_b2_RightProperty, 480d, false);
+                SetValue(RebarH_1Zb_Last_b2_RightProperty, 480d, false);
+                SetValue(RebarH_1Zb_Top_b2_RightProperty, 480d, false);
             }
             // In type 4 both edges take their width from their own bar layout.
             if (WallBodyType == 4)
             {
-                SetValue(Width_LeftProperty, RebarV_2ZaL_Distance_ToRight + (RebarV_2ZaL_Count - 1) * RebarV_2ZaL_Distance + RebarV_2ZaL_Distance_ToRight, isMonitored: false);
-                SetValue(RebarV_2ZbL_IsVisibleProperty, 0, isMonitored: false);
-                SetValue(Hose_Direction_LeftProperty, 41, isMonitored: false);
-                SetValue(RebarV_3a_Edge_IsVisibleProperty, 0, isMonitored: false);
-                SetValue(HoopingH_2GdL_IsOutProperty, 0, isMonitored: false);
-                SetValue(HoopingH_2GdL_TypeProperty, 1, isMonitored: false);
-                SetValue(Lacing_2LcL_DiameterProperty, Lacing_2LaL_Diameter, isMonitored: false);
-                SetValue(Lacing_2LcL_HookLengthProperty, Lacing_2LaL_HookLength, isMonitored: false);
-                SetValue(RebarH_1Za_b2_LeftProperty, Width_Left + 200d, isMonitored: false);
-                SetValue(RebarH_1Zb_b2_LeftProperty, Width_Left + 200d, isMonitored: false);
-                SetValue(RebarH_1Zb_Last_b2_LeftProperty, Width_Left + 200d, isMonitored: false);
-                SetValue(RebarH_1Zb_Top_b2_LeftProperty, Width_Left + 200d, isMonitored: false);
+                SetValue(Width_LeftProperty, RebarV_2ZaL_Distance_ToRight + (RebarV_2ZaL_Count - 1) * RebarV_2ZaL_Distance + RebarV_2ZaL_Distance_ToRight, false);
+                SetValue(RebarV_2ZbL_IsVisibleProperty, 0, false);
+                SetValue(Hose_Direction_LeftProperty, 41, false);
+                SetValue(RebarV_3a_Edge_IsVisibleProperty, 0, false);
+                SetValue(HoopingH_2GdL_IsOutProperty, 0, false);
+                SetValue(HoopingH_2GdL_TypeProperty, 1, false);
+                SetValue(Lacing_2LcL_DiameterProperty, Lacing_2LaL_Diameter, false);
+                SetValue(Lacing_2LcL_HookLengthProperty, Lacing_2LaL_HookLength, false);
+                SetValue(RebarH_1Za_b2_LeftProperty, Width_Left + 200d, false);
+                SetValue(RebarH_1Zb_b2_LeftProperty, Width_Left + 200d, false);
+                SetValue(RebarH_1Zb_Last_b2_LeftProperty, Width_Left + 200d, false);
+                SetValue(RebarH_1Zb_Top_b2_LeftProperty, Width_Left + 200d, false);
                 //右
-                SetValue(Width_RightProperty, RebarV_R2ZaL_Distance_ToRight + (RebarV_R2ZaL_Count - 1) * RebarV_R2ZaL_Distance + RebarV_R2ZaL_Distance_ToRight, isMonitored: false);
-                SetValue(RebarV_R2ZbL_IsVisibleProperty, 0, isMonitored: false);
-                SetValue(Hose_Direction_RightProperty, 41, isMonitored: false);
-                SetValue(RebarV_R3a_Edge_IsVisibleProperty, 0, isMonitored: false);
-                SetValue(HoopingH_R2GdL_IsOutProperty, 0, isMonitored: false);
-                SetValue(HoopingH_R2GdL_TypeProperty, 1, isMonitored: false);
-                SetValue(Lacing_R2LcL_DiameterProperty, Lacing_R2LaL_Diameter, isMonitored: false);
-                SetValue(Lacing_R2LcL_HookLengthProperty, Lacing_R2LaL_HookLength, isMonitored: false);
-                SetValue(RebarH_1Za_b2_RightProperty, Width_Right + 200d, isMonitored: false);
-                SetValue(RebarH_1Zb_b2_RightProperty, Width_Right + 200d, isMonitored: false);
-                SetValue(RebarH_1Zb_Last_b2_RightProperty, Width_Right + 200d, isMonitored: false);
-                SetValue(RebarH_1Zb_Top_b2_RightProperty, Width_Right + 200d, isMonitored: false);
+                SetValue(Width_RightProperty, RebarV_R2ZaL_Distance_ToRight + (RebarV_R2ZaL_Count - 1) * RebarV_R2ZaL_Distance + RebarV_R2ZaL_Distance_ToRight, false);
+                SetValue(RebarV_R2ZbL_IsVisibleProperty, 0, false);
+                SetValue(Hose_Direction_RightProperty, 41, false);
+                SetValue(RebarV_R3a_Edge_IsVisibleProperty, 0, false);
+                SetValue(HoopingH_R2GdL_IsOutProperty, 0, false);
+                SetValue(HoopingH_R2GdL_TypeProperty, 1, false);
+                SetValue(Lacing_R2LcL_DiameterProperty, Lacing_R2LaL_Diameter, false);
+                SetValue(Lacing_R2LcL_HookLengthProperty, Lacing_R2LaL_HookLength, false);
+                SetValue(RebarH_1Za_b2_RightProperty, Width_Right + 200d, false);
+                SetValue(RebarH_1Zb_b2_RightProperty, Width_Right + 200d, false);
+                SetValue(RebarH_1Zb_Last_b2_RightProperty, Width_Right + 200d, false);
+                SetValue(RebarH_1Zb_Top_b2_RightProperty, Width_Right + 200d, false);
             }
             // Type 5 sets only the width, visibility, direction and out flags. Stirrup types,
             // lacing and horizontal overhangs keep their earlier values.
             if (WallBodyType == 5)
             {
-                SetValue(Width_LeftProperty, 1050d, isMonitored: false);
-                SetValue(RebarV_2ZbL_IsVisibleProperty, 1, isMonitored: false);
-                SetValue(Hose_Direction_LeftProperty, 32, isMonitored: false);
-                SetValue(RebarV_3a_Edge_IsVisibleProperty, 1, isMonitored: false);
-                SetValue(HoopingH_2GdL_IsOutProperty, 1, isMonitored: false);
+                SetValue(Width_LeftProperty, 1050d, false);
+                SetValue(RebarV_2ZbL_IsVisibleProperty, 1, false);
+                SetValue(Hose_Direction_LeftProperty, 32, false);
+                SetValue(RebarV_3a_Edge_IsVisibleProperty, 1, false);
+                SetValue(HoopingH_2GdL_IsOutProperty, 1, false);
                 //右没有钢筋
-                SetValue(Width_RightProperty, 0d, isMonitored: false);
-                SetValue(RebarV_R2ZbL_IsVisibleProperty, 0, isMonitored: false);
-                SetValue(Hose_Direction_RightProperty, 41, isMonitored: false);
-                SetValue(RebarV_R3a_Edge_IsVisibleProperty, 0, isMonitored: false);
-                SetValue(HoopingH_R2GdL_IsOutProperty, 0, isMonitored: false);
+                SetValue(Width_RightProperty, 0d, false);
+                SetValue(RebarV_R2ZbL_IsVisibleProperty, 0, false);
+                SetValue(Hose_Direction_RightProperty, 41, false);
+                SetValue(RebarV_R3a_Edge_IsVisibleProperty, 0, false);
+                SetValue(HoopingH_R2GdL_IsOutProperty, 0, false);
             }
             // Type 6 has no left edge. The left sleeve and 2ZaL getters below return empty lists
             // for this type.
             if (WallBodyType == 6)
             {
-                SetValue(Width_LeftProperty, 0d, isMonitored: false);
-                SetValue(RebarV_2ZbL_IsVisibleProperty, 0, isMonitored: false);
-                SetValue(Hose_Direction_LeftProperty, 41, isMonitored: false);
-                SetValue(RebarV_3a_Edge_IsVisibleProperty, 0, isMonitored: false);
-                SetValue(HoopingH_2GdL_IsOutProperty, 0, isMonitored: false);
+                SetValue(Width_LeftProperty, 0d, false);
+                SetValue(RebarV_2ZbL_IsVisibleProperty, 0, false);
+                SetValue(Hose_Direction_LeftProperty, 41, false);
+                SetValue(RebarV_3a_Edge_IsVisibleProperty, 0, false);
+                SetValue(HoopingH_2GdL_IsOutProperty, 0, false);
                 //右
-                SetValue(Width_RightProperty, 1050d, isMonitored: false);
-                SetValue(RebarV_R2ZbL_IsVisibleProperty, 1, isMonitored: false);
-                SetValue(Hose_Direction_RightProperty, 32, isMonitored: false);
-                SetValue(RebarV_R3a_Edge_IsVisibleProperty, 1, isMonitored: false);
-                SetValue(HoopingH_R2GdL_IsOutProperty, 1, isMonitored: false);
+                SetValue(Width_RightProperty, 1050d, false);
+                SetValue(RebarV_R2ZbL_IsVisibleProperty, 1, false);
+                SetValue(Hose_Direction_RightProperty, 32, false);
+                SetValue(RebarV_R3a_Edge_IsVisibleProperty, 1, false);
+                SetValue(HoopingH_R2GdL_IsOutProperty, 1, false);
             }
             // Raises a change for the combined visibility name, which is not one of the properties
             // set above.

@@ -2,10 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Autodesk.Revit.DB;
-using BeePC_BaseModel.BeePCRevitApiBase;
+using BeePC_BaseModel;
 using BeePC_Model.ParamModel.Base;
 using BeePC_Model.ParamModel.Interface;
-using BeePC_Model.SlabReinManager.ToolModels;
 
 namespace BeePC_Model.ParamModel
 {

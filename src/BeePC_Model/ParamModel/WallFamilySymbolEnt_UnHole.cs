@@ -25,12 +25,12 @@ namespace BeePC_Model.ParamModel
                     // Hoist_Core_Right minus the right point gives.
                     if (Hoist_IsAssignCore == 0)
                     {
-                        SetValue(WallFamilySymbolEnt.Distance_HangingPoint_LeftProperty, value, true, true);
+                        SetValue(WallFamilySymbolEnt_UnHole.Distance_HangingPoint_LeftProperty, value, true, true);
                     }
                     else if(CommonExpand.IsGreaterThan(Hoist_Core_Left,value) || CommonExpand.IsGreaterThan(Hoist_Core_Right, Hoist_Core_Right - (Hoist_Core_Left - value)))
                     {
-                        SetValue(WallFamilySymbolEnt.Distance_HangingPoint_LeftProperty, value, false, false);
-                        SetValue(WallFamilySymbolEnt.Distance_HangingPoint_RightProperty, Hoist_Core_Right - (Hoist_Core_Left - value), false, false);
+                        SetValue(WallFamilySymbolEnt_UnHole.Distance_HangingPoint_LeftProperty, value, false, false);
+                        SetValue(WallFamilySymbolEnt_UnHole.Distance_HangingPoint_RightProperty, Hoist_Core_Right - (Hoist_Core_Left - value), false, false);
                     }
                     else
                     {
@@ -64,7 +64,7 @@ namespace BeePC_Model.ParamModel
                 WantToModify(() => {
                     if (Hoist_IsAssignCore == 0)
                     {
-                        SetValue(WallFamilySymbolEnt.Distance_HangingPoint_RightProperty, value, false, false);
+                        SetValue(WallFamilySymbolEnt_UnHole.Distance_HangingPoint_RightProperty, value, false, false);
                     }
                 });
             }
@@ -93,8 +93,8 @@ namespace BeePC_Model.ParamModel
                         {
                             // Left1 must be written before Left, because the expression reads the
                             // current Left.
-                            SetValue(WallFamilySymbolEnt.Distance_HangingPoint_Left1Property, Distance_HangingPoint_Left + Distance_HangingPoint_Left1 - value, false, false);
-                            SetValue(WallFamilySymbolEnt.Distance_HangingPoint_LeftProperty, value, false, false);
+                            SetValue(WallFamilySymbolEnt_UnHole.Distance_HangingPoint_Left1Property, Distance_HangingPoint_Left + Distance_HangingPoint_Left1 - value, false, false);
+                            SetValue(WallFamilySymbolEnt_UnHole.Distance_HangingPoint_LeftProperty, value, false, false);
                         }
                     }
                     else
@@ -103,9 +103,9 @@ namespace BeePC_Model.ParamModel
                         {
                             // Same fixed-middle rule as above, plus the right point mirrored about
                             // the core as in the two-point layout.
-                            SetValue(WallFamilySymbolEnt.Distance_HangingPoint_Left1Property, Distance_HangingPoint_Left + Distance_HangingPoint_Left1 - value, false, false);
-                            SetValue(WallFamilySymbolEnt.Distance_HangingPoint_LeftProperty, value, false, false);
-                            SetValue(WallFamilySymbolEnt.Distance_HangingPoint_RightProperty, Hoist_Core_Right - (Hoist_Core_Left - value), false, false);
+                            SetValue(WallFamilySymbolEnt_UnHole.Distance_HangingPoint_Left1Property, Distance_HangingPoint_Left + Distance_HangingPoint_Left1 - value, false, false);
+                            SetValue(WallFamilySymbolEnt_UnHole.Distance_HangingPoint_LeftProperty, value, false, false);
+                            SetValue(WallFamilySymbolEnt_UnHole.Distance_HangingPoint_RightProperty, Hoist_Core_Right - (Hoist_Core_Left - value), false, false);
                         }
                         else
                         {
@@ -125,7 +125,7 @@ namespace BeePC_Model.ParamModel
             {
                 if (Hoist_IsAssignCore == 0)
                 {
-                    SetValue(WallFamilySymbolEnt.Distance_HangingPoint_Left1Property, value, false, false);
+                    SetValue(WallFamilySymbolEnt_UnHole.Distance_HangingPoint_Left1Property, value, false, false);
                 }
                 else
                 {
@@ -134,9 +134,9 @@ namespace BeePC_Model.ParamModel
                     // Hoist_Core_Right. Left is written first because it reads the current Left1.
                     if (CommonExpand.IsGreaterThan(Hoist_Core_Left, value))
                     {
-                        SetValue(WallFamilySymbolEnt.Distance_HangingPoint_LeftProperty, Distance_HangingPoint_Left + Distance_HangingPoint_Left1 - value, false, false);
-                        SetValue(WallFamilySymbolEnt.Distance_HangingPoint_Left1Property, value, false, false);
-                        SetValue(WallFamilySymbolEnt.Distance_HangingPoint_RightProperty, Hoist_Core_Right - value, false, false);
+                        SetValue(WallFamilySymbolEnt_UnHole.Distance_HangingPoint_LeftProperty, Distance_HangingPoint_Left + Distance_HangingPoint_Left1 - value, false, false);
+                        SetValue(WallFamilySymbolEnt_UnHole.Distance_HangingPoint_Left1Property, value, false, false);
+                        SetValue(WallFamilySymbolEnt_UnHole.Distance_HangingPoint_RightProperty, Hoist_Core_Right - value, false, false);
                     }
                     else
                     {
@@ -165,11 +165,11 @@ namespace BeePC_Model.ParamModel
                 if (Hoist_IsAssignCore == 0)
                 {
                     // Left1 is solved so that Left + Left1 + value + Right adds up to L.
-                    SetValue(WallFamilySymbolEnt.Distance_HangingPoint_Left1Property, L - Distance_HangingPoint_Left - value - Distance_HangingPoint_Right, false, false);
+                    SetValue(WallFamilySymbolEnt_UnHole.Distance_HangingPoint_Left1Property, L - Distance_HangingPoint_Left - value - Distance_HangingPoint_Right, false, false);
                 }
                 else
                 {
-                    SetValue(WallFamilySymbolEnt.Distance_HangingPoint_Left1Property, L - Distance_HangingPoint_Left - value - Distance_HangingPoint_Right, false, false);
+                    SetValue(WallFamilySymbolEnt_UnHole.Distance_HangingPoint_Left1Property, L - Distance_HangingPoint_Left - value - Distance_HangingPoint_Right, false, false);
                 }
             }
         }
@@ -184,7 +184,7 @@ namespace BeePC_Model.ParamModel
                 WantToModify(() => {
                     if (Hoist_IsAssignCore == 0)
                     {
-                        SetValue(WallFamilySymbolEnt.Distance_HangingPoint_RightProperty, value, false, false);
+                        SetValue(WallFamilySymbolEnt_UnHole.Distance_HangingPoint_RightProperty, value, false, false);
                     }
                 });
             }
@@ -206,8 +206,8 @@ namespace BeePC_Model.ParamModel
                     {
                         if (CommonExpand.IsLessThan(value, Distance_HangingPoint_Left + Distance_HangingPoint_Left1))
                         {
-                            SetValue(WallFamilySymbolEnt.Distance_HangingPoint_Left1Property, Distance_HangingPoint_Left + Distance_HangingPoint_Left1 - value, false, false);
-                            SetValue(WallFamilySymbolEnt.Distance_HangingPoint_LeftProperty, value, false, false);
+                            SetValue(WallFamilySymbolEnt_UnHole.Distance_HangingPoint_Left1Property, Distance_HangingPoint_Left + Distance_HangingPoint_Left1 - value, false, false);
+                            SetValue(WallFamilySymbolEnt_UnHole.Distance_HangingPoint_LeftProperty, value, false, false);
                         }
                     }
                     else
@@ -221,10 +221,10 @@ namespace BeePC_Model.ParamModel
                             // + Left1 and Right + Right1 stay fixed while the right point mirrors
                             // the left. Example: Left 300, Left1 500, value 350 gives adj 50,
                             // Left1 450, Right1 minus 50, Right plus 50.
-                            SetValue(WallFamilySymbolEnt.Distance_HangingPoint_LeftProperty, value, false, false);
-                            SetValue(WallFamilySymbolEnt.Distance_HangingPoint_Left1Property, Distance_HangingPoint_Left1 - adj, false, false);
-                            SetValue(WallFamilySymbolEnt.Distance_HangingPoint_Right1Property, Distance_HangingPoint_Right1 - adj, false, false);
-                            SetValue(WallFamilySymbolEnt.Distance_HangingPoint_RightProperty, Distance_HangingPoint_Right + adj, false, false);
+                            SetValue(WallFamilySymbolEnt_UnHole.Distance_HangingPoint_LeftProperty, value, false, false);
+                            SetValue(WallFamilySymbolEnt_UnHole.Distance_HangingPoint_Left1Property, Distance_HangingPoint_Left1 - adj, false, false);
+                            SetValue(WallFamilySymbolEnt_UnHole.Distance_HangingPoint_Right1Property, Distance_HangingPoint_Right1 - adj, false, false);
+                            SetValue(WallFamilySymbolEnt_UnHole.Distance_HangingPoint_RightProperty, Distance_HangingPoint_Right + adj, false, false);
                         }
                         else
                         {
@@ -249,7 +249,7 @@ namespace BeePC_Model.ParamModel
                         // reaches the core is rejected with the too-large message.
                         if (CommonExpand.IsLessThan(value + Distance_HangingPoint_Left, Hoist_Core_Left))
                         {
-                            SetValue(WallFamilySymbolEnt.Distance_HangingPoint_Left1Property, value, false, false);
+                            SetValue(WallFamilySymbolEnt_UnHole.Distance_HangingPoint_Left1Property, value, false, false);
                         }
                         else
                         {
@@ -262,8 +262,8 @@ namespace BeePC_Model.ParamModel
                         // must stay inside its own core.
                         if (CommonExpand.IsLessThan(value + Distance_HangingPoint_Left, Hoist_Core_Left) && CommonExpand.IsLessThan(value + Distance_HangingPoint_Right, Hoist_Core_Right))
                         {
-                            SetValue(WallFamilySymbolEnt.Distance_HangingPoint_Left1Property, value, false, false);
-                            SetValue(WallFamilySymbolEnt.Distance_HangingPoint_Right1Property, value, false, false);
+                            SetValue(WallFamilySymbolEnt_UnHole.Distance_HangingPoint_Left1Property, value, false, false);
+                            SetValue(WallFamilySymbolEnt_UnHole.Distance_HangingPoint_Right1Property, value, false, false);
                         }
                         else
                         {
@@ -1047,18 +1047,18 @@ namespace BeePC_Model.ParamModel
         {
             // Only the difference between the new and old shown values is applied, so the 2.5d
             // hook allowance stays outside the stored number.
-            SetValue(WallFamilySymbolEnt.VerticalOut3aTopProperty, Rebar_VerticalOut_3a_Top - beforeval + val, false, false);
+            SetValue(WallFamilySymbolEnt_UnHole.VerticalOut3aTopProperty, Rebar_VerticalOut_3a_Top - beforeval + val, false, false);
             // For top type 1 the bottom projection follows the top. Its own old value, including
             // its own hook allowance, is re-read first so the two shown lengths end equal.
             if (WallTopType == 1)
             {
                 beforeval = RebarV_OutLength_Bottom;
-                SetValue(WallFamilySymbolEnt.VerticalOut3aBottomProperty, Rebar_VerticalOut_3a_Bottom - beforeval + val, false, false);
+                SetValue(WallFamilySymbolEnt_UnHole.VerticalOut3aBottomProperty, Rebar_VerticalOut_3a_Bottom - beforeval + val, false, false);
             }
         }
         private void SetRebarV_OutLength_Bottom(double val, double beforeval)
         {
-            SetValue(WallFamilySymbolEnt.VerticalOut3aBottomProperty, Rebar_VerticalOut_3a_Bottom - beforeval + val, false, false);
+            SetValue(WallFamilySymbolEnt_UnHole.VerticalOut3aBottomProperty, Rebar_VerticalOut_3a_Bottom - beforeval + val, false, false);
         }
 
         public string HookLength_RebarV_Bottom_Locked

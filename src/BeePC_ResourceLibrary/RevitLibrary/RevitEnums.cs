@@ -1,3 +1,5 @@
+using BeePC_BaseModel.Enum;
+
 namespace BeePC_ResourceLibrary.RevitLibrary
 {
     /// <summary>
@@ -11,12 +13,19 @@ namespace BeePC_ResourceLibrary.RevitLibrary
     }
 
     /// <summary>
-    /// 附属构件种类
+    /// 比较构件时单独计数的附属构件种类（取部件类型码）
     /// </summary>
-    public enum EFSGj
+    public static class EFSGj
     {
-        桁架筋,
-        防水台
+        /// <summary>
+        /// 桁架筋：桁架类调节构件
+        /// </summary>
+        public const GJTypeEume 桁架筋 = GJTypeEume.Focus_100;
+
+        /// <summary>
+        /// 防水台：止水构件
+        /// </summary>
+        public const GJTypeEume 防水台 = GJTypeEume.PAN_Attached_WaterStop;
     }
 
     /// <summary>

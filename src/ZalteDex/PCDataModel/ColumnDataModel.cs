@@ -877,6 +877,11 @@ namespace BeePC_Model.PCDataModel
                 return _columnSymbolEnt.Hoist_Type;
             }
         }
+        /// <summary>
+        /// 柱只有一组吊点，第二组为 0
+        /// </summary>
+        public int DDType1 => 0;
+        public int MJCount1 => 0;
         public string GjName
         {
             get

@@ -2,17 +2,11 @@ using Autodesk.Revit.DB;
 using BeePC_BaseModel;
 using BeePC_BaseModel.CommonModel;
 using BeePC_BaseModel.Enum;
-using BeePC_BaseModel.Extenstion;
-using BeePC_Model.EngineeringQuantityStatistics;
 using BeePC_Model.ParamModel;
 using BeePC_Model.ParamModel.Interface;
 using BeePC_Model.PCDataModel.BaseRaberData;
 using BeePC_Model.PCDataModel.CommonTool;
 using BeePC_Model.PCDataModel.GjDataModel;
-using BeePC_Model.PCDataModel.SleeveProductSelection.SleeveProductIni;
-using BeePC_Model.PCDataModel.SleeveProductSelection.SleeveRuler;
-using BeePC_Model.PCDataModel.SleeveRuler;
-using BeePC_Model.PCDataModel.SyncDataModel;
 using BeePC_ResourceLibrary.CommonLibrary;
 using BeePC_ResourceLibrary.RevitLibrary;
 using Newtonsoft.Json;
@@ -604,7 +598,7 @@ namespace BeePC_Model.PCDataModel
                 HoistModel hois = new HoistModel
                 {
                     Doc = Doc,
-                    EHoist = vHois.HoistType,
+                    EHoist = (HoistEnum)vHois.HoistType,
                     GJName = "埋件",
                     HostId = Id.IntegerValue,
                     GJType = GJTypeEume.HoistMaker,

@@ -2,7 +2,6 @@ using Autodesk.Revit.DB;
 using BeePC_BaseModel;
 using BeePC_Model.ParamModel.Base;
 using BeePC_Model.ParamModel.Interface;
-using BeePC_Model.ValueNotify;
 using System.Collections.Generic;
 
 namespace BeePC_Model.ParamModel {

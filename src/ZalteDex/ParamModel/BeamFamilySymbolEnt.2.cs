@@ -3,7 +3,6 @@ using BeePC_BaseModel;
 using BeePC_Model.ParamModel.Base;
 using BeePC_Model.ParamModel.Interface;
 using BeePC_ResourceLibrary.CommonLibrary;
-using BeePC_ResourceLibrary.ResourceLibrary;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;

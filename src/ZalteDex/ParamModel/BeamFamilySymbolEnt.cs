@@ -1,12 +1,10 @@
 using BeePC_Model.ParamModel.Base;
 using BeePC_ResourceLibrary.CommonLibrary;
 using Newtonsoft.Json;
-using BeePC_ResourceLibrary.ResourceBankLibrary;
 using Newtonsoft.Json.Linq;
 using System.Linq;
 using System.Windows.Media.Media3D;
 using System.Collections.Generic;
-using BeePC_ResourceLibrary.ResourceLibrary;
 using BeePC_Model.ParamModel.Interface;
 using System;
 using System.Windows.Forms;
@@ -31,7 +29,7 @@ namespace BeePC_Model.ParamModel
             {
                 list.ForEach(p =>
                 {
-                    p.SetValue(p.Right_LengthProperty, rebar.Right_Length, isSaveHistory: true);
+                    p.SetValue(p.Right_LengthProperty, rebar.Right_Length, true);
                 });
             }
         }
@@ -300,14 +298,14 @@ namespace BeePC_Model.ParamModel
 
         void LinkSetRebar_Bottom_OutMaterial()
         {
-            SetValue(Rebar_Bottom_OutHead_MaterialProperty, Rebar_Bottom_Material, isSaveHistory: true);
-            SetValue(Rebar_Bottom_OutRebar_MaterialProperty, Rebar_Bottom_Material, isSaveHistory: true);
+            SetValue(Rebar_Bottom_OutHead_MaterialProperty, Rebar_Bottom_Material, true);
+            SetValue(Rebar_Bottom_OutRebar_MaterialProperty, Rebar_Bottom_Material, true);
         }
         void LinkSetHooping_Material()
         {
-            SetValue(Hooping_2_MaterialProperty, Hooping_1_Material, isSaveHistory: true);
-            SetValue(Hooping_3_MaterialProperty, Hooping_1_Material, isSaveHistory: true);
-            SetValue(Hooping_Wire_MaterialProperty, Hooping_1_Material, isSaveHistory: true);
+            SetValue(Hooping_2_MaterialProperty, Hooping_1_Material, true);
+            SetValue(Hooping_3_MaterialProperty, Hooping_1_Material, true);
+            SetValue(Hooping_Wire_MaterialProperty, Hooping_1_Material, true);
         }
         #region 吊点距离
         /// <summary>

@@ -2,7 +2,6 @@ using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
 using Autodesk.Revit.UI.Selection;
 using BeePC_BaseModel.Enum;
-using BeePC_Model.Model.Hoist;
 using BeePC_Model.ParamModel.Attached;
 using BeePC_Model.ParamModel.Base;
 using BeePC_Model.ParamModel.Interface;

@@ -2,8 +2,6 @@ using Autodesk.Revit.DB;
 using BeePC_BaseModel;
 using BeePC_Model.ParamModel.Interface;
 using BeePC_ResourceLibrary.CommonLibrary;
-using BeePC_ResourceLibrary.HandleLibrary;
-using BeePC_ResourceLibrary.ToModel;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;

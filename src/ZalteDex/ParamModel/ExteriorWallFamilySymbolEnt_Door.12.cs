@@ -231,11 +231,11 @@ namespace BeePC_Model.ParamModel
 
                         #region 外侧
                         {
-                            List<XYZ> list_XYZ = new List<XYZ>();
+                            List<XYZ> list_XYZ_Out = new List<XYZ>();
                             foreach (var rebar in
                                 rebarsV2ZaL.Where(p => rebarsV2ZaL.IndexOf(p) >= rebarsV2ZaL.Count / 2))
                             {
-                                list_XYZ.Add(rebar.BeePCLine.XYZ1);
+                                list_XYZ_Out.Add(rebar.BeePCLine.XYZ1);
                             }
                             {
                                 XYZ flagPoint = new XYZ(Width_Left + Hole_X1 + 100, Thickness, 0);
@@ -244,7 +244,7 @@ namespace BeePC_Model.ParamModel
                                                       RebarFlag_DirectionStepModeENUM.VToH,
                                                       "2ZaL",
                                                       flagPoint,
-                                                      list_XYZ,
+                                                      list_XYZ_Out,
                                                       "Level_2ZaL",
                                                       "RebarV_2ZaL_Diameter_Left")
                                 {
@@ -437,11 +437,11 @@ namespace BeePC_Model.ParamModel
                         #endregion
                         #region 外侧
                         {
-                            List<XYZ> list_XYZ = new List<XYZ>();
+                            List<XYZ> list_XYZ_Out = new List<XYZ>();
                             foreach (var rebar in
                                 rebarsV2ZaR.Where(p => rebarsV2ZaR.IndexOf(p) >= rebarsV2ZaR.Count / 2))
                             {
-                                list_XYZ.Add(rebar.BeePCLine.XYZ1);
+                                list_XYZ_Out.Add(rebar.BeePCLine.XYZ1);
                             }
                             {
                                 XYZ flagPoint = new XYZ(Width_Wall - Width_Right - Hole_X2 - 100, Thickness, 0);
@@ -450,7 +450,7 @@ namespace BeePC_Model.ParamModel
                                                       RebarFlag_DirectionStepModeENUM.VToH,
                                                       "2ZaR",
                                                       flagPoint,
-                                                      list_XYZ,
+                                                      list_XYZ_Out,
                                                       "Level_2ZaR",
                                                       "RebarV_2ZaL_Diameter_Right")
                                 {

@@ -278,8 +278,8 @@ namespace BeePC_Model.ParamModel
             // zero space here would divide by zero.
             var leftCount = (int)((leftLength - this.HoopingV_1G_Left_Distance_ToEdge) / this.HoopingV_1G_Left_Space);
             var rightCount = (int)((rightLength - this.HoopingV_1G_Right_Distance_ToEdge) / this.HoopingV_1G_Right_Space);
-            this.SetValue(this.HoopingV_1G_Left_CountProperty, leftCount + 1, false, false);
-            this.SetValue(this.HoopingV_1G_Right_CountProperty, rightCount + 1, false, false);
+            this.SetValue(HoopingV_1G_Left_CountProperty, leftCount + 1, false, false);
+            this.SetValue(HoopingV_1G_Right_CountProperty, rightCount + 1, false, false);
         }
 
         /// <summary>
@@ -502,11 +502,11 @@ namespace BeePC_Model.ParamModel
                 var rightlength = RebarV_R2ZaL_Distance_ToEdgeY - RebarV_2ZaL_Diameter_Right / 2;
                 if (leftlength.IsLessThan(stdLength,0.00328))
                 {
-                    SetValue(this.Protect_Thickness_LeftProperty, Protect_Thickness_Left + stdLength - leftlength, false, false);
+                    SetValue(Protect_Thickness_LeftProperty, Protect_Thickness_Left + stdLength - leftlength, false, false);
                 }
                 if (rightlength.IsLessThan(stdLength, 0.00328))
                 {
-                    SetValue(this.Protect_Thickness_RightProperty, Protect_Thickness_Right + stdLength - rightlength, false, false);
+                    SetValue(Protect_Thickness_RightProperty, Protect_Thickness_Right + stdLength - rightlength, false, false);
                 }
             }
         }
@@ -834,25 +834,25 @@ namespace BeePC_Model.ParamModel
             // Parameters are matched by name, and each left change copies only its own
             // counterpart.
             if (this.LeftPartChecked == 0 || this.RightPartChecked == 0) return;
-            if (e.RevitParamProperty.ParamName == this.KeySlot_WidthProperty.ParamName)
+            if (e.RevitParamProperty.ParamName == KeySlot_WidthProperty.ParamName)
             {
-                this.SetValue(this.KeySlot_Width_RightProperty, this.KeySlot_Width, false, false);
+                this.SetValue(KeySlot_Width_RightProperty, this.KeySlot_Width, false, false);
             }
-            if (e.RevitParamProperty.ParamName == this.KeySlot_HeightProperty.ParamName)
+            if (e.RevitParamProperty.ParamName == KeySlot_HeightProperty.ParamName)
             {
-                this.SetValue(this.KeySlot_Height_RightProperty, this.KeySlot_Height, false, false);
+                this.SetValue(KeySlot_Height_RightProperty, this.KeySlot_Height, false, false);
             }
-            if (e.RevitParamProperty.ParamName == this.KeySlot_SpaceProperty.ParamName)
+            if (e.RevitParamProperty.ParamName == KeySlot_SpaceProperty.ParamName)
             {
-                this.SetValue(this.KeySlot_Space_RightProperty, this.KeySlot_Space, false, false);
+                this.SetValue(KeySlot_Space_RightProperty, this.KeySlot_Space, false, false);
             }
-            if (e.RevitParamProperty.ParamName == this.KeySlot_ThicknessDiffProperty.ParamName)
+            if (e.RevitParamProperty.ParamName == KeySlot_ThicknessDiffProperty.ParamName)
             {
-                this.SetValue(this.KeySlot_ThicknessDiff_RightProperty, this.KeySlot_ThicknessDiff, false, false);
+                this.SetValue(KeySlot_ThicknessDiff_RightProperty, this.KeySlot_ThicknessDiff, false, false);
             }
-            if (e.RevitParamProperty.ParamName == this.KeySlot_DepthProperty.ParamName)
+            if (e.RevitParamProperty.ParamName == KeySlot_DepthProperty.ParamName)
             {
-                this.SetValue(this.KeySlot_Depth_RightProperty, this.KeySlot_Depth, false, false);
+                this.SetValue(KeySlot_Depth_RightProperty, this.KeySlot_Depth, false, false);
             }
         }
         #region 吊钩及吊钩加固筋

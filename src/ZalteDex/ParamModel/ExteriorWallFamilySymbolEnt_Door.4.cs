@@ -300,7 +300,7 @@ namespace BeePC_Model.ParamModel
                     {
                         foreach (var rb in row.Reber_Bottoms)
                         {
-                            rb.SetValue(RebarBottomEnt.DiameterProperty, value, false, false);
+                            rb.SetValue(rb.DiameterProperty, value, false, false);
                         }
                     }
                 });
@@ -345,7 +345,7 @@ namespace BeePC_Model.ParamModel
                     {
                         foreach (var rb in row.Reber_Lumbars)
                         {
-                            rb.SetValue(RebarLumbarEnt.DiameterProperty, value, false, false);
+                            rb.SetValue(rb.DiameterProperty, value, false, false);
                         }
                     }
                     // The recompute runs inside the modify block after every diameter has been

@@ -1,15 +1,5 @@
-using BeePC_BaseModel.ParamModel;
-using BeePC_BaseModel.ResourceFiles;
-using BeePC_BaseModel.ViewModel;
 using BeePC_Model.ParamModel.Interface;
-using BeePC_Model.ParamModel.LifeCycle;
 using BeePC_ResourceLibrary;
-using BeePC_ResourceLibrary.ParamControlSystem;
-using BeePC_ResourceLibrary.ParamControlSystem.Constraints;
-using BeePC_ResourceLibrary.ParamControlSystem.Functions;
-using BeePC_ResourceLibrary.Revit2016;
-using BeePC_ResourceLibrary.Revit2016.Calculations;
-using BeePC_ResourceLibrary.Revit2016.Extensions;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System;

@@ -1,5 +1,4 @@
 using Autodesk.Revit.UI;
-using BeePC_BaseModel.ParamModel;
 using BeePC_Model.ParamModel.Interface;
 using BeePC_ResourceLibrary.CommonLibrary;
 using System;

@@ -702,7 +702,7 @@ namespace BeePC_Model.ParamModel
 					this.SetValue(BeamReabr_IsCurveProperty, value, false, false);
 					// The bottom lumbar offset depends on this flag, so it is recomputed in the
 					// same edit.
-					base.UpdateBottomLumbarOffset();
+					this.UpdateBottomLumbarOffset();
 				});
             }
         }

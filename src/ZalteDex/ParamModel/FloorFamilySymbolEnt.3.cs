@@ -23,7 +23,7 @@ namespace BeePC_Model.ParamModel
         public IEnumerable<IBeePCChild_Truss> GetTrusses()
         {
             // IDs are reset on every call, so the same truss slots get the same IDs each time. The
-            // move record in ralneNixChildEntTrussDic depends on this matching across calls.
+            // move record in beePCChildEntTrussDic depends on this matching across calls.
             BeePCChildEnt_Base_HaveID.IDCreator = 10000;
             ////桁架绘制
             List<IBeePCChild_Truss> trusses = new List<IBeePCChild_Truss>();
@@ -109,23 +109,23 @@ namespace BeePC_Model.ParamModel
                     (item as BeePCChildEnt_Truss).autoMove += FloorFamilySymbolEnt_autoMove;
                 }
                 //取新增桁架的键值
-                if (!ralneNixChildEntTrussDic.Keys.Contains(item.ID))
+                if (!beePCChildEntTrussDic.Keys.Contains(item.ID))
                 {
-                    ralneNixChildEntTrussDic.Add(item.ID, MoveEvent.INIT);
+                    beePCChildEntTrussDic.Add(item.ID, MoveEvent.INIT);
                 }
             });
             //取和临时字典的交集
-            if (trusses.Count != ralneNixChildEntTrussDic.Count)
+            if (trusses.Count != beePCChildEntTrussDic.Count)
             {
                 Dictionary<int, MoveEvent> tempDic = new Dictionary<int, MoveEvent>();
-                foreach (KeyValuePair<int, MoveEvent> item in ralneNixChildEntTrussDic)
+                foreach (KeyValuePair<int, MoveEvent> item in beePCChildEntTrussDic)
                 {
                     if (trusses.Select(_item => { return _item.ID; }).Contains(item.Key))
                     {
                         tempDic.Add(item.Key, item.Value);
                     }
                 }
-                ralneNixChildEntTrussDic = tempDic;
+                beePCChildEntTrussDic = tempDic;
             }
             return trusses;
         }

@@ -303,11 +303,11 @@ namespace BeePC_Model.ParamModel
         /// </summary>
         bool isSymmetrical = true;
         #endregion
-        #region ralneNixChildEntTrussDic字典和移动控件的对应关系
+        #region beePCChildEntTrussDic字典和移动控件的对应关系
         /// <summary>
         /// Links the truss move controls to their keys.
         /// </summary>
-        public Dictionary<int, MoveEvent> ralneNixChildEntTrussDic = new Dictionary<int, MoveEvent>();
+        public Dictionary<int, MoveEvent> beePCChildEntTrussDic = new Dictionary<int, MoveEvent>();
         #endregion
         /// <summary>
         /// The last count is kept separately for ordinary points and for handle rings, so that
@@ -322,10 +322,10 @@ namespace BeePC_Model.ParamModel
             SetLevel1Level();
             SetLevel2Level();
             SetLevel3Level();
-            this.Level1_DUpProperty.Description = "拼缝定位线距离";
-            this.Level1_DDownProperty.Description = "拼缝定位线距离";
-            this.Level2_DLeftProperty.Description = "拼缝定位线距离";
-            this.Level2_DRightProperty.Description = "拼缝定位线距离";
+            Level1_DUpProperty.Description = "拼缝定位线距离";
+            Level1_DDownProperty.Description = "拼缝定位线距离";
+            Level2_DLeftProperty.Description = "拼缝定位线距离";
+            Level2_DRightProperty.Description = "拼缝定位线距离";
         }
 
         public FloorFamilySymbolEnt(FamilySymbol fs, FloorFamilyEnt familyEnt) : base(fs, familyEnt)
@@ -334,10 +334,10 @@ namespace BeePC_Model.ParamModel
             SetLevel1Level();
             SetLevel2Level();
             SetLevel3Level();
-            this.Level1_DUpProperty.Description = "拼缝定位线距离";
-            this.Level1_DDownProperty.Description = "拼缝定位线距离";
-            this.Level2_DLeftProperty.Description = "拼缝定位线距离";
-            this.Level2_DRightProperty.Description = "拼缝定位线距离";
+            Level1_DUpProperty.Description = "拼缝定位线距离";
+            Level1_DDownProperty.Description = "拼缝定位线距离";
+            Level2_DLeftProperty.Description = "拼缝定位线距离";
+            Level2_DRightProperty.Description = "拼缝定位线距离";
         }
         #endregion
         /// <summary>
@@ -890,10 +890,10 @@ namespace BeePC_Model.ParamModel
         protected override bool OnIsSimilarTo(KeyValuePair<RevitParamProperty, RevitParamValue> ori, KeyValuePair<string, object> dst)
         {
             //没有主筋的参数不做重置限制
-            if ((ori.Key.RevitParamName == this.Truss_Distance3UpProperty.RevitParamName && this.Truss_Count < 6) ||
-                (ori.Key.RevitParamName == this.Truss_Distance3DownProperty.RevitParamName && this.Truss_Count < 5) ||
-                (ori.Key.RevitParamName == this.Truss_Distance2UpProperty.RevitParamName && this.Truss_Count < 4) ||
-                (ori.Key.RevitParamName == this.Truss_Distance2DownProperty.RevitParamName && this.Truss_Count < 3))
+            if ((ori.Key.RevitParamName == Truss_Distance3UpProperty.RevitParamName && this.Truss_Count < 6) ||
+                (ori.Key.RevitParamName == Truss_Distance3DownProperty.RevitParamName && this.Truss_Count < 5) ||
+                (ori.Key.RevitParamName == Truss_Distance2UpProperty.RevitParamName && this.Truss_Count < 4) ||
+                (ori.Key.RevitParamName == Truss_Distance2DownProperty.RevitParamName && this.Truss_Count < 3))
             {
                 return true;
             }

@@ -12,7 +12,6 @@ using Autodesk.Revit.UI.Selection;
 
 using BeePC_Model.ParamModel.Base;
 
-using BeePC_BaseModel.Common;
 using BeePC_BaseModel.Enum;
 using BeePC_ResourceLibrary.CommonLibrary;
 using BeePC_ResourceLibrary.RevitLibrary;
@@ -32,7 +31,7 @@ namespace BeePC_Model.ParamModel
         /// <summary>
         /// The config file sits two folders above the current assembly directory.
         /// </summary>
-        public override string ConfigPath => CommonLibrary.RelatePathManager.CurrentDllPath + @"\..\..\DomainData\WallConfig.ini";
+        public override string ConfigPath => RelatePathManager.CurrentDllPath + @"\..\..\DomainData\WallConfig.ini";
 
         public override List<string> FamilyNames => WallSelectionFilter.Names;
 

@@ -99,6 +99,6 @@ namespace BeePC_Model.PCDataModel.CommonTool
         /// 归类钢筋
         /// </summary>
         /// <param name="lineRebars"></param>
-        public delegate List<T> AssortmentRebar<T>(List<T> lineRebars, string decollator);
+        public delegate List<T> AssortmentRebar<T>(List<T> lineRebars, string decollator = "_");
     }
 }

@@ -34,7 +34,7 @@ namespace BeePC_Model.PCDataModel.CommonTool
         /// direction. If there are no holes, or no crossing is found, the original bar is returned
         /// unchanged.
         /// </summary>
-        public List<RebarCutData> CalcCutingRebar(RebarCutData cutingRebar, List<BanHoleModel> holes, int rebartype)
+        public List<RebarCutData> CalcCutingRebar(RebarCutData cutingRebar, List<BanHoleModel> holes, int rebartype = 0)
         {
             // The plane is rebuilt on every call, so one instance can process several bars one
             // after another.

@@ -2,7 +2,6 @@ using BeePC_BraleNo_UI.AtlaView.ViewAssists;
 using BeePC_ResourceLibrary.RevitLibrary;
 using System;
 using Autodesk.Revit.DB;
-using BeePC_ResourceLibrary.Model;
 using BeePC_Model.PCDataModel.DetailTable;
 using BeePC_BaseModel.CommonModel;
 

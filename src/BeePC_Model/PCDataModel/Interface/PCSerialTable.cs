@@ -152,7 +152,11 @@ namespace BeePC_Model.PCDataModel
         /// 左右两点在洞宽方向占整个洞口宽度的1/3 顶边距离向下400、底边距离向上400范围内
         /// 中心左右500区域的面积范围内都存在钩缝洞口
         /// </summary>
-        BalconyHJHole = 5
+        BalconyHJHole = 5,
+        /// <summary>
+        /// 同 LT（BanHoleModel 的写法）
+        /// </summary>
+        Lt = LT
     }
     /// <summary>
     /// 门窗洞口方向
@@ -170,6 +174,10 @@ namespace BeePC_Model.PCDataModel
         /// <summary>
         /// 侧面
         /// </summary>
-        Left
+        Left,
+        /// <summary>
+        /// 同 Up（BanHoleModel 的写法）
+        /// </summary>
+        UP = Up
     }
 }

@@ -1,9 +1,7 @@
 using Autodesk.Revit.DB;
 using BeePC_Model.ParamModel.Base;
 using BeePC_Model.ParamModel.Interface;
-using BeePC_ResourceLibrary.RevitLibrary;
 using System.Collections.Generic;
-using System.Linq;
 
 namespace BeePC_Model.ParamModel.Attached
 {
@@ -47,25 +45,10 @@ namespace BeePC_Model.ParamModel.Attached
         }
 
         /// <summary>
-        /// 在主体子构件上重新生成全部附属构件：先删除其上本管理器所管的原有构件，再逐个按主体参数生成
+        /// 在主体子构件上重新生成全部附属构件（删除原有的再逐个生成）
         /// </summary>
         public void CreateAllInstances(FamilyInstance host, IEnumerable<IBeePCChild_Attached> attacheds, BaseElementParamEnt hostEnt)
-        {
-            Document doc = host.Document;
-            TransactionUtils.InvokeTransaction(doc, "删除原有附属构件", () =>
-            {
-                var olds = new FilteredElementCollector(doc).OfClass(typeof(FamilyInstance)).Select(p => p as FamilyInstance)
-                    .Where(p => p.Host != null && p.Host.Id == host.Id && ComponentNames.Contains(p.Symbol.FamilyName));
-                doc.Delete(olds.Select(p => p.Id).ToList());
-            });
-            foreach (IBeePCChild_Attached attached in attacheds.ToList())
-            {
-                TransactionUtils.InvokeTransaction(doc, "生成附属构件", () =>
-                {
-                    attached.SymbolCreator.CreateInstance(host, attached, hostEnt);
-                });
-            }
-        }
+            => BeePCComponentCreator.CreateAllInstances(this, host, attacheds, hostEnt);
 
         protected virtual void OnSetComponent_Attached(IBeePCHost host, FamilyInstance familyInstance)
         {

@@ -3,9 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
-using BeePC.BaseModel.RevitPCSymbol;
-using BeePC.BaseModel.RevitPCInstance;
-using BeePC.BaseModel;
 using BeePC_ResourceLibrary.CommonLibrary;
 using BeePC_ResourceLibrary.RevitLibrary;
 

@@ -1,12 +1,8 @@
 using Autodesk.Revit.DB;
-using BeePC_Model.ProjectBrowser.CreateComponent;
 using BeePC_ResourceLibrary.RevitLibrary;
 using System.Linq;
 using System.Collections.Generic;
-using BeePC_BaseModel.ModelDocumentation.Presentation.Service;
 using BeePC_BaseModel.Enum;
-using BeePC_BaseModel.Files.File.Presentation.Service;
-using BeePC_Model.ComponentEntityService;
 using BeePC_Model.ParamModel.Base;
 using BeePC_Model.RevitUICommand._04_DistributeReinforcement;
 using Newtonsoft.Json;

@@ -1,12 +1,8 @@
 using Autodesk.Revit.DB;
 using BeePC_BaseModel.Enum;
-using BeePC_BaseModel.ExtendMethod;
 using BeePC_Model.ParamModel.Interface;
 using BeePC_Model.IxvirioUIModel;
 using BeePC_ResourceLibrary.RevitLibrary;
-using BeePC_ResourceLibrary.RevitLibrary.ExtendMethod.ElementEx;
-using BeePC_ResourceLibrary.RevitLibrary.ExtendMethod.FamilyEx;
-using BeePC_ResourceLibrary.RevitLibrary.Selection;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;

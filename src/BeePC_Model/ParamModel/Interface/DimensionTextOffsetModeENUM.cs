@@ -11,5 +11,13 @@ namespace BeePC_Model.ParamModel.Interface
         Null,
         Left,
         Right,
+        /// <summary>
+        /// 尺寸太短时文字移到尺寸线近旁
+        /// </summary>
+        NearRange,
+        /// <summary>
+        /// 同 Null
+        /// </summary>
+        Default = Null,
     }
 }

@@ -11,6 +11,12 @@ namespace BeePC_Model.ParamModel.Interface
         HangRing = 1,
         HangNail = 2,
         CapNut=3,
-        
+        /// <summary>
+        /// The beam and column hoist-type parameters use 1 sling (吊钉), 2 ring (吊环), 3 nut.
+        /// </summary>
+        Sling = 1,
+        ReBar = 2,
+        RingSetting = 2,
+        Nut = 3,
     }
 }

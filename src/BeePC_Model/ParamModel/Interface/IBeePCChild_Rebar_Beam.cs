@@ -10,7 +10,12 @@ namespace BeePC_Model.ParamModel.Interface
     {
         Bottom = 0,  // 下筋
         Lumbar = 1,  //腰筋
-        YG1 = 2 // 梁筋
+        YG1 = 2, // 梁筋
+        /// <summary>
+        /// 梁的写法：YJ 同 Lumbar（腰筋），DL 同 YG1
+        /// </summary>
+        YJ = Lumbar,
+        DL = YG1
     }
     /// <summary>
     /// Beam bar contract. The left and right ends each have their own out type, length, angle and

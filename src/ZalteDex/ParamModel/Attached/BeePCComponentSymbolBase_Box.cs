@@ -1,4 +1,3 @@
-using BeePC_BaseModel.ParamModel.Symbols;
 using BeePC_Model.ParamModel.Interface;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.DB.Structure;
@@ -7,7 +6,6 @@ using BeePC_ResourceLibrary.RevitLibrary;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using BeePC_Model.ParamModel.Main;
 
 namespace BeePC_Model.ParamModel.Attached
 {

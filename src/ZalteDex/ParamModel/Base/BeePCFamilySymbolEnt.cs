@@ -1,6 +1,5 @@
 using Autodesk.Revit.DB;
 using BeePC_BaseModel;
-using BeePC_BaseModel.RevitModel.BIMModel;
 using BeePC_ResourceLibrary;
 using BeePC_ResourceLibrary.CommonLibrary;
 using BeePC_ResourceLibrary.RevitLibrary;

@@ -1,0 +1,46 @@
+using Autodesk.Revit.DB;
+using Newtonsoft.Json;
+using System.IO;
+
+namespace BeePC_Service
+{
+    /// <summary>
+    /// 数据服务工厂：项目参数设置与构件产品选用。
+    /// 数据读自本程序集旁的 BeePC_Service.json（表名与 [TableName] 相同）。
+    /// </summary>
+    public class DBFactoryService
+    {
+        /// <summary>
+        /// 数据文件名
+        /// </summary>
+        public const string DataFileName = "BeePC_Service.json";
+
+        /// <summary>
+        /// 当前文档
+        /// </summary>
+        public Document Doc { get; private set; }
+
+        /// <summary>
+        /// 项目参数设置
+        /// </summary>
+        public IProjectSet IProjectSet { get; private set; }
+
+        /// <summary>
+        /// 构件产品选用
+        /// </summary>
+        public IFactoryProduct IFactoryProduct { get; private set; }
+
+        /// <summary>
+        /// 构造：读取数据文件
+        /// </summary>
+        /// <param name="doc">当前文档</param>
+        public DBFactoryService(Document doc)
+        {
+            Doc = doc;
+            string path = Path.Combine(Path.GetDirectoryName(typeof(DBFactoryService).Assembly.Location), DataFileName);
+            ServiceData data = JsonConvert.DeserializeObject<ServiceData>(File.ReadAllText(path));
+            IProjectSet = new ProjectSetBll(data);
+            IFactoryProduct = new FactoryProductBll(data);
+        }
+    }
+}
