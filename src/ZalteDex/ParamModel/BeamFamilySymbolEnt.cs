@@ -478,8 +478,8 @@ namespace BeePC_Model.ParamModel
 
         public IEnumerable<IBeePCChild_Hooping_Beam> GetHoopings()
         {
-            List<IBeePCChild_Hooping_Beam> ralneNixChild_Hooping_Beams_Right = new List<IBeePCChild_Hooping_Beam>();
-            List<IBeePCChild_Hooping_Beam> ralneNixChild_Hooping_Beams = new List<IBeePCChild_Hooping_Beam>();
+            List<IBeePCChild_Hooping_Beam> beePCChild_Hooping_Beams_Right = new List<IBeePCChild_Hooping_Beam>();
+            List<IBeePCChild_Hooping_Beam> beePCChild_Hooping_Beams = new List<IBeePCChild_Hooping_Beam>();
             double xLeft = Hooping_DistanceToLeft;
             double xRight = Hooping_DistanceToRight;
             double yFront = Hooping_Distance_Bottom;
@@ -511,7 +511,7 @@ namespace BeePC_Model.ParamModel
                 int count_L = (int)Math.Ceiling((Hooping_Encryption_Length_Left - Hooping_DistanceToLeft) / (Hooping_Encryption_Distance_Left / 2));
                 for (int i = 0; i <= count_L; i++)
                 {
-                    ralneNixChild_Hooping_Beams.Add(new BeePCChildEnt_Hooping_Beam(this, Hooping_Diameter, new Autodesk.Revit.DB.XYZ(xLeft + i * Hooping_Encryption_Distance_Left / 2, -Width / 2 + yFront, -Height + Hooping_Distance_Bottom), new Autodesk.Revit.DB.XYZ(xLeft + i * Hooping_Encryption_Distance_Left / 2, Width / 2 - yBack, -Height + Hooping_Distance_Bottom + Hooping_Height), Hooping_Encryption_Branch_Type, 135, Hooping_Branch_Length, Hooping_Branch_Count, branchDis1, branchDis2)
+                    beePCChild_Hooping_Beams.Add(new BeePCChildEnt_Hooping_Beam(this, Hooping_Diameter, new Autodesk.Revit.DB.XYZ(xLeft + i * Hooping_Encryption_Distance_Left / 2, -Width / 2 + yFront, -Height + Hooping_Distance_Bottom), new Autodesk.Revit.DB.XYZ(xLeft + i * Hooping_Encryption_Distance_Left / 2, Width / 2 - yBack, -Height + Hooping_Distance_Bottom + Hooping_Height), Hooping_Encryption_Branch_Type, 135, Hooping_Branch_Length, Hooping_Branch_Count, branchDis1, branchDis2)
                     {
                         Hooping_Branch_Distance3 = d3_param,
                         Hooping_Branch_Distance4_Left = d4l_param,
@@ -531,7 +531,7 @@ namespace BeePC_Model.ParamModel
                 int count_R = (int)Math.Ceiling((Hooping_Encryption_Length_Right - Hooping_DistanceToRight) / (Hooping_Encryption_Distance_Right / 2));
                 for (int i = 0; i <= count_R; i++)
                 {
-                    ralneNixChild_Hooping_Beams_Right.Add(new BeePCChildEnt_Hooping_Beam(this, Hooping_Diameter, new Autodesk.Revit.DB.XYZ(Length - xRight - i * Hooping_Encryption_Distance_Right / 2, -Width / 2 + yFront, -Height + Hooping_Distance_Bottom), new Autodesk.Revit.DB.XYZ(Length - xRight - i * Hooping_Encryption_Distance_Right / 2, Width / 2 - yBack, -Height + Hooping_Distance_Bottom + Hooping_Height), Hooping_Encryption_Branch_Type, 135, Hooping_Branch_Length, Hooping_Branch_Count, branchDis1, branchDis2)
+                    beePCChild_Hooping_Beams_Right.Add(new BeePCChildEnt_Hooping_Beam(this, Hooping_Diameter, new Autodesk.Revit.DB.XYZ(Length - xRight - i * Hooping_Encryption_Distance_Right / 2, -Width / 2 + yFront, -Height + Hooping_Distance_Bottom), new Autodesk.Revit.DB.XYZ(Length - xRight - i * Hooping_Encryption_Distance_Right / 2, Width / 2 - yBack, -Height + Hooping_Distance_Bottom + Hooping_Height), Hooping_Encryption_Branch_Type, 135, Hooping_Branch_Length, Hooping_Branch_Count, branchDis1, branchDis2)
                     {
                         Hooping_Branch_Distance3 = d3_param,
                         Hooping_Branch_Distance4_Left = d4l_param,
@@ -542,7 +542,7 @@ namespace BeePC_Model.ParamModel
                 xRight += count_R * (Hooping_Encryption_Distance_Right / 2);
                 // Right stirrups are generated from the end inward. They are reversed so the final
                 // list runs left to right.
-                ralneNixChild_Hooping_Beams_Right.Reverse();
+                beePCChild_Hooping_Beams_Right.Reverse();
             }
 
             BeePCChildEnt_Base_HaveID.IDCreator = 300;
@@ -562,7 +562,7 @@ namespace BeePC_Model.ParamModel
             // zone already ends with one there.
             if (Hooping_Encryption_Type == 0 || Hooping_Encryption_Type == 2)
             {
-                ralneNixChild_Hooping_Beams.Add(new BeePCChildEnt_Hooping_Beam(this, Hooping_Diameter, new Autodesk.Revit.DB.XYZ(xLeft, -Width / 2 + yFront, -Height + Hooping_Distance_Bottom), new Autodesk.Revit.DB.XYZ(xLeft, Width / 2 - yBack, -Height + Hooping_Distance_Bottom + Hooping_Height), Hooping_UnEncryption_Branch_Type, 135, Hooping_Branch_Length, Hooping_Branch_Count, branchDis1, branchDis2)
+                beePCChild_Hooping_Beams.Add(new BeePCChildEnt_Hooping_Beam(this, Hooping_Diameter, new Autodesk.Revit.DB.XYZ(xLeft, -Width / 2 + yFront, -Height + Hooping_Distance_Bottom), new Autodesk.Revit.DB.XYZ(xLeft, Width / 2 - yBack, -Height + Hooping_Distance_Bottom + Hooping_Height), Hooping_UnEncryption_Branch_Type, 135, Hooping_Branch_Length, Hooping_Branch_Count, branchDis1, branchDis2)
                 {
                     Hooping_Branch_Distance3 = d3_param,
                     Hooping_Branch_Distance4_Left = d4l_param,
@@ -574,7 +574,7 @@ namespace BeePC_Model.ParamModel
             // Starts at 1 because i = 0 is the edge stirrup handled above.
             for (int i = 1; i < count; i++)
             {
-                ralneNixChild_Hooping_Beams.Add(new BeePCChildEnt_Hooping_Beam(this, Hooping_Diameter, new Autodesk.Revit.DB.XYZ(xLeft + i * distance, -Width / 2 + yFront, -Height + Hooping_Distance_Bottom), new Autodesk.Revit.DB.XYZ(xLeft + i * distance, Width / 2 - yBack, -Height + Hooping_Distance_Bottom + Hooping_Height), Hooping_UnEncryption_Branch_Type, 135, Hooping_Branch_Length, Hooping_Branch_Count, branchDis1, branchDis2)
+                beePCChild_Hooping_Beams.Add(new BeePCChildEnt_Hooping_Beam(this, Hooping_Diameter, new Autodesk.Revit.DB.XYZ(xLeft + i * distance, -Width / 2 + yFront, -Height + Hooping_Distance_Bottom), new Autodesk.Revit.DB.XYZ(xLeft + i * distance, Width / 2 - yBack, -Height + Hooping_Distance_Bottom + Hooping_Height), Hooping_UnEncryption_Branch_Type, 135, Hooping_Branch_Length, Hooping_Branch_Count, branchDis1, branchDis2)
                 {
                     Hooping_Branch_Distance3 = d3_param,
                     Hooping_Branch_Distance4_Left = d4l_param,
@@ -586,7 +586,7 @@ namespace BeePC_Model.ParamModel
             // The stirrup before the right edge, set back by the halved remainder.
             if (!last.IsAlmostEqualTo(0))
             {
-                ralneNixChild_Hooping_Beams.Add(new BeePCChildEnt_Hooping_Beam(this, Hooping_Diameter, new Autodesk.Revit.DB.XYZ(Length - xRight - last, -Width / 2 + yFront, -Height + Hooping_Distance_Bottom), new Autodesk.Revit.DB.XYZ(Length - xRight - last, Width / 2 - yBack, -Height + Hooping_Distance_Bottom + Hooping_Height), Hooping_UnEncryption_Branch_Type, 135, Hooping_Branch_Length, Hooping_Branch_Count, branchDis1, branchDis2)
+                beePCChild_Hooping_Beams.Add(new BeePCChildEnt_Hooping_Beam(this, Hooping_Diameter, new Autodesk.Revit.DB.XYZ(Length - xRight - last, -Width / 2 + yFront, -Height + Hooping_Distance_Bottom), new Autodesk.Revit.DB.XYZ(Length - xRight - last, Width / 2 - yBack, -Height + Hooping_Distance_Bottom + Hooping_Height), Hooping_UnEncryption_Branch_Type, 135, Hooping_Branch_Length, Hooping_Branch_Count, branchDis1, branchDis2)
                 {
                     Hooping_Branch_Distance3 = d3_param,
                     Hooping_Branch_Distance4_Left = d4l_param,
@@ -598,7 +598,7 @@ namespace BeePC_Model.ParamModel
             // A stirrup is placed at the right edge only when no right dense zone supplies it.
             if (Hooping_Encryption_Type == 0 || Hooping_Encryption_Type == 1)
             {
-                ralneNixChild_Hooping_Beams.Add(new BeePCChildEnt_Hooping_Beam(this, Hooping_Diameter, new Autodesk.Revit.DB.XYZ(Length - xRight, -Width / 2 + yFront, -Height + Hooping_Distance_Bottom), new Autodesk.Revit.DB.XYZ(Length - xRight, Width / 2 - yBack, -Height + Hooping_Distance_Bottom + Hooping_Height), Hooping_UnEncryption_Branch_Type, 135, Hooping_Branch_Length, Hooping_Branch_Count, branchDis1, branchDis2)
+                beePCChild_Hooping_Beams.Add(new BeePCChildEnt_Hooping_Beam(this, Hooping_Diameter, new Autodesk.Revit.DB.XYZ(Length - xRight, -Width / 2 + yFront, -Height + Hooping_Distance_Bottom), new Autodesk.Revit.DB.XYZ(Length - xRight, Width / 2 - yBack, -Height + Hooping_Distance_Bottom + Hooping_Height), Hooping_UnEncryption_Branch_Type, 135, Hooping_Branch_Length, Hooping_Branch_Count, branchDis1, branchDis2)
                 {
                     Hooping_Branch_Distance3 = d3_param,
                     Hooping_Branch_Distance4_Left = d4l_param,
@@ -611,8 +611,8 @@ namespace BeePC_Model.ParamModel
 
             // The right dense stirrups come last, which keeps the whole list ordered along the
             // beam.
-            ralneNixChild_Hooping_Beams.AddRange(ralneNixChild_Hooping_Beams_Right);
-            return ralneNixChild_Hooping_Beams;
+            beePCChild_Hooping_Beams.AddRange(beePCChild_Hooping_Beams_Right);
+            return beePCChild_Hooping_Beams;
 
 
 
