@@ -13,12 +13,7 @@ namespace BeePC_Service
         /// <summary>
         /// 数据文件名
         /// </summary>
-        public const string DataFileName = "BeePC_Service.json";
-
-        /// <summary>
-        /// 当前文档
-        /// </summary>
-        public Document Doc { get; private set; }
+        private const string DataFileName = "BeePC_Service.json";
 
         /// <summary>
         /// 项目参数设置
@@ -33,10 +28,9 @@ namespace BeePC_Service
         /// <summary>
         /// 构造：读取数据文件
         /// </summary>
-        /// <param name="doc">当前文档</param>
+        /// <param name="doc">当前文档（各文档共用同一数据文件）</param>
         public DBFactoryService(Document doc)
         {
-            Doc = doc;
             string path = Path.Combine(Path.GetDirectoryName(typeof(DBFactoryService).Assembly.Location), DataFileName);
             ServiceData data = JsonConvert.DeserializeObject<ServiceData>(File.ReadAllText(path));
             IProjectSet = new ProjectSetBll(data);

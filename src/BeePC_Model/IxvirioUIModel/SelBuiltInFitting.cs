@@ -16,7 +16,7 @@ namespace BeePC_Model.IxvirioUIModel
         public int ProductId { get; set; }
 
         /// <summary>
-        /// 类型名称（如 螺母、吊钉），族名为 "alderel" + 类型名称 + 构件后缀
+        /// 类型名称（如 螺母、吊钉），族名为 "杭州嗡嗡科技" + 类型名称 + 构件后缀
         /// </summary>
         public string TypeName { get; set; }
 

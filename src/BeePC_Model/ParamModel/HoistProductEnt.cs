@@ -26,7 +26,7 @@ namespace BeePC_Model.ParamModel {
                 // With TypeName "A" and ModelName "B" this gives 【alderel】/【A】/【B】.
                 Name = "【alderel】/【" + SelProductInfo.TypeName + "】/【" + SelProductInfo.ModelName + "】";
 
-                string familyName = "alderel" + SelProductInfo.TypeName;
+                string familyName = "杭州嗡嗡科技" + SelProductInfo.TypeName;
                 // Only FMode values 4, 2, 3, 6 and 7 add an element-kind suffix. Any other value
                 // leaves the bare prefix plus TypeName.
                 switch (SelProductInfo.FMode) {

@@ -95,7 +95,7 @@ namespace BeePC_Model.ParamModel.Attached
                       // Only nut families whose name contains this marker are listed, and within
                       // them only types that match a selected factory product with a resolved
                       // type.
-                      if (family.Name.Contains("内埋式螺母_墙") && family.Name.Contains("alderel"))
+                      if (family.Name.Contains("内埋式螺母_墙") && family.Name.Contains("杭州嗡嗡科技"))
                       {
                           var childCreator = new BeePCChildFamily(family.Name);
                           creators.First(p => p.Name == "脱模及斜撑内埋式螺母").ChildCreators.Add(childCreator);
