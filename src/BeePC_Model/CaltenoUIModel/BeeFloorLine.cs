@@ -66,10 +66,15 @@ namespace BeePC_Model.CaltenoUIModel
         /// </summary>
         public Vector LineVector { get; private set; }
 
+        private List<FloorDimension2D> _dimensions;
+
         /// <summary>
-        /// 以本线为基准的尺寸标注
+        /// 以本线为基准的尺寸标注（首次读取时创建：FloorDimension2D 含 WPF 类型，不让构造线时加载它）
         /// </summary>
-        public List<FloorDimension2D> Dimensions { get; } = new List<FloorDimension2D>();
+        public List<FloorDimension2D> Dimensions
+        {
+            get { return _dimensions ?? (_dimensions = new List<FloorDimension2D>()); }
+        }
 
         private void UpdateLineVector()
         {

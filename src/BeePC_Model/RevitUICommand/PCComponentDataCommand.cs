@@ -95,7 +95,7 @@ namespace BeePC_Model.RevitUICommand
         {
             ColumnDataModel model = new ColumnDataModel(fi, PCCommandUtils.GetColumnFamilySymbolEnt(fi));
             ReportBase(model, fi, ColumnSelectionFilter.SubNames, report);
-            report.AppendLine($"箍筋 Φ{Mm(model.HoopDia)}，B 边 {model.BHoopCount} 肢，H 边 {model.HHoopCount} 肢");
+            report.AppendLine($"箍筋 Φ{Mm(model.HoopDia)}：下加密区 {model.HoopRebarsVRebarsEncryptDown.Count} 道，非加密区 {model.HoopRebarsVRebarsUnEncrypt.Count} 道，上加密区 {model.HoopRebarsVRebarsEncryptUp.Count} 道");
 
             ColumnRebarImageInfo image = new ColumnRebarImageInfo(fi.Document);
             Func<LineRaber, double, CustomTextTagType> sketch = (p, dia) => image.GetVLineRebar(new RebarImageInfo { HCenterLength = Mm(LineLength(p)), Dia = dia });
@@ -133,9 +133,9 @@ namespace BeePC_Model.RevitUICommand
             ReportBase(model, fi, StairSelectionFilter.SubNames, report);
             report.AppendLine($"踏步 {model.StepPoints().Count} 个点，吊点 {model.MJCount} 个");
 
-            // 楼梯钢筋表：每种钢筋的简图数据由族类型参数实体给出
+            // 楼梯钢筋表：每种钢筋的简图数据由族类型参数实体给出（没有该种钢筋时为 null）
             StairRebarImageInofo image = new StairRebarImageInofo(fi.Document);
-            ReportItems(report, model.GetRebarImageInfos().Select(p => new StairRebarItem
+            ReportItems(report, model.GetRebarImageInfos().Where(p => p != null).Select(p => new StairRebarItem
             {
                 RebarIdName = p.RebarName,
                 RebarLevel = p.RebarLevel,

@@ -1,3 +1,4 @@
+using System;
 using System.Windows.Forms;
 
 namespace BeePC_ResourceLibrary.CommonLibrary
@@ -14,7 +15,7 @@ namespace BeePC_ResourceLibrary.CommonLibrary
         /// </summary>
         public static void Show(string message)
         {
-            MessageBox.Show(message, Caption, MessageBoxButtons.OK, MessageBoxIcon.Information);
+            Show(message, MessageBoxButtons.OK, MessageBoxIcon.Information);
         }
 
         /// <summary>
@@ -22,7 +23,7 @@ namespace BeePC_ResourceLibrary.CommonLibrary
         /// </summary>
         public static void ShowWarning(string message)
         {
-            MessageBox.Show(message, Caption, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            Show(message, MessageBoxButtons.OK, MessageBoxIcon.Warning);
         }
 
         /// <summary>
@@ -30,7 +31,23 @@ namespace BeePC_ResourceLibrary.CommonLibrary
         /// </summary>
         public static DialogResult ShowQuestion(string message)
         {
-            return MessageBox.Show(message, Caption, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+            return Show(message, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+        }
+
+        /// <summary>
+        /// 没有图形界面时（WinForms 无法初始化，如无显示的命令行宿主）消息写到标准错误，询问无人回答，返回 DialogResult.None
+        /// </summary>
+        private static DialogResult Show(string message, MessageBoxButtons buttons, MessageBoxIcon icon)
+        {
+            try
+            {
+                return MessageBox.Show(message, Caption, buttons, icon);
+            }
+            catch (TypeInitializationException)
+            {
+                Console.Error.WriteLine(Caption + "：" + message);
+                return DialogResult.None;
+            }
         }
     }
 }
