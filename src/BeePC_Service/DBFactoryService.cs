@@ -31,7 +31,7 @@ namespace BeePC_Service
         /// <param name="doc">当前文档（各文档共用同一数据文件）</param>
         public DBFactoryService(Document doc)
         {
-            string path = Path.Combine(Path.GetDirectoryName(typeof(DBFactoryService).Assembly.Location), DataFileName);
+            string path = Path.Combine(Path.GetDirectoryName(new System.Uri(typeof(DBFactoryService).Assembly.CodeBase).LocalPath), DataFileName);
             ServiceData data = JsonConvert.DeserializeObject<ServiceData>(File.ReadAllText(path));
             IProjectSet = new ProjectSetBll(data);
             IFactoryProduct = new FactoryProductBll(data);
