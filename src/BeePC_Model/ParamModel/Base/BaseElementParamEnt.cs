@@ -149,7 +149,7 @@ namespace BeePC_Model.ParamModel.Base
         /// <summary>
         /// 设值。值不变时什么也不做。checkParamChanging 为 true 时先发出 ParamChanging，被取消则不修改；
         /// isToLink 为 true 时修改后发出 ParamChanged（族类型据此执行联动、刷新名称并保存历史）。
-        /// 每次修改都把旧值记入历史记录。
+        /// 有 ParamChanging 监听时把旧值记入历史记录（族类型加载后的规则调整摘掉了监听，不进历史）。
         /// </summary>
         public void SetValue(RevitParamProperty property, object value, bool checkParamChanging = true, bool isToLink = true)
         {
@@ -162,7 +162,10 @@ namespace BeePC_Model.ParamModel.Base
             {
                 return;
             }
-            historyPairs.Add(new KeyValuePair<string, object>(property.RevitParamName, paramValue.Value));
+            if (ParamChanging != null)
+            {
+                historyPairs.Add(new KeyValuePair<string, object>(property.RevitParamName, paramValue.Value));
+            }
             paramValue.Value = value;
             OnPropertyChanged(property.ParamName);
             if (isToLink)

@@ -1,0 +1,258 @@
+using Autodesk.Revit.ApplicationServices;
+using Autodesk.Revit.DB;
+using Autodesk.Revit.DB.Structure;
+using BeePC_Model.ParamModel;
+using BeePC_Model.ParamModel.Base;
+using BeePC_ResourceLibrary.RevitLibrary;
+using BeePC_Service;
+using System;
+using System.IO;
+using System.Linq;
+using Xunit;
+
+namespace BeePC.Tests
+{
+    /// <summary>
+    /// Jobs 2–6, 11 and 25 on the shipped beam (叠合梁, one type KL-6000/3060(47)-J01: 梁类型 30003, 宽 300, 高 600,
+    /// 长 5970 + 15 + 15, 板厚 130, 箍筋 8, 拉筋 6, C30, HRB400 bottom bars of 20) and stair families, loaded and
+    /// built as the view models do it (library loader, entities built in a transaction, no view model).
+    /// </summary>
+    public class SymbolEntityTests
+    {
+        private static double Ft(double mm) => mm / 304.8;
+
+        /// <summary>A saved document (temp file with one level) with the library family loaded.</summary>
+        private static Family Load(out Document doc, string familyName)
+        {
+            string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".rvt");
+            File.WriteAllText(path, "{\"Elements\":[{\"Id\":1,\"Class\":\"Level\",\"Name\":\"标高 1\",\"Elevation\":0.0}]}");
+            doc = new Application().OpenDocumentFile(path);
+            return doc.LoadFamilyFromLibrary_BeePCFamily(familyName, true);
+        }
+
+        /// <summary>The frame-beam entities; <paramref name="before"/> edits the shipped type first, in the same transaction.</summary>
+        private static BeamFamilyEnt Beams(Document doc, Family family, Action<FamilySymbol> before = null)
+        {
+            BeamFamilyEnt beams = new BeamFamilyEnt(doc, family, 30003, null);
+            Assert.True(doc.InvokeTransaction("梁布置", () =>
+            {
+                before?.Invoke((FamilySymbol)doc.GetElement(family.GetFamilySymbolIds().First()));
+                beams.Init();
+            }), TransactionUtils.LastError?.ToString());
+            return beams;
+        }
+
+        private static BeamFamilySymbolEnt Beam(out Document doc)
+        {
+            Family family = Load(out doc, "叠合梁");
+            return Beams(doc, family).Single();
+        }
+
+        private static FamilyInstance Place(Document doc, FamilySymbol fs)
+        {
+            FamilyInstance fi = null;
+            Level level = new FilteredElementCollector(doc).OfClass(typeof(Level)).Cast<Level>().First();
+            Assert.True(doc.InvokeTransaction("放置", () => fi = doc.Create.NewFamilyInstance(XYZ.Zero, fs, level, StructuralType.NonStructural)));
+            return fi;
+        }
+
+        [Fact]
+        public void Job2_BeamType_ReadsRevitValuesInMm_AppliesAfterLoadRules_KeepsWatermark()
+        {
+            Family family = Load(out Document doc, "叠合梁");
+            BeamFamilySymbolEnt ent = Beams(doc, family, fs =>
+            {
+                fs.GetParameters("箍筋弯勾平直段长度").First().Set(Ft(50));
+                fs.GetParameters("水印可见性").First().Set(0);
+            }).Single();
+
+            Assert.Equal(300, ent.Width, 6);
+            Assert.Equal(8, ent.Hooping_Diameter, 6);
+            Assert.Equal(80, ent.Hooping_Branch_Length, 6);   // frame beam, 135° hook: max(10 × 8, 75), not the 50 stored
+            Assert.Equal(75, ent.Lacing_Length_HookLiner, 6); // max(10 × 6, 75)
+            Assert.Equal("三级抗震", ent.AseismaticLevel);     // never-set expand parameter ("-1")
+            Assert.Equal("KL-6000/3060(47)-J01", ent.Name);   // (5970 + 15 + 15) / (300, 600) / (600 - 130 - 0) + J01 of the type name
+            Assert.Equal(ent.Name, ent.Fs.Name);
+            Assert.Equal("", ent.NameMark);
+            Parameter watermark = ent.Fs.GetParameters("水印可见性").First();
+            Assert.Equal(1, watermark.AsInteger());           // nobody signed in: the watermark is shown again
+            Assert.False(((InternalDefinition)watermark.Definition).Visible);
+            BeamFamilyEnt secondary = new BeamFamilyEnt(doc, family, 30002, null);
+            secondary.Init();
+            Assert.Empty(secondary);                           // the only type is a 30003 frame beam
+        }
+
+        [Fact]
+        public void Job2_StairType_TakesTheFamilysTypes_AndFillsItsExpandParams()
+        {
+            Family family = Load(out Document doc, "预制楼梯");
+            StairFamilyEnt stairs = new StairFamilyEnt(doc, family);
+            Assert.True(doc.InvokeTransaction("楼梯布置", stairs.Init));
+
+            StairFamilySymbolEnt ent = stairs.Single();
+            Assert.Equal(1200, ent.Stair_Width, 6);
+            Assert.Equal("5d", ent.Hooping_HookLengthType);
+            Assert.Equal("非抗震", ent.AseismaticLevel);
+            Assert.Equal("LT-1575/1200-J01", ent.Name);
+        }
+
+        [Fact]
+        public void Job3_StirrupDiameter_DrivesTheHookLength()
+        {
+            BeamFamilySymbolEnt ent = Beam(out _);
+            ent.Hooping_Diameter = 10;
+
+            Assert.Equal(100, ent.Hooping_Branch_Length, 6);  // max(10 × 10, 75)
+            Assert.Equal(75, ent.Lacing_Length_HookLiner, 6);
+            Assert.Equal("KL-6000/3060(47)-J01", ent.Name);
+        }
+
+        [Fact]
+        public void Job4_Save_WritesFeet_AndClearsTheChangedState()
+        {
+            BeamFamilySymbolEnt ent = Beam(out Document doc);
+            Assert.DoesNotContain(ent.GetChangedParams(), p => p.StartsWith("箍筋"));
+            ent.Hooping_Diameter = 10;
+            Assert.True(ent.JudgeIsChnaged_FamilySymbol(JudgeIsChnagedTypeENUM.Close));
+            Assert.Contains(ent.GetChangedParams(), p => p.StartsWith("箍筋直径："));
+            Assert.Contains(ent.GetChangedParams(), p => p.StartsWith("箍筋弯勾平直段长度："));
+
+            Assert.True(doc.InvokeTransaction("梁布置-保存", ent.WriteParamValues_FamilySymbol));
+            ent.SetDefaultValues_FamilySymbol();
+
+            Assert.Equal(Ft(10), ent.Fs.GetParameters("箍筋直径").First().AsDouble(), 9);
+            Assert.Equal(Ft(100), ent.Fs.GetParameters("箍筋弯勾平直段长度").First().AsDouble(), 9);
+            Assert.False(ent.JudgeIsChnaged_FamilySymbol(JudgeIsChnagedTypeENUM.Close));
+            Assert.Empty(ent.GetChangedParams());
+            Assert.Equal(100, Beams(doc, ent.Fs.Family).Single().Hooping_Branch_Length, 6);
+        }
+
+        [Fact]
+        public void Job5_Revoke_UndoesOneEditAtATime_NotTheLoadRules()
+        {
+            Family family = Load(out Document doc, "叠合梁");
+            BeamFamilySymbolEnt ent = Beams(doc, family, fs => fs.GetParameters("拉筋弯勾平直段长度").First().Set(Ft(50))).Single();
+            ent.Hooping_Diameter = 10;
+            ent.Hooping_Diameter = 12;
+
+            ent.RevokeHistory_FamilySymbol();
+            Assert.Equal(10, ent.Hooping_Diameter, 6);
+            Assert.Equal(100, ent.Hooping_Branch_Length, 6);
+            ent.RevokeHistory_FamilySymbol();
+            Assert.Equal(8, ent.Hooping_Diameter, 6);
+            Assert.Equal(80, ent.Hooping_Branch_Length, 6);
+            Assert.Equal(75, ent.Lacing_Length_HookLiner, 6);   // set by the load rule, which is not an edit to undo
+        }
+
+        [Fact]
+        public void Job6_CopyPaste_Similarity_AndRestore_OnAnotherType()
+        {
+            BeamFamilySymbolEnt source = Beam(out Document doc);
+            BeamFamilySymbolEnt target = null;
+            Assert.True(doc.InvokeTransaction("新建族类型", () => target = source.FamilyEnt.CreateSymbolEnt((FamilySymbol)source.Fs.Duplicate("临时复制"))));
+            source.Hooping_Diameter = 10;
+            var pairs = source.GetKeyValues_FamilySymbol().ToList();
+
+            Assert.False(target.IsSimilarTo_FamilySymbol(pairs));
+            target.PasteValues_FamilySymbol(pairs);
+            Assert.Equal(100, target.Hooping_Branch_Length, 6);
+            Assert.True(target.IsSimilarTo_FamilySymbol(pairs));
+
+            target.RestoreToDefaultValues_FamilySymbol();
+            Assert.Equal(8, target.Hooping_Diameter, 6);
+            Assert.Equal(80, target.Hooping_Branch_Length, 6);
+            Assert.False(target.IsSimilarTo_FamilySymbol(pairs));
+        }
+
+        [Fact]
+        public void Job11_InstanceParams_ReadFromAndWrittenToThePlacedBeam()
+        {
+            BeamFamilySymbolEnt ent = Beam(out Document doc);
+            FamilyInstance fi = Place(doc, ent.Fs);
+            Assert.True(doc.InvokeTransaction("切断", () =>
+            {
+                fi.GetParameters("梁身切断宽度").First().Set(Ft(200));
+                fi.GetParameters("左交界处键槽位置").First().Set(Ft(100));
+                fi.GetParameters("左交界处CD").First().Set(Ft(50));
+            }));
+
+            ent.SetFamilyInstance(fi);
+            Assert.Same(fi, ent.FamilyInstanceEnt.Fi);
+            Assert.Equal(200, ent.FamilyInstanceEnt.Beam_CutLength_X, 6);
+            // One slot (count 0) at x = −15 (左搁) + 100, across the 300 width, from 50 above the beam bottom (−600).
+            Assert.True(ent.FamilyInstanceEnt.GetKeySlot_Left_Fs().Single().Min.IsAlmostEqualTo(new XYZ(85, -150, -550)));
+            ent.FamilyInstanceEnt.Beam_IsNeedCut = 1;
+            Assert.True(doc.InvokeTransaction("切断", () => ent.FamilyInstanceEnt.WriteParamValues(fi)));
+            Assert.Equal(1, fi.GetParameters("梁身是否需要切断").First().AsInteger());
+        }
+
+        [Fact]
+        public void Job25_BeePCElements_AreTheMainFamilies_Only()
+        {
+            BeamFamilySymbolEnt ent = Beam(out Document doc);
+            FamilyInstance beam = Place(doc, ent.Fs);
+            Family sleeve = doc.LoadFamily(Path.Combine(FamilyLoadUtils.FamilyPath, "梁附属构件", "预埋管道套管.rfa"), false);
+            FamilyInstance part = Place(doc, (FamilySymbol)doc.GetElement(sleeve.GetFamilySymbolIds().First()));
+
+            Assert.True(PCViewModelUtils.Instance.IsBeePCFamilyInstance(beam));
+            Assert.False(PCViewModelUtils.Instance.IsBeePCFamilyInstance(part));
+            Assert.True(PCViewModelUtils.Instance.IsBeePCElement(ent.Fs));
+            Assert.True(PCViewModelUtils.Instance.IsBeePCElement(ent.Fs.Family));
+            Assert.False(PCViewModelUtils.Instance.IsBeePCElement(part));
+            Assert.False(PCViewModelUtils.Instance.IsBeePCElement(doc.GetElement(beam.LevelId)));
+        }
+
+        /// <summary>
+        /// Weight = 宽 × (高 − 板厚 − 调节高度) × (长 + 左右搁置) × 容重: 0.3 × 0.47 × 6.0 × 容重. For a saved document
+        /// the 容重 is the service's ProjectInfo row; it is 2.5, the same as the fallback, so this cannot tell the two apart.
+        /// </summary>
+        [Fact]
+        public void Weight_UsesTheNetSectionAndTheProjectUnitWeight()
+        {
+            BeamFamilySymbolEnt ent = Beam(out Document doc);
+            double unitWeight = double.Parse(new DBFactoryService(doc).IProjectSet.GetProjectInfo("容重"));
+
+            Assert.Equal(Math.Round(0.3 * 0.47 * 6.0 * unitWeight, 3), ent.Weight, 9);
+        }
+
+        /// <summary>
+        /// Bottom bars of 20, HRB400, C30 on rule length: laE = round(round(0.14 × 360 / ft) × ζaE) × d with ft(C30) 1.43,
+        /// ft(C40) 1.71; ζaE 1.05 for 三级, 1.15 for 一级. The level is set through BeePC_Param.UpdateValue (job 25).
+        /// </summary>
+        [Fact]
+        public void AnchorageLength_FollowsGradeAndConcrete_ThroughTheBeamRule()
+        {
+            BeamFamilySymbolEnt ent = Beam(out _);
+            var bar = ent.Rebar_Bottom_Rows[0].Reber_Bottoms[0];
+
+            ent.Global_BottomRebars_AnchorageOutLengthMode_Left = "规则";
+            Assert.Equal(740, bar.Left_Length, 6);             // 35 × 1.05 → 37d
+            new BeePC_Param(ent, BeamFamilySymbolEnt.AseismaticLevelProperty, "一级抗震").UpdateValue();
+            Assert.Equal(800, bar.Left_Length, 6);             // 35 × 1.15 → 40d
+            ent.ConcreteStrength = "C40";
+            Assert.Equal(660, bar.Left_Length, 6);             // 29 × 1.15 → 33d
+        }
+
+        [Fact]
+        public void SavingADeletedType_ReturnsFalse_WithTheTransactionError()
+        {
+            BeamFamilySymbolEnt ent = Beam(out Document doc);
+            Assert.True(doc.InvokeTransaction("删除", () => doc.Delete(ent.Fs.Id)));
+
+            Assert.False(doc.InvokeTransaction("梁布置-保存", ent.WriteParamValues_FamilySymbol));
+            Assert.Equal("梁布置-保存", TransactionUtils.LastError.TransactionName);
+            Assert.False(doc.IsModifiable);
+        }
+
+        [Fact]
+        public void NameMark_SuffixesTypesWithTheSameName_a_b_AndStoresIt()
+        {
+            Family family = Load(out Document doc, "叠合梁");
+            BeamFamilyEnt beams = Beams(doc, family, fs => { fs.Duplicate("副本1"); fs.Duplicate("副本2"); });
+
+            Assert.Equal(new[] { "", "a", "b" }, beams.Select(p => p.NameMark));
+            Assert.Equal(new[] { "KL-6000/3060(47)-J01", "KL-6000/3060(47)-J01a", "KL-6000/3060(47)-J01b" }, beams.Select(p => p.Fs.Name));
+            Assert.Equal(new[] { "a", "b" }, beams.Skip(1).Select(p => p.Fs.ReadSchemaPFromElement("NameMark")));
+        }
+    }
+}
