@@ -145,6 +145,19 @@ namespace BeePC.Tests
         }
 
         [Fact]
+        public void Job7_BarsPickedInThePreview_AreSelectedByKind()
+        {
+            BeamFamilySymbolEnt ent = Beam(out _);
+            BeePCChildEnt_Rebar_Beam[] bottoms = ent.GetRebars_Bottoms().Cast<BeePCChildEnt_Rebar_Beam>().ToArray();
+
+            ent.SetSelected_BeamRebars(new System.Collections.Generic.List<int> { bottoms[0].ID, bottoms[bottoms.Length - 1].ID });
+
+            Assert.Equal(bottoms.Select(p => p.Rebar).Where((p, i) => i == 0 || i == bottoms.Length - 1).Distinct(), ent.Selected_BottomRebars);
+            Assert.Empty(ent.Selected_LumbarRebars);
+            Assert.Empty(ent.Selected_YG1Rebars);
+        }
+
+        [Fact]
         public void Job6_CopyPaste_Similarity_AndRestore_OnAnotherType()
         {
             BeamFamilySymbolEnt source = Beam(out Document doc);
