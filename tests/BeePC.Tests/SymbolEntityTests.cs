@@ -10,6 +10,9 @@ using System.IO;
 using System.Linq;
 using Xunit;
 
+// The plug-in runs on Revit's one thread: child IDs (BeePCChildEnt_Base_HaveID.IDCreator) and TransactionUtils.LastError are static.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace BeePC.Tests
 {
     /// <summary>
