@@ -1,0 +1,99 @@
+using Autodesk.Revit.ApplicationServices;
+using Autodesk.Revit.DB;
+using Autodesk.Revit.UI;
+using BeePC_Model.RevitUICommand;
+using System;
+using System.IO;
+using System.Linq;
+using Xunit;
+
+namespace BeePC.Tests
+{
+    /// <summary>
+    /// 启动：Revit 对选中的构件运行加载项的命令（IExternalCommand.Execute），对话框内容写到标准输出；
+    /// 文档为 examples/RevitHost/sample.json（梁 1001、柱 2001、墙 3001、楼梯 4001）
+    /// </summary>
+    public class CommandTests
+    {
+        private static Result Run(IExternalCommand command, out string shown, out UIApplication uiApp, params int[] ids)
+        {
+            uiApp = new UIApplication(new Application());
+            UIDocument uiDoc = uiApp.OpenAndActivateDocument(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "sample.json"));
+            uiDoc.Selection.SetElementIds(ids.Select(p => new ElementId(p)).ToList());
+            TextWriter console = Console.Out;
+            StringWriter output = new StringWriter();
+            Console.SetOut(output);
+            try
+            {
+                string message = "";
+                return command.Execute(new ExternalCommandData { Application = uiApp }, ref message, new ElementSet());
+            }
+            finally
+            {
+                Console.SetOut(console);
+                shown = output.ToString();
+            }
+        }
+
+        [Fact]
+        public void ComponentData_OfTheBeam_GivesSizeAttachedPartsAndRebarRows()
+        {
+            Assert.Equal(Result.Succeeded, Run(new PCComponentDataCommand(), out string shown, out _, 1001));
+
+            Assert.Contains("叠合梁 KL-6000/3060(47)-J01 (Id 1001)", shown);
+            Assert.Contains("长×宽×高 6000×300×470 mm，体积 1.075 m³，重量 2.688 t，标高 标高 1", shown);
+            Assert.Contains("附属构件 2 个", shown);
+            Assert.Contains("箍筋 58 个 HRB400 Φ8，拉筋 HPB300 Φ6", shown);
+            Assert.Contains("底筋-1 HRB400 Φ20 3 6570 19710 48.64 [正视 5970 300 5970 300]", shown);
+            Assert.Contains("腰筋-1 HRB400 Φ12 2 6330 12660 11.25", shown);
+        }
+
+        /// <summary>
+        /// 墙上的附属构件按族名取数据类（线盒、圆形洞口、配管）
+        /// </summary>
+        [Fact]
+        public void ComponentData_OfTheWall_TakesTheFittingClassByFamilyName()
+        {
+            Assert.Equal(Result.Succeeded, Run(new PCComponentDataCommand(), out string shown, out _, 3001));
+
+            Assert.Contains("附属构件 3 个", shown);
+            Assert.Contains("（FsXHModel）", shown);
+            Assert.Contains("圆形洞口（FsHoleCircle）", shown);
+            Assert.Contains("配管（FSWallPgModel）", shown);
+            Assert.Contains("3a-2 HRB400 Φ16 7 3000 21000 33.17 [3000]", shown);
+        }
+
+        [Fact]
+        public void AttachedComponents_OfTheBeam_AreListedInSubComponentMm()
+        {
+            Assert.Equal(Result.Succeeded, Run(new PCAttachedComponentCommand(), out string shown, out _, 1001));
+
+            Assert.Contains("附属构件 1 个", shown);
+            Assert.Contains("预埋管道套管 DN100 (2000, 0, -430)", shown);
+        }
+
+        [Fact]
+        public void RebarVisible_HidesTheBeamRebarWhenRevitGoesIdle()
+        {
+            Assert.Equal(Result.Succeeded, Run(new PCRebarVisibleCommand(), out string shown, out UIApplication uiApp, 1001));
+            Func<int> visible = () => uiApp.ActiveUIDocument.Document.GetElement(new ElementId(1001)).LookupParameter("钢筋可见性").AsInteger();
+
+            Assert.Contains("梁钢筋隐藏", shown);
+            Assert.Equal(1, visible());
+            uiApp.Idle();
+            Assert.Equal(0, visible());
+        }
+
+        /// <summary>
+        /// 没有选中预制构件（空选择、只选了附属构件）时提示并取消
+        /// </summary>
+        [Fact]
+        public void Commands_WithoutAPrecastComponentSelected_AreCancelled()
+        {
+            Assert.Equal(Result.Cancelled, Run(new PCComponentDataCommand(), out string shown, out _));
+            Assert.Contains("请先选择一个预制构件", shown);
+            Assert.Equal(Result.Cancelled, Run(new PCRebarVisibleCommand(), out shown, out _, 1002));
+            Assert.Contains("请先选择一个预制构件", shown);
+        }
+    }
+}
