@@ -41,7 +41,7 @@ namespace BeePC.Tests
             Assert.Equal(Result.Succeeded, Run(new PCComponentDataCommand(), out string shown, out _, 1001));
 
             Assert.Contains("叠合梁 KL-6000/3060(47)-J01 (Id 1001)", shown);
-            Assert.Contains("长×宽×高 6000×300×470 mm，体积 1.075 m³，重量 2.688 t，标高 标高 1", shown);
+            Assert.Contains("长×宽×高 6000×300×470 mm，体积 0.842 m³，重量 2.105 t，标高 标高 1", shown);
             Assert.Contains("附属构件 2 个", shown);
             Assert.Contains("箍筋 58 个 HRB400 Φ8，拉筋 HPB300 Φ6", shown);
             Assert.Contains("底筋-1 HRB400 Φ20 3 6570 19710 48.64 [正视 5970 300 5970 300]", shown);

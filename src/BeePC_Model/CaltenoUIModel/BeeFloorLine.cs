@@ -28,7 +28,9 @@ namespace BeePC_Model.CaltenoUIModel
             get { return _p1; }
             set
             {
+                _p1?.OwnerLines.Remove(this);
                 _p1 = value;
+                _p1?.OwnerLines.Add(this);
                 UpdateLineVector();
             }
         }
@@ -41,7 +43,9 @@ namespace BeePC_Model.CaltenoUIModel
             get { return _p2; }
             set
             {
+                _p2?.OwnerLines.Remove(this);
                 _p2 = value;
+                _p2?.OwnerLines.Add(this);
                 UpdateLineVector();
             }
         }

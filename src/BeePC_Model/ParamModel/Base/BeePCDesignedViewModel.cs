@@ -119,9 +119,14 @@ namespace BeePC_Model.ParamModel.Base
                     return;
                 }
                 AskToSaveChanges(familySymbolEnt, JudgeIsChnagedTypeENUM.Change);
+                if (familySymbolEnt != null)
+                {
+                    familySymbolEnt.ParamChanged -= FamilySymbolEnt_ParamChanged;
+                }
                 familySymbolEnt = value;
                 if (value != null)
                 {
+                    value.ParamChanged += FamilySymbolEnt_ParamChanged;
                     // The symbol's own family becomes the current one, so the two lists in the
                     // window stay in step.
                     if (familyEnt != value.FamilyEnt)
@@ -133,6 +138,17 @@ namespace BeePC_Model.ParamModel.Base
                     UIPaint?.Paint(value as IHostT, value.ShowMode);
                 }
                 OnPropertyChanged("FamilySymbolEnt");
+            }
+        }
+
+        /// <summary>
+        /// 当前族类型参数修改后需要刷新时重绘预览
+        /// </summary>
+        private void FamilySymbolEnt_ParamChanged(ParamChangedEventArgs e)
+        {
+            if (e.IsToRefresh)
+            {
+                UIPaint?.Paint(FamilySymbolEnt as IHostT, FamilySymbolEnt.ShowMode);
             }
         }
 
@@ -156,6 +172,8 @@ namespace BeePC_Model.ParamModel.Base
             this.doc = uiApp.ActiveUIDocument.Document;
             Window = window;
             UIPaint = uiPaint;
+            // The external event can only be created inside the command's API context.
+            _ = RevitExternalEventUtils.Instance;
         }
 
         public BeePCDesignedViewModel(Document doc, Window window, IUIPaint<IHostT> uiPaint)
@@ -163,6 +181,7 @@ namespace BeePC_Model.ParamModel.Base
             this.doc = doc;
             Window = window;
             UIPaint = uiPaint;
+            _ = RevitExternalEventUtils.Instance;
         }
         #endregion
 
