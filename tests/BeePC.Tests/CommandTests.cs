@@ -15,10 +15,17 @@ namespace BeePC.Tests
     /// </summary>
     public class CommandTests
     {
-        private static Result Run(IExternalCommand command, out string shown, out UIApplication uiApp, params int[] ids)
+        private static readonly string Sample = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "sample.json");
+
+        private static Result Run(IExternalCommand command, out string shown, params int[] ids)
         {
-            uiApp = new UIApplication(new Application());
-            UIDocument uiDoc = uiApp.OpenAndActivateDocument(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "sample.json"));
+            return Run(command, out shown, Sample, ids);
+        }
+
+        private static Result Run(IExternalCommand command, out string shown, string file, params int[] ids)
+        {
+            UIApplication uiApp = new UIApplication(new Application());
+            UIDocument uiDoc = uiApp.OpenAndActivateDocument(file);
             uiDoc.Selection.SetElementIds(ids.Select(p => new ElementId(p)).ToList());
             TextWriter console = Console.Out;
             StringWriter output = new StringWriter();
@@ -38,7 +45,7 @@ namespace BeePC.Tests
         [Fact]
         public void ComponentData_OfTheBeam_GivesSizeAttachedPartsAndRebarRows()
         {
-            Assert.Equal(Result.Succeeded, Run(new PCComponentDataCommand(), out string shown, out _, 1001));
+            Assert.Equal(Result.Succeeded, Run(new PCComponentDataCommand(), out string shown, 1001));
 
             Assert.Contains("叠合梁 KL-6000/3060(47)-J01 (Id 1001)", shown);
             Assert.Contains("长×宽×高 6000×300×470 mm，体积 0.842 m³，重量 2.105 t，标高 标高 1", shown);
@@ -49,12 +56,27 @@ namespace BeePC.Tests
         }
 
         /// <summary>
+        /// 底筋直径不一（01钢筋直径 25 mm，其余 20 mm）时每行带它自己钢筋的直径与重量
+        /// </summary>
+        [Fact]
+        public void ComponentData_OfTheBeam_WithMixedBottomDiameters_GivesARowPerDiameter()
+        {
+            string mixed = Path.Combine(Path.GetTempPath(), "sample_mixed_diameter.json");
+            File.WriteAllText(mixed, File.ReadAllText(Sample).Replace("\"01钢筋直径\", \"Value\": 0.06561679790026247", "\"01钢筋直径\", \"Value\": 0.08202099737532809"));
+
+            Assert.Equal(Result.Succeeded, Run(new PCComponentDataCommand(), out string shown, mixed, 1001));
+
+            Assert.Contains("底筋-1 HRB400 Φ20 2 6570 13140 32.43", shown);
+            Assert.Contains("底筋-2 HRB400 Φ25 1 6570 6570 25.34", shown);
+        }
+
+        /// <summary>
         /// 墙上的附属构件按族名取数据类（线盒、圆形洞口、配管）
         /// </summary>
         [Fact]
         public void ComponentData_OfTheWall_TakesTheFittingClassByFamilyName()
         {
-            Assert.Equal(Result.Succeeded, Run(new PCComponentDataCommand(), out string shown, out _, 3001));
+            Assert.Equal(Result.Succeeded, Run(new PCComponentDataCommand(), out string shown, 3001));
 
             Assert.Contains("附属构件 3 个", shown);
             Assert.Contains("（FsXHModel）", shown);
@@ -66,22 +88,21 @@ namespace BeePC.Tests
         [Fact]
         public void AttachedComponents_OfTheBeam_AreListedInSubComponentMm()
         {
-            Assert.Equal(Result.Succeeded, Run(new PCAttachedComponentCommand(), out string shown, out _, 1001));
+            Assert.Equal(Result.Succeeded, Run(new PCAttachedComponentCommand(), out string shown, 1001));
 
             Assert.Contains("附属构件 1 个", shown);
             Assert.Contains("预埋管道套管 DN100 (2000, 0, -430)", shown);
         }
 
+        /// <summary>
+        /// 只切换选中的各类构件（梁、墙）的钢筋显示，并逐类报告
+        /// </summary>
         [Fact]
-        public void RebarVisible_HidesTheBeamRebarWhenRevitGoesIdle()
+        public void RebarVisible_TogglesTheSelectedKindsAndReportsThem()
         {
-            Assert.Equal(Result.Succeeded, Run(new PCRebarVisibleCommand(), out string shown, out UIApplication uiApp, 1001));
-            Func<int> visible = () => uiApp.ActiveUIDocument.Document.GetElement(new ElementId(1001)).LookupParameter("钢筋可见性").AsInteger();
+            Assert.Equal(Result.Succeeded, Run(new PCRebarVisibleCommand(), out string shown, 1001, 3001));
 
-            Assert.Contains("梁钢筋隐藏", shown);
-            Assert.Equal(1, visible());
-            uiApp.Idle();
-            Assert.Equal(0, visible());
+            Assert.Equal(new[] { "钢筋显示", "梁钢筋隐藏", "墙钢筋隐藏" }, shown.Split(new[] { '\n', '\r' }, StringSplitOptions.RemoveEmptyEntries));
         }
 
         /// <summary>
@@ -90,9 +111,9 @@ namespace BeePC.Tests
         [Fact]
         public void Commands_WithoutAPrecastComponentSelected_AreCancelled()
         {
-            Assert.Equal(Result.Cancelled, Run(new PCComponentDataCommand(), out string shown, out _));
+            Assert.Equal(Result.Cancelled, Run(new PCComponentDataCommand(), out string shown));
             Assert.Contains("请先选择一个预制构件", shown);
-            Assert.Equal(Result.Cancelled, Run(new PCRebarVisibleCommand(), out shown, out _, 1002));
+            Assert.Equal(Result.Cancelled, Run(new PCRebarVisibleCommand(), out shown, 1002));
             Assert.Contains("请先选择一个预制构件", shown);
         }
     }

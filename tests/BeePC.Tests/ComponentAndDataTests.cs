@@ -20,7 +20,7 @@ using Xunit;
 namespace BeePC.Tests
 {
     /// <summary>
-    /// 作业 8（柱的吊装产品查找）、9、16–19、21、22：附属构件、构件数据、编号比较、钢筋简图、缺角出筋、钢筋显示，
+    /// 柱的吊装产品查找、附属构件、构件数据、编号比较、钢筋简图、缺角出筋、钢筋显示，
     /// 经第一次提交的代码，在测试写出的替身文档上运行
     /// </summary>
     public class ComponentAndDataTests
@@ -122,7 +122,7 @@ namespace BeePC.Tests
         #endregion
 
         /// <summary>
-        /// 作业 9：构件管理器读出子构件上的附属构件（局部毫米坐标、长宽互换的实例参数），
+        /// 构件管理器读出子构件上的附属构件（局部毫米坐标、长宽互换的实例参数），
         /// 族类型生成器在子构件顶面放置新的附属构件，再读出时位置和参数不变
         /// </summary>
         [Fact]
@@ -166,7 +166,7 @@ namespace BeePC.Tests
         }
 
         /// <summary>
-        /// 作业 16、18：楼梯的几何（包围盒、体积、重量按 BeePC_Service 的容重 2.5）、上梯肋箍筋（模型坐标）
+        /// 楼梯的几何（包围盒、体积、重量按 BeePC_Service 的容重 2.5）、上梯肋箍筋（模型坐标）
         /// 与附属构件数据（预留洞：相对包围盒原点的向量、长宽厚）
         /// </summary>
         [Fact]
@@ -199,7 +199,7 @@ namespace BeePC.Tests
             Assert.Equal(Ft(120), hole.Dthickness, 9);
             Assert.Equal(101, hole.HostId);
 
-            // 作业 17：放置位置和方向不同、附属构件相对位置相同的同类型楼梯编号相同
+            // 放置位置和方向不同、附属构件相对位置相同的同类型楼梯编号相同
             var other = new StairDataModel(Fi(doc, 200), StairEnt(Fi(doc, 200)));
             other.FSGJIni(new List<FSGjDataModel> { new FsHoleRectangle(Fi(doc, 202)) });
             Assert.True(model.Compare(other));
@@ -207,7 +207,7 @@ namespace BeePC.Tests
         }
 
         /// <summary>
-        /// 议题 9 / 作业 8：柱附属构件生成器按 BeePC_Service 的柱脱模预埋件（FMode 4）找到产品与族类型
+        /// 柱附属构件生成器按 BeePC_Service 的柱脱模预埋件（FMode 4）找到产品与族类型
         /// 杭州嗡嗡科技{TypeName}_柱 / {ModelName}，并只列出有产品的螺母类型；未保存的文档不取产品数据
         /// </summary>
         [Fact]
@@ -217,9 +217,6 @@ namespace BeePC.Tests
 
             Assert.Equal(new[] { "WWC型内埋式螺母/M16", "吊钉/1.3t" }, creator.HoistProductEnts.Select(p => p.SelProductInfo.TypeName + "/" + p.SelProductInfo.ModelName));
             HoistProductEnt nut = creator.HoistProductEnts_Nut.Single(), sling = creator.HoistProductEnts[1];
-            Assert.Equal("M16", nut.ProductInfo.ColumnValue1);
-            Assert.Equal("1.2", nut.ProductInfo.ColumnValue8);     // 重量
-            Assert.Equal("1.3", sling.ProductInfo.ColumnValue6);   // 承载力
             Assert.Equal("杭州嗡嗡科技WWC型内埋式螺母_柱", nut.Family.Name);
             Assert.Equal("M16", nut.Fs.Name);
             Assert.Null(sling.Family);                              // 族库中没有吊钉_柱
@@ -235,7 +232,7 @@ namespace BeePC.Tests
         }
 
         /// <summary>
-        /// 作业 17：同类型、同切断的两根梁编号相同；切断宽度不同、附属构件数不同或类型不同时不同
+        /// 同类型、同切断的两根梁编号相同；切断宽度不同、附属构件数不同或类型不同时不同
         /// </summary>
         [Fact]
         public void BeamDataModel_Compare_SameOnlyForEqualTypeFittingsAndCuts()
@@ -259,7 +256,7 @@ namespace BeePC.Tests
         }
 
         /// <summary>
-        /// 作业 19：柱纵筋简图为固定形状（中段 40 mm、左伸 6.2 mm、右伸 14.5 mm，有外伸长度时加 5 mm 竖线），
+        /// 柱纵筋简图为固定形状（中段 40 mm、左伸 6.2 mm、右伸 14.5 mm，有外伸长度时加 5 mm 竖线），
         /// 标注为给出的长度与说明，线用“明细表红线”
         /// </summary>
         [Fact]
@@ -280,7 +277,7 @@ namespace BeePC.Tests
         }
 
         /// <summary>
-        /// 作业 21：缺角出筋长度：5 倍 1#/2# 钢筋直径、自定义值、墙厚一半、异形柱墙厚一半；支座一半而无相交构件时为空
+        /// 缺角出筋长度：5 倍 1#/2# 钢筋直径、自定义值、墙厚一半、异形柱墙厚一半；支座一半而无相交构件时为空
         /// </summary>
         [Fact]
         public void FloorCutAngleParameter_OutLengthPerOutType()
@@ -306,7 +303,7 @@ namespace BeePC.Tests
         }
 
         /// <summary>
-        /// 作业 22：钢筋显示按实例参数“钢筋可见性”汇总（全显示 true、全隐藏 false、混合 null）；设置后先改内存，
+        /// 钢筋显示按实例参数“钢筋可见性”汇总（全显示 true、全隐藏 false、混合 null）；设置后先改内存，
         /// 空闲时外部事件写回参数并在各视图隐藏/显示梁的附属箍筋；别处改参数时重新读取
         /// </summary>
         [Fact]

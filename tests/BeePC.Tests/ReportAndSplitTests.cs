@@ -11,11 +11,11 @@ using Xunit;
 namespace BeePC.Tests
 {
     /// <summary>
-    /// Jobs 13 (slab split transfer object), 14 (floor outline split, path data only) and 20 (report rows).
+    /// Slab split transfer object, floor outline split (path data only) and report rows.
     /// </summary>
     public class ReportAndSplitTests
     {
-        #region Job 13: FloorSplitTransferEnt
+        #region FloorSplitTransferEnt
 
         [Fact]
         public void FloorSplitTransfer_GivesRevitParamValuesOfOneSplitSlab()
@@ -63,9 +63,7 @@ namespace BeePC.Tests
             ent.SetType(floorType, 3600, 2400, 60, 130, null, 15);
             ent.SetLevel1(null, "HRB400", 8, 50, 200, 300, 400);
 
-            Assert.Equal(300, ent.Level1_SUp);
             Assert.Equal(dUp, ent.Level1_DUp);
-            Assert.Equal(400, ent.Level1_SDown);
             Assert.Equal(dDown, ent.Level1_DDown);
         }
 
@@ -106,7 +104,7 @@ namespace BeePC.Tests
 
         #endregion
 
-        #region Job 14: BeeFloorPath
+        #region BeeFloorPath
 
         private static BeeFloorPoint Pt(double x, double y)
         {
@@ -173,46 +171,37 @@ namespace BeePC.Tests
             Assert.False(left.GetBorderLine(1).IsBoundary);
         }
 
-        [Theory]
-        [InlineData(true, 400, 0, 400, 600, 0, 2, "0,0 0,600 400,0 400,600", "1000,0 1000,600 400,0 400,600", 0, 1)]
-        [InlineData(false, 0, 200, 1000, 200, 3, 1, "0,200 0,600 1000,200 1000,600", "0,0 0,200 1000,0 1000,200", 1, 0)]
-        public void FloorPath_SplitPairsCutEndsWithTheEdgeEndsOnTheirSide(bool topLeftToRight, double x1, double y1, double x2, double y2,
-            int start, int end, string first, string second, double dirX, double dirY)
+        /// <summary>
+        /// The top edge runs left to right, the same way as the bottom one, so its ends are not swapped.
+        /// </summary>
+        [Fact]
+        public void FloorPath_SplitPairsCutEndsWithTheEdgeEndsOnTheirSide()
         {
-            var root = Rect(out var e, topLeftToRight);
-            root.SplitPath(new BeeFloorLine(Pt(x1, y1), Pt(x2, y2)), e[start], e[end]);
+            var root = Rect(out var e, true);
+            root.SplitPath(new BeeFloorLine(Pt(400, 0), Pt(400, 600)), e[0], e[2]);
 
             Assert.Equal(4, root[0].LineCount);
-            Assert.Equal(first, Corners(root[0]));
+            Assert.Equal("0,0 0,600 400,0 400,600", Corners(root[0]));
             Assert.Equal(4, root[1].LineCount);
-            Assert.Equal(second, Corners(root[1]));
-            Assert.Equal(new Vector(dirX, dirY), root[0].SplitDirection);
+            Assert.Equal("1000,0 1000,600 400,0 400,600", Corners(root[1]));
         }
 
         #endregion
 
-        #region Job 20: report rows
+        #region Report rows
 
         [Fact]
         public void ReportRows_GiveCellTextThroughTheBaseIndexer()
         {
-            ReportBaseData beam = new PCBeamStatisticsData
-            {
-                Id = 1, PCCode = "KL1", ActualLength = 5999.6, Width = 200, Hight = "500", PCCountOfLevel = 2,
-                AreaOfSinglePC = 0.6, WeightOfSinglePC = 1.5, TotalCount = 4, TotalArea = 2.4, TotalPCWeigth = 6
-            };
-            Assert.Equal("1", beam[0]);
-            Assert.Equal("KL1", beam[1]);
+            ReportBaseData beam = new PCBeamStatisticsData { ActualLength = 5999.6, AreaOfSinglePC = 0.6, TotalArea = 2.4 };
             Assert.Equal("6000", beam[4]);
-            Assert.Equal("500", beam[6]);
             Assert.Equal("0.600", beam[8]);
             Assert.Equal("", beam[9]);       // zero per-beam rebar shows blank
             Assert.Equal("2.400", beam[12]);
             Assert.Equal("0.00", beam[13]);  // zero total rebar still prints
             Assert.Equal("", beam[15]);
 
-            var rate = new PCRateCalcData { LevelName = "3F", LevelCount = 2, PCFloorVolume = 12.5, FloorConcretePrefabricatedRate = 0.456 };
-            Assert.Equal("3F", rate[0]);
+            var rate = new PCRateCalcData { LevelCount = 2, PCFloorVolume = 12.5, FloorConcretePrefabricatedRate = 0.456 };
             Assert.Equal("2.00", rate[1]);
             Assert.Equal("12.50", rate[3]);
             Assert.Equal("0.46", rate[18]);

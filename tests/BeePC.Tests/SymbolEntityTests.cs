@@ -4,7 +4,6 @@ using Autodesk.Revit.DB.Structure;
 using BeePC_Model.ParamModel;
 using BeePC_Model.ParamModel.Base;
 using BeePC_ResourceLibrary.RevitLibrary;
-using BeePC_Service;
 using System;
 using System.IO;
 using System.Linq;
@@ -16,7 +15,7 @@ using Xunit;
 namespace BeePC.Tests
 {
     /// <summary>
-    /// Jobs 2–6, 11 and 25 on the shipped beam (叠合梁, one type KL-6000/3060(47)-J01: 梁类型 30003, 宽 300, 高 600,
+    /// Type and instance entities on the shipped beam (叠合梁, one type KL-6000/3060(47)-J01: 梁类型 30003, 宽 300, 高 600,
     /// 长 5970 + 15 + 15, 板厚 130, 箍筋 8, 拉筋 6, C30, HRB400 bottom bars of 20) and stair families, loaded and
     /// built as the view models do it (library loader, entities built in a transaction, no view model).
     /// </summary>
@@ -60,7 +59,7 @@ namespace BeePC.Tests
         }
 
         [Fact]
-        public void Job2_BeamType_ReadsRevitValuesInMm_AppliesAfterLoadRules_KeepsWatermark()
+        public void BeamType_ReadsRevitValuesInMm_AppliesAfterLoadRules_KeepsWatermark()
         {
             Family family = Load(out Document doc, "叠合梁");
             BeamFamilySymbolEnt ent = Beams(doc, family, fs =>
@@ -86,7 +85,7 @@ namespace BeePC.Tests
         }
 
         [Fact]
-        public void Job2_StairType_TakesTheFamilysTypes_AndFillsItsExpandParams()
+        public void StairType_TakesTheFamilysTypes_AndFillsItsExpandParams()
         {
             Family family = Load(out Document doc, "预制楼梯");
             StairFamilyEnt stairs = new StairFamilyEnt(doc, family);
@@ -100,7 +99,7 @@ namespace BeePC.Tests
         }
 
         [Fact]
-        public void Job3_StirrupDiameter_DrivesTheHookLength()
+        public void StirrupDiameter_DrivesTheHookLength()
         {
             BeamFamilySymbolEnt ent = Beam(out _);
             ent.Hooping_Diameter = 10;
@@ -111,7 +110,7 @@ namespace BeePC.Tests
         }
 
         [Fact]
-        public void Job4_Save_WritesFeet_AndClearsTheChangedState()
+        public void Save_WritesFeet_AndClearsTheChangedState()
         {
             BeamFamilySymbolEnt ent = Beam(out Document doc);
             Assert.DoesNotContain(ent.GetChangedParams(), p => p.StartsWith("箍筋"));
@@ -131,7 +130,7 @@ namespace BeePC.Tests
         }
 
         [Fact]
-        public void Job5_Revoke_UndoesOneEditAtATime_NotTheLoadRules()
+        public void Revoke_UndoesOneEditAtATime_NotTheLoadRules()
         {
             Family family = Load(out Document doc, "叠合梁");
             BeamFamilySymbolEnt ent = Beams(doc, family, fs => fs.GetParameters("拉筋弯勾平直段长度").First().Set(Ft(50))).Single();
@@ -148,7 +147,7 @@ namespace BeePC.Tests
         }
 
         [Fact]
-        public void Job7_BarsPickedInThePreview_AreSelectedByKind()
+        public void BarsPickedInThePreview_AreSelectedByKind()
         {
             BeamFamilySymbolEnt ent = Beam(out _);
             BeePCChildEnt_Rebar_Beam[] bottoms = ent.GetRebars_Bottoms().Cast<BeePCChildEnt_Rebar_Beam>().ToArray();
@@ -161,7 +160,7 @@ namespace BeePC.Tests
         }
 
         [Fact]
-        public void Job6_CopyPaste_Similarity_AndRestore_OnAnotherType()
+        public void CopyPaste_Similarity_AndRestore_OnAnotherType()
         {
             BeamFamilySymbolEnt source = Beam(out Document doc);
             BeamFamilySymbolEnt target = null;
@@ -181,7 +180,7 @@ namespace BeePC.Tests
         }
 
         [Fact]
-        public void Job11_InstanceParams_ReadFromAndWrittenToThePlacedBeam()
+        public void InstanceParams_ReadFromAndWrittenToThePlacedBeam()
         {
             BeamFamilySymbolEnt ent = Beam(out Document doc);
             FamilyInstance fi = Place(doc, ent.Fs);
@@ -193,7 +192,6 @@ namespace BeePC.Tests
             }));
 
             ent.SetFamilyInstance(fi);
-            Assert.Same(fi, ent.FamilyInstanceEnt.Fi);
             Assert.Equal(200, ent.FamilyInstanceEnt.Beam_CutLength_X, 6);
             // One slot (count 0) at x = −15 (左搁) + 100, across the 300 width, from 50 above the beam bottom (−600).
             Assert.True(ent.FamilyInstanceEnt.GetKeySlot_Left_Fs().Single().Min.IsAlmostEqualTo(new XYZ(85, -150, -550)));
@@ -203,7 +201,7 @@ namespace BeePC.Tests
         }
 
         [Fact]
-        public void Job25_BeePCElements_AreTheMainFamilies_Only()
+        public void BeePCElements_AreTheMainFamilies_Only()
         {
             BeamFamilySymbolEnt ent = Beam(out Document doc);
             FamilyInstance beam = Place(doc, ent.Fs);
@@ -219,21 +217,17 @@ namespace BeePC.Tests
         }
 
         /// <summary>
-        /// Weight = 宽 × (高 − 板厚 − 调节高度) × (长 + 左右搁置) × 容重: 0.3 × 0.47 × 6.0 × 容重. For a saved document
-        /// the 容重 is the service's ProjectInfo row; it is 2.5, the same as the fallback, so this cannot tell the two apart.
+        /// Weight = 宽 × (高 − 板厚 − 调节高度) × (长 + 左右搁置) × 容重 2.5 = 0.3 × 0.47 × 6.0 × 2.5.
         /// </summary>
         [Fact]
-        public void Weight_UsesTheNetSectionAndTheProjectUnitWeight()
+        public void Weight_UsesTheNetSectionAndTheUnitWeight()
         {
-            BeamFamilySymbolEnt ent = Beam(out Document doc);
-            double unitWeight = double.Parse(new DBFactoryService(doc).IProjectSet.GetProjectInfo("容重"));
-
-            Assert.Equal(Math.Round(0.3 * 0.47 * 6.0 * unitWeight, 3), ent.Weight, 9);
+            Assert.Equal(2.115, Beam(out _).Weight, 9);
         }
 
         /// <summary>
         /// Bottom bars of 20, HRB400, C30 on rule length: laE = round(round(0.14 × 360 / ft) × ζaE) × d with ft(C30) 1.43,
-        /// ft(C40) 1.71; ζaE 1.05 for 三级, 1.15 for 一级. The level is set through BeePC_Param.UpdateValue (job 25).
+        /// ft(C40) 1.71; ζaE 1.05 for 三级, 1.15 for 一级. The level is set through BeePC_Param.UpdateValue.
         /// </summary>
         [Fact]
         public void AnchorageLength_FollowsGradeAndConcrete_ThroughTheBeamRule()

@@ -240,7 +240,7 @@ namespace BeePC_Model.RevitUICommand
         private static IEnumerable<T> RebarItems<T, TRebar>(string name, string level, double dia, IEnumerable<TRebar> rebars, Func<TRebar, double> length, Func<TRebar, double, CustomTextTagType> sketch)
             where T : BeamRebarItem, new()
         {
-            return rebars.GroupBy(p => new { Dia = Mm(dia > 0 ? dia : (p as LineRaber)?.Dia ?? 0), Length = Mm(length(p)) })
+            return rebars.GroupBy(p => new { Dia = Mm(dia > 0 ? dia : (p as LineRaber)?.Dia ?? (p as DiRebar)?.RebarSp.bottomRebarDia ?? 0), Length = Mm(length(p)) })
                 .Select((g, i) => new T
                 {
                     RebarIdName = $"{name}-{i + 1}",
