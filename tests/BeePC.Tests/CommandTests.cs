@@ -11,7 +11,7 @@ namespace BeePC.Tests
 {
     /// <summary>
     /// 启动：Revit 对选中的构件运行加载项的命令（IExternalCommand.Execute），对话框内容写到标准输出；
-    /// 文档为 examples/RevitHost/sample.json（梁 1001、柱 2001、墙 3001、楼梯 4001）
+    /// 文档为 examples/RevitHost/sample.json（梁 1001、柱 2001、墙 3001、楼梯 4001、外墙 5001、阳台板 6001）
     /// </summary>
     public class CommandTests
     {
@@ -53,25 +53,17 @@ namespace BeePC.Tests
             Assert.Contains("箍筋 58 个 HRB400 Φ8，拉筋 HPB300 Φ6", shown);
             Assert.Contains("底筋-1 HRB400 Φ20 3 6570 19710 48.64 [正视 5970 300 5970 300]", shown);
             Assert.Contains("腰筋-1 HRB400 Φ12 2 6330 12660 11.25", shown);
-        }
 
-        /// <summary>
-        /// 底筋直径不一（01钢筋直径 25 mm，其余 20 mm）时每行带它自己钢筋的直径与重量
-        /// </summary>
-        [Fact]
-        public void ComponentData_OfTheBeam_WithMixedBottomDiameters_GivesARowPerDiameter()
-        {
+            // 底筋直径不一（01钢筋直径 25 mm，其余 20 mm）时每行带它自己钢筋的直径与重量
             string mixed = Path.Combine(Path.GetTempPath(), "sample_mixed_diameter.json");
             File.WriteAllText(mixed, File.ReadAllText(Sample).Replace("\"01钢筋直径\", \"Value\": 0.06561679790026247", "\"01钢筋直径\", \"Value\": 0.08202099737532809"));
-
-            Assert.Equal(Result.Succeeded, Run(new PCComponentDataCommand(), out string shown, mixed, 1001));
-
+            Assert.Equal(Result.Succeeded, Run(new PCComponentDataCommand(), out shown, mixed, 1001));
             Assert.Contains("底筋-1 HRB400 Φ20 2 6570 13140 32.43", shown);
             Assert.Contains("底筋-2 HRB400 Φ25 1 6570 6570 25.34", shown);
         }
 
         /// <summary>
-        /// 墙上的附属构件按族名取数据类（线盒、圆形洞口、配管）
+        /// 墙上的附属构件按族名取数据类（线盒、圆形洞口、配管）；外墙板的尺寸与体积
         /// </summary>
         [Fact]
         public void ComponentData_OfTheWall_TakesTheFittingClassByFamilyName()
@@ -83,6 +75,8 @@ namespace BeePC.Tests
             Assert.Contains("圆形洞口（FsHoleCircle）", shown);
             Assert.Contains("配管（FSWallPgModel）", shown);
             Assert.Contains("3a-2 HRB400 Φ16 7 3000 21000 33.17 [3000]", shown);
+            Assert.Equal(Result.Succeeded, Run(new PCComponentDataCommand(), out shown, 5001));
+            Assert.Contains("长×宽×高 3000×200×2750 mm，体积 1.65 m³，重量 4.125 t", shown);
         }
 
         [Fact]
@@ -92,15 +86,17 @@ namespace BeePC.Tests
 
             Assert.Contains("附属构件 1 个", shown);
             Assert.Contains("预埋管道套管 DN100 (2000, 0, -430)", shown);
+            Assert.Equal(Result.Succeeded, Run(new PCAttachedComponentCommand(), out shown, 6001));
+            Assert.Contains("阳台板 YTB-D-1224-04 (Id 6001)", shown);
         }
 
         /// <summary>
-        /// 只切换选中的各类构件（梁、墙）的钢筋显示，并逐类报告
+        /// 只切换选中的各类构件（梁、外墙属墙类；阳台板不属任何一类）的钢筋显示，并逐类报告
         /// </summary>
         [Fact]
         public void RebarVisible_TogglesTheSelectedKindsAndReportsThem()
         {
-            Assert.Equal(Result.Succeeded, Run(new PCRebarVisibleCommand(), out string shown, 1001, 3001));
+            Assert.Equal(Result.Succeeded, Run(new PCRebarVisibleCommand(), out string shown, 1001, 5001, 6001));
 
             Assert.Equal(new[] { "钢筋显示", "梁钢筋隐藏", "墙钢筋隐藏" }, shown.Split(new[] { '\n', '\r' }, StringSplitOptions.RemoveEmptyEntries));
         }

@@ -1,9 +1,11 @@
 using Autodesk.Revit.ApplicationServices;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.DB.Structure;
+using BeePC_BaseModel.Enum;
 using BeePC_Model.ParamModel;
 using BeePC_Model.ParamModel.Base;
 using BeePC_ResourceLibrary.RevitLibrary;
+using BeePC_Service;
 using System;
 using System.IO;
 using System.Linq;
@@ -56,6 +58,17 @@ namespace BeePC.Tests
             Level level = new FilteredElementCollector(doc).OfClass(typeof(Level)).Cast<Level>().First();
             Assert.True(doc.InvokeTransaction("放置", () => fi = doc.Create.NewFamilyInstance(XYZ.Zero, fs, level, StructuralType.NonStructural)));
             return fi;
+        }
+
+        /// <summary>The beam family brings its hoist products (nested shared families) from the library, also on a reload.</summary>
+        [Fact]
+        public void BeamFamily_BringsItsHoistProducts()
+        {
+            Load(out Document doc, "叠合梁");
+            doc.LoadFamilyFromLibrary_BeePCFamily("叠合梁", true);
+            IFactoryProduct products = new DBFactoryService(doc).IFactoryProduct;
+            var hoists = products.GetSelBuiltInFitting(FMode.梁).Select(r => new HoistProductEnt(r, products.GetProductInfoOfProductId(r.ProductId), doc, false));
+            Assert.Equal(new[] { "杭州嗡嗡科技WWC型内埋式螺母_梁族/M16", "杭州嗡嗡科技吊钉_梁族/1.3t" }, hoists.Select(h => h.Family?.Name + "/" + h.Fs?.Name));
         }
 
         [Fact]

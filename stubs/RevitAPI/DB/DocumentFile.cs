@@ -33,8 +33,10 @@
 //   family coordinates (an instance without its own takes its type's, then its family's); other elements' in model coordinates.
 // - An instance's placement: origin "Location.Point", X axis "HandOrientation", Y axis "FacingOrientation", Z = X × Y
 //   (or −X × Y when "Mirrored").
-// Family file (*.rfa): the same form holding one Family with its FamilySymbols and NestedFamilyTypeReferences; the ids are
-// local to the file; the family takes the file's name.
+// Family file (*.rfa): the same form holding first the Family with its FamilySymbols and NestedFamilyTypeReferences; the ids
+// are local to the file; the family takes the file's name. Any further Family, named by its "Name", is a shared family nested
+// in the first and comes into the document with it, with its FamilySymbols; one the document already holds is kept or reloaded
+// as IFamilyLoadOptions.OnSharedFamilyFound answers (kept when there are no options).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -101,29 +103,45 @@ namespace Autodesk.Revit.DB
                 throw new InvalidOperationException("Loading a family needs an open transaction.");
             }
             List<JObject> items = Items(JObject.Parse(File.ReadAllText(path)), "Elements").ToList();
-            JObject familyItem = items.SingleOrDefault(i => (string)i["Class"] == "Family");
+            List<JObject> families = items.Where(i => (string)i["Class"] == "Family").ToList();
+            JObject familyItem = families.FirstOrDefault();
             if (familyItem == null || items.Any(i => !new[] { "Family", "FamilySymbol", "NestedFamilyTypeReference" }.Contains((string)i["Class"])))
             {
-                throw new InvalidDataException(path + " must hold one Family with its FamilySymbols and NestedFamilyTypeReferences.");
+                throw new InvalidDataException(path + " must hold a Family with its FamilySymbols and NestedFamilyTypeReferences, then any shared Families with their FamilySymbols.");
             }
             string familyName = Path.GetFileNameWithoutExtension(path);
             Family existing = document.Elements.OfType<Family>().FirstOrDefault(f => f.Name == familyName);
             bool overwrite = false;
+            Func<Family, bool> inUse = f => document.Elements.OfType<FamilyInstance>().Any(i => i.Symbol?.familyId == f.Id);
             if (existing != null)
             {
-                bool inUse = document.Elements.OfType<FamilyInstance>().Any(i => i.Symbol?.familyId == existing.Id);
-                if (options == null || !options.OnFamilyFound(inUse, out overwrite))
+                if (options == null || !options.OnFamilyFound(inUse(existing), out overwrite))
                 {
                     return false;
                 }
             }
-            // File ids → document ids; on a reload the family, its same-named types and nested types keep theirs.
+            // Each family of the file → the same-named family in the document (null when new) and whether its types' values are
+            // overwritten; a shared family that the document keeps is left out.
+            Func<JObject, JObject> owner = i => families.FirstOrDefault(f => (int)f["Id"] == ((string)i["Class"] == "Family" ? (int)i["Id"] : (int?)i["FamilyId"])) ?? familyItem;
+            Dictionary<JObject, (Family Family, bool Overwrite)> found = new Dictionary<JObject, (Family, bool)> { [familyItem] = (existing, overwrite) };
+            foreach (JObject sharedItem in families.Skip(1))
+            {
+                Family shared = document.Elements.OfType<Family>().FirstOrDefault(f => f.Name == (string)sharedItem["Name"]);
+                bool sharedOverwrite = false;
+                if (shared != null && (options == null || !options.OnSharedFamilyFound(shared, inUse(shared), out FamilySource source, out sharedOverwrite) || source == FamilySource.Project))
+                {
+                    items.RemoveAll(i => owner(i) == sharedItem);
+                }
+                found[sharedItem] = (shared, sharedOverwrite);
+            }
+            // File ids → document ids; on a reload a family, its same-named types and nested types keep theirs.
             Dictionary<int, ElementId> ids = new Dictionary<int, ElementId>();
             foreach (JObject item in items)
             {
-                Element match = existing == null ? null : (string)item["Class"] == "Family" ? existing
-                    : (string)item["Class"] == "FamilySymbol" ? document.Elements.OfType<FamilySymbol>().FirstOrDefault(s => s.familyId == existing.Id && s.Name == (string)item["Name"])
-                    : (Element)document.Elements.OfType<NestedFamilyTypeReference>().FirstOrDefault(n => n.familyId == existing.Id && n.Name == (string)item["Name"] && n.FamilyName == (string)item["FamilyName"]);
+                Family known = found[owner(item)].Family;
+                Element match = known == null ? null : (string)item["Class"] == "Family" ? known
+                    : (string)item["Class"] == "FamilySymbol" ? document.Elements.OfType<FamilySymbol>().FirstOrDefault(s => s.familyId == known.Id && s.Name == (string)item["Name"])
+                    : (Element)document.Elements.OfType<NestedFamilyTypeReference>().FirstOrDefault(n => n.familyId == known.Id && n.Name == (string)item["Name"] && n.FamilyName == (string)item["FamilyName"]);
                 ids[(int)item["Id"]] = match != null ? match.Id : document.NewElementId();
             }
             Func<int, ElementId> map = i => ids.TryGetValue(i, out ElementId id) ? id : ElementId.InvalidElementId;
@@ -131,7 +149,7 @@ namespace Autodesk.Revit.DB
             {
                 Element read = ReadElement(item, map);
                 Element current = document.GetElement(read.Id);
-                if (read is Family)
+                if (item == familyItem)
                 {
                     read.name = familyName;
                 }
@@ -151,7 +169,7 @@ namespace Autodesk.Revit.DB
                     currentFamily.instanceParameters = ((Family)read).instanceParameters.Select(p => p.CopyFor(currentFamily)).ToList();
                     currentFamily.solids = read.solids;
                 }
-                else if (overwrite)
+                else if (found[owner(item)].Overwrite)
                 {
                     OverwriteParameters(current, read.parameters);
                 }

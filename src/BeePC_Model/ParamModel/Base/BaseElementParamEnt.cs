@@ -84,7 +84,7 @@ namespace BeePC_Model.ParamModel.Base
         /// element's schema entity and falls back to its DefaultValue when nothing is stored;
         /// every other property is the Revit parameter of the same name.
         /// </summary>
-        private object ReadParamValue(Element element, RevitParamProperty property)
+        protected object ReadParamValue(Element element, RevitParamProperty property)
         {
             if (property.IsExpandParam)
             {
