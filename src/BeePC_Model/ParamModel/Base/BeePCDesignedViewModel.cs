@@ -283,6 +283,7 @@ namespace BeePC_Model.ParamModel.Base
             {
                 // The deleted type cannot be asked about or saved, so it is dropped without the
                 // change check, and the family shows its first remaining type.
+                familySymbolEnt.ParamChanged -= FamilySymbolEnt_ParamChanged;
                 familySymbolEnt = null;
                 FamilyEnt = familyEnt;
             }
