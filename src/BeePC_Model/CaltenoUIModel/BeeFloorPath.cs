@@ -672,7 +672,7 @@ namespace BeePC_Model.CaltenoUIModel
 				}
 			}
 
-			path.BorderLines.Clear();
+			var newLines = new List<BeeFloorLine>();
 
 			var count = path.BorderPoints.Count;
 			// Lines are rebuilt as a closed ring from the points, with the last point joined back
@@ -684,15 +684,18 @@ namespace BeePC_Model.CaltenoUIModel
 				{
 					BeeFloorLine line = new BeeFloorLine(path.BorderPoints[i - 1], path.BorderPoints[0]);
 					line.IsBoundary = IsBoundary(line, rootPath);
-					path.AddBorderLine(line);
+					newLines.Add(line);
 				}
 				else
 				{
 					BeeFloorLine line = new BeeFloorLine(path.BorderPoints[i - 1], path.BorderPoints[i]);
 					line.IsBoundary = IsBoundary(line, rootPath);
-					path.AddBorderLine(line);
+					newLines.Add(line);
 				}
 			}
+
+			path.BorderLines.Clear();
+			path.BorderLines.AddRange(newLines);
 		}
 
 		private bool IsBoundary(BeeFloorLine line, BeeFloorPath rootPath)
