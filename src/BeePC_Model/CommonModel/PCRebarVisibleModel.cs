@@ -140,6 +140,7 @@ namespace BeePC_Model.CommonModel
 
         private void Application_DocumentChanged(object sender, DocumentChangedEventArgs e)
         {
+            if (!doc.IsValidObject) { Detach(); return; }
             // Changes to any other open document are ignored by comparing version GUIDs.
             if (!doc.GetDocumentVersion().VersionGUID.Equals(e.GetDocument().GetDocumentVersion().VersionGUID)) return;
 
@@ -232,7 +233,9 @@ namespace BeePC_Model.CommonModel
 
         private void UiApp_Idling(object sender, IdlingEventArgs e)
         {
+            if (!doc.IsValidObject) { Detach(); return; }
             // Runs only while this model's document is the active one.
+            if (uiApp.ActiveUIDocument == null) return;
             if (!doc.GetDocumentVersion().VersionGUID.Equals(uiApp.ActiveUIDocument.Document.GetDocumentVersion().VersionGUID)) return;
 
             // Clear and AddRange keep the same list instance, which the selection queries hold.
@@ -243,6 +246,12 @@ namespace BeePC_Model.CommonModel
             // Raised on every idle pass, so bindings re-query even when the selection has not
             // changed.
             OnPropertyChanged("IsRebarVisible_Selection");
+        }
+
+        private void Detach()
+        {
+            uiApp.Application.DocumentChanged -= Application_DocumentChanged;
+            uiApp.Idling -= UiApp_Idling;
         }
 
         private bool? GetRebarVisible(IEnumerable<PCInstanceEnt> instances)
