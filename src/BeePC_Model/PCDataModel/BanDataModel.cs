@@ -115,10 +115,10 @@ namespace BeePC_Model.PCDataModel
                 {
                     if (DDPts.Count > 0)
                     {
-                        // When the top offset is smaller than the bottom offset, the second
-                        // hanging point is tagged; otherwise the last one is. This branch needs at
-                        // least two points.
-                        if (UpOffset < DownOffset)
+                        // When the top offset is smaller than the bottom offset and there are at
+                        // least two hanging points, the second one is tagged; otherwise the last
+                        // one is.
+                        if (UpOffset < DownOffset && DDPts.Count > 1)
                         {
                             tDDPoint = DDPts[1];
                         }
@@ -418,7 +418,7 @@ namespace BeePC_Model.PCDataModel
                     LineRaber lr1 = new LineRaber()
                     {
                         Name = "4#",
-                        Dia = A2D,
+                        Dia = A4D,
                         RebarLevel = A4Level,
                         RaberSp = TransfromPt(bcrebar.BeePCLine.XYZ1),
                         RaberEp = TransfromPt(bcrebar.BeePCLine.XYZ2),
@@ -1605,10 +1605,10 @@ namespace BeePC_Model.PCDataModel
 
                     for (int i = 0; i < A2StartPts.Count; i++)
                     {
-                        // If any 2# bar lies 300 units, within one A2D, from that midpoint, the
+                        // If any 2# bar lies 300 mm, within one A2D, from that midpoint, the
                         // distance is pushed by half the 2# spacing. Only the first such bar
                         // counts.
-                        if (Math.Abs(GemotryXYAssits.ReturnDistanceToPt(GemotryXYAssits.CreateZZeroLine(A2StartPts[i], A2EndPts[i]), p) - 300) <= A2D)
+                        if (Math.Abs(GemotryXYAssits.ReturnDistanceToPt(GemotryXYAssits.CreateZZeroLine(A2StartPts[i], A2EndPts[i]), p) - RoutineMathod.MMToFeet(300.0)) <= A2D)
                         {
                             p_distance += 0.5 * Raber2_Distance;//首排非筋距离首排筋有横筋
                             break;
