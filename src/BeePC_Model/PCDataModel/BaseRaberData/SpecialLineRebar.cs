@@ -42,8 +42,7 @@ namespace BeePC_Model.PCDataModel.BaseRaberData
         public double SpOutLength { get; set; }
         public double EpOutLength { get; set; }
         /// <summary>
-        /// The clone leaves out RebarLevel, so comparing the copy with SameModel can fail unless
-        /// the level is set again.
+        /// The clone copies RebarLevel, so comparing the copy with SameModel matches the original.
         /// </summary>
         public override object Clone()
         {
@@ -51,6 +50,7 @@ namespace BeePC_Model.PCDataModel.BaseRaberData
             {
                 Dia = this.Dia,
                 Name = Name,
+                RebarLevel = this.RebarLevel,
                 EHookDir = this.EHookDir,
                 EHooklength = this.EHooklength,
                 EpOutLength = this.EpOutLength,
