@@ -141,7 +141,7 @@ namespace BeePC_Model.PCDataModel
                             Width = (slot.Max.Z - slot.Min.Z).MMToFeet(),
                             Length = (Math.Abs(slot.Max.Y - slot.Min.Y)).MMToFeet(),
                             IsThrough = slot.KeySlotType == KeySlotTypeENUM.Through ? true : false,
-                            Distance = (slot.Depth*Math.Tan(slot.Angle)).MMToFeet()
+                            Distance = (slot.Depth*Math.Tan((Math.PI/180)*(slot.Angle))).MMToFeet()
                         };
                     });
                 return lsXyzs.ToList();
