@@ -213,11 +213,11 @@ namespace BeePC_Model.PCDataModel.CommonTool
                             // The expend value is the furthest crossing of the hole bound measured
                             // from the new endpoint. A later hole overwrites it rather than adding
                             // to it.
-                            if ((cls & CutLineState.SPCUT) == CutLineState.SPCUT)
+                            if (disSpTo < disEpTo)
                             {
                                 spexpend = ExpendLengthForHole(spfline, fline, sccin);
                             }
-                            if ((cls & CutLineState.EPCUT) == CutLineState.EPCUT)
+                            else
                             {
                                 epexpend = ExpendLengthForHole(epfline, fline, sccin);
                             }
