@@ -289,16 +289,13 @@ namespace BeePC_Model.PCDataModel
             {
                 return false;
             }
-            // Every part of one panel is compared against every part of the other, not pairwise by
-            // position, so a single mismatching pair makes the panels unlike.
+            // Every part of one panel must match some part of the other, not pairwise by
+            // position, so a single part without a match makes the panels unlike.
             foreach (var a in Model.FsGj)
             {
-                foreach (var b in FsGj)
+                if (!FsGj.Any(b => a.Compare(b)))
                 {
-                    if (!a.Compare(b))
-                    {
-                        return false;
-                    }
+                    return false;
                 }
             }
             return true;
