@@ -1263,9 +1263,9 @@ namespace BeePC_Model.PCDataModel
         {
             get
             {
-                // Takes the element at Count / 2 + 2, so the list must hold at least 2 elements;
-                // for Count 4 this reads index 4 and throws, for Count 6 it reads index 5.
-                var hoop = HoopRebarV2GbLOr3dL[HoopRebarV2GbLOr3dL.Count / 2 + 2];
+                // Takes the element at Count / 2 + 2, capped at the last element, so the list
+                // must hold at least 1 element; for Count 4 this reads index 3, for Count 6 index 5.
+                var hoop = HoopRebarV2GbLOr3dL[Math.Min(HoopRebarV2GbLOr3dL.Count / 2 + 2, HoopRebarV2GbLOr3dL.Count - 1)];
                 var lType = Line.CreateBound(BoundBox.BLDPt, BoundBox.BRDPt);
                 var plane = RevitVersionCode.CreatePlane(VecY, BoundBox.BLDPt);
                 var p = (hoop.MinPt + hoop.MaxPt) / 2 + XYZ.BasisZ * (86.0.MMToFeet());
