@@ -187,14 +187,14 @@ namespace BeePC_Model.PCDataModel
         }
         /// <summary>
         /// Returns false whenever the symbol type ids differ. With the same type but different
-        /// reinforcement counts it returns true, since isSame starts true and is only changed
+        /// reinforcement counts it also returns false, since isSame starts false and is only set
         /// inside the count check.
         /// </summary>
         public bool Compare(WallBaseDataModel Model)
         {
             if (Model.SymbolTypeID() == SymbolTypeID())
             {
-                bool isSame = true;
+                bool isSame = false;
                 if (Model.FsGj.Count == FsGj.Count)
                 {
                   
