@@ -86,6 +86,7 @@ namespace BeePC_Model.ParamModel.Attached
                 }
                 catch
                 {
+                    if (pris != null && pris.IsValidObject) fi.Document.Delete(pris.Id);
                     // If creating the full-depth hole throws, place a shorter hole through the
                     // outer leaf only. It starts past the wall and insulation (moved by wallTk +
                     // thermalTk along Y) and its thickness is facadeTk.
