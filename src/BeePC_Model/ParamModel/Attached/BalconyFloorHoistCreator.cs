@@ -132,9 +132,10 @@ namespace BeePC_Model.ParamModel.Attached
                 string familyName = Path.GetFileNameWithoutExtension(file);
                 if (HoistNames.Contains(familyName))
                 {
-                    // FirstOrDefault gives null if the family is not in the model, and the loop
-                    // below then throws.
+                    // FirstOrDefault gives null if the family is not in the model, and that file
+                    // is then skipped.
                     Family family = new FilteredElementCollector(Doc).OfClass(typeof(Family)).FirstOrDefault(p => p.Name == Path.GetFileNameWithoutExtension(file)) as Family;
+                    if (family == null) continue;
                     IBeePCChildCreator child;
                     if (Path.GetFileNameWithoutExtension(file) == "杭州嗡嗡科技WWC型内埋式螺母_阳台板")
                     {
