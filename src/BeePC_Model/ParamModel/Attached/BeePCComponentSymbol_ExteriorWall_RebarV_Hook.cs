@@ -41,23 +41,24 @@ namespace BeePC_Model.ParamModel.Attached
                 xyz = transform.OfPoint(xyz);
                 //创建构件
                 newFI = fi.Document.Create.NewFamilyInstance(face.Reference, hostOrigin + xyz, transform.OfVector(-XYZ.BasisX), Fs);
-                // Thickness and edge distance come from the parent's type, so SuperComponent must
-                // be a FamilyInstance here even though the origin above allows it to be null.
-                newFI.GetParameters("内叶板厚度").FirstOrDefault().Set((fi.SuperComponent as FamilyInstance).Symbol.GetParameters("墙厚").FirstOrDefault().AsDouble());
+                // Thickness and edge distance come from the parent's type; like the origin above,
+                // the host itself stands in when SuperComponent is null.
+                FamilyInstance parentFI = fi.SuperComponent as FamilyInstance ?? fi;
+                newFI.GetParameters("内叶板厚度").FirstOrDefault().Set(parentFI.Symbol.GetParameters("墙厚").FirstOrDefault().AsDouble());
                 // Half the wall thickness puts the bar on the wall's centre line.
-                newFI.GetParameters("钢筋距墙边距离").FirstOrDefault().Set((fi.SuperComponent as FamilyInstance).Symbol.GetParameters("墙厚").FirstOrDefault().AsDouble() / 2);
-                if ((fi.Symbol as FamilySymbol).FamilyName.Contains("带"))
+                newFI.GetParameters("钢筋距墙边距离").FirstOrDefault().Set(parentFI.Symbol.GetParameters("墙厚").FirstOrDefault().AsDouble() / 2);
+                if (parentFI.Symbol.FamilyName.Contains("带"))
                 {
                     // A host family whose name contains "带" takes its grade from schema data,
                     // falling back to HRB400 when the stored value is null or empty, and takes its
                     // material from the "(左)纵筋材质" parameter.
-                    newFI.GetParameters("钢筋等级").FirstOrDefault().Set(string.IsNullOrEmpty((fi.SuperComponent as FamilyInstance).Symbol.ReadSchemaPFromElement("3a钢筋等级")) ? "HRB400" : (fi.SuperComponent as FamilyInstance).Symbol.ReadSchemaPFromElement("3a钢筋等级"));
-                    newFI.GetParameters("钢筋材质").FirstOrDefault().Set((fi.SuperComponent as FamilyInstance).Symbol.GetParameters("(左)纵筋材质").FirstOrDefault().AsElementId());
+                    newFI.GetParameters("钢筋等级").FirstOrDefault().Set(string.IsNullOrEmpty(parentFI.Symbol.ReadSchemaPFromElement("3a钢筋等级")) ? "HRB400" : parentFI.Symbol.ReadSchemaPFromElement("3a钢筋等级"));
+                    newFI.GetParameters("钢筋材质").FirstOrDefault().Set(parentFI.Symbol.GetParameters("(左)纵筋材质").FirstOrDefault().AsElementId());
                 }
                 else
                 {
-                    newFI.GetParameters("钢筋等级").FirstOrDefault().Set((fi.SuperComponent as FamilyInstance).Symbol.GetParameters("3a钢筋等级").FirstOrDefault().AsString());
-                    newFI.GetParameters("钢筋材质").FirstOrDefault().Set((fi.SuperComponent as FamilyInstance).Symbol.GetParameters("3a材质").FirstOrDefault().AsElementId());
+                    newFI.GetParameters("钢筋等级").FirstOrDefault().Set(parentFI.Symbol.GetParameters("3a钢筋等级").FirstOrDefault().AsString());
+                    newFI.GetParameters("钢筋材质").FirstOrDefault().Set(parentFI.Symbol.GetParameters("3a材质").FirstOrDefault().AsElementId());
                 }
                 newFI.GetParameters("墙外钢筋长度").FirstOrDefault().Set((instanceParams["墙外钢筋长度"]).ConvertToInternalUnits(DisplayUnitType.DUT_MILLIMETERS));
                 newFI.GetParameters("墙内钢筋长度").FirstOrDefault().Set((instanceParams["墙内钢筋长度"]).ConvertToInternalUnits(DisplayUnitType.DUT_MILLIMETERS));
