@@ -181,19 +181,21 @@ namespace BeePC_Model.ParamModel.Attached
             var norm_Face = XYZ.Zero;
             // Codes 1 to 4 run +X, -Y, -X, +Y, matching GetInstanceParams. Any other code, or a
             // missing key, leaves the normal at zero, so no face will match.
-            if (instanceParams["方向"].IsAlmostEqualTo(1))
+            double dir;
+            instanceParams.TryGetValue("方向", out dir);
+            if (dir.IsAlmostEqualTo(1))
             {
                 norm_Face = XYZ.BasisX;
             }
-            else if (instanceParams["方向"].IsAlmostEqualTo(3))
+            else if (dir.IsAlmostEqualTo(3))
             {
                 norm_Face = -XYZ.BasisX;
             }
-            else if (instanceParams["方向"].IsAlmostEqualTo(2))
+            else if (dir.IsAlmostEqualTo(2))
             {
                 norm_Face = -XYZ.BasisY;
             }
-            else if (instanceParams["方向"].IsAlmostEqualTo(4))
+            else if (dir.IsAlmostEqualTo(4))
             {
                 norm_Face = XYZ.BasisY;
             }
@@ -286,19 +288,21 @@ namespace BeePC_Model.ParamModel.Attached
             FamilyInstance fi1 = null;
             var transOrigin = (fi.SuperComponent.Location as LocationPoint).Point;
             var norm_Face = XYZ.Zero;
-            if (instanceParams["方向"].IsAlmostEqualTo(1))
+            double dir;
+            instanceParams.TryGetValue("方向", out dir);
+            if (dir.IsAlmostEqualTo(1))
             {
                 norm_Face = XYZ.BasisX;
             }
-            else if (instanceParams["方向"].IsAlmostEqualTo(3))
+            else if (dir.IsAlmostEqualTo(3))
             {
                 norm_Face = -XYZ.BasisX;
             }
-            else if (instanceParams["方向"].IsAlmostEqualTo(2))
+            else if (dir.IsAlmostEqualTo(2))
             {
                 norm_Face = -XYZ.BasisY;
             }
-            else if (instanceParams["方向"].IsAlmostEqualTo(4))
+            else if (dir.IsAlmostEqualTo(4))
             {
                 norm_Face = XYZ.BasisY;
             }
