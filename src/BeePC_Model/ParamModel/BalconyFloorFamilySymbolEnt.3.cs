@@ -1067,8 +1067,8 @@ namespace BeePC_Model.ParamModel
         {
             get
             {
-                // This takes off the right edge width, as the setter does, so values round-trip.
-                return Rebar4LineLeftLength - EdgebandingWidthRight;
+                // This takes off the left edge width, as the setter does, so values round-trip.
+                return Rebar4LineLeftLength - EdgebandingWidthLeft;
             }
             set
             {
@@ -1081,7 +1081,7 @@ namespace BeePC_Model.ParamModel
 
         private void SetRebar4LeftLength_All(double value)
         {
-            double newValue = value + EdgebandingWidthRight;
+            double newValue = value + EdgebandingWidthLeft;
             this.SetValue(Rebar4LineLeftLengthProperty, newValue, false);
             this.SetValue(Rebar4LineLeftLengthProperty1, newValue, false);
         }
