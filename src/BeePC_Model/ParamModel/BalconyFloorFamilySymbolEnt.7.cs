@@ -29,11 +29,12 @@ namespace BeePC_Model.ParamModel
                 return;
             }
 
-            // Rebar 2 always takes the real angle of -90, whatever Rebar2Angle now holds. Only the
+            // Rebar 2 takes the real angle of what Rebar2Angle now holds, except for the slab
+            // kind (BalconyTypeEx 1), which keeps -90 as BalconyTypeSetting sets it. Only the
             // change of Rebar2Angle triggers the rewrite.
             if (name == "Rebar2Angle")
             {
-                SetValue(Rebar2AngleProperty1, GetRebarRealAngle(-90), false, false);
+                SetValue(Rebar2AngleProperty1, GetRebarRealAngle(BalconyTypeEx == 1 ? -90 : Rebar2Angle), false, false);
             }
 
             if (name == "Rebar4Angle")
@@ -197,6 +198,7 @@ namespace BeePC_Model.ParamModel
 
             if (name == "EdgebandingWidth" ||
                 name == "Rebar1Diameter" ||
+                name == "FlangingType" ||
                     ((name == "ProtectBeamThickness") && BalconyType == 2) ||
                     (name == "ProtectBoardThickness" && BalconyType == 1)
                 )
