@@ -829,7 +829,7 @@ namespace BeePC_Model.ParamModel
                                     rebar.Right_AnchorageTypeSetting.AnchorageTypeEnt_Selected.AnchorageType == AnchorageTypeENUM.Hook135)
                                 {
                                     rebar.Right_AnchorageTypeSetting.HookLengthMode = value == "自定义" ? 1 : 0;
-                                    rebar.LinkSet_Left();
+                                    rebar.LinkSet_Right();
                                     if (IsRebar_Lumbar_Symmetry == 1) { rebar.LinkSetSymmetry(); }
                                 }
                             });
