@@ -510,10 +510,10 @@ namespace BeePC_Model.ParamModel
 
             // The top slot runs the full length, including both asides, and is centred on the axis
             // at the top face. Angle is in degrees. A KeySlot_Height_Top of 0 makes the ratio
-            // infinite, and Angle comes out as 180/π, about 57.3.
+            // infinite, and Angle comes out as 90.
             return new BeePCChildEnt_KeySlot( this, new XYZ( -LeftAside, -KeySlot_Width_Top / 2d, -FloorThickness - ModifyHeight ),
                 new XYZ( Length + RightAside, KeySlot_Width_Top / 2d, -FloorThickness - ModifyHeight ),
-                KeySlotTypeENUM.Through, XYZ.BasisZ ) { Depth = KeySlot_Height_Top, Angle = Math.Tanh( KeySlot_Distance_Top / KeySlot_Height_Top ) / Math.PI * 180 };
+                KeySlotTypeENUM.Through, XYZ.BasisZ ) { Depth = KeySlot_Height_Top, Angle = Math.Atan( KeySlot_Distance_Top / KeySlot_Height_Top ) / Math.PI * 180 };
         }
 
         #endregion
