@@ -218,7 +218,7 @@ namespace BeePC_Model.ParamModel
                 new XYZ(-cube.XNegative, -this.Width / 2, 0),
                 0.4,
                 RevitParamProperty.Register(null, typeof(double), null),
-                cube.XNegative - LeftAside,
+                cube.XNegative,
                 DimensionTextLocationModeENUM.Bottom)
             {
                 Distance_First = 50 + wide
@@ -230,7 +230,7 @@ namespace BeePC_Model.ParamModel
                 new XYZ(Length + cube.XPositive, -this.Width / 2, 0),
                 0.4,
                 RevitParamProperty.Register(null, typeof(double), null),
-                cube.XPositive - RightAside,
+                cube.XPositive,
                 DimensionTextLocationModeENUM.Bottom)
             {
                 Distance_First = 50 + wide
