@@ -40,9 +40,8 @@ namespace BeePC_Model.ParamModel
             this.Dia_RebarSkew = RevitExpand.ReadParamers(fs, "斜拉筋Φds").ConvertFromInternalUnits(DisplayUnitType.DUT_MILLIMETERS);
             this.Width_RebarSkew = RevitExpand.ReadParamers(fs, "斜拉筋Φdbr").ConvertFromInternalUnits(DisplayUnitType.DUT_MILLIMETERS);
             this.Length_RebarSkew = RevitExpand.ReadParamers(fs, "斜拉筋L").ConvertFromInternalUnits(DisplayUnitType.DUT_MILLIMETERS);
-            // The angle is converted as a length in millimetres, the same way as the parameters
-            // above it.
-            this.Angle_RebarSkew = RevitExpand.ReadParamers(fs, "斜拉筋角度").ConvertFromInternalUnits(DisplayUnitType.DUT_MILLIMETERS);
+            // The angle is converted from internal radians to decimal degrees.
+            this.Angle_RebarSkew = RevitExpand.ReadParamers(fs, "斜拉筋角度").ConvertFromInternalUnits(DisplayUnitType.DUT_DECIMAL_DEGREES);
             // Read as an integer flag, separate from the isHasRebarSkew argument, so the two can
             // differ.
             this.IsVisible_RebarSkew = RevitExpand.ReadParamersInt(fs, "是否需要斜拉筋");
