@@ -14,8 +14,7 @@ namespace BeePC_Model.ParamModel
         /// </summary>
         private BeePCChildModeEnum _childeMode;
         /// <summary>
-        /// Never assigned from the constructor argument, so BeePCHost returns null; the host is
-        /// only passed to the base class.
+        /// Assigned from the constructor argument; the host is also passed to the base class.
         /// </summary>
         private IBeePCHost _beePcHost;
         private XYZ _minXyz;
@@ -24,6 +23,7 @@ namespace BeePC_Model.ParamModel
 
         public BeePCChildEnt_TaoTong_Wall(IBeePCHost host, XYZ minxyz, XYZ maxxyz) : base(host)
         {
+            _beePcHost = host;
             _minXyz = minxyz;
             _maxXyz = maxxyz;
         }
