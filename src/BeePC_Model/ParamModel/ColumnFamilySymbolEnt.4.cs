@@ -472,11 +472,18 @@ namespace BeePC_Model.ParamModel
                 // bottom 40 and count 5 give a spacing of (300-20-40)/4 = 60.
                 var distance = (Corner_Sleeve_Height - Corner_Hooping_Sleeve_DistanceToEdge - Corner_Hooping_Sleeve_Distance_1ToBottom) / (Corner_Hooping_Sleeve_Count - 1);
                 var props = new List<RevitParamProperty>() { Corner_Hooping_Sleeve_Distance_2To1Property, Corner_Hooping_Sleeve_Distance_3To2Property, Corner_Hooping_Sleeve_Distance_4To3Property, Corner_Hooping_Sleeve_Distance_5To4Property };
-                // Writes Count - 3 spacings, starting at 2To1. A count of 3 writes nothing, and
-                // counts below 3 skip the whole block. The list holds four properties.
-                for (int i = 0; i < Corner_Hooping_Sleeve_Count - 3; i++)
+                // Writes Count - 1 spacings, starting at 2To1, up to the four properties in the
+                // list; the rest are zeroed. Counts below 3 skip the whole block.
+                for (int i = 0; i < props.Count; i++)
                 {
-                    SetValue(props[i], distance);
+                    if (i < Corner_Hooping_Sleeve_Count - 1)
+                    {
+                        SetValue(props[i], distance);
+                    }
+                    else
+                    {
+                        SetValue(props[i], 0.0);
+                    }
                 }
             }
         }
