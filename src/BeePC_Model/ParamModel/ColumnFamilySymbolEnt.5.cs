@@ -31,8 +31,8 @@ namespace BeePC_Model.ParamModel {
                     LinkSet_H_Distances();
                 }
             }
-            // With type 3 the composite values are not clamped, so they are used as they are, even
-            // if they exceed the rebar count.
+            // With type 3 the stored composite values are left as they are, and only the counts
+            // used below are limited to the rebar count.
             if (type != 3) {
                 int temp;
                 if (compositeB > B_Rebar_Count) {
@@ -62,6 +62,9 @@ namespace BeePC_Model.ParamModel {
                         OnPropertyChanged("H_HoopingCompositeType");
                     }
                 }
+            } else {
+                compositeB = Math.Min(compositeB, B_Rebar_Count);
+                compositeH = Math.Min(compositeH, H_Rebar_Count);
             }
             if (type == 1 || type == 3) {
                 IEnumerable<IBeePCChild_Rebar> rebars = GetRebars_B_Bottom();
