@@ -157,10 +157,7 @@ namespace BeePC_Model.ParamModel
                     SetValue(H_Hooping_Distance_2To1Property,
                         H_Hooping_Distance_2To1 -
                         (value - H_Hooping_Distance_1ToLeft_Sleeve_Calc));
-                    SetValue(H_Hooping_Distance_3To2Property,
-                        H_Hooping_Distance_3To2 -
-                        (value - H_Hooping_Distance_1ToLeft_Sleeve_Calc));
-                    // Written last because the three lines above read the old value through the
+                    // Written last because the two lines above read the old value through the
                     // getter. Setting it earlier would make every delta zero.
                     SetValue(H_Hooping_Distance_1ToLeft_SleeveProperty, value);
                 });
@@ -212,10 +209,10 @@ namespace BeePC_Model.ParamModel
             {
                 WantToModify(() =>
                 {
-                    // Checks the same conditions as the stirrup 2 setter, measured against stirrup
-                    // 2 rather than stirrup 3.
-                    if (H_Hooping_Distance_3To2 - (value - H_Hooping_Distance_2ToLeft_Sleeve_Calc) < 0d ||
-                        (H_Hooping_Distance_3To2 - (value - H_Hooping_Distance_2ToLeft_Sleeve_Calc))
+                    // Rejects an edit that would bring stirrup 3 onto or below stirrup 2 or
+                    // stirrup 1.
+                    if (value - H_Hooping_Distance_2ToLeft_Sleeve_Calc < 0d ||
+                        (value - H_Hooping_Distance_2ToLeft_Sleeve_Calc)
                             .IsAlmostEqualTo(0d) ||
                         (value - H_Hooping_Distance_1ToLeft_Sleeve < 0d) || ((value - H_Hooping_Distance_1ToLeft_Sleeve)
                             .IsAlmostEqualTo(0d)))
