@@ -400,8 +400,8 @@ namespace BeePC_Model.ParamModel
             var realHeight = OuterleafHeight - Outerleaf_a1 - Outerleaf_a2;
             var num11 = Math.Floor(realHeight / Outerleaf_HSpace);
             var num21 = realHeight - num11 * Outerleaf_HSpace;
-            // Unlike the 3c bars, an exact fit does not drop a space here, because the bottom row
-            // pointZ2 is measured from a different origin.
+            // As for the 3c bars, an exact fit drops one space, because the bottom row pointZ2 is
+            // added separately below, realHeight under the top row.
             if (!CommonExpand.IsAlmostEqualTo(num21, 0, 0.00328))
             {
                 if (num11 > 0)
@@ -413,6 +413,10 @@ namespace BeePC_Model.ParamModel
                 {
                     num21 = 0;
                 }
+            }
+            else
+            {
+                num11 = num11 - 1;
             }
 
             var pointL = Cube.XLength_Start - Outerleaf_OutLeft + Outerleaf_ProtectThickness;
@@ -472,7 +476,7 @@ namespace BeePC_Model.ParamModel
                 // underside plus cover.
                 if ((!CommonExpand.IsAlmostEqualTo(Hole_Width_Left, 0, 0.00328) && xyz1.X >= Cube.XLength_Start + Width_Left + Hole_X1 - Outerleaf_VDiameter / 2 - Outerleaf_ProtectThickness &&
                 xyz1.X <= Cube.XLength_Start + Width_Left + Hole_X1 + Hole_Width_Left + Outerleaf_VDiameter / 2 + Outerleaf_ProtectThickness) ||
-                (xyz1.X <= Cube.XLength_End - Width_Right - Hole_X2 + Outerleaf_VDiameter / 2 + Outerleaf_ProtectThickness &&
+                (!CommonExpand.IsAlmostEqualTo(Hole_Width_Right, 0, 0.00328) && xyz1.X <= Cube.XLength_End - Width_Right - Hole_X2 + Outerleaf_VDiameter / 2 + Outerleaf_ProtectThickness &&
                 xyz1.X >= Cube.XLength_End - Width_Right - Hole_X2 - Hole_Width_Right - Outerleaf_VDiameter / 2 - Outerleaf_ProtectThickness))
                 {
                     return new XYZ[] { new XYZ(xyz1.X, xyz1.Y, Cube.ZLength_Start + Height_Wall - BeamHeight + Outerleaf_ProtectThickness), xyz2 };
