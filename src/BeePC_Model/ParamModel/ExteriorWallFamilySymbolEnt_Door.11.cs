@@ -492,7 +492,7 @@ namespace BeePC_Model.ParamModel
                                         interval, RevitParamProperty.Register_Double(), (Width_Holes - Hole_X1 - Hole_X2 - HoopingV_1G_a1 - HoopingV_1G_a2), DimensionTextLocationModeENUM.Top)
                                       );
                             }
-                            else
+                            else if (count > 2)
                             {
                                 // With more than two bars, the (count-3) bars nearest the start
                                 // are at the regular Space. The two gaps next to the a2 end split
@@ -906,9 +906,9 @@ namespace BeePC_Model.ParamModel
                         if (!Hole_X1.IsAlmostEqualTo(0))
                         {
                             IEnumerable<IBeePCChild_RebarV_Wall> Rebars9 = this.GetRebarVs_3d_Left(1);
-                            // There is no count > 0 guard here or in the Hole_X2 block, so an
-                            // empty result throws at ElementAt(count - 1).
+                            // The whole block is skipped when no 3d left bars are returned.
                             int count = Rebars9.Count();
+                            if (count > 0)
                             {
                                 //中间线
                                 list.Add(
@@ -997,11 +997,10 @@ namespace BeePC_Model.ParamModel
                                             d11, RevitParamProperty.Register_Double(), Hole_Width_Left - RebarV_3ca1_Left - RebarV_3ca2_Left)
                                           );
                                 }
-                                else
+                                else if (count > 2)
                                 {
-                                    // With count 1, this else branch still runs and reads
-                                    // ElementAt(-2), which throws. The neighbouring blocks instead
-                                    // guard with count > 2.
+                                    // As in the neighbouring blocks, this branch runs only with
+                                    // count > 2.
                                     double temp = (Hole_Width_Left - RebarV_3ca1_Left - RebarV_3ca2_Left - (count - 3) * RebarV_3c_Space_Left) / 2;
 
                                     list.Add(
@@ -1070,7 +1069,7 @@ namespace BeePC_Model.ParamModel
                                             d11, RevitParamProperty.Register_Double(), Hole_Width_Center - RebarV_3da1 - RebarV_3da2)
                                           );
                                 }
-                                else
+                                else if (count > 2)
                                 {
                                     double temp = (Hole_Width_Center - RebarV_3da1 - RebarV_3da2 - (count - 3) * RebarV_3d_Space) / 2;
                                     list.Add(
@@ -1136,7 +1135,7 @@ namespace BeePC_Model.ParamModel
                                             d11, RevitParamProperty.Register_Double(), Hole_Width_Right - RebarV_3ca1_Right - RebarV_3ca2_Right)
                                           );
                                 }
-                                else
+                                else if (count > 2)
                                 {
                                     double temp = (Hole_Width_Right - RebarV_3ca1_Right - RebarV_3ca2_Right - (count - 3) * RebarV_3c_Space_Right) / 2;
 
@@ -1185,7 +1184,8 @@ namespace BeePC_Model.ParamModel
                         {
                             IEnumerable<IBeePCChild_RebarV_Wall> Rebars9 = this.GetRebarVs_3d_Right(1);
                             int count = Rebars9.Count();
-
+                            if (count > 0)
+                            {
                             //中间线
                             list.Add(
                             new BeePCChildEnt_Dimension(this,
@@ -1249,6 +1249,7 @@ namespace BeePC_Model.ParamModel
                                     d2, RebarV_3d_SpaceProperty, RebarV_3d_Space, DimensionTextLocationModeENUM.Bottom)
                             { Prefix = "(", Suffix = ")" }
                               );
+                            }
                         }
 
                         #endregion
@@ -1295,6 +1296,7 @@ namespace BeePC_Model.ParamModel
                                 {
                                     IEnumerable<IBeePCChild_RebarH_Wall> Rebars9 = this.GetRebarHs_3f1(1);
                                     int count = Rebars9.Count();
+                                    if (count > 0)
                                     {
                                         list.Add(
                                             new BeePCChildEnt_Dimension(this,
@@ -1311,7 +1313,7 @@ namespace BeePC_Model.ParamModel
                                                     d1, RevitParamProperty.Register_Double(), Hole_Height_diff - RebarH_3f1b1 - RebarH_3f1b2, DimensionTextLocationModeENUM.Right)
                                                   );
                                         }
-                                        else
+                                        else if (count > 2)
                                         {
                                             // The same equal-split rule applies vertically over
                                             // Hole_Height_diff. For example, diff 900, b1 100, b2
