@@ -193,7 +193,7 @@ namespace BeePC_Model.ParamModel
                             hole_distance_limit - RebarH_3f_toTop - RebarH_3f_toBottom,
                             DimensionTextLocationModeENUM.Right));
                 }
-                else
+                else if (rebarH_3Fs_Count > 2)
                 {
                     // boundary_error_h takes the span up to hole_distance_limit, minus the top and
                     // bottom covers and the regular gaps, and shares it equally between the two
