@@ -63,7 +63,7 @@ namespace BeePC_Model.ParamModel
         {
             get { return (string)GetValue(Sleeve_TypeProperty); }
             // Unlike the other type setters, this one accepts null or empty. The product lists
-            // depend on this value and are empty or fail when it is unset.
+            // depend on this value and are empty when it is unset.
             set { SetValue(Sleeve_TypeProperty, value, true, true); }
         }
 
@@ -79,8 +79,8 @@ namespace BeePC_Model.ParamModel
                 // new reference.
                 sleeveProductEnts_Left.Clear();
                 // The lower list filters on SelProductInfo.ColumnValue2 and on the name containing
-                // Sleeve_Type. If Sleeve_Type is null, Contains throws here.
-                var q = FamilyEnt.WallViewModel.SleeveProductEnts.Where(p => p.SelProductInfo.ColumnValue2.Contains("⌀" + RebarV_2ZaL_Diameter_Left) && p.Name.Contains(Sleeve_Type));
+                // Sleeve_Type. If Sleeve_Type is null, the list is empty.
+                var q = FamilyEnt.WallViewModel.SleeveProductEnts.Where(p => p.SelProductInfo.ColumnValue2.Contains("⌀" + RebarV_2ZaL_Diameter_Left) && Sleeve_Type != null && p.Name.Contains(Sleeve_Type));
                 foreach (var s in q) { sleeveProductEnts_Left.Add(s); }
                 return sleeveProductEnts_Left;
             }
@@ -111,7 +111,7 @@ namespace BeePC_Model.ParamModel
             {
                 sleeveProductEnts_Right.Clear();
                 // Same as the left lower list, keyed on the right rebar diameter.
-                var q = FamilyEnt.WallViewModel.SleeveProductEnts.Where(p => p.SelProductInfo.ColumnValue2.Contains("⌀" + RebarV_2ZaL_Diameter_Right) && p.Name.Contains(Sleeve_Type));
+                var q = FamilyEnt.WallViewModel.SleeveProductEnts.Where(p => p.SelProductInfo.ColumnValue2.Contains("⌀" + RebarV_2ZaL_Diameter_Right) && Sleeve_Type != null && p.Name.Contains(Sleeve_Type));
                 foreach (var s in q) { sleeveProductEnts_Right.Add(s); }
                 return sleeveProductEnts_Right;
             }
@@ -142,7 +142,7 @@ namespace BeePC_Model.ParamModel
                 sleeveProductEnts_Body.Clear();
                 // The middle sleeves are keyed on the left middle rebar diameter
                 // (RebarV_3a_Diameter_Left) only.
-                var q = FamilyEnt.WallViewModel.SleeveProductEnts.Where(p => p.SelProductInfo.ColumnValue2.Contains("⌀" + RebarV_3a_Diameter_Left) && p.Name.Contains(Sleeve_Type));
+                var q = FamilyEnt.WallViewModel.SleeveProductEnts.Where(p => p.SelProductInfo.ColumnValue2.Contains("⌀" + RebarV_3a_Diameter_Left) && Sleeve_Type != null && p.Name.Contains(Sleeve_Type));
                 foreach (var s in q) { sleeveProductEnts_Body.Add(s); }
                 return sleeveProductEnts_Body;
             }
@@ -239,12 +239,12 @@ namespace BeePC_Model.ParamModel
 
             SleeveProductEnt productEnt_Left = FamilyEnt.WallViewModel.SleeveProductEnts.FirstOrDefault(p => p.Name == Left_Sleeve_Type);
             // A stored name that no longer matches any product is replaced by the first product
-            // whose ColumnValue2 equals "⌀" followed by the upper type name. If none matches, the
+            // whose ColumnValue2 equals "⌀" followed by the side's bar diameter. If none matches, the
             // type is cleared to "" with adjust and intelligent flags on. An empty name skips this
             // and only assigns the product, which is then null.
             if (productEnt_Left == null && !string.IsNullOrEmpty(Left_Sleeve_Type))
             {
-                SleeveProductEnt paramFamilyStructuralEnt = FamilyEnt.WallViewModel.SleeveProductEnts.FirstOrDefault(p => p.SelProductInfo.ColumnValue2 == "⌀" + Left_Sleeve_Type_Up);
+                SleeveProductEnt paramFamilyStructuralEnt = FamilyEnt.WallViewModel.SleeveProductEnts.FirstOrDefault(p => p.SelProductInfo.ColumnValue2 == "⌀" + RebarV_2ZaL_Diameter_Left);
                 // This assigns through the property setter, so the new name is stored with adjust
                 // and intelligent flags, unlike the direct SetValue calls in the Link methods.
                 if (paramFamilyStructuralEnt != null) { Left_Sleeve_Type = paramFamilyStructuralEnt.Name; }
@@ -264,10 +264,10 @@ namespace BeePC_Model.ParamModel
             else { Left_SleeveProduct_Up = productEnt_Left_UP; }
 
             SleeveProductEnt productEnt_Right = FamilyEnt.WallViewModel.SleeveProductEnts.FirstOrDefault(p => p.Name == Right_Sleeve_Type);
-            // Same fallback as the left side, keyed on Right_Sleeve_Type_Up.
+            // Same fallback as the left side, keyed on RebarV_2ZaL_Diameter_Right.
             if (productEnt_Right == null && !string.IsNullOrEmpty(Right_Sleeve_Type))
             {
-                SleeveProductEnt paramFamilyStructuralEnt = FamilyEnt.WallViewModel.SleeveProductEnts.FirstOrDefault(p => p.SelProductInfo.ColumnValue2 == "⌀" + Right_Sleeve_Type_Up);
+                SleeveProductEnt paramFamilyStructuralEnt = FamilyEnt.WallViewModel.SleeveProductEnts.FirstOrDefault(p => p.SelProductInfo.ColumnValue2 == "⌀" + RebarV_2ZaL_Diameter_Right);
                 if (paramFamilyStructuralEnt != null) { Right_Sleeve_Type = paramFamilyStructuralEnt.Name; }
                 else { SetValue(Right_Sleeve_TypeProperty, "", true, true); }
             }
@@ -284,10 +284,10 @@ namespace BeePC_Model.ParamModel
             else { Right_SleeveProduct_Up = productEnt_Right_UP; }
 
             SleeveProductEnt productEnt_Body = FamilyEnt.WallViewModel.SleeveProductEnts.FirstOrDefault(p => p.Name == Body_Sleeve_Type);
-            // Same fallback as the left side, keyed on Body_Sleeve_Type_Up.
+            // Same fallback as the left side, keyed on RebarV_3a_Diameter_Left.
             if (productEnt_Body == null && !string.IsNullOrEmpty(Body_Sleeve_Type))
             {
-                SleeveProductEnt paramFamilyStructuralEnt = FamilyEnt.WallViewModel.SleeveProductEnts.FirstOrDefault(p => p.SelProductInfo.ColumnValue2 == "⌀" + Body_Sleeve_Type_Up);
+                SleeveProductEnt paramFamilyStructuralEnt = FamilyEnt.WallViewModel.SleeveProductEnts.FirstOrDefault(p => p.SelProductInfo.ColumnValue2 == "⌀" + RebarV_3a_Diameter_Left);
                 if (paramFamilyStructuralEnt != null) { Body_Sleeve_Type = paramFamilyStructuralEnt.Name; }
                 else { SetValue(Body_Sleeve_TypeProperty, "", true, true); }
             }
