@@ -128,7 +128,7 @@ namespace BeePC_Model.ParamModel
                         this.SetValue(RebarV_2ZaL_HookLengthBottom_LeftProperty, RebarV_2ZaL_Diameter_Left * (Relation_HookLength_RebarV_Bottom - 3), false); // 左侧
                         this.SetValue(RebarV_3a_HookLengthBottom_LeftProperty, RebarV_3a_Diameter_Left * (Relation_HookLength_RebarV_Bottom - 3), false); // 左侧
                         this.SetValue(RebarV_2ZaL_HookLengthBottom_RightProperty, RebarV_2ZaL_Diameter_Right * (Relation_HookLength_RebarV_Bottom - 3), false); // 右侧
-                        this.SetValue(RebarV_3a_LengthBottom_RightProperty, RebarV_3a_Diameter_Right * (Relation_HookLength_RebarV_Bottom - 3), false); // 右侧
+                        this.SetValue(RebarV_3a_HookLengthBottom_RightProperty, RebarV_3a_Diameter_Right * (Relation_HookLength_RebarV_Bottom - 3), false); // 右侧
                     }
                 });
             }
@@ -161,7 +161,7 @@ namespace BeePC_Model.ParamModel
                     this.SetValue(RebarV_2ZaL_HookLengthBottom_LeftProperty, value - 3 * RebarV_2ZaL_Diameter_Left, false); // 左侧
                     this.SetValue(RebarV_3a_HookLengthBottom_LeftProperty, value - 3 * RebarV_3a_Diameter_Left, false); // 左侧
                     this.SetValue(RebarV_2ZaL_HookLengthBottom_RightProperty, value - 3 * RebarV_2ZaL_Diameter_Right, false); // 右侧
-                    this.SetValue(RebarV_3a_LengthBottom_RightProperty, value - 3 * RebarV_3a_Diameter_Right, false); // 右侧
+                    this.SetValue(RebarV_3a_HookLengthBottom_RightProperty, value - 3 * RebarV_3a_Diameter_Right, false); // 右侧
                 });
             }
         }
@@ -196,7 +196,7 @@ namespace BeePC_Model.ParamModel
                         this.SetValue(RebarV_2ZaL_HookLengthTop_LeftProperty, RebarV_2ZaL_Diameter_Left * (Relation_HookLength_RebarV_Top - 3), false); // 左侧
                         this.SetValue(RebarV_3a_HookLengthTop_LeftProperty, RebarV_3a_Diameter_Left * (Relation_HookLength_RebarV_Top - 3), false); // 左侧
                         this.SetValue(RebarV_2ZaL_HookLengthTop_RightProperty, RebarV_2ZaL_Diameter_Right * (Relation_HookLength_RebarV_Top - 3), false); // 右侧
-                        this.SetValue(RebarV_3a_LengthTop_RightProperty, RebarV_3a_Diameter_Right * (Relation_HookLength_RebarV_Top - 3), false); // 右侧
+                        this.SetValue(RebarV_3a_HookLengthTop_RightProperty, RebarV_3a_Diameter_Right * (Relation_HookLength_RebarV_Top - 3), false); // 右侧
                     }
                 });
             }
@@ -222,7 +222,7 @@ namespace BeePC_Model.ParamModel
                     this.SetValue(RebarV_2ZaL_HookLengthTop_LeftProperty, value - 3 * RebarV_2ZaL_Diameter_Left, false); // 左侧
                     this.SetValue(RebarV_3a_HookLengthTop_LeftProperty, value - 3 * RebarV_3a_Diameter_Left, false); // 左侧
                     this.SetValue(RebarV_2ZaL_HookLengthTop_RightProperty, value - 3 * RebarV_2ZaL_Diameter_Right, false); // 右侧
-                    this.SetValue(RebarV_3a_LengthTop_RightProperty, value - 3 * RebarV_3a_Diameter_Right, false); // 右侧
+                    this.SetValue(RebarV_3a_HookLengthTop_RightProperty, value - 3 * RebarV_3a_Diameter_Right, false); // 右侧
                 });
             }
         }
@@ -291,7 +291,7 @@ namespace BeePC_Model.ParamModel
         {
             get
             {
-                return this.Level_3Lc;
+                return this.Level_2LaL;
             }
             set
             {
