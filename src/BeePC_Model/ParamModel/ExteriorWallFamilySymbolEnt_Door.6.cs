@@ -96,6 +96,7 @@ namespace BeePC_Model.ParamModel
                 {
                     if (this.Hole_Height_Right.IsLessThan(this.Hole_Height_Left))
                         _3f_3f1.AddRange(lsRebarHs3f1);
+                    nCount6 = _3f_3f1.Count;
                     _3f_3f1.AddRange(GetRebarHs_3g_Right(1).Reverse());
                     if (i == nCount4)
                         bIs3c33d = false;
@@ -198,8 +199,8 @@ namespace BeePC_Model.ParamModel
                 // distinct.
                 int nIndex = this.RebarVs_X_Left.IndexOf(dX) % 2;
                 double dY = nIndex.Equals(0) ?
-                    this.Cube.YLength_Start + this.RebarV_2ZaL_Distance_ToEdgeY :
-                    this.Cube.YLength_End - this.RebarV_2ZaL_Distance_ToEdgeY;
+                    this.Cube.YLength_Start + this.RebarV_3a_Distance_ToEdgeY :
+                    this.Cube.YLength_End - this.RebarV_3a_Distance_ToEdgeY;
                 double dZ = this.Cube.ZLength_Start;
                 lsSleeve1s.Add(new BeePCChildEnt_Sleeve(this,
                     new XYZ(dX, dY, dZ),
