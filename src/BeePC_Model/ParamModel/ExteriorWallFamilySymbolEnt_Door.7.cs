@@ -120,7 +120,7 @@ namespace BeePC_Model.ParamModel
             {
                 startX_h = Width_Left - RebarV_2ZaL_Distance_ToEdge_Left - HoopingH_DistanceToCenter_Left - (RebarV_2ZaL_Count_Left - 1) * RebarV_2ZaL_Space_Left;
             }
-            for (int i = 0; i <= count; i++)
+            for (int i = 0; i <= count - (CommonExpand.IsAlmostEqualTo(remain, 0) ? 1 : 0); i++)
             {
                 double Z_h = hoopingHWall2GbLList.Last().Min.Z + HoopingH_2GdL_Distance_To2GbL_Left + i * HoopingH_2GbL_Space_Left;
                 hoopingHWall2GdLList.Add(new BeePCChildEnt_Hooping_Wall(this, Hooping_Diameter_Left, Hooping_Diameter_Left * 2.5, new XYZ(startX_h, startY_h, Z_h), new XYZ(endX_h, endY_h, Z_h), HoopingH_2GdL_Type_Left, 1, HoopingH_2GbL_HookLength_Left));
