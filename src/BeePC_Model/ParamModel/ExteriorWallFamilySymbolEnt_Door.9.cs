@@ -37,15 +37,24 @@ namespace BeePC_Model.ParamModel
             double rebarHs_3g_Space_c = rebarHs_3g_h - rebarHs_3g_s * RebarH_3g_Space;
 
             // With a remainder, one full space is dropped and the remainder plus that space is
-            // split in two, so 100 becomes (100 + 200) / 2 = 150 for the last two gaps. This
-            // method has no guard for a zero count, so a band shorter than one space makes the
-            // count -1.
+            // split in two, so 100 becomes (100 + 200) / 2 = 150 for the last two gaps. A band
+            // shorter than one space has no space to drop: the count becomes -1 and the gap one
+            // full space, so the first extra bar lands on the band top and the second on its
+            // lower edge.
             if (rebarHs_3g_Space_c.IsAlmostEqualTo(0) == false)
             {
                 // Dropping a space here means the evenly spaced loop stops one space short of the
                 // lower edge; the two adjusted gaps below fill the rest.
-                rebarHs_3g_s--;
-                rebarHs_3g_Space_c = (rebarHs_3g_Space_c + RebarH_3g_Space) / 2;
+                if (rebarHs_3g_s > 0)
+                {
+                    rebarHs_3g_s--;
+                    rebarHs_3g_Space_c = (rebarHs_3g_Space_c + RebarH_3g_Space) / 2;
+                }
+                else
+                {
+                    rebarHs_3g_s--;
+                    rebarHs_3g_Space_c = RebarH_3g_Space;
+                }
             }
 
             // 横筋y坐标
