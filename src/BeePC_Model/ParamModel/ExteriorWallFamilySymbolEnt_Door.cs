@@ -259,14 +259,13 @@ namespace BeePC_Model.ParamModel
         {
             get
             {
-                // This subtracts Qikou_HeightUp a second time, on top of the subtraction already
-                // inside OuterleafHeight.
-                return OuterleafHeight - Qikou_HeightUp;
+                // This removes the down notch height that OuterleafHeight adds.
+                return OuterleafHeight - Qikou_HeightDown;
             }
             set
             {
                 // The setter rebuilds Height_Wall from the value without using Qikou_HeightDown,
-                // so reading the property back after setting it may not return the assigned value.
+                // which the getter removes, so reading the property back returns the assigned value.
                 Height_Wall = value + Qikou_HeightUp - Outerleaf_OutUp - Outerleaf_OutDown;
             }
         }
