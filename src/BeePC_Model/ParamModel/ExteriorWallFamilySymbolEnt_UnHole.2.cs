@@ -28,10 +28,10 @@ namespace BeePC_Model.ParamModel
                     SetValue(Rebar_Diameter_3LaProperty, value, false, false);
                     SetValue(Rebar_Diameter_3LbProperty, value, false, false);
                     SetValue(Rebar_Diameter_3LcProperty, value, false, false);
-                    if (value == 1)
+                    if (IsLock_HookLength_Lacing == 1)
                     {
-                        // Hook lengths are the diameter times Relation_HookLength_Lacing, and they
-                        // are only recomputed inside this branch.
+                        // While the lacing hook lock is on, hook lengths follow the diameter
+                        // times Relation_HookLength_Lacing.
                         SetValue(HookLength_3LaProperty, Rebar_Diameter_LJ * Relation_HookLength_Lacing, false, false);
                         SetValue(HookLength_3LbProperty, Rebar_Diameter_LJ * Relation_HookLength_Lacing, false, false);
                         SetValue(HookLength_3LcProperty, Rebar_Diameter_LJ * Relation_HookLength_Lacing, false, false);
@@ -685,7 +685,7 @@ namespace BeePC_Model.ParamModel
             get
             {
                 sleeveProductEnts.Clear();
-                foreach (var item in FamilyEnt.WallViewModel.SleeveProductEnts.Where(p => p.SelProductInfo.ColumnValue2.Contains("⌀" + this.Sleeve_Rebar_Diameter_Up) && p.Name.Contains(this.Sleeve_Type)))
+                foreach (var item in FamilyEnt.WallViewModel.SleeveProductEnts.Where(p => p.SelProductInfo.ColumnValue2.Contains("⌀" + this.Sleeve_Rebar_Diameter_Up) && this.Sleeve_Type != null && p.Name.Contains(this.Sleeve_Type)))
                 {
                     sleeveProductEnts.Add(item);
                 }
@@ -765,7 +765,7 @@ namespace BeePC_Model.ParamModel
             var dbsleeve = this.FamilyEnt.WallViewModel.SleeveProductEnts.FirstOrDefault(p => p.Name == this.Selected_Sleeve_Type);
             if (dbsleeve == null && !string.IsNullOrEmpty(this.Selected_Sleeve_Type))
             {
-                var tempsleeve = FamilyEnt.WallViewModel.SleeveProductEnts.FirstOrDefault(p => p.SelProductInfo.ColumnValue2 == "⌀" + Selected_Sleeve_Type_Up);
+                var tempsleeve = FamilyEnt.WallViewModel.SleeveProductEnts.FirstOrDefault(p => p.SelProductInfo.ColumnValue2.Contains("⌀" + this.Sleeve_Rebar_Diameter_Up));
                 if (tempsleeve != null)
                 {
                     this.Selected_Sleeve_Type = tempsleeve.Name;
