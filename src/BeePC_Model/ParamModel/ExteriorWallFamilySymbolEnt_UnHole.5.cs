@@ -28,6 +28,7 @@ namespace BeePC_Model.ParamModel
             if (e.RevitParamProperty.ParamName == HoopingH_OutType_LeftProperty.ParamName
                 || e.RevitParamProperty.ParamName == HoopingH_OutType_RightProperty.ParamName
                 || e.RevitParamProperty.ParamName == Hooping_Type_LeftProperty.ParamName
+                || e.RevitParamProperty.ParamName == Hooping_Type_RightProperty.ParamName
                 || e.RevitParamProperty.ParamName == ConcreteStrengthProperty.ParamName
                 || e.RevitParamProperty.ParamName == AseismaticLevelProperty.ParamName)
             {
@@ -60,8 +61,8 @@ namespace BeePC_Model.ParamModel
                 // A hook type of 3 subtracts nothing. Any other type takes off half the 3d bar
                 // diameter from the projection length.
                 Bend_3DB2 = Hooping_Type_Left == 3 ? 0 : Rebar_Diameter_3d / 2;
-                // The right bend depends on Hooping_Type_Right, but that parameter is not in the
-                // trigger list above, so changing it alone does not recompute these lengths.
+                // The right bend depends on Hooping_Type_Right, which is in the trigger list
+                // above, so changing it alone recomputes these lengths.
                 Bend_3EB2 = Hooping_Type_Right == 3 ? 0 : Rebar_Diameter_3d / 2;
                 if (HoopingH_OutType_Left == 0)
                 {
