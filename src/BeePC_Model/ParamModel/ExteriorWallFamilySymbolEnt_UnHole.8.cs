@@ -96,10 +96,10 @@ namespace BeePC_Model.ParamModel
             B_返回值.Add(B_单个标注);
             #endregion
             #region 额外标注----外叶启口距底
-            // The end point uses +Outerleaf_OutDown, while the start uses -Outerleaf_OutDown, so
-            // the span drawn only matches Qikou_HeightDown when Outerleaf_OutDown is zero.
+            // Both ends are offset by -Outerleaf_OutDown, so the span drawn matches
+            // Qikou_HeightDown.
             B_单个标注 = new BeePCChildEnt_Dimension(this, new XYZ(0, Cube.YLength_End + KeepWarm_Thickness + Outerleaf_Thickness, Cube.ZLength_Start - Outerleaf_OutDown)
-            , new XYZ(0, Cube.YLength_End + KeepWarm_Thickness + Outerleaf_Thickness, Cube.ZLength_Start + Outerleaf_OutDown - Qikou_HeightDown), 0.3
+            , new XYZ(0, Cube.YLength_End + KeepWarm_Thickness + Outerleaf_Thickness, Cube.ZLength_Start - Outerleaf_OutDown - Qikou_HeightDown), 0.3
             , Qikou_HeightDownProperty, Qikou_HeightDown, DimensionTextLocationModeENUM.Right);
             B_返回值.Add(B_单个标注);
             #endregion
@@ -388,14 +388,13 @@ namespace BeePC_Model.ParamModel
         public List<IBeePCChild_Lacing> GetLacingRaber3Lb()
         {
 
-            // The base is set before GetHorizontalRaber_3C and GetHorizontalRaber_3D run, and
-            // those calls set their own bases, so the tie bars built after them do not begin at
-            // 400 unless the counter is set again after both calls.
-            BeePCChildEnt_Base_HaveID.IDCreator = 400;
+            // The base is set after GetHorizontalRaber_3C and GetHorizontalRaber_3D run, since
+            // those calls set their own bases, so the tie bars built after them begin at 400.
             List<IBeePCChild_Lacing> B_返回值 = new List<IBeePCChild_Lacing>();
 
             List<IBeePCChild_Rebar> Rebar_3C = this.GetHorizontalRaber_3C();
             List<IBeePCChild_Hooping_Ex> Rebar_3D = this.GetHorizontalRaber_3D();
+            BeePCChildEnt_Base_HaveID.IDCreator = 400;
 
             // The tie bar span across Y runs inside the first 3D hoop: from the hoop's centreline
             // out by half its diameter, then in by two tie bar diameters at each end. Example:
