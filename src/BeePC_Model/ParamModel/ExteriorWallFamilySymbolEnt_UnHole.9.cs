@@ -37,9 +37,9 @@ namespace BeePC_Model.ParamModel
                 if (hooping_3d.Count<IBeePCChild_Hooping_Ex>() > 0)
                 {
                     List<XYZ> list2 = new List<XYZ>();
-                    // Needs at least two 3d hoops. With exactly one, Count - 2 is -1 and ElementAt
-                    // throws. The label points at the second-to-last hoop.
-                    IBeePCChild_Hooping_Ex beePCChild_Hooping_Ex = hooping_3d.ElementAt((hooping_3d.Count<IBeePCChild_Hooping_Ex>() - 2));
+                    // The label points at the second-to-last hoop, or the only one when just one
+                    // exists.
+                    IBeePCChild_Hooping_Ex beePCChild_Hooping_Ex = hooping_3d.ElementAt(Math.Max(0, hooping_3d.Count<IBeePCChild_Hooping_Ex>() - 2));
                     list2.Add(new XYZ((-Rebar_3DB2_Length_Left / 2.0), 0.0, beePCChild_Hooping_Ex.Min.Z));
                     // The text sits 50 left of the left edge and half a 3d spacing above the
                     // leader point, so it lies between two hoops.
@@ -154,9 +154,9 @@ namespace BeePC_Model.ParamModel
                 if (lacing_3Lb.Count<IBeePCChild_Lacing>() > 0)
                 {
                     List<XYZ> list6 = new List<XYZ>();
-                    // Needs at least six 3Lb lacings. With fewer, the index is negative and
-                    // ElementAt throws.
-                    IBeePCChild_Lacing beePCChild_Lacing2 = lacing_3Lb.ElementAt(lacing_3Lb.Count<IBeePCChild_Lacing>() - 6);
+                    // Picks the sixth lacing from the end. With fewer than six 3Lb lacings the
+                    // first one is used.
+                    IBeePCChild_Lacing beePCChild_Lacing2 = lacing_3Lb.ElementAt(Math.Max(0, lacing_3Lb.Count<IBeePCChild_Lacing>() - 6));
                     list6.Add(beePCChild_Lacing2.XYZ1 + new XYZ((beePCChild_Lacing2.Direction == 1) ? (-beePCChild_Lacing2.EndLength * 2.0 / 3.0) : (beePCChild_Lacing2.EndLength * 2.0 / 3.0), 0.0, -beePCChild_Lacing2.EndLength * 2.0 / 3.0));
                     XYZ xyz5 = new XYZ((-Rebar_3DB2_Length_Left - 50.0), 0.0, beePCChild_Lacing2.XYZ1.Z + Rebar_Dis_3d / 4.0);
                     list.Add(new BeePCChildEnt_RebarFlag(this, RebarFlag_DirectionStepModeENUM.VToH, "3Lb", xyz5, list6, "Rebar_Level_LJ", "Rebar_Diameter_LJ", "HookLength_Lacing", "HookLength_Lacing_Locked", "IsLock_HookLength_Lacing")
@@ -344,9 +344,9 @@ namespace BeePC_Model.ParamModel
                 if (rebarv.Count<IBeePCChild_Rebar>() > 0)
                 {
                     List<XYZ> list3 = new List<XYZ>();
-                    // Uses the second-to-last vertical bar, so it throws when only one exists. The
-                    // arrow hits that bar at its Z midpoint.
-                    BeePCLine beePCLine2 = rebarv.ElementAt(rebarv.Count<IBeePCChild_Rebar>() - 2).BeePCLine;
+                    // Uses the second-to-last vertical bar, or the only one when just one exists.
+                    // The arrow hits that bar at its Z midpoint.
+                    BeePCLine beePCLine2 = rebarv.ElementAt(Math.Max(0, rebarv.Count<IBeePCChild_Rebar>() - 2)).BeePCLine;
                     list3.Add(new XYZ(beePCLine2.XYZ1.X, beePCLine2.XYZ1.Y, (beePCLine2.XYZ1.Z + beePCLine2.XYZ2.Z) / 2.0));
                     // The text goes 100 beyond the right leaf projection, and 100 above the arrow
                     // point.
