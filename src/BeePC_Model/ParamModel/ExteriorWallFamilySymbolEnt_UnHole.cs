@@ -482,8 +482,8 @@ namespace BeePC_Model.ParamModel
                 WantToModify(() =>
                 {
                     // The storey height is rebuilt from the two top distances, the new actual
-                    // height and BottomDis, which always returns 20.
-                    SetValue(HProperty, TopDis2 + TopDis1 + value + BottomDis);
+                    // height and the pedestal thickness.
+                    SetValue(HProperty, TopDis2 + TopDis1 + value + PedestalThickness);
                     // Rebar_3CL is read after H is set inside the same batch, so it is based on
                     // the updated actual height, minus the bottom clearance on both ends.
                     SetValue(Rebar_3CLProperty, H_Actual - (RebarDisXAxisToBottom) * 2);
@@ -1270,7 +1270,7 @@ namespace BeePC_Model.ParamModel
                     SetValue(Rebar_Diameter_3dProperty, value);
                     SetValue(Rebar_Diameter_3eProperty, value);
                     SetValue(Rebar_Diameter_3fProperty, value);
-                    if(value == 1)
+                    if(IsLock_HookLength_Hooping == 1)
                     {
                         SetValue(HookLength_Hooping_LeftProperty, Rebar_Diameter_H * Relation_HookLength_Hooping);
                         SetValue(HookLength_Hooping_RightProperty, Rebar_Diameter_H * Relation_HookLength_Hooping);
