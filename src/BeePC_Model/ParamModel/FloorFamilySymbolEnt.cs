@@ -487,15 +487,16 @@ namespace BeePC_Model.ParamModel
                     var changedNumber = Math.Abs(value - PointCount_Auto);
                     if (value > PointCount_Auto)
                     {
+                        var lastDistance = Points_Auto.Last().DistanceToLeft;
                         for (int i = 0; i < changedNumber; i++)
                         {
                             // New points share the remaining span beyond the last point evenly, in
                             // rounded steps. Example: last point at 1000, span 3000, two added
-                            // give 1000 + round(2000 / 3 * 1) = 1667, then 1667 + round(1333 / 3 *
-                            // 2) = 2556. Each step uses the point just added as the last point.
+                            // give 1000 + round(2000 / 3 * 1) = 1667, then 1000 + round(2000 / 3 *
+                            // 2) = 2333. Each step measures from the last point before adding.
                             Points_Auto.Add(new PointEntTemp(this,
                                                                 Points_Auto.Last().Id + 1,
-                                                                Points_Auto.Last().DistanceToLeft + Math.Round((ActualSpan - Points_Auto.Last().DistanceToLeft) / (changedNumber + 1) * (i + 1)),
+                                                                lastDistance + Math.Round((ActualSpan - lastDistance) / (changedNumber + 1) * (i + 1)),
                                                                 Points_Auto.Last().DistanceToBottom,
                                                                 Points_Auto.Last().TrussId
                                                             ));
