@@ -246,16 +246,16 @@ namespace BeePC_Model.ParamModel
         {
             Action<UIApplication> action = (app) =>
             {
-                doc.InvokeTransactionGroup(TransactionName + "-应用到类型", () =>
+                if (!doc.InvokeTransactionGroup(TransactionName + "-应用到类型", () =>
                 {
                     BeePCComponentManager attached = obj as BeePCComponentManager;
                     FloorFamilySymbolEnt fse = FamilySymbolEnt;
                     FamilySymbol fs = fse.Fs;
                     if (fs != null)
                     {
-                        // The query is lazy; Count, the loop and the final selection each run it
-                        // again against the document.
-                        IEnumerable<FamilyInstance> fis = new FilteredElementCollector(doc).OfClass(typeof(FamilyInstance)).Select((p) => p as FamilyInstance).Where((p) => p.Symbol.Id == fs.Id);
+                        // The query is collected once, so Count, the loop and the final selection
+                        // all use the same instances.
+                        IEnumerable<FamilyInstance> fis = new FilteredElementCollector(doc).OfClass(typeof(FamilyInstance)).Select((p) => p as FamilyInstance).Where((p) => p.Symbol.Id == fs.Id).ToList();
                         if (BeePCMessageBox.ShowQuestion("将当前附属构件的设置应用到该类型下" + fis.Count() + "个实例，是否继续？") == System.Windows.Forms.DialogResult.No)
                         {
                             return;
@@ -292,7 +292,10 @@ namespace BeePC_Model.ParamModel
                         UIPaint?.Paint(FamilySymbolEnt, FamilySymbolEnt.ShowMode);
                         uiApp?.ActiveUIDocument.Selection.SetElementIds(fis.Select((p) => p.Id).ToList());
                     }
-                });
+                }))
+                {
+                    BeePCMessageBox.Show(TransactionUtils.LastError.ToString());
+                }
             };
             RevitExternalEventUtils.Instance.RaiseEvent(action);
         }
