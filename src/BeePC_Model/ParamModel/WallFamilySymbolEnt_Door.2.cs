@@ -304,7 +304,7 @@ namespace BeePC_Model.ParamModel
                     // When the core is not assigned, only the left distance changes. In core mode
                     // the right distance is also moved in step with the core widths.
                     if (Hoist_IsAssignCore == 0) SetValue(Hoist_Distance1_ToLeftProperty, value, true, true);
-                    else if (Hoist_Core_Left.IsGreaterThan(value) || Hoist_Core_Right.IsGreaterThan(Hoist_Core_Right - (Hoist_Core_Left - value)))
+                    else if (Hoist_Core_Left.IsGreaterThan(value) && (Hoist_Core_Right - (Hoist_Core_Left - value)).IsGreaterThan(0))
                     {
                         SetValue(Hoist_Distance1_ToLeftProperty, value, false, false);
                         SetValue(Hoist_Distance1_ToRightProperty, Hoist_Core_Right - (Hoist_Core_Left - value), false, false);
@@ -357,7 +357,7 @@ namespace BeePC_Model.ParamModel
                     }
                     else
                     {
-                        if (Hoist_Core_Left.IsGreaterThan(value) || Hoist_Core_Right.IsGreaterThan(Hoist_Core_Right - (Hoist_Core_Left - value)))
+                        if (Hoist_Core_Left.IsGreaterThan(value) && (Hoist_Core_Right - (Hoist_Core_Left - value)).IsGreaterThan(0))
                         {
                             // Distance2 has to be computed before Distance1 is overwritten,
                             // because the formula reads the old Distance1.
