@@ -67,7 +67,7 @@ namespace BeePC_Model.ParamModel
                     // Substring test: with diameter 12 the key is "⌀12", which any ColumnValue2
                     // containing "⌀12" passes. A product name passes whenever it contains
                     // Sleeve_Type.
-                    return p.SelProductInfo.ColumnValue2.Contains("⌀" + RebarV_2ZaL_Diameter) && p.Name.Contains(Sleeve_Type);
+                    return p.SelProductInfo.ColumnValue2.Contains("⌀" + RebarV_2ZaL_Diameter) && Sleeve_Type != null && p.Name.Contains(Sleeve_Type);
                 }))
                 {
                     sleeveProductEnts_Left.Add(item);
@@ -113,7 +113,7 @@ namespace BeePC_Model.ParamModel
                 {
                     // Same test as the left list but keyed on RebarV_R2ZaL_Diameter, so the right
                     // side can list different products.
-                    return p.SelProductInfo.ColumnValue2.Contains("⌀" + RebarV_R2ZaL_Diameter) && p.Name.Contains(Sleeve_Type);
+                    return p.SelProductInfo.ColumnValue2.Contains("⌀" + RebarV_R2ZaL_Diameter) && Sleeve_Type != null && p.Name.Contains(Sleeve_Type);
                 }))
                 {
                     sleeveProductEnts_Right.Add(item);
@@ -157,7 +157,7 @@ namespace BeePC_Model.ParamModel
                 {
                     // Keyed on RebarV_3a_Diameter, the diameter the body sleeves are matched
                     // against.
-                    return p.SelProductInfo.ColumnValue2.Contains("⌀" + RebarV_3a_Diameter) && p.Name.Contains(Sleeve_Type);
+                    return p.SelProductInfo.ColumnValue2.Contains("⌀" + RebarV_3a_Diameter) && Sleeve_Type != null && p.Name.Contains(Sleeve_Type);
                 }))
                 {
                     sleeveProductEnts_Body.Add(item);
@@ -274,9 +274,9 @@ namespace BeePC_Model.ParamModel
             SleeveProductEnt sleeveProductEnt1 = FamilyEnt.WallViewModel.SleeveProductEnts.FirstOrDefault(p => p.Name == Left_Sleeve_Type);
             if (sleeveProductEnt1 == null && !string.IsNullOrEmpty(Left_Sleeve_Type))
             {
-                // The fallback needs ColumnValue2 to equal "⌀" plus the Up name exactly. Unlike
-                // the list filters, this is an equality test, not Contains.
-                var byDiameter = FamilyEnt.WallViewModel.SleeveProductEnts.FirstOrDefault(p => p.SelProductInfo.ColumnValue2 == "⌀" + Left_Sleeve_Type_Up);
+                // The fallback takes the first product that passes the same diameter and
+                // Sleeve_Type test as the left list filter.
+                var byDiameter = FamilyEnt.WallViewModel.SleeveProductEnts.FirstOrDefault(p => p.SelProductInfo.ColumnValue2.Contains("⌀" + RebarV_2ZaL_Diameter) && Sleeve_Type != null && p.Name.Contains(Sleeve_Type));
                 if (byDiameter != null)
                 {
                     // Goes through the public setter, which only skips null or empty values;
@@ -319,7 +319,7 @@ namespace BeePC_Model.ParamModel
             // Right side follows the same keep, repair or clear rules as the left.
             if (sleeveProductEnt3 == null && !string.IsNullOrEmpty(Right_Sleeve_Type))
             {
-                var byDiameter = FamilyEnt.WallViewModel.SleeveProductEnts.FirstOrDefault(p => p.SelProductInfo.ColumnValue2 == "⌀" + Right_Sleeve_Type_Up);
+                var byDiameter = FamilyEnt.WallViewModel.SleeveProductEnts.FirstOrDefault(p => p.SelProductInfo.ColumnValue2.Contains("⌀" + RebarV_R2ZaL_Diameter) && Sleeve_Type != null && p.Name.Contains(Sleeve_Type));
                 if (byDiameter != null)
                 {
                     Right_Sleeve_Type = byDiameter.Name;
@@ -354,7 +354,7 @@ namespace BeePC_Model.ParamModel
             // Body follows the same keep, repair or clear rules as the left.
             if (sleeveProductEnt5 == null && !string.IsNullOrEmpty(Body_Sleeve_Type))
             {
-                var byDiameter = FamilyEnt.WallViewModel.SleeveProductEnts.FirstOrDefault(p => p.SelProductInfo.ColumnValue2 == "⌀" + Body_Sleeve_Type_Up);
+                var byDiameter = FamilyEnt.WallViewModel.SleeveProductEnts.FirstOrDefault(p => p.SelProductInfo.ColumnValue2.Contains("⌀" + RebarV_3a_Diameter) && Sleeve_Type != null && p.Name.Contains(Sleeve_Type));
                 if (byDiameter != null)
                 {
                     Body_Sleeve_Type = byDiameter.Name;
