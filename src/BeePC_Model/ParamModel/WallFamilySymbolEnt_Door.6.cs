@@ -705,11 +705,11 @@ namespace BeePC_Model.ParamModel
         #region 竖向钢筋
         public int RebarV_2ZbL_R2ZbL_IsVisible
         {
-            // Body type 2 reports the right-side flag, and every other type reports the left-side
-            // flag.
+            // Body types 2 and 4 report the right-side flag, and every other type reports the
+            // left-side flag.
             get
             {
-                if (this.WallBodyType == 2)
+                if (this.WallBodyType == 2 || this.WallBodyType == 4)
                 {
                     return this.RebarV_R2ZbL_IsVisible;
                 }
