@@ -82,11 +82,11 @@ namespace BeePC_Model.ParamModel
         /// Level label for the second group of lacing bars. It writes the same text to the left and
         /// right labels of 2La and 2Lc, regardless of WallBodyType, unlike the diameter and
         /// hook-length setters that filter 2Lc by wall body type. The 3La, 3Lb, 3Lc and 2Lb labels
-        /// are left to Level_Lacing. The getter reads Level_3Lc, so it reports the value
-        /// Level_Lacing sets, not one written here. All four writes run inside one WantToModify
+        /// are left to Level_Lacing. The getter reads the 2La left label, so it reports the value
+        /// written here. All four writes run inside one WantToModify
         /// call and pass false, false to SetValue, as the other level setters do.
         /// </summary>
-        public string Level_Lacing1 { get { return Level_3Lc; } set { WantToModify(() => { SetValue(Level_2LaLProperty, value, false, false); SetValue(Level_2LaRProperty, value, false, false); SetValue(Level_2LcLProperty, value, false, false); SetValue(Level_2LcRProperty, value, false, false); }); } }
+        public string Level_Lacing1 { get { return (string)GetValue(Level_2LaLProperty); } set { WantToModify(() => { SetValue(Level_2LaLProperty, value, false, false); SetValue(Level_2LaRProperty, value, false, false); SetValue(Level_2LcLProperty, value, false, false); SetValue(Level_2LcRProperty, value, false, false); }); } }
 
 
         #endregion
