@@ -323,6 +323,10 @@ namespace BeePC_Model.ParamModel
                 rebarH_1Zb_Fix_Count--;
                 rebarH_1Zb_Last_Locateion_Distance = (rebarH_1Zb_Last_Locateion_Distance + RebarH_1Zb_Distance) / 2;
             }
+            else
+            {
+                rebarH_1Zb_Fix_Count--;
+            }
             // Rows start at i = 1, so none lands on the 1Za row itself. Each level adds a bar on
             // both faces.
             for (int i = 1; i <= rebarH_1Zb_Fix_Count; i++)
