@@ -273,9 +273,8 @@ namespace BeePC_Model.ParamModel
 				if (hooping_3d.Count() > 0)
 				{
 					List<XYZ> xyzs_3d = new List<XYZ>();
-					// Marks the second-to-last 3D bar, so at least two 3D bars must exist or
-					// ElementAt throws.
-					var rebar_3d = hooping_3d.ElementAt(hooping_3d.Count() - 2);
+					// Marks the second-to-last 3D bar, or the only one when there is just one.
+					var rebar_3d = hooping_3d.ElementAt(Math.Max(hooping_3d.Count() - 2, 0));
 					xyzs_3d.Add(new XYZ(-Rebar_3DB2_Length_Left / 2, 0, rebar_3d.Min.Z));
 					//测量点
 					XYZ xyz2 = new XYZ(-Rebar_3DB2_Length_Left - 50, 0,
@@ -399,8 +398,8 @@ namespace BeePC_Model.ParamModel
 				if (lacing_3Lb.Count() > 0)
 				{
 					List<XYZ> xyzs_3Lb = new List<XYZ>();
-					// Marks the sixth bar from the end, so at least six 3Lb ties must exist.
-					var rebar_3Lb = lacing_3Lb.ElementAt((int)(lacing_3Lb.Count() - 1 - 5));
+					// Marks the sixth bar from the end, or the first when there are fewer than six.
+					var rebar_3Lb = lacing_3Lb.ElementAt(Math.Max((int)(lacing_3Lb.Count() - 1 - 5), 0));
 					xyzs_3Lb.Add(rebar_3Lb.XYZ1 + new XYZ(rebar_3Lb.Direction == 1
 						? -rebar_3Lb.EndLength * 2 / 3
 						: rebar_3Lb.EndLength * 2 / 3, 0, -rebar_3Lb.EndLength * 2 / 3));
