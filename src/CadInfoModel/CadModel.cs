@@ -355,20 +355,18 @@ namespace CadInfoModel
         //复制
         public override CADProfileModel Clone()
         {
-            // Always builds a CADColumnModel, even when cloning a beam.
-            CADColumnModel cADColumnModel = new CADColumnModel()
-            {
-                Angle = this.Angle,
-                Exyz = this.Exyz,
-                Sxyz = this.Sxyz,
-                Layer = this.Layer,
-                Shapetype = this.Shapetype,
-                Mirrored = false,
-                ModelProfile = this.ModelProfile,
-                Name = this.Name,
-                Params = this.Params
-            };
-            return cADColumnModel;
+            // Builds a CADBeamModel when cloning a beam and a CADColumnModel otherwise.
+            CADProfileCurveModel cADProfileCurveModel = this is CADBeamModel ? (CADProfileCurveModel)new CADBeamModel() : new CADColumnModel();
+            cADProfileCurveModel.Angle = this.Angle;
+            cADProfileCurveModel.Exyz = this.Exyz;
+            cADProfileCurveModel.Sxyz = this.Sxyz;
+            cADProfileCurveModel.Layer = this.Layer;
+            cADProfileCurveModel.Shapetype = this.Shapetype;
+            cADProfileCurveModel.Mirrored = false;
+            cADProfileCurveModel.ModelProfile = this.ModelProfile;
+            cADProfileCurveModel.Name = this.Name;
+            cADProfileCurveModel.Params = this.Params;
+            return cADProfileCurveModel;
         }
     }
 

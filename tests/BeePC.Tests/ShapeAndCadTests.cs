@@ -39,10 +39,10 @@ namespace BeePC.Tests
         }
     
         /// <summary>
-        /// 柱梁切片的定位点：圆为圆心，矩形为第一条边的起点（镜像后为终点），其他形状为起点；复制后为不镜像的柱
+        /// 柱梁切片的定位点：圆为圆心，矩形为第一条边的起点（镜像后为终点），其他形状为起点；复制后为不镜像的同类切片（梁仍为梁）
         /// </summary>
         [Fact]
-        public void CadProfile_OriginPerShape_AndCloneIsAnUnmirroredColumn()
+        public void CadProfile_OriginPerShape_AndCloneIsAnUnmirroredBeam()
         {
             var edge = new List<Curve> { Line.CreateBound(new XYZ(1, 0, 0), new XYZ(4, 0, 0)) };
             var circle = new CADBeamModel { Shapetype = ShapeType.Circle, ModelProfile = new List<Curve> { Arc.Create(new XYZ(2, 3, 0), 1, 0, 6, XYZ.BasisX, XYZ.BasisY) } };
@@ -51,7 +51,7 @@ namespace BeePC.Tests
             Assert.True(circle.Orgion.IsAlmostEqualTo(new XYZ(2, 3, 0)));
             Assert.True(rect.Orgion.IsAlmostEqualTo(new XYZ(4, 0, 0)));
             CADProfileModel copy = rect.Clone();
-            Assert.IsType<CADColumnModel>(copy);
+            Assert.IsType<CADBeamModel>(copy);
             Assert.Equal("KL1", copy.Name);
             Assert.True(copy.Orgion.IsAlmostEqualTo(new XYZ(1, 0, 0)));
         }
