@@ -36,7 +36,7 @@ namespace BeePC_Model.CaltenoUIModel
 		public bool CanExecute(object parameter)
 		{
 			bool result = false;
-			if (this._execute != null)
+			if (this._canExecute != null)
 			{
 				result = _canExecute(parameter);
 			}
