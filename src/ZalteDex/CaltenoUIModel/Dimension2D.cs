@@ -303,10 +303,9 @@ namespace BeePC_Model.CaltenoUIModel
 				_textbox.Text = _oldvalue;
 				return;
 			}
-			// When the value differs, the setter rewrites the textbox with the rounded value
-			// before the changed args read it back.
+			// The value is stored rounded, and the changed args carry the same rounded value.
 			MiddleConent = Math.Round(e.Value).ToString();
-			OnDimensionDataChanged(new DimensionDataChangedEventArgs(double.Parse(_textbox.Text),double.Parse(_oldvalue)));
+			OnDimensionDataChanged(new DimensionDataChangedEventArgs(Math.Round(e.Value),double.Parse(_oldvalue)));
 		}
 		protected virtual void OnDimensionDataChanged(DimensionDataChangedEventArgs e)
 		{
