@@ -678,8 +678,8 @@ namespace BeePC_Model.PCDataModel
         }
         /// <summary>
         /// Returns no caps unless anchor heads are visible (flag equals 1). Groups with no rebars
-        /// are skipped. Diameters are converted back to whole millimetres and truncated by the int
-        /// cast.
+        /// are skipped. Diameters are converted back to millimetres and rounded to the nearest
+        /// whole millimetre.
         /// </summary>
         public List<SameColumnCap> GetSColumnCaps()
         {
@@ -691,21 +691,21 @@ namespace BeePC_Model.PCDataModel
                     SameColumnCap columnHorn = new SameColumnCap();
                     // Each access to VHornLineRebars rebuilds the list, so reading it here runs
                     // the transform again.
-                    columnHorn.Dia = (int)CornerRebarDia.FeetToMM();
+                    columnHorn.Dia = (int)Math.Round(CornerRebarDia.FeetToMM());
                     columnHorn.Count = VHornLineRebars.Count;
                     sreplateHorns.Add(columnHorn);
                 }
                 if (VBHornLineRebars.Count > 0)
                 {
                     SameColumnCap replateBHorn = new SameColumnCap();
-                    replateBHorn.Dia = (int)BRebarDia.FeetToMM();
+                    replateBHorn.Dia = (int)Math.Round(BRebarDia.FeetToMM());
                     replateBHorn.Count = VBHornLineRebars.Count;
                     sreplateHorns.Add(replateBHorn);
                 }
                 if (VHHornLineRebars.Count > 0)
                 {
                     SameColumnCap replateHHorn = new SameColumnCap();
-                    replateHHorn.Dia = (int)HRebarDia.FeetToMM();
+                    replateHHorn.Dia = (int)Math.Round(HRebarDia.FeetToMM());
                     replateHHorn.Count = VHHornLineRebars.Count;
                     sreplateHorns.Add(replateHHorn);
                 }
