@@ -43,9 +43,9 @@ namespace BeePC_Model.PCDataModel.GjDataModel
             {
                 dir = Parent.VecX;
             }
-            // The first bar is one centre distance back from the start point and the second sits
-            // on it, so the pair is not centred on the part.
-            cenpt = cenpt - dir * _dcenterDis;
+            // The first bar is half a centre distance back from the start point and the second
+            // half a centre distance forward, so the pair is centred on the part.
+            cenpt = cenpt - dir * (_dcenterDis / 2);
             lsdata.Add(CreateSLRebar(cenpt));
             cenpt = cenpt + dir * _dcenterDis;
             lsdata.Add(CreateSLRebar(cenpt));
