@@ -112,10 +112,10 @@ namespace BeePC_Model.PCDataModel.GjDataModel
             {
                 // Start on the bottom edge where the rounded corner ends, one radius in from the
                 // -HandDir corner, so the straight edge has Length minus two radii.
-                XYZ startpt = Location - XYZ.BasisZ * Width / 2 - HandDir * (Length/2- CenterHoleDia);//往后移动width/2个距离,起点位置
+                XYZ startpt = Location - XYZ.BasisZ * Width / 2 - HandDir * (Length/2- TrunDia);//往后移动width/2个距离,起点位置
 
                 //先往左走
-                XYZ endpt = startpt + HandDir * (Length - CenterHoleDia * 2);
+                XYZ endpt = startpt + HandDir * (Length - TrunDia * 2);
                 Line topline = Line.CreateBound(startpt, endpt);
                 profile.Add(topline);
 
