@@ -115,9 +115,9 @@ namespace BeePC_Model.PCDataModel.GjDataModel
                     // horizontal-tie-position-1 from the left edge.
                     hoopRebar.HoopType = (int)HoopDirType.FsDirHoopHD;//是否是肢箍
                     hoopRebar.Width = 0;
-                    // With Width set to 0 the first term drops out, so this puts the leg
-                    // _dljhToLeft along +VecY from Location.
-                    hoopRebar.MinPt = Location - Parent.VecY * (hoopRebar.Width / 2- _dljhToLeft) - XYZ.BasisZ * _vpos;
+                    // The outer hoop width gives the left edge, so this puts the leg
+                    // _dljhToLeft along +VecY from that edge.
+                    hoopRebar.MinPt = Location - Parent.VecY * (HoopWidth / 2- _dljhToLeft) - XYZ.BasisZ * _vpos;
                     hoopRebar.MaxPt = hoopRebar.MinPt  + XYZ.BasisZ * hoopRebar.Height;
                 }else if (ZHoopCount == 4)
                 {
