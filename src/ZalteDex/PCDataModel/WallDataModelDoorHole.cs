@@ -38,10 +38,10 @@ namespace BeePC_Model.PCDataModel
                     rebars = _wallViewDoorHole.GetRebarVs_2ZaL().ToList();
                 }
                 IBeePCChild_RebarV_Wall rebar = null;
-                // With exactly two bars the first is used; any other count takes the second. So a
-                // count of 0 or 1 throws, and with three or more it is always index 1, not the
+                // With one or two bars the first is used; any other count takes the second. So a
+                // count of 0 throws, and with three or more it is always index 1, not the
                 // middle bar.
-                if (rebars.Count is 2)
+                if (rebars.Count is 1 || rebars.Count is 2)
                 {
                     rebar = rebars[0];
                 }
