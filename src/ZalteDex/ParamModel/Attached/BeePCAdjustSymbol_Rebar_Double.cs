@@ -107,8 +107,8 @@ namespace BeePC_Model.ParamModel.Attached
                 RevitExpand.WriteSchemaPToElment(fin, "IsSameToFloor_Top", instanceParams["IsSameToFloor_Top"].ToString(), false);
                 RevitExpand.WriteSchemaPToElment(fin, "IsSameToFloor_Bottom", instanceParams["IsSameToFloor_Bottom"].ToString(), false);
                 // Rotating after all values are set keeps the placement offset fixed as the axis;
-                // the parent's hand angle is added to the requested rotation.
-                ElementTransformUtils.RotateElement(fi.Document, fin.Id, Line.CreateBound((hostPoint + xyz), (hostPoint + xyz + XYZ.BasisZ)), instanceParams["旋转角度"] + XYZ.BasisX.AngleOnPlaneTo((fi.SuperComponent as FamilyInstance).HandOrientation, XYZ.BasisZ));
+                // the host's hand angle is added to the requested rotation.
+                ElementTransformUtils.RotateElement(fi.Document, fin.Id, Line.CreateBound((hostPoint + xyz), (hostPoint + xyz + XYZ.BasisZ)), instanceParams["旋转角度"] + XYZ.BasisX.AngleOnPlaneTo(fi.HandOrientation, XYZ.BasisZ));
             }
             else
             {
@@ -140,6 +140,8 @@ namespace BeePC_Model.ParamModel.Attached
                 var VerToHor = (-XYZ.BasisX).AngleOnPlaneTo(fi.HandOrientation, XYZ.BasisZ)
                     - XYZ.BasisX.AngleOnPlaneTo((fi.Host as FamilyInstance).HandOrientation, XYZ.BasisZ);
 
+                if (VerToHor > Math.PI) VerToHor -= 2 * Math.PI;
+                else if (VerToHor <= -Math.PI) VerToHor += 2 * Math.PI;
                 result.Add("旋转角度", VerToHor);
 
 
