@@ -107,8 +107,8 @@ namespace BeePC_Model.ParamModel.Attached
                 RevitExpand.WriteSchemaPToElment(fin, "IsSameToFloor_Top", instanceParams["IsSameToFloor_Top"].ToString(), false);
                 RevitExpand.WriteSchemaPToElment(fin, "IsSameToFloor_Bottom", instanceParams["IsSameToFloor_Bottom"].ToString(), false);
                 // Rotation runs last, about a vertical axis through the insertion point; the angle
-                // adds the parent's hand direction to the requested rotation.
-                ElementTransformUtils.RotateElement(fi.Document, fin.Id, Line.CreateBound((hostPoint + xyz), (hostPoint + xyz + XYZ.BasisZ)), instanceParams["旋转角度"] + XYZ.BasisX.AngleOnPlaneTo((fi.SuperComponent as FamilyInstance).HandOrientation, XYZ.BasisZ));
+                // adds the host's hand direction to the requested rotation.
+                ElementTransformUtils.RotateElement(fi.Document, fin.Id, Line.CreateBound((hostPoint + xyz), (hostPoint + xyz + XYZ.BasisZ)), instanceParams["旋转角度"] + XYZ.BasisX.AngleOnPlaneTo(fi.HandOrientation, XYZ.BasisZ));
             }
             else
             {
@@ -145,6 +145,8 @@ namespace BeePC_Model.ParamModel.Attached
                 var VerToHor = (-XYZ.BasisX).AngleOnPlaneTo(fi.HandOrientation, XYZ.BasisZ)
                     - XYZ.BasisX.AngleOnPlaneTo((fi.Host as FamilyInstance).HandOrientation, XYZ.BasisZ);
 
+                if (VerToHor > Math.PI) VerToHor -= 2 * Math.PI;
+                else if (VerToHor <= -Math.PI) VerToHor += 2 * Math.PI;
                 result.Add("旋转角度", VerToHor);
                 // A missing or unparsable stored value reads back as 0.
                 if (double.TryParse(fi.ReadSchemaPFromElement("父级"), out double tempParam))
