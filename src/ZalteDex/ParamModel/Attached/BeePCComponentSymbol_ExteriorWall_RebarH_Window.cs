@@ -23,8 +23,8 @@ namespace BeePC_Model.ParamModel.Attached
             ComponentOrientation = ComponentOrientationENUM.Vertical;
         }
         /// <summary>
-        /// Assumes fi has a SuperComponent whenever a face is found, since the parameter reads
-        /// below cast it to FamilyInstance without a null check.
+        /// The parameters are read from fi's SuperComponent; like the origin, fi itself stands in
+        /// when it has none.
         /// </summary>
         protected override FamilyInstance OnCreateInstance(FamilyInstance fi, XYZ xyz, Dictionary<string, double> instanceParams)
         {
@@ -42,24 +42,25 @@ namespace BeePC_Model.ParamModel.Attached
                 xyz = t.OfPoint(xyz);
                 newInstance = fi.Document.Create.NewFamilyInstance(face.Reference, origin + xyz,t.OfVector( XYZ.BasisX), Fs);
                 //初始化参数
-                newInstance.GetParameters("内叶板厚度").FirstOrDefault().Set(((fi.SuperComponent as FamilyInstance).Symbol).GetParameters("墙厚").FirstOrDefault().AsDouble());
+                FamilyInstance parentFI = fi.SuperComponent as FamilyInstance ?? fi;
+                newInstance.GetParameters("内叶板厚度").FirstOrDefault().Set(parentFI.Symbol.GetParameters("墙厚").FirstOrDefault().AsDouble());
                 // Families whose name contains "带" read the grade from schema data, falling back
                 // to "HRB400" when it is empty, and take material from the left longitudinal bar.
-                if (fi.Symbol.FamilyName.Contains("带"))
+                if (parentFI.Symbol.FamilyName.Contains("带"))
                 {
-                    newInstance.GetParameters("钢筋等级").FirstOrDefault().Set(string.IsNullOrEmpty(((fi.SuperComponent as FamilyInstance).Symbol).ReadSchemaPFromElement("3a钢筋等级")) ? "HRB400" : ((fi.SuperComponent as FamilyInstance).Symbol).ReadSchemaPFromElement("3a钢筋等级"));
-                    newInstance.GetParameters("钢筋材质").FirstOrDefault().Set((fi.SuperComponent as FamilyInstance).Symbol.GetParameters("(左)纵筋材质").FirstOrDefault().AsElementId());
+                    newInstance.GetParameters("钢筋等级").FirstOrDefault().Set(string.IsNullOrEmpty(parentFI.Symbol.ReadSchemaPFromElement("3a钢筋等级")) ? "HRB400" : parentFI.Symbol.ReadSchemaPFromElement("3a钢筋等级"));
+                    newInstance.GetParameters("钢筋材质").FirstOrDefault().Set(parentFI.Symbol.GetParameters("(左)纵筋材质").FirstOrDefault().AsElementId());
                 }
                 else
                 {
-                    newInstance.GetParameters("钢筋等级").FirstOrDefault().Set((fi.SuperComponent as FamilyInstance).Symbol.GetParameters("3a钢筋等级").FirstOrDefault().AsString());
-                    newInstance.GetParameters("钢筋材质").FirstOrDefault().Set((fi.SuperComponent as FamilyInstance).Symbol.GetParameters("3a材质").FirstOrDefault().AsElementId());
+                    newInstance.GetParameters("钢筋等级").FirstOrDefault().Set(parentFI.Symbol.GetParameters("3a钢筋等级").FirstOrDefault().AsString());
+                    newInstance.GetParameters("钢筋材质").FirstOrDefault().Set(parentFI.Symbol.GetParameters("3a材质").FirstOrDefault().AsElementId());
                 }
                 // Edge distance is the first diameter plus half the second plus cover, e.g. 8 +
                 // 10/2 + 20 = 33 in the host's units.
-                if ((fi.SuperComponent as FamilyInstance).Symbol.FamilyName.Contains("带"))
+                if (parentFI.Symbol.FamilyName.Contains("带"))
                 {
-                    var tempFS = (fi.SuperComponent as FamilyInstance).Symbol;
+                    var tempFS = parentFI.Symbol;
                     var d1 = tempFS.GetParameters("3d直径").FirstOrDefault().AsDouble();
                     var d2 = tempFS.GetParameters("3e直径").FirstOrDefault().AsDouble();
                     var m = tempFS.GetParameters("保护层厚度").FirstOrDefault().AsDouble();
