@@ -810,7 +810,7 @@ namespace BeePC_Model.ParamModel
                 }
                 else
                 {
-                    length = EdgebandingWidth - EdgebandingProtectThickness;
+                    length = EdgebandingWidthLeft - EdgebandingProtectThickness;
                 }
                 // Both properties get the same length, so the pair always stays equal after an
                 // update.
@@ -844,7 +844,7 @@ namespace BeePC_Model.ParamModel
                 }
                 else
                 {
-                    length = EdgebandingWidth - EdgebandingProtectThickness;
+                    length = EdgebandingWidthLeft - EdgebandingProtectThickness;
                 }
                 SetValue(Rebar4LineLeftLengthProperty, length);
                 SetValue(Rebar4LineLeftLengthProperty1, length);
