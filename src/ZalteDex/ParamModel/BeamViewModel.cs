@@ -144,15 +144,14 @@ namespace BeePC_Model.ParamModel
         {
             Action<UIApplication> action = (app) =>
             {
-                TransactionUtils.InvokeTransactionGroup(doc, TransactionName + "-应用到类型", () =>
+                var trans = TransactionUtils.InvokeTransactionGroup(doc, TransactionName + "-应用到类型", () =>
                 {
                     var fs = obj as FamilySymbol;
                     if (fs != null)
                     {
-                        // The query is lazy: Count() for the prompt, the loop and the final
-                        // selection each re-run the collector, so the selection reflects instances
-                        // of the type after the loop.
-                        var fis = new FilteredElementCollector(doc).OfClass(typeof(FamilyInstance)).Select(p => p as FamilyInstance).Where(p => p.Symbol.Id == fs.Id);
+                        // The instances are collected once into a list before any model change, so
+                        // the prompt count, the loop and the final selection use the same beams.
+                        var fis = new FilteredElementCollector(doc).OfClass(typeof(FamilyInstance)).Select(p => p as FamilyInstance).Where(p => p.Symbol.Id == fs.Id).ToList();
 
                         // Returning here ends the group callback early; nothing has been changed
                         // yet, so no model edit is left half done.
@@ -187,6 +186,11 @@ namespace BeePC_Model.ParamModel
                         uiApp?.ActiveUIDocument.Selection.SetElementIds(fis.Select(p => p.Id).ToList());
                     }
                 });
+
+                if (!trans)
+                {
+                    BeePCMessageBox.Show(TransactionUtils.LastError.ToString());
+                }
             };
 
             RevitExternalEventUtils.Instance.RaiseEvent(action, "未定义");
