@@ -408,7 +408,7 @@ namespace BeePC_Model.ParamModel
             /// <summary>
             /// This builds the slots between sleeves on the -X face. There is one before each H
             /// rebar and one after the last, running from corner sleeve to corner sleeve. An
-            /// H_Rebar_Count of 0 fails on index -1.
+            /// H_Rebar_Count of 0 gives one corner-to-corner slot.
             /// </summary>
             private List<HoseLayoutEnt> GetLayoutEnts_Left(ColumnFamilySymbolEnt ent)
             {
@@ -429,7 +429,7 @@ namespace BeePC_Model.ParamModel
                         result.Add(new HoseLayoutEnt(new XYZ(-ent.B / 2, pre_h_rebar_xDistanceToEdge + ent.H_Sleeve_OutSideDiameter / 2, 0), new XYZ(-ent.B / 2, h_rebar_xDistanceToEdge - ent.H_Sleeve_OutSideDiameter / 2, 0), ent.Hose_Diameter));
                     }
                 }
-                result.Add(new HoseLayoutEnt(new XYZ(-ent.B / 2, ent.H_Rebar_Distances_ToBottom[ent.H_Rebar_Count - 1] + ent.Corner_DistanceToEdge - ent.H / 2 + ent.H_Sleeve_OutSideDiameter / 2, 0), new XYZ(-ent.B / 2, ent.H / 2 - ent.Corner_DistanceToEdge - ent.Corner_Sleeve_OutSideDiameter / 2, 0), ent.Hose_Diameter));
+                result.Add(new HoseLayoutEnt(new XYZ(-ent.B / 2, ent.H_Rebar_Count > 0 ? ent.H_Rebar_Distances_ToBottom[ent.H_Rebar_Count - 1] + ent.Corner_DistanceToEdge - ent.H / 2 + ent.H_Sleeve_OutSideDiameter / 2 : ent.Corner_DistanceToEdge + ent.Corner_Sleeve_OutSideDiameter / 2 - ent.H / 2, 0), new XYZ(-ent.B / 2, ent.H / 2 - ent.Corner_DistanceToEdge - ent.Corner_Sleeve_OutSideDiameter / 2, 0), ent.Hose_Diameter));
                 // Reversing the list and swapping each slot's ends runs this face from +Y to -Y.
                 // That keeps the walk around the column continuous.
                 result.Reverse();
@@ -458,7 +458,7 @@ namespace BeePC_Model.ParamModel
                         result.Add(new HoseLayoutEnt(new XYZ(ent.B / 2, pre_h_rebar_xDistanceToEdge + ent.H_Sleeve_OutSideDiameter / 2, 0), new XYZ(ent.B / 2, h_rebar_xDistanceToEdge - ent.H_Sleeve_OutSideDiameter / 2, 0), ent.Hose_Diameter));
                     }
                 }
-                result.Add(new HoseLayoutEnt(new XYZ(ent.B / 2, ent.H_Rebar_Distances_ToBottom[ent.H_Rebar_Count - 1] + ent.Corner_DistanceToEdge - ent.H / 2 + ent.H_Sleeve_OutSideDiameter / 2, 0), new XYZ(ent.B / 2, ent.H / 2 - ent.Corner_DistanceToEdge - ent.Corner_Sleeve_OutSideDiameter / 2, 0), ent.Hose_Diameter));
+                result.Add(new HoseLayoutEnt(new XYZ(ent.B / 2, ent.H_Rebar_Count > 0 ? ent.H_Rebar_Distances_ToBottom[ent.H_Rebar_Count - 1] + ent.Corner_DistanceToEdge - ent.H / 2 + ent.H_Sleeve_OutSideDiameter / 2 : ent.Corner_DistanceToEdge + ent.Corner_Sleeve_OutSideDiameter / 2 - ent.H / 2, 0), new XYZ(ent.B / 2, ent.H / 2 - ent.Corner_DistanceToEdge - ent.Corner_Sleeve_OutSideDiameter / 2, 0), ent.Hose_Diameter));
                 return result;
             }
             /// <summary>
@@ -482,7 +482,7 @@ namespace BeePC_Model.ParamModel
                         result.Add(new HoseLayoutEnt(new XYZ(pre_h_rebar_xDistanceToEdge + ent.B_Sleeve_OutSideDiameter / 2, ent.H / 2, 0), new XYZ(h_rebar_xDistanceToEdge - ent.B_Sleeve_OutSideDiameter / 2, ent.H / 2, 0), ent.Hose_Diameter));
                     }
                 }
-                result.Add(new HoseLayoutEnt(new XYZ(ent.B_Rebar_Distances_ToLeft[ent.B_Rebar_Count - 1] + ent.Corner_DistanceToEdge - ent.B / 2 + ent.B_Sleeve_OutSideDiameter / 2, ent.H / 2, 0), new XYZ(ent.B / 2 - ent.Corner_DistanceToEdge - ent.Corner_Sleeve_OutSideDiameter / 2, ent.H / 2, 0), ent.Hose_Diameter));
+                result.Add(new HoseLayoutEnt(new XYZ(ent.B_Rebar_Count > 0 ? ent.B_Rebar_Distances_ToLeft[ent.B_Rebar_Count - 1] + ent.Corner_DistanceToEdge - ent.B / 2 + ent.B_Sleeve_OutSideDiameter / 2 : ent.Corner_DistanceToEdge + ent.Corner_Sleeve_OutSideDiameter / 2 - ent.B / 2, ent.H / 2, 0), new XYZ(ent.B / 2 - ent.Corner_DistanceToEdge - ent.Corner_Sleeve_OutSideDiameter / 2, ent.H / 2, 0), ent.Hose_Diameter));
                 result.Reverse();
                 result.ForEach(p =>
                 {
@@ -513,7 +513,7 @@ namespace BeePC_Model.ParamModel
                         result.Add(new HoseLayoutEnt(new XYZ(pre_h_rebar_xDistanceToEdge + ent.B_Sleeve_OutSideDiameter / 2, -ent.H / 2, 0), new XYZ(h_rebar_xDistanceToEdge - ent.B_Sleeve_OutSideDiameter / 2, -ent.H / 2, 0), ent.Hose_Diameter));
                     }
                 }
-                result.Add(new HoseLayoutEnt(new XYZ(ent.B_Rebar_Distances_ToLeft[ent.B_Rebar_Count - 1] + ent.Corner_DistanceToEdge - ent.B / 2 + ent.B_Sleeve_OutSideDiameter / 2, -ent.H / 2, 0), new XYZ(ent.B / 2 - ent.Corner_DistanceToEdge - ent.Corner_Sleeve_OutSideDiameter / 2, -ent.H / 2, 0), ent.Hose_Diameter));
+                result.Add(new HoseLayoutEnt(new XYZ(ent.B_Rebar_Count > 0 ? ent.B_Rebar_Distances_ToLeft[ent.B_Rebar_Count - 1] + ent.Corner_DistanceToEdge - ent.B / 2 + ent.B_Sleeve_OutSideDiameter / 2 : ent.Corner_DistanceToEdge + ent.Corner_Sleeve_OutSideDiameter / 2 - ent.B / 2, -ent.H / 2, 0), new XYZ(ent.B / 2 - ent.Corner_DistanceToEdge - ent.Corner_Sleeve_OutSideDiameter / 2, -ent.H / 2, 0), ent.Hose_Diameter));
                 return result;
             }  
         }
