@@ -148,11 +148,11 @@ namespace BeePC_Model.ParamModel
                     {
                         //找到对应族符号的族实例
                         var ens = new FilteredElementCollector(doc).OfClass(typeof(FamilyInstance)).Select(p => p as FamilyInstance).
-                            Where(p => p.Symbol.Id == fs.Id);
+                            Where(p => p.Symbol.Id == fs.Id).ToList();
 
-                        // The count forces the lazy query to run once here, and the loop runs it
-                        // again. Answering No only leaves the lambda, and the empty group still
-                        // goes through the result check.
+                        // The instances are collected once, before any edits. Answering No only
+                        // leaves the lambda, and the empty group still goes through the result
+                        // check.
                         if(BeePCMessageBox.ShowQuestion($"将当前附属构件的设置应用到该类型下{ens.Count()}个实例，是否继续？") == System.Windows.Forms.DialogResult.No)
                         {
                             return;
@@ -185,8 +185,8 @@ namespace BeePC_Model.ParamModel
                             }
                         }
 
-                        // ens is evaluated again at this point, after the edits, to select every
-                        // instance that was processed.
+                        // ens still holds the instances collected before the edits, so every
+                        // instance that was processed is selected.
                         uiApp?.ActiveUIDocument.Selection.SetElementIds(ens.Select(p => p.Id).ToList());
                     }
                 });
