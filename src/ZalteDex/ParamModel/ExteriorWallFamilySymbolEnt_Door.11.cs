@@ -423,10 +423,10 @@ namespace BeePC_Model.ParamModel
                 report(() =>
                 {
                     lacings_2LcL = GetLacings_3Lb().ToList();
-                    // When the left edge is visible, the 2LcL lacings are already listed under
-                    // 3LcL above. Adding them only when it is hidden keeps each 2LcL lacing under
+                    // When either edge is visible, the 2LcL lacings are already listed under
+                    // 3LcL above. Adding them only when both are hidden keeps each 2LcL lacing under
                     // one label.
-                    if (RebarV_3a_Edge_IsVisible_Left != 1)
+                    if (RebarV_3a_Edge_IsVisible_Left != 1 && RebarV_3a_Edge_IsVisible_Right != 1)
                         lacings_2LcL.AddRange(GetLacings_2LcL());//若KL不存在 则使用全部2LcL
                 });
                 if (lacings_2LcL.Count() > 0)
@@ -1047,11 +1047,11 @@ namespace BeePC_Model.ParamModel
                             xmax = xmin + RebarV_3d_Space * 2;
                         }
                         // zmin is the upper Z bound and zmax the lower one, as the test below uses
-                        // them. Both bounds are taken from Cube.YLength_End. Example: YLength_End
+                        // them. Both bounds are taken from Cube.ZLength_End. Example: ZLength_End
                         // - BeamHeight = 2800 and Hole_Height_Right = 2100 give the open interval
                         // 800 to 2700.
-                        var zmin = Cube.YLength_End - BeamHeight - 100;
-                        var zmax = Cube.YLength_End - BeamHeight - Hole_Height_Right + 100;
+                        var zmin = Cube.ZLength_End - BeamHeight - 100;
+                        var zmax = Cube.ZLength_End - BeamHeight - Hole_Height_Right + 100;
                         foreach (var item in lacing_4lm)
                         {
                             if (item.XYZ1.X.IsGreaterThan(xmin) &&
@@ -1265,10 +1265,10 @@ namespace BeePC_Model.ParamModel
                     });
                     if (rebarV_4am.Count() > 0)
                     {
-                        // Here the left/right choice tests Hole_Width_Left, while the point and
-                        // leader X below test Hole_X1.
+                        // Here the left/right choice tests Hole_X1, as do the point and
+                        // leader X below.
                         var rebarFs = (Hole_Width_Center.IsAlmostEqualTo(0) ?
-                            (Hole_Width_Left.IsAlmostEqualTo(0) ?
+                            (Hole_X1.IsAlmostEqualTo(0) ?
                             GetRebarHs_3g_Right(0) : GetRebarHs_3g_Left(0))
                             : GetRebarHs_3g_Center(0));//获取3g的集合
                         var list_Point = new List<XYZ>();//形成线的所有点
@@ -1313,8 +1313,8 @@ namespace BeePC_Model.ParamModel
                         }
                         // This is the same window as in the 4LM group: zmin is the upper bound and
                         // zmax the lower.
-                        var zmin = Cube.YLength_End - BeamHeight - 100;
-                        var zmax = Cube.YLength_End - BeamHeight - Hole_Height_Right + 100;
+                        var zmin = Cube.ZLength_End - BeamHeight - 100;
+                        var zmax = Cube.ZLength_End - BeamHeight - Hole_Height_Right + 100;
                         foreach (var item in lacing_3lm)
                         {
                             if (item.XYZ1.X.IsGreaterThan(xmin) &&
