@@ -1731,7 +1731,7 @@ namespace BeePC_Model.ParamModel
         /// <summary>
         /// 1L钢筋等级
         /// </summary>
-        public static RevitParamProperty Level_1LProperty = RevitParamProperty.Register_ExpandParam_String(" Level_1L", "1L钢筋等级", "-1");
+        public static RevitParamProperty Level_1LProperty = RevitParamProperty.Register_ExpandParam_String(nameof(Level_1L), "1L钢筋等级", "-1");
 
 
         /// <summary>
