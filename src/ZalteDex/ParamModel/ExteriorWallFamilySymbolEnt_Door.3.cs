@@ -279,7 +279,7 @@ namespace BeePC_Model.ParamModel
                           Hole_Width_Right / 2;
                 var x26 = x25;
                 var x27 = Width_Left + Hole_X1 + Outerleaf_OutLeft + Hole_Width_Left + Hole_Width_Center +
-                          Hole_Width_Right + (Hole_X2 + Width_Right) / 2;
+                          Hole_Width_Right + (Hole_X2 + Width_Right + Outerleaf_OutRight) / 2;
 
                 var vsum = v1 + v2 + v3 + v4 + v5 + v6 + v7;
                 var vsum2 = v21 + v22 + v23 + v24 + v25 + v26 + v27;
