@@ -319,6 +319,7 @@ namespace BeePC_Model.ParamModel
             // The distance is the cover plus the 1G hoop plus half a bar. For example, 20 + 8 + 12
             // / 2 = 34. The rows are re-initialised afterwards so that they follow the new edge
             // distance.
+            if (this.Rebar_Bottom_Rows.Count == 0) { return; }
             var distance = this.Protect_Thickness + HoopingV_1G_Diameter + Rebar_Bottom_Rows[0].Reber_Bottoms[0].Diameter / 2;
             this.SetValue(Rebar_Bottom_0ToEdgeProperty, distance, false, false);
             foreach (var row in Rebar_Bottom_Rows)
@@ -360,6 +361,7 @@ namespace BeePC_Model.ParamModel
         /// </summary>
         public void UpdateRebarLumbar0ToEdge()
         {
+            if (Rebar_Lumbar_Rows.Count == 0) { return; }
             var distance = this.Protect_Thickness + HoopingV_1G_Diameter + Rebar_Lumbar_Rows[0].Reber_Lumbars[0].Diameter / 2;
             this.SetValue(Rebar_Lumbar_Distance_Row0ToEdgeProperty, distance, false, false);
         }
