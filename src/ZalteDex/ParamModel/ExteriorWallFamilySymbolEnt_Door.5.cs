@@ -837,8 +837,11 @@ namespace BeePC_Model.ParamModel
                 // Index 5 changes only the stored 2GbL distances. For example, with count 3, a
                 // stored value of 500 and Left1 = 250, the getter gives 250; setting 300 adds 50,
                 // so the stored value becomes 550.
-                double val = value - HoopingH_2GbL_Distance_To2GcL;
-                HoopingH_2GcL_SpaceChanged(5, val);
+                WantToModify(() =>
+                {
+                    double val = value - HoopingH_2GbL_Distance_To2GcL;
+                    HoopingH_2GcL_SpaceChanged(5, val);
+                });
             }
         }
         #endregion
