@@ -144,7 +144,7 @@ namespace BeePC_Model.ParamModel
                 // values would both take the face of the first one.
                 int index = RebarVs_X.Count - 1 - RebarVs_X.IndexOf(RebarV_X);
                 int face = index % 2;//0上面，1下面
-                double Y0 = face == 0 ? Cube.YLength_Start + RebarV_R2ZaL_Distance_ToEdgeY : Cube.YLength_End - RebarV_R2ZaL_Distance_ToEdgeY;
+                double Y0 = face == 0 ? Cube.YLength_Start + RebarV_R3a_Distance_ToEdgeY : Cube.YLength_End - RebarV_R3a_Distance_ToEdgeY;
                 double Length = face == 0 ? RebarV_3a_LengthBottom_Right : RebarV_3a_LengthTop_Right;
                 double Z0 = Cube.ZLength_Start;
                 tem.Add(new BeePCChildEnt_Sleeve(this, new XYZ(RebarV_X, Y0, Z0), Sleeve_OutSideDiameter_Right1, Sleeve_Height_Right1));
@@ -426,9 +426,9 @@ namespace BeePC_Model.ParamModel
             double X0 = Width_Wall - Width_Right + RebarV_2ZaL_Distance_ToEdge_Right - HoopingH_DistanceToCenter_Right;
             // With more than one X in RebarVs_X_Right the stirrup widens on each face by one 3b
             // bar diameter plus one stirrup diameter to enclose the 3b bars; the 3b diameter used
-            // here is the left one.
-            double Y0 = (RebarVs_X.Count > 1) ? Cube.YLength_Start + RebarV_R2ZaL_Distance_ToEdgeY - HoopingH_DistanceToCenter_Right - RebarV_3b_Diameter_Left - Hooping_Diameter_Right : Cube.YLength_Start + RebarV_R2ZaL_Distance_ToEdgeY - HoopingH_DistanceToCenter_Right;
-            double Y1 = (RebarVs_X.Count > 1) ? Cube.YLength_End - RebarV_R2ZaL_Distance_ToEdgeY + HoopingH_DistanceToCenter_Right + RebarV_3b_Diameter_Left + Hooping_Diameter_Right : Cube.YLength_End - RebarV_R2ZaL_Distance_ToEdgeY + HoopingH_DistanceToCenter_Right;
+            // here is the right one.
+            double Y0 = (RebarVs_X.Count > 1) ? Cube.YLength_Start + RebarV_R2ZaL_Distance_ToEdgeY - HoopingH_DistanceToCenter_Right - RebarV_3b_Diameter_Right - Hooping_Diameter_Right : Cube.YLength_Start + RebarV_R2ZaL_Distance_ToEdgeY - HoopingH_DistanceToCenter_Right;
+            double Y1 = (RebarVs_X.Count > 1) ? Cube.YLength_End - RebarV_R2ZaL_Distance_ToEdgeY + HoopingH_DistanceToCenter_Right + RebarV_3b_Diameter_Right + Hooping_Diameter_Right : Cube.YLength_End - RebarV_R2ZaL_Distance_ToEdgeY + HoopingH_DistanceToCenter_Right;
 
             // Without a 2ZbL bar and without running out, the stirrup ends just past the last 2ZaL
             // bar, at its X plus HoopingH_DistanceToCenter_Right.
@@ -437,7 +437,7 @@ namespace BeePC_Model.ParamModel
                 X1 = Width_Wall - Width_Right + RebarV_2ZaL_Distance_ToEdge_Right + HoopingH_DistanceToCenter_Right + (RebarV_2ZaL_Count_Right - 1) * RebarV_2ZaL_Space_Right;
             }
 
-            for (int i = 0; i <= sum; i++)
+            for (int i = 0; i <= sum - (remain.IsAlmostEqualTo(0d) ? 1 : 0); i++)
             {
                 double Z0 = HoopingHs_2GbL.Last().Min.Z + HoopingH_2GdL_Distance_To2GbL_Right + i * HoopingH_2GbL_Space_Right;
                 tem.Add(new BeePCChildEnt_Hooping_Wall(this, Hooping_Diameter_Right, Hooping_Diameter_Right * 2.5, new XYZ(X0, Y0, Z0), new XYZ(X1, Y1, Z0), HoopingH_2GdL_Type_Right, 2, HoopingH_2GdL_HookLength_Right));
@@ -451,8 +451,7 @@ namespace BeePC_Model.ParamModel
             }
 
             // This closing stirrup is placed from the top down at a fixed depth, independent of
-            // the spacing loop above, so it can coincide with the last looped stirrup when the
-            // remainder is zero.
+            // the spacing loop above, which stops one space short of it when the remainder is zero.
             double Z2 = -Height_Modify - Floor_Thickness - HoopingH_2GdL_Distance_ToTop_Right;
             tem.Add(new BeePCChildEnt_Hooping_Wall(this, Hooping_Diameter_Right, Hooping_Diameter_Right * 2.5, new XYZ(X0, Y0, Z2), new XYZ(X1, Y1, Z2), HoopingH_2GdL_Type_Right, 2, HoopingH_2GdL_HookLength_Right));
 
