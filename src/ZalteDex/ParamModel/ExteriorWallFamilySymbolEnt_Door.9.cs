@@ -34,12 +34,13 @@ namespace BeePC_Model.ParamModel
                 #endregion
 
                 #region 洞口右侧
-                else if ((xyz1.X <= Cube.XLength_End - Width_Right - Hole_X2 + Outerleaf_VDiameter / 2 + Outerleaf_ProtectThickness
+                else if ((!CommonExpand.IsAlmostEqualTo(Hole_Width_Right, 0d, 0.00328))
+                    && (xyz1.X <= Cube.XLength_End - Width_Right - Hole_X2 + Outerleaf_VDiameter / 2 + Outerleaf_ProtectThickness
                     && xyz1.X >= Cube.XLength_End - Width_Right - Hole_X2 - Hole_Width_Right - Outerleaf_VDiameter / 2 - Outerleaf_ProtectThickness)
                     && !CommonExpand.IsAlmostEqualTo(Hole_Location_Right, 0d, 0.00328))
                 {
-                    // The right opening's band is not checked for zero width. Only a non-zero
-                    // location height is needed.
+                    // As on the left, the right opening's band needs a non-zero width and a
+                    // non-zero location height.
                     return new XYZ[] { xyz1, new XYZ(xyz2.X, xyz2.Y, Cube.ZLength_Start + Hole_Location_Right - Outerleaf_ProtectThickness) };
                 }
                 #endregion
@@ -128,6 +129,12 @@ namespace BeePC_Model.ParamModel
                     // bars at the two ends.
                     middleLeft = 0d;
                 }
+            }
+            else
+            {
+                // When the span divides evenly, the last full space ends at the bar at the right
+                // end, so the loop stops one space before it.
+                middle -= 1;
             }
             #endregion
             #region Z方向长度
