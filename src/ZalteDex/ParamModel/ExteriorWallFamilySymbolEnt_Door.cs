@@ -618,7 +618,7 @@ namespace BeePC_Model.ParamModel
             }
             foreach (RebarLumbarRowEnt rr in this.Rebar_Lumbar_Rows)
             {
-                pairs.AddRange(rr.GetKeyValues());
+                pairs.AddRange(rr.GetHistoryKeyValues());
                 foreach (RebarLumbarEnt rrr in rr.Reber_Lumbars)
                 {
                     pairs.AddRange(rrr.GetHistoryKeyValues());
