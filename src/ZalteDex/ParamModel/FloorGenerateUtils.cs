@@ -126,9 +126,8 @@ namespace BeePC_Model.ParamModel
             {
                 GeometryInstance instance = geoobj as GeometryInstance;
 
-                // Symbol geometry is read, so solids come back in the symbol's own coordinates,
-                // not placed in the model.
-                foreach (GeometryObject subobj in instance.SymbolGeometry)
+                // Instance geometry is read, so solids come back placed in the model.
+                foreach (GeometryObject subobj in instance.GetInstanceGeometry())
                 {
                     result.AddRange(subobj.GetSolids());
                 }
@@ -162,9 +161,9 @@ namespace BeePC_Model.ParamModel
             else if (geoobj is GeometryInstance)
             {
                 GeometryInstance instance = geoobj as GeometryInstance;
-                // Solids inside an instance are placed with the instance's own transform; any
-                // transform passed in for this call is not combined with it.
-                Autodesk.Revit.DB.Transform matrix = instance.Transform;
+                // Solids inside an instance are placed with the instance's own transform,
+                // combined with any transform passed in for this call.
+                Autodesk.Revit.DB.Transform matrix = trs != null ? trs.Multiply(instance.Transform) : instance.Transform;
               
                 foreach (GeometryObject subobj in instance.SymbolGeometry)
                 {
