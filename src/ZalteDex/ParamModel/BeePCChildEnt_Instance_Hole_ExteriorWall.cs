@@ -47,10 +47,11 @@ namespace BeePC_Model.ParamModel
             get { return isHas; }
             set 
             {
+                bool wasHas = isHas;
                 isHas = value;
                 // Turning on writes the remembered size and position back to the instance, and
-                // turning off stashes the current size before zeroing it. Setting false twice in a
-                // row overwrites the stash with 0 and 0.
+                // turning off stashes the current size before zeroing it. The stash is only taken
+                // when the hole was on, so setting false twice in a row keeps the stored size.
                 if (isHas)
                 {
                     Width = preWidth;
@@ -59,8 +60,11 @@ namespace BeePC_Model.ParamModel
                 }
                 else
                 {
-                    preWidth = Width;
-                    preHeight = Height;
+                    if (wasHas)
+                    {
+                        preWidth = Width;
+                        preHeight = Height;
+                    }
 
                     // A hole counts as absent when its size is zero; the position is left as it
                     // is.
