@@ -113,13 +113,13 @@ namespace BeePC_Model.ParamModel
         {
             Action<UIApplication> action_raise = delegate (UIApplication app)
             {
-                TransactionUtils.InvokeTransactionGroup(doc, TransactionName + "-" + "应用到类型", () =>
+                if (TransactionUtils.InvokeTransactionGroup(doc, TransactionName + "-" + "应用到类型", () =>
                  {
                      FamilySymbol fs = obj as FamilySymbol;
                      if (fs != null)
                      {
                          //获取当前要操作的族类型的实例
-                         var fins = (from p in new FilteredElementCollector(doc).OfClass(typeof(FamilyInstance)).Select(p => p as FamilyInstance) where p.Symbol.Id == fs.Id select p);
+                         var fins = (from p in new FilteredElementCollector(doc).OfClass(typeof(FamilyInstance)).Select(p => p as FamilyInstance) where p.Symbol.Id == fs.Id select p).ToList();
 
                          //询问用户是否继续
                          if (BeePCMessageBox.ShowQuestion("将当前附属构件的设置应用到该类型下" + fins.Count() + "个实例，是否继续？") == DialogResult.No)
@@ -164,7 +164,10 @@ namespace BeePC_Model.ParamModel
                          uiApp?.ActiveUIDocument.Selection.SetElementIds((from p in fins select p.Id).ToList());
                      }
                      return;
-                 });
+                 }) == false)
+                {
+                    BeePCMessageBox.Show(TransactionUtils.LastError.ToString());
+                }
                 return;
             };
 
