@@ -663,7 +663,7 @@ namespace BeePC_Model.ParamModel
                 // Products are matched by "⌀" plus the upper bar diameter text inside
                 // ColumnValue2, and by Sleeve_Type inside the product name. An empty Sleeve_Type
                 // matches every name.
-                foreach (var item in FamilyEnt.WallViewModel.SleeveProductEnts.Where(p => p.SelProductInfo.ColumnValue2.Contains("⌀" + Sleeve_Rebar_Diameter_Up) && p.Name.Contains(Sleeve_Type)))
+                foreach (var item in FamilyEnt.WallViewModel.SleeveProductEnts.Where(p => p.SelProductInfo.ColumnValue2.Contains("⌀" + Sleeve_Rebar_Diameter_Up) && Sleeve_Type != null && p.Name.Contains(Sleeve_Type)))
                 {
                     sleeveProductEnts.Add(item);
                 }
@@ -738,7 +738,7 @@ namespace BeePC_Model.ParamModel
             // product found by diameter text. If that also fails, the type is cleared.
             if (product == null && !String.IsNullOrEmpty(this.Selected_Sleeve_Type))
             {
-                var productOp = FamilyEnt.WallViewModel.SleeveProductEnts.FirstOrDefault(p => p.SelProductInfo.ColumnValue2 == "⌀" + Selected_Sleeve_Type_Up);
+                var productOp = FamilyEnt.WallViewModel.SleeveProductEnts.FirstOrDefault(p => p.SelProductInfo.ColumnValue2 == "⌀" + Sleeve_Rebar_Diameter_Up);
                 if (productOp != null)
                     Selected_Sleeve_Type = productOp.Name;
                 else
