@@ -215,12 +215,16 @@ namespace BeePC_Model.ParamModel
             double height2 = dis_top - n1 * HoopingH_2GbL_Distance;
 
             // If whole spacings do not fit within tolerance, one tie is dropped and the leftover
-            // is blended with the R2GbL spacing. For example, a remainder of 100 with an R2GbL
+            // is blended with the 2GbL spacing. For example, a remainder of 100 with a 2GbL
             // spacing of 200 gives a last gap of (100 + 200) / 2 = 150.
             if (!height2.IsAlmostEqualTo(0, 0.00328))
             {
                 n1 -= 1;
-                height2 = (height2 + HoopingH_R2GbL_Distance) / 2d;
+                height2 = (height2 + HoopingH_2GbL_Distance) / 2d;
+            }
+            else
+            {
+                n1 -= 1;
             }
 
             // When not extended outward, the tie starts where its bend of radius TurnRadius clears
