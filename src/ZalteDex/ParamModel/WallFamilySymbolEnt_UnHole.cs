@@ -275,7 +275,7 @@ namespace BeePC_Model.ParamModel
                     this.SetValue(Hoist_IsAssignCoreProperty, 1, false, false);
                 }
 
-                else if (DDCount == 3
+                else if (DDCount == 4
                     && Distance_HangingPoint_Left.IsAlmostEqualTo(Math.Round(Hoist_Core_Left - 0.8 * Hoist_Core_a1))
                     && Distance_HangingPoint_Right.IsAlmostEqualTo(Math.Round(Hoist_Core_Right - 0.8 * Hoist_Core_a1))
                     && Distance_HangingPoint_Left1.IsAlmostEqualTo(Math.Round(Hoist_Core_Left - 0.2 * Hoist_Core_a1 - Distance_HangingPoint_Left))
@@ -425,7 +425,7 @@ namespace BeePC_Model.ParamModel
                 // height when the 3C length is recomputed.
                 WantToModify(() =>
                 {
-                    SetValue(cgProperty, TopDis2 + TopDis1 + value + BottomDis, false, false);
+                    SetValue(cgProperty, TopDis2 + TopDis1 + value + PedestalThickness, false, false);
                     // The 3C bar spans the wall body less the bottom offset at each end. Example:
                     // Hq 2800 and offset 50 give 2700.
                     SetValue(Rebar_3CLProperty, Hq - RebarDisXAxisToBottom * 2d, false, false);
@@ -966,10 +966,10 @@ namespace BeePC_Model.ParamModel
                     SetValue(Rebar_Diameter_3dProperty, value, false, false);
                     SetValue(Rebar_Diameter_3eProperty, value, false, false);
                     SetValue(Rebar_Diameter_3fProperty, value, false, false);
-                    // The hook lengths are recomputed only when the value equals 1 exactly.
-                    // Because 3d is already written at this point, the new value is used: 1 × 5 =
-                    // 5.
-                    if (value == 1)
+                    // The hook lengths are recomputed only when the hook length lock is set.
+                    // Because 3d is already written at this point, the new value is used: 8 × 5 =
+                    // 40.
+                    if (IsLock_HookLength_Hooping == 1)
                     {
                         SetValue(HookLength_Hooping_LeftProperty, Rebar_Diameter_H * Relation_HookLength_Hooping, false, false);
                         SetValue(HookLength_Hooping_RightProperty, Rebar_Diameter_H * Relation_HookLength_Hooping, false, false);
@@ -1015,9 +1015,9 @@ namespace BeePC_Model.ParamModel
                     SetValue(Rebar_Diameter_3LaProperty, value, false, false);
                     SetValue(Rebar_Diameter_3LbProperty, value, false, false);
                     SetValue(Rebar_Diameter_3LcProperty, value, false, false);
-                    // As with the H tie, the bend lengths are reset only when the value equals 1,
-                    // and they use the diameter just stored.
-                    if (value == 1)
+                    // As with the H tie, the bend lengths are reset only when the lacing hook lock
+                    // is set, and they use the diameter just stored.
+                    if (IsLock_HookLength_Lacing == 1)
                     {
                         SetValue(HookLength_3LaProperty, Rebar_Diameter_LJ * Relation_HookLength_Lacing, false, false);
                         SetValue(HookLength_3LbProperty, Rebar_Diameter_LJ * Relation_HookLength_Lacing, false, false);
