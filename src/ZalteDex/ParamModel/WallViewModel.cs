@@ -103,16 +103,16 @@ namespace BeePC_Model.ParamModel
         {
             Action<UIApplication> apply = new Action<UIApplication>((app) =>
             {
-                TransactionUtils.InvokeTransactionGroup(doc, TransactionName + "-应用到类型", new Action(() =>
+                if (!TransactionUtils.InvokeTransactionGroup(doc, TransactionName + "-应用到类型", new Action(() =>
                 {
                     BeePCComponentManager manager = obj as BeePCComponentManager;
                     WallFamilySymbolEnt ent = FamilySymbolEnt;
                     FamilySymbol fs = ent.Fs;
                     if (fs != null)
                     {
-                        // The collector is lazy: the count in the prompt, the loop and the final
-                        // selection each enumerate it again.
-                        IEnumerable<FamilyInstance> fis = new FilteredElementCollector(doc).OfClass(typeof(FamilyInstance)).Select(p => p as FamilyInstance).Where(p => p.Symbol.Id == fs.Id);
+                        // The instances are collected once into a list before any model change, so
+                        // the prompt count, the loop and the final selection use the same walls.
+                        IEnumerable<FamilyInstance> fis = new FilteredElementCollector(doc).OfClass(typeof(FamilyInstance)).Select(p => p as FamilyInstance).Where(p => p.Symbol.Id == fs.Id).ToList();
                         // Answering No returns from the group action, so nothing is applied and no
                         // message is shown.
                         if (BeePCMessageBox.ShowQuestion("将当前附属构件的设置应用到该类型下" + fis.Count() + "个实例，是否继续？") == System.Windows.Forms.DialogResult.No)
@@ -125,7 +125,8 @@ namespace BeePC_Model.ParamModel
                         UIPaint?.Paint(FamilySymbolEnt, FamilySymbolEnt.ShowMode);
                         uiApp?.ActiveUIDocument.Selection.SetElementIds(fis.Select(p => p.Id).ToList());
                     }
-                }));
+                })))
+                    BeePCMessageBox.Show(TransactionUtils.LastError.ToString());
             });
             RevitExternalEventUtils.Instance.RaiseEvent(apply, "未定义");
         }
