@@ -19,8 +19,7 @@ namespace BeePC_Model.PCDataModel.BaseRaberData
 
         public double ExpendLen_Right { get; set; }
         /// <summary>
-        /// The extension lengths and RebarLevel are not copied, so the clone has them at their
-        /// defaults.
+        /// The extension lengths are not copied, so the clone has them at their defaults.
         /// </summary>
         public override object Clone()
         {
@@ -30,6 +29,7 @@ namespace BeePC_Model.PCDataModel.BaseRaberData
                 Distance_Left = this.Distance_Left,
                 Distance_Right = this.Distance_Right,
                 Name = this.Name,
+                RebarLevel = this.RebarLevel,
                 RaberEp = this.RaberEp,
                 RaberSp = this.RaberSp
             };
