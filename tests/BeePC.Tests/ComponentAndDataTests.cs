@@ -256,6 +256,19 @@ namespace BeePC.Tests
         }
 
         /// <summary>
+        /// 梁右端键槽的斜边水平长度为深度乘以角度（度）的正切：深度 30 mm、30° 时约 17.3 mm
+        /// </summary>
+        [Fact]
+        public void BeamDataModel_RightKeySlot_RunIsDepthTimesTanOfTheAngleInDegrees()
+        {
+            Document doc = Open(Rfa("叠合梁.rfa", 10),
+                new { Id = 100, Class = "FamilyInstance", SymbolId = 12, LevelId = 1, Location = new { Point = Pt(0, 0, 3000) }, Parameters = BeamCut(300) });
+            BeamDataModel beam = new BeamDataModel(Fi(doc, 100), BeamEnt(Fi(doc, 100)));
+
+            Assert.Equal(Ft(30 * Math.Tan(Math.PI / 6)), beam.RightKeyWay.Single().Distance, 9);
+        }
+
+        /// <summary>
         /// 柱纵筋简图为固定形状（中段 40 mm、左伸 6.2 mm、右伸 14.5 mm，有外伸长度时加 5 mm 竖线），
         /// 标注为给出的长度与说明，线用“明细表红线”
         /// </summary>
