@@ -355,6 +355,10 @@ namespace BeePC.Tests
 
             doc.InvokeTransaction("改参数", () => Fi(doc, 104).LookupParameter("钢筋可见性").Set(0));
             Assert.False(model.IsRebarVisible_Stair);
+
+            // 文档关闭后，空闲时不再读它
+            doc.Close(false);
+            uiApp.Idle();
         }
     }
 }
