@@ -28,7 +28,7 @@ namespace BeePC_Model.ParamModel.Attached
         { var newInstance = CreateFamilyInstance(Fs, fi, xyz, -XYZ.BasisY, XYZ.BasisX);
             if (newInstance != null)
             {
-                var tempFS = (fi.SuperComponent as FamilyInstance).Symbol;
+                var tempFS = (fi.SuperComponent as FamilyInstance ?? fi).Symbol;
                 // Despite the variable name, this holds the outer leaf thickness.
                 var 内叶板厚度 = tempFS.GetParameters("外叶板厚度").FirstOrDefault().AsDouble();
                 var 水平筋直径 = tempFS.GetParameters("外叶板水平筋直径").FirstOrDefault().AsDouble();
