@@ -2,6 +2,7 @@ using Autodesk.Revit.DB;
 using BeePC_BaseModel.Enum;
 using BeePC_ResourceLibrary.CommonLibrary;
 using BeePC_ResourceLibrary.RevitLibrary;
+using System;
 using System.Collections.Generic;
 using System.Linq;
 
@@ -96,7 +97,7 @@ namespace BeePC_Model.ParamModel.Attached
 
                 // Rotates about a vertical axis through the insertion point by the stored relative
                 // angle plus the slab's own angle, so the stored angle stays relative to the slab.
-                ElementTransformUtils.RotateElement(fi.Document, instance.Id, Line.CreateBound(origin + xyz, origin + xyz + XYZ.BasisZ), instanceParams["旋转角度"] + XYZ.BasisX.AngleOnPlaneTo((fi.SuperComponent as FamilyInstance).HandOrientation, XYZ.BasisZ));
+                ElementTransformUtils.RotateElement(fi.Document, instance.Id, Line.CreateBound(origin + xyz, origin + xyz + XYZ.BasisZ), instanceParams["旋转角度"] + XYZ.BasisX.AngleOnPlaneTo(fi.HandOrientation, XYZ.BasisZ));
             }
             else
             {
@@ -121,6 +122,8 @@ namespace BeePC_Model.ParamModel.Attached
                 var temp1 = (-XYZ.BasisX).AngleOnPlaneTo(fi.HandOrientation, XYZ.BasisZ);
                 var temp2 = XYZ.BasisX.AngleOnPlaneTo((fi.Host as FamilyInstance).HandOrientation, XYZ.BasisZ);
                 double rotateZangle = temp1 - temp2;
+                if (rotateZangle > Math.PI) rotateZangle -= 2 * Math.PI;
+                else if (rotateZangle <= -Math.PI) rotateZangle += 2 * Math.PI;
                 paramDic.Add("旋转角度", rotateZangle);
             }
             else
