@@ -96,11 +96,11 @@ namespace BeePC_Model.ParamModel.Attached
                         }
                     }
                 }
-                    // Rotation comes after all parameters are set and adds the parent's hand angle
+                    // Rotation comes after all parameters are set and adds the host's hand angle
                     // to the stored relative angle.
                     ElementTransformUtils.RotateElement(fi.Document, curFamilyInstance.Id,
                     Line.CreateBound(location + xyz, location + xyz + XYZ.BasisZ),
-                    instanceCreator.GlobalAngle + XYZ.BasisX.AngleOnPlaneTo((fi.SuperComponent as FamilyInstance).HandOrientation, XYZ.BasisZ));
+                    instanceCreator.GlobalAngle + XYZ.BasisX.AngleOnPlaneTo(fi.HandOrientation, XYZ.BasisZ));
             }
             return curFamilyInstance;
         }
