@@ -102,11 +102,11 @@ namespace BeePC_Model.ParamModel.Attached
                     }
                 }
                 // Rotation is applied last, about a vertical axis through the insertion point, and
-                // combines the stored relative angle with the parent's hand angle. The constructor
+                // combines the stored relative angle with the host's hand angle. The constructor
                 // reverses the same sum when it reads the angle back.
                 ElementTransformUtils.RotateElement(fi.Document, curFamilyInstance.Id,
                     Line.CreateBound(location + xyz, location + xyz + XYZ.BasisZ),
-                    instanceCreator.GlobalAngle + XYZ.BasisX.AngleOnPlaneTo((fi.SuperComponent as FamilyInstance).HandOrientation, XYZ.BasisZ));
+                    instanceCreator.GlobalAngle + XYZ.BasisX.AngleOnPlaneTo(fi.HandOrientation, XYZ.BasisZ));
             }
             return curFamilyInstance;
         }
