@@ -91,6 +91,7 @@ namespace BeePC_Model.ParamModel.Attached
                 }
                 catch
                 {
+                    if (newFI != null && newFI.IsValidObject) fi.Document.Delete(newFI.Id);
                     newFI = CreateFamilyInstance(Fs, fi, xyz + new XYZ(0, thickness + hThickness, 0), hand, -XYZ.BasisZ, 0, true);
                     //设置厚度       
                     SetValue(newFI, "厚", bThickness);
