@@ -89,6 +89,7 @@ namespace BeePC_Model.ParamModel.Attached
                 }
                 catch
                 {
+                    if (newFI != null && newFI.IsValidObject) fi.Document.Delete(newFI.Id);
                     // Example: with wall 200, insulation 50 and leaf 60 (in internal units), this
                     // cut starts 250 along Y and is 60 thick.
                     newFI = CreateFamilyInstance(Fs, fi, xyz + new XYZ(0, thickness + hThickness, 0), hand, -XYZ.BasisZ, 0, true);
