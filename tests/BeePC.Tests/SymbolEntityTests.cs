@@ -277,5 +277,33 @@ namespace BeePC.Tests
             Assert.Equal(new[] { "KL-6000/3060(47)-J01", "KL-6000/3060(47)-J01a", "KL-6000/3060(47)-J01b" }, beams.Select(p => p.Fs.Name));
             Assert.Equal(new[] { "a", "b" }, beams.Skip(1).Select(p => p.Fs.ReadSchemaPFromElement("NameMark")));
         }
+
+        /// <summary>The shipped balcony type (YTB-D-1224-04) as a slab without trusses or, with 阳台类型 2, as a beam balcony.</summary>
+        private static BalconyFloorFamilySymbolEnt Balcony(int balconyType, Action<FamilySymbol> before = null)
+        {
+            Family family = Load(out Document doc, "阳台板");
+            BalconyFloorFamilyEnt balconies = new BalconyFloorFamilyEnt(doc, family, balconyType, 0);
+            Assert.True(doc.InvokeTransaction("阳台板布置", () =>
+            {
+                FamilySymbol fs = (FamilySymbol)doc.GetElement(family.GetFamilySymbolIds().First());
+                fs.GetParameters("阳台类型").First().Set(balconyType);
+                fs.GetParameters("桁架排数").First().Set(0);
+                before?.Invoke(fs);
+                balconies.Init();
+            }), TransactionUtils.LastError?.ToString());
+            return balconies.Single();
+        }
+
+        /// <summary>Rebar 2's second angle follows an edited angle on a beam balcony; a slab balcony keeps −90.</summary>
+        [Fact]
+        public void BalconyRebar2Angle_DrivesTheSecondAngle_OnABeamBalconyOnly()
+        {
+            BalconyFloorFamilySymbolEnt beam = Balcony(2), slab = Balcony(1);
+            beam.Rebar2Angle = 90;
+            slab.Rebar2Angle = 90;
+
+            Assert.Equal(90, beam.Rebar2Angle1, 6);
+            Assert.Equal(-90, slab.Rebar2Angle1, 6);
+        }
     }
 }
