@@ -305,5 +305,18 @@ namespace BeePC.Tests
             Assert.Equal(90, beam.Rebar2Angle1, 6);
             Assert.Equal(-90, slab.Rebar2Angle1, 6);
         }
+
+        /// <summary>
+        /// Rebar 4's left straight length is taken from the left edge band: 200 − cover 15, not the 150 of 封边宽度FW1.
+        /// </summary>
+        [Fact]
+        public void BalconyRebar4LeftStraightLength_UsesTheLeftEdgeBand()
+        {
+            BalconyFloorFamilySymbolEnt ent = Balcony(1, fs => fs.GetParameters("封边宽度左").First().Set(Ft(200)));
+            ent.Rebar4NoHooking = 1;
+
+            Assert.Equal(185, ent.Rebar4LineLeftLength, 6);
+            Assert.Equal(111, ent.Rebar4LineRightLength, 6);  // 150 − 15 − 3 × 8, hooked on the right
+        }
     }
 }
