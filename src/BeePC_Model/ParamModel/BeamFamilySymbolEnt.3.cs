@@ -75,10 +75,9 @@ namespace BeePC_Model.ParamModel
                                         hookLengthMode = 0;
                                     }
                                     rebar.Right_AnchorageTypeSetting.HookLengthMode = hookLengthMode;
-                                    // The right-side change is mirrored to the left through
-                                    // LinkSet_Left, and it is mirrored across the beam only when
-                                    // symmetry is on (value 1).
-                                    rebar.LinkSet_Left();
+                                    // The right end is relinked through LinkSet_Right, and it is
+                                    // mirrored across the beam only when symmetry is on (value 1).
+                                    rebar.LinkSet_Right();
                                     if (this.IsRebar_YG1_Symmetry == 1)
                                     {
                                         rebar.LinkSetSymmetry();
