@@ -425,7 +425,6 @@ namespace BeePC_Model.ParamModel
                     // Distance_1ToLeft must be written last.
                     SetValue(B_Hooping_Sleeve_Width_1Property, B_Hooping_Sleeve_Width_1 - (value - B_Hooping_Distance_1ToLeft_Sleeve_Calc), false);
                     SetValue(B_Hooping_Distance_2To1Property, B_Hooping_Distance_2To1 - (value - B_Hooping_Distance_1ToLeft_Sleeve_Calc), false);
-                    SetValue(B_Hooping_Distance_3To2Property, B_Hooping_Distance_3To2 - (value - B_Hooping_Distance_1ToLeft_Sleeve_Calc), false);
                     SetValue(B_Hooping_Distance_1ToLeft_SleeveProperty, value, false);
 
                 });
@@ -474,7 +473,7 @@ namespace BeePC_Model.ParamModel
             {
                 WantToModify(() =>
                 {
-                    if (value - B_Hooping_Distance_1ToLeft_Sleeve < 0 || BeePC_ResourceLibrary.CommonLibrary.CommonExpand.IsAlmostEqualTo(value - B_Hooping_Distance_1ToLeft_Sleeve, 0, 0.00328) || B_Hooping_Distance_3To2 - (value - B_Hooping_Distance_2ToLeft_Sleeve_Calc) < 0 || BeePC_ResourceLibrary.CommonLibrary.CommonExpand.IsAlmostEqualTo(B_Hooping_Distance_3To2 - (value - B_Hooping_Distance_2ToLeft_Sleeve_Calc), 0, 0.00328))
+                    if (value - B_Hooping_Distance_1ToLeft_Sleeve < 0 || BeePC_ResourceLibrary.CommonLibrary.CommonExpand.IsAlmostEqualTo(value - B_Hooping_Distance_1ToLeft_Sleeve, 0, 0.00328) || value - B_Hooping_Distance_2ToLeft_Sleeve_Calc < 0 || BeePC_ResourceLibrary.CommonLibrary.CommonExpand.IsAlmostEqualTo(value - B_Hooping_Distance_2ToLeft_Sleeve_Calc, 0, 0.00328))
                     {
                         BeePC_ResourceLibrary.CommonLibrary.BeePCMessageBox.Show("无法如此调整");
                         return;
