@@ -188,13 +188,13 @@ namespace BeePC_Model.ParamModel
             result.Add(new BeePCChildEnt_Dimension(this, new XYZ(Length, -Width / 2, -Height), new XYZ(Length + RightAside, -Width / 2, -Height), 0.4,
                  RightAsideProperty, RightAside, DimensionTextLocationModeENUM.Bottom)
             { Distance_First = 50 + cubeHalfWidth });
-            // These show how far the cube extends past each aside, which is why the value is cube
-            // extent minus aside.
+            // These show how far the cube extends past each end of the span, the distance
+            // between their end points.
             result.Add(new BeePCChildEnt_Dimension(this, new XYZ(0, -Width / 2, -Height), new XYZ(-cube.XNegative, -Width / 2, -Height), 0.4,
-                RevitParamProperty.Register(null, typeof(double)), cube.XNegative - LeftAside, DimensionTextLocationModeENUM.Bottom)
+                RevitParamProperty.Register(null, typeof(double)), cube.XNegative, DimensionTextLocationModeENUM.Bottom)
                 { Distance_First = 50 + cubeHalfWidth });
             result.Add(new BeePCChildEnt_Dimension(this, new XYZ(Length, -Width / 2, -Height), new XYZ(Length + cube.XPositive, -Width / 2, -Height), 0.4,
-                RevitParamProperty.Register(null, typeof(double)), cube.XPositive - RightAside, DimensionTextLocationModeENUM.Bottom)
+                RevitParamProperty.Register(null, typeof(double)), cube.XPositive, DimensionTextLocationModeENUM.Bottom)
                 { Distance_First = 50 + cubeHalfWidth });
             #endregion
 
