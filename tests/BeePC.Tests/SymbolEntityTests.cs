@@ -256,6 +256,19 @@ namespace BeePC.Tests
             Assert.Equal(660, bar.Left_Length, 6);             // 29 × 1.15 → 33d
         }
 
+        /// <summary>
+        /// Top key slot switched on (height 50 by the rule) with a distance of 50: its angle in degrees is atan(50 / 50) = 45.
+        /// </summary>
+        [Fact]
+        public void TopKeySlot_AngleIsTheArcTangentOfDistanceOverHeight()
+        {
+            BeamFamilySymbolEnt ent = Beam(out _);
+            ent.KeySlot_IsNeed_Top = 1;
+            ent.KeySlot_Distance_Top = 50;
+
+            Assert.Equal(45, ent.GetKeySlot_Top().Angle, 6);
+        }
+
         [Fact]
         public void SavingADeletedType_ReturnsFalse_WithTheTransactionError()
         {
