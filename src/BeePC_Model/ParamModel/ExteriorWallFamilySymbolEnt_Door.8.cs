@@ -381,7 +381,9 @@ namespace BeePC_Model.ParamModel
             if (!top.IsAlmostEqualTo(0.0))
             {
                 count--;
-                top = (top + this.RebarH_3g_Space_Left) / 2.0;
+                // A band shorter than one space has none to drop (count -1): the gap is one full
+                // space, so the bar below lands on the band top.
+                top = count < 0 ? this.RebarH_3g_Space_Left : (top + this.RebarH_3g_Space_Left) / 2.0;
             }
             // Bars sit inside the cover and the 1G vertical hoop, at their own centre line on each
             // face.
@@ -457,7 +459,7 @@ namespace BeePC_Model.ParamModel
             if (!top.IsAlmostEqualTo(0.0))
             {
                 count--;
-                top = (top + this.RebarH_3g_Space_Right) / 2.0;
+                top = count < 0 ? this.RebarH_3g_Space_Right : (top + this.RebarH_3g_Space_Right) / 2.0;
             }
             double yy = this.Cube.YLength_Start + this.Protect_Thickness + this.HoopingV_1G_Diameter + this.RebarH_3gRight_Diameter / 2.0;
             double yy2 = this.Cube.YLength_End - this.Protect_Thickness - this.HoopingV_1G_Diameter - this.RebarH_3gRight_Diameter / 2.0;
