@@ -280,6 +280,25 @@ namespace BeePC.Tests
             Assert.False(doc.IsModifiable);
         }
 
+        /// <summary>The type entity of the shipped one-opening exterior wall (一个洞口外墙板), built without a view model.</summary>
+        private static ExteriorWallFamilySymbolEnt_Door ExteriorWallDoor()
+        {
+            Family family = Load(out Document doc, "一个洞口外墙板");
+            ExteriorWallFamilyEnt walls = new ExteriorWallFamilyEnt(doc, family, "一个洞口外墙板", null);
+            Assert.True(doc.InvokeTransaction("外墙布置", walls.Init), TransactionUtils.LastError?.ToString());
+            return (ExteriorWallFamilySymbolEnt_Door)walls.Single();
+        }
+
+        /// <summary>Each left 3a sleeve stands under its 3a bar (RebarV_3a_Distance_ToEdgeY 47, not the 2Za 49.34).</summary>
+        [Fact]
+        public void ExteriorWallDoor_3aSleeves_StandUnderThe3aBars()
+        {
+            ExteriorWallFamilySymbolEnt_Door ent = ExteriorWallDoor();
+
+            Assert.Equal(ent.GetRebarVs_3a_Left().Select(p => new { p.BeePCLine.XYZ1.X, p.BeePCLine.XYZ1.Y }),
+                ent.GetSleeve1s_Left().Select(p => new { p.Origin.X, p.Origin.Y }));
+        }
+
         [Fact]
         public void NameMark_SuffixesTypesWithTheSameName_a_b_AndStoresIt()
         {
