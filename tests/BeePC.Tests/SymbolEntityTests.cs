@@ -299,6 +299,19 @@ namespace BeePC.Tests
                 ent.GetSleeve1s_Left().Select(p => new { p.Origin.X, p.Origin.Y }));
         }
 
+        /// <summary>Locking the bottom hooks (relation 12, bars of 16) sets every hook to 16 × (12 − 3), the right 3a bar's too.</summary>
+        [Fact]
+        public void ExteriorWallDoor_LockingTheBottomHooks_SetsTheRight3aHook_NotItsLength()
+        {
+            ExteriorWallFamilySymbolEnt_Door ent = ExteriorWallDoor();
+            double length = ent.RebarV_3a_LengthBottom_Right;
+
+            ent.IsLock_HookLength_RebarV_Bottom = 1;
+
+            Assert.Equal(144, ent.RebarV_3a_HookLengthBottom_Right, 6);
+            Assert.Equal(length, ent.RebarV_3a_LengthBottom_Right, 6);
+        }
+
         [Fact]
         public void NameMark_SuffixesTypesWithTheSameName_a_b_AndStoresIt()
         {
