@@ -312,6 +312,16 @@ namespace BeePC.Tests
             Assert.Equal(length, ent.RebarV_3a_LengthBottom_Right, 6);
         }
 
+        /// <summary>2Gd stirrups from −730 at 200 up to the top one at −(130 below the wall top + 200) = −330: the top one is not made twice.</summary>
+        [Fact]
+        public void ExteriorWallDoor_2GdStirrups_EndOnceAtTheTopOne()
+        {
+            ExteriorWallFamilySymbolEnt_Door ent = ExteriorWallDoor();
+            ent.HoopingH_2GdL_Distance_ToTop_Left = 200;
+
+            Assert.Equal(new double[] { -730, -530, -330 }, ent.GetHoopingHs_2GdL_Left().Select(p => Math.Round(p.Min.Z, 6)));
+        }
+
         [Fact]
         public void NameMark_SuffixesTypesWithTheSameName_a_b_AndStoresIt()
         {
