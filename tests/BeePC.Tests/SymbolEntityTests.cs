@@ -373,5 +373,18 @@ namespace BeePC.Tests
             Assert.Equal(185, ent.Rebar4LineLeftLength, 6);
             Assert.Equal(111, ent.Rebar4LineRightLength, 6);  // 150 − 15 − 3 × 8, hooked on the right
         }
+
+        /// <summary>
+        /// The door-type exterior wall (一个洞口外墙板: outer leaf 3000 wide, b1 = b2 = 50, opening 1000 … 2000): at a
+        /// spacing of 100 the 2900 between the end bars divide evenly; the right group stands at 2050 … 2950, the end bar once.
+        /// </summary>
+        [Fact]
+        public void ExteriorWallDoor_OuterLeafBars_AtAnEvenSpacing_HaveTheEndBarOnce()
+        {
+            ExteriorWallFamilySymbolEnt_Door wall = ExteriorWallDoor();
+
+            wall.Outerleaf_VSpace = 100;
+            Assert.Equal(Enumerable.Range(0, 10).Select(i => 2050.0 + i * 100), wall.GetOuterleafRebar_V_Right().Select(p => Math.Round(p.BeePCLine.XYZ1.X, 6)));
+        }
     }
 }
