@@ -1036,9 +1036,7 @@ namespace BeePC_Model.ParamModel
             }
             foreach (var lumbarRow in Rebar_Lumbar_Rows)
             {
-                // Lumbar rows save their plain values here, while bottom rows and all bars save
-                // their history values.
-                pairs.AddRange(lumbarRow.GetKeyValues());
+                pairs.AddRange(lumbarRow.GetHistoryKeyValues());
                 foreach (var lumbar in lumbarRow.Reber_Lumbars)
                 {
                     pairs.AddRange(lumbar.GetHistoryKeyValues());
