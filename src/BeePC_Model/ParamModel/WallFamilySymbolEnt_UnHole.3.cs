@@ -91,8 +91,8 @@ namespace BeePC_Model.ParamModel
         public List<BeePC_Model.ParamModel.Interface.IBeePCChild_Hooping_Wall> GetHorizontalRaber_3F () {
             // IDCreator is a shared static counter. Each builder resets it to its own base (150,
             // 250, 300, 350, 400), so child IDs are the same on every call. A builder that calls
-            // another builder, such as GetLacingRaber3Lb calling 3C and 3D, has its IDs continue
-            // from the other builder's reset.
+            // another builder, such as GetLacingRaber3Lb calling 3C and 3D, sets its own base
+            // after those calls.
             BeePCChildEnt_Base_HaveID.IDCreator = 300;
             List<BeePC_Model.ParamModel.Interface.IBeePCChild_Hooping_Wall> list = new List<BeePC_Model.ParamModel.Interface.IBeePCChild_Hooping_Wall>();
             XYZ xyz1 = XYZ.Zero;
@@ -193,10 +193,10 @@ namespace BeePC_Model.ParamModel
         /// right. The last flag is false for the left bar and true for the right one.
         /// </summary>
         public List<BeePC_Model.ParamModel.Interface.IBeePCChild_Lacing> GetLacingRaber3Lb () {
-            BeePCChildEnt_Base_HaveID.IDCreator = 400;
             List<BeePC_Model.ParamModel.Interface.IBeePCChild_Lacing> list = new List<BeePC_Model.ParamModel.Interface.IBeePCChild_Lacing>();
             List<BeePC_Model.ParamModel.Interface.IBeePCChild_Rebar> horizontalRaber3C = this.GetHorizontalRaber_3C();
             List<BeePC_Model.ParamModel.Interface.IBeePCChild_Hooping_Ex> horizontalRaber3D = this.GetHorizontalRaber_3D();
+            BeePCChildEnt_Base_HaveID.IDCreator = 400;
             BeePC_Model.ParamModel.Interface.IBeePCChild_Hooping_Ex hoopingExDown = horizontalRaber3D[0];
             // The Y span runs from the hoop's outer faces, found from Min/Max ± half the 3D
             // diameter, pulled in by 2 × 3Lb diameter at each end. Only the first hoop's Y bounds
