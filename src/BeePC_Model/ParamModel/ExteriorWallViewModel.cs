@@ -174,9 +174,8 @@ namespace BeePC_Model.ParamModel
 
             Action<UIApplication> ExAct = (UIApplication app) =>
             {
-                // The return value of the group is ignored here, so a failure gives no message,
-                // unlike the single-instance path.
-                doc.InvokeTransactionGroup(this.TransactionName + "-应用到类型", () =>
+                // As in the single-instance path, a failure of the group is reported.
+                if (!doc.InvokeTransactionGroup(this.TransactionName + "-应用到类型", () =>
                 {
                     var manager = obj as BeePCComponentManager;
                     var ent = FamilySymbolEnt;
@@ -186,8 +185,8 @@ namespace BeePC_Model.ParamModel
                     if (fs != null)
                     {
                         // 建筑上所有的该结构柱
-                        var collector = from p in new FilteredElementCollector(doc).OfClass(typeof(FamilyInstance))
-                                        select p as FamilyInstance into p where p.Symbol.Id == fs.Id select p;
+                        var collector = (from p in new FilteredElementCollector(doc).OfClass(typeof(FamilyInstance))
+                                        select p as FamilyInstance into p where p.Symbol.Id == fs.Id select p).ToList();
                         // Answering No returns from the group lambda, so nothing is applied.
                         if (BeePCMessageBox.ShowQuestion($"将当前附属构件的设置应用到该类型下{collector.Count()}个实例，是否继续？") == DialogResult.No)
                         {
@@ -229,7 +228,10 @@ namespace BeePC_Model.ParamModel
                     }
 
 
-                });
+                }))
+                {
+                    BeePCMessageBox.Show(TransactionUtils.LastError.ToString());
+                }
 
 
 
