@@ -80,14 +80,14 @@ namespace BeePC_Model.ParamModel
         {
             Action<UIApplication> action = (app) =>
             {
-                TransactionUtils.InvokeTransactionGroup(doc, TransactionName + "-应用到类型", () =>
+                if (!TransactionUtils.InvokeTransactionGroup(doc, TransactionName + "-应用到类型", () =>
                 {
                     BeePCComponentManager manager = obj as BeePCComponentManager;
                     BalconyFloorFamilySymbolEnt ent = FamilySymbolEnt;
                     FamilySymbol fs = ent.Fs;
                     if (fs != null)
                     {
-                        IEnumerable<FamilyInstance> fis = new FilteredElementCollector(doc).OfClass(typeof(FamilyInstance)).Select(p => p as FamilyInstance).Where(p => p.Symbol.Id == fs.Id);
+                        IEnumerable<FamilyInstance> fis = new FilteredElementCollector(doc).OfClass(typeof(FamilyInstance)).Select(p => p as FamilyInstance).Where(p => p.Symbol.Id == fs.Id).ToList();
                         if (BeePCMessageBox.ShowQuestion("将当前附属构件的设置应用到该类型下" + fis.Count() + "个实例，是否继续？") == System.Windows.Forms.DialogResult.No)
                         {
                             return;
@@ -100,7 +100,10 @@ namespace BeePC_Model.ParamModel
                         UIPaint?.Paint(FamilySymbolEnt, FamilySymbolEnt.ShowMode);
                         uiApp?.ActiveUIDocument.Selection.SetElementIds(fis.Select(p => p.Id).ToList());
                     }
-                });
+                }))
+                {
+                    BeePCMessageBox.Show(TransactionUtils.LastError.ToString());
+                }
             };
             RevitExternalEventUtils.Instance.RaiseEvent(action, "未定义");
         }
