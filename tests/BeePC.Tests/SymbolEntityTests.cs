@@ -386,5 +386,25 @@ namespace BeePC.Tests
             wall.Outerleaf_VSpace = 100;
             Assert.Equal(Enumerable.Range(0, 10).Select(i => 2050.0 + i * 100), wall.GetOuterleafRebar_V_Right().Select(p => Math.Round(p.BeePCLine.XYZ1.X, 6)));
         }
+
+        /// <summary>The shipped exterior wall without opening (无洞口外墙板: 座浆 20, 顶 130 + 0, 拉筋 6, hooks 75 unlocked, 5d).</summary>
+        private static ExteriorWallFamilySymbolEnt_UnHole ExteriorWall()
+        {
+            Family family = Load(out Document doc, "无洞口外墙板");
+            var walls = new ExteriorWallFamilyEnt(doc, family, "无洞口外墙板", null);
+            Assert.True(doc.InvokeTransaction("外墙布置", walls.Init), TransactionUtils.LastError?.ToString());
+            return (ExteriorWallFamilySymbolEnt_UnHole)walls.Single();
+        }
+
+        [Fact]
+        public void ExteriorWall_ActualHeight_KeepsTheValueSet_OnAThickerPedestal()
+        {
+            ExteriorWallFamilySymbolEnt_UnHole ent = ExteriorWall();
+            ent.PedestalThickness = 30;
+            ent.H_Actual = 2800;
+
+            Assert.Equal(2960, ent.H, 6);                      // 0 + 130 + 2800 + 30
+            Assert.Equal(2800, ent.H_Actual, 6);
+        }
     }
 }
