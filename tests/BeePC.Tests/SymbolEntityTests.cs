@@ -406,5 +406,19 @@ namespace BeePC.Tests
             Assert.Equal(2960, ent.H, 6);                      // 0 + 130 + 2800 + 30
             Assert.Equal(2800, ent.H_Actual, 6);
         }
+
+        [Fact]
+        public void ExteriorWall_LacingHooks_FollowTheDiameter_OnlyWhileLocked()
+        {
+            ExteriorWallFamilySymbolEnt_UnHole ent = ExteriorWall();
+            ent.IsLock_HookLength_Lacing = 1;
+            ent.Rebar_Diameter_LJ = 8;
+            Assert.Equal(new double[] { 40, 40, 40 }, new[] { ent.HookLength_3La, ent.HookLength_3Lb, ent.HookLength_3Lc });   // 5 × 8
+
+            ent.IsLock_HookLength_Lacing = 0;
+            ent.HookLength_Lacing = 75;
+            ent.Rebar_Diameter_LJ = 10;
+            Assert.Equal(75, ent.HookLength_3La, 6);           // a typed length stays while unlocked
+        }
     }
 }
