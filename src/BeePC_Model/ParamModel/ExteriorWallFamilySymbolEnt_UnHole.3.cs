@@ -502,9 +502,9 @@ namespace BeePC_Model.ParamModel
                     else
                     {
                         // With a fixed centre of gravity, the right point is moved so that both
-                        // points stay the same distance from the centre. The second operand
-                        // simplifies to value > 0, so any positive input passes this check.
-                        if (this.Hoist_Core_Left.IsGreaterThan(value) || this.Hoist_Core_Right.IsGreaterThan(this.Hoist_Core_Right - (this.Hoist_Core_Left - value)))
+                        // points stay the same distance from the centre. The value must lie left
+                        // of the centre and the mirrored right distance must stay positive.
+                        if (this.Hoist_Core_Left.IsGreaterThan(value) && (this.Hoist_Core_Right - (this.Hoist_Core_Left - value)).IsGreaterThan(0))
                         {
                             this.SetValue(HangingPointLeftProperty, value, false, false);
                             // Right distance = Core_Right - (Core_Left - value). This mirrors the
@@ -581,7 +581,7 @@ namespace BeePC_Model.ParamModel
                     }
                     else
                     {
-                        if (this.Hoist_Core_Left.IsGreaterThan(value) || this.Hoist_Core_Right.IsGreaterThan(this.Hoist_Core_Right - (this.Hoist_Core_Left - value)))
+                        if (this.Hoist_Core_Left.IsGreaterThan(value) && (this.Hoist_Core_Right - (this.Hoist_Core_Left - value)).IsGreaterThan(0))
                         {
                             // Left1 is recomputed from the old Left before Left is overwritten.
                             // Swapping the two calls would lose the old position.
