@@ -548,6 +548,10 @@ namespace BeePC_Model.ParamModel
                 count -= 1;
                 heightLocal = (heightLocal + HoopingH_R2GbL_Distance) / 2;
             }
+            else
+            {
+                count -= 1;
+            }
 
             // 长度，方向向右
             double width = HoopingH_R2GdL_IsOut==1?
