@@ -322,6 +322,26 @@ namespace BeePC.Tests
             Assert.Equal(new double[] { -730, -530, -330 }, ent.GetHoopingHs_2GdL_Left().Select(p => Math.Round(p.Min.Z, 6)));
         }
 
+        /// <summary>
+        /// Fixed door-jamb wall (固定门垛内墙): 1Zb rows above the door; with 1Zb距顶 100 the band 2750 − 2100 − 50 − 100 = 500
+        /// takes exactly five 1Zb spacings of 100, and the top row is not doubled.
+        /// </summary>
+        [Fact]
+        public void DoorWall_1ZbRowsFillingTheBandExactly_DoNotDoubleTheTopRow()
+        {
+            Family family = Load(out Document doc, "固定门垛内墙");
+            WallFamilyEnt walls = new WallFamilyEnt(doc, family, "固定门垛内墙", null);
+            Assert.True(doc.InvokeTransaction("墙布置", () =>
+            {
+                ((FamilySymbol)doc.GetElement(family.GetFamilySymbolIds().First())).GetParameters("1Zb距顶").First().Set(Ft(100));
+                walls.Init();
+            }), TransactionUtils.LastError?.ToString());
+            var bars = ((WallFamilySymbolEnt_Door)walls.Single()).GetRebarHs_1Zb().ToList();
+
+            Assert.Equal(10, bars.Count);
+            Assert.Equal(bars.Count, bars.Select(p => Math.Round(p.BeePCLine.XYZ1.Y, 3) + "/" + Math.Round(p.BeePCLine.XYZ1.Z, 3)).Distinct().Count());
+        }
+
         [Fact]
         public void NameMark_SuffixesTypesWithTheSameName_a_b_AndStoresIt()
         {
