@@ -337,7 +337,7 @@ namespace BeePC_Model.ParamModel
             get
             {
                 sleeveProductEnts_B.Clear();
-                foreach (var item in FamilyEnt.ColumnViewModel.SleeveProductEnts.Where(p => p.SelProductInfo.ColumnValue2.Contains("⌀" + B_Rebar_Diameter_Up) && p.Name.Contains(Sleeve_Type)))
+                foreach (var item in FamilyEnt.ColumnViewModel.SleeveProductEnts.Where(p => p.SelProductInfo.ColumnValue2.Contains("⌀" + B_Rebar_Diameter_Up) && Sleeve_Type != null && p.Name.Contains(Sleeve_Type)))
                 {
                     sleeveProductEnts_B.Add(item);
                 }
@@ -375,7 +375,7 @@ namespace BeePC_Model.ParamModel
             get
             {
                 sleeveProductEnts_H.Clear();
-                foreach (var item in FamilyEnt.ColumnViewModel.SleeveProductEnts.Where(p => p.SelProductInfo.ColumnValue2.Contains("⌀" + H_Rebar_Diameter_Up) && p.Name.Contains(Sleeve_Type)))
+                foreach (var item in FamilyEnt.ColumnViewModel.SleeveProductEnts.Where(p => p.SelProductInfo.ColumnValue2.Contains("⌀" + H_Rebar_Diameter_Up) && Sleeve_Type != null && p.Name.Contains(Sleeve_Type)))
                 {
                     sleeveProductEnts_H.Add(item);
                 }
@@ -410,7 +410,7 @@ namespace BeePC_Model.ParamModel
             get
             {
                 sleeveProductEnts_Corner.Clear();
-                foreach (var item in FamilyEnt.ColumnViewModel.SleeveProductEnts.Where(p => p.SelProductInfo.ColumnValue2.Contains("⌀" + Corner_Rebar_Diameter_Up) && p.Name.Contains(Sleeve_Type)))
+                foreach (var item in FamilyEnt.ColumnViewModel.SleeveProductEnts.Where(p => p.SelProductInfo.ColumnValue2.Contains("⌀" + Corner_Rebar_Diameter_Up) && Sleeve_Type != null && p.Name.Contains(Sleeve_Type)))
                 {
                     sleeveProductEnts_Corner.Add(item);
                 }
