@@ -356,7 +356,7 @@ namespace CadInfoModel
         public override CADProfileModel Clone()
         {
             // Builds a CADBeamModel when cloning a beam and a CADColumnModel otherwise.
-            CADProfileCurveModel cADProfileCurveModel = this is CADBeamModel ? (CADProfileCurveModel)new CADBeamModel() : new CADColumnModel();
+            CADProfileCurveModel cADProfileCurveModel = this is CADBeamModel ? new CADBeamModel() : new CADColumnModel();
             cADProfileCurveModel.Angle = this.Angle;
             cADProfileCurveModel.Exyz = this.Exyz;
             cADProfileCurveModel.Sxyz = this.Sxyz;

@@ -25,7 +25,7 @@ namespace BeePC_Model.ParamModel.Attached
         protected override FamilyInstance OnCreateInstance(FamilyInstance fi, XYZ xyz, Dictionary<string, double> instanceParams)
         {
             FamilyInstance newFI = null;
-            FamilyInstance paramHost = fi.SuperComponent as FamilyInstance ?? fi;
+            FamilyInstance parentFI = fi.SuperComponent as FamilyInstance ?? fi;
             // A nested component is placed from its parent's origin, so the offset is taken
             // relative to the whole wall.
             XYZ hostOrigin = fi.SuperComponent == null ? (fi.Location as LocationPoint).Point : (fi.SuperComponent.Location as LocationPoint).Point;
@@ -39,21 +39,21 @@ namespace BeePC_Model.ParamModel.Attached
                 xyz = transform.OfPoint(xyz);
                 //创建构件
                 newFI = fi.Document.Create.NewFamilyInstance(face.Reference, hostOrigin + xyz, transform.OfVector(XYZ.BasisX), Fs);
-                newFI.GetParameters("内叶板厚度").FirstOrDefault().Set(paramHost.Symbol.GetParameters("墙厚").FirstOrDefault().AsDouble());
+                newFI.GetParameters("内叶板厚度").FirstOrDefault().Set(parentFI.Symbol.GetParameters("墙厚").FirstOrDefault().AsDouble());
                 // Half the wall thickness puts the bar on the wall's centre line.
-                newFI.GetParameters("钢筋距墙边距离").FirstOrDefault().Set(paramHost.Symbol.GetParameters("墙厚").FirstOrDefault().AsDouble() / 2);
+                newFI.GetParameters("钢筋距墙边距离").FirstOrDefault().Set(parentFI.Symbol.GetParameters("墙厚").FirstOrDefault().AsDouble() / 2);
                 // Families whose name contains "带" keep their grade in schema data and fall back
                 // to HRB400 when it is null or empty; the others read the parent's "3a"
                 // parameters.
-                if (paramHost.Symbol.FamilyName.Contains("带"))
+                if (parentFI.Symbol.FamilyName.Contains("带"))
                 {
-                    newFI.GetParameters("钢筋等级").FirstOrDefault().Set(string.IsNullOrEmpty(paramHost.Symbol.ReadSchemaPFromElement("3a钢筋等级")) ? "HRB400" : paramHost.Symbol.ReadSchemaPFromElement("3a钢筋等级"));
-                    newFI.GetParameters("钢筋材质").FirstOrDefault().Set(paramHost.Symbol.GetParameters("(左)纵筋材质").FirstOrDefault().AsElementId());
+                    newFI.GetParameters("钢筋等级").FirstOrDefault().Set(string.IsNullOrEmpty(parentFI.Symbol.ReadSchemaPFromElement("3a钢筋等级")) ? "HRB400" : parentFI.Symbol.ReadSchemaPFromElement("3a钢筋等级"));
+                    newFI.GetParameters("钢筋材质").FirstOrDefault().Set(parentFI.Symbol.GetParameters("(左)纵筋材质").FirstOrDefault().AsElementId());
                 }
                 else
                 {
-                    newFI.GetParameters("钢筋等级").FirstOrDefault().Set(paramHost.Symbol.GetParameters("3a钢筋等级").FirstOrDefault().AsString());
-                    newFI.GetParameters("钢筋材质").FirstOrDefault().Set(paramHost.Symbol.GetParameters("3a材质").FirstOrDefault().AsElementId());
+                    newFI.GetParameters("钢筋等级").FirstOrDefault().Set(parentFI.Symbol.GetParameters("3a钢筋等级").FirstOrDefault().AsString());
+                    newFI.GetParameters("钢筋材质").FirstOrDefault().Set(parentFI.Symbol.GetParameters("3a材质").FirstOrDefault().AsElementId());
                 }
                 // The dictionary holds millimetres, and these values are converted to internal
                 // units before they are written.
