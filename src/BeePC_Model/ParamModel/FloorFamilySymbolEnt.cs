@@ -1,916 +1,913 @@
-using Autodesk.Revit.DB;
-using BeePC_Model.ParamModel.Base;
-using BeePC_Model.ParamModel.Interface;
-using BeePC_ResourceLibrary.CommonLibrary;
-using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Text;
+using Autodesk.Revit.DB.Structure;
+using Autodesk.Revit.DB;
+using BeePC_ResourceLibrary.CommonLibrary;
+using BeePC_ResourceLibrary.RevitLibrary;
+using Newtonsoft.Json;
+using BeePC_Model.ParamModel.Base;
+using BeePC_Model.ParamModel.Interface;
 
 namespace BeePC_Model.ParamModel
 {
-    public partial class FloorFamilySymbolEnt : BeePCFamilySymbolEnt<FloorFamilyEnt, FloorFamilyInstanceEnt>, IBeePCHost_Floor, IBeePCHost
+    /// <summary>
+    /// 楼板类
+    /// </summary>
+    public partial class FloorFamilySymbolEnt : BeePCFamilySymbolEnt<FloorFamilyEnt, FloorFamilyInstanceEnt>, IBeePCHost_Floor
     {
-        #region 功能参数——2级钢筋
         /// <summary>
-        /// D（角度）
+        /// Setting the pick info also raises a change on IsCanRepalaceFloor, because that property
+        /// reads the current pick info.
         /// </summary>
-        public double Level2_HookAngle_Right
-        {
-            get { return (double)GetValue(Level2_HookAngle_RightProperty); }
-            set { SetValue(Level2_HookAngle_RightProperty, value, true, true); }
-        }
+        private PickInfo currentPickInfo;
         /// <summary>
-        /// A-伸出端配置类型
+        /// 当前检查项
         /// </summary>
-        public int Level2_Type
+        public PickInfo CurrentPickInfo
         {
-            get { return (int)GetValue(Level2_TypeProperty); }
+            get { return currentPickInfo; }
             set
             {
-                SetValue(Level2_TypeProperty, value, true, true);
-                // Clearing Name lets the type name follow the new configuration.
-                Name = "";
+                currentPickInfo = value;
+                OnPropertyChanged("IsCanRepalaceFloor");
             }
         }
         /// <summary>
-        /// B1
+        /// 设置选择信息
         /// </summary>
-        public double Level2_SLeft
+        /// <param name="pickInfo"></param>
+        public void SetPickInfo(PickInfo pickInfo)
         {
-            get { return (double)GetValue(Level2_SLeftProperty); }
-            set { SetValue(Level2_SLeftProperty, value, true, true); Name = ""; }
-        }
-        /// <summary>
-        /// B2
-        /// </summary>
-        public double Level2_SRight
-        {
-            get { return (double)GetValue(Level2_SRightProperty); }
-            set { SetValue(Level2_SRightProperty, value, true, true); Name = ""; }
-        }
-        /// <summary>
-        /// C1
-        /// </summary>
-        public double Level2_DLeft
-        {
-            get { return (double)GetValue(Level2_DLeftProperty); }
-            set { SetValue(Level2_DLeftProperty, value, true, true); Name = ""; }
-        }
-        /// <summary>
-        /// C2
-        /// </summary>
-        public double Level2_DRight
-        {
-            get { return (double)GetValue(Level2_DRightProperty); }
-            set { SetValue(Level2_DRightProperty, value, true, true); Name = ""; }
-        }
-        /// <summary>
-        /// C1
-        /// </summary>
-        public double Level2_CiGeMa1
-        {
-            get { return (double)GetValue(Level2_CiGeMa1Property); }
-            set 
-            { 
-                SetValue(Level2_CiGeMa1Property, value, true, true);
-                Name = "";
-            }
-        }
-        /// <summary>
-        /// C2
-        /// </summary>
-        public double Level2_CiGeMa2
-        {
-            get { return (double)GetValue(Level2_CiGeMa2Property); }
-            set 
-            { 
-                SetValue(Level2_CiGeMa2Property, value, true, true); 
-                Name = "";
-            }
-        }
-        /// <summary>
-        /// 左伸出钢筋（A-然伸配置=1）
-        /// </summary>
-        public double Level2_LeftOut
-        {
-            // The type chooses the source: 0 uses the B1 input, 2 uses C1, and 1 or any other
-            // value derives 35 * diameter + 10 + Level2_CiGeMa1. Example: diameter 10, CiGeMa1 20
-            // gives 380.
-            get
+            CurrentPickInfo = pickInfo;
+            WantToModify(() =>
             {
-                if (Level2_Type == 0)
-                {
-                    return Level2_SLeft;
-                }
-                else if (Level2_Type == 1)
-                {
-                    return 35d * Level2_Diameter + 10d + Level2_CiGeMa1;
-                }
-                else if (Level2_Type == 2)
-                {
-                    return Level2_DLeft;
-                }
-                else
-                {
-                    return 35d * Level2_Diameter + 10d + Level2_CiGeMa1;
-                }
-            }
-            set
-            {
-                if (Level2_Type == 0)
-                {
-                    SetValue(Level2_SLeftProperty, value, true, true);
-                }
-                else if (Level2_Type == 1)
-                {
-                    // Setting in derived mode solves for the extra length instead. Example: 380
-                    // with diameter 10 stores CiGeMa1 = 20.
-                    Level2_CiGeMa1 = value - (35d * Level2_Diameter + 10d);
-                }
-                else if (Level2_Type == 2)
-                {
-                    SetValue(Level2_DLeftProperty, value, true, true);
-                }
-                else
-                {
-                    Level2_CiGeMa1 = value - (35d * Level2_Diameter + 10d);
-                }
-                // Clearing Name after any change in configuration lets the type name be produced
-                // again from the new values.
-                Name = "";
-            }
-        }
-        /// <summary>
-        /// 右伸出钢筋（A-然伸配置=1）
-        /// </summary>
-        public double Level2_RightOut
-        {
-            // Here type 1 reads C2 and type 2 derives from Level2_CiGeMa2, the reverse of the left
-            // side's mapping.
-            get
-            {
-                if (Level2_Type == 0)
-                {
-                    return Level2_SRight;
-                }
-                else if (Level2_Type == 1)
-                {
-                    return Level2_DRight;
-                }
-                else if (Level2_Type == 2)
-                {
-                    return 35d * Level2_Diameter + 10d + Level2_CiGeMa2;
-                }
-                else
-                {
-                    return 35d * Level2_Diameter + 10d + Level2_CiGeMa2;//暴露后续没有考虑的情况
-                }
-            }
-            set
-            {
-                if (Level2_Type == 0)
-                {
-                    SetValue(Level2_SRightProperty, value, true, true);
-                }
-                else if (Level2_Type == 1)
-                {
-                    SetValue(Level2_DRightProperty, value, true, true);
-                }
-                else if (Level2_Type == 2)
-                {
-                    Level2_CiGeMa2 = value - (35d * Level2_Diameter + 10d);
-                }
-                else
-                {
-                    Level2_CiGeMa2 = value - (35d * Level2_Diameter + 10d);
-                }
-                Name = "";
-            }
-        }
-        #endregion
+                SetValue(ActualWidthProperty, CurrentPickInfo.Width, false);
+                SetValue(ActualSpanProperty, CurrentPickInfo.Span, false);
 
-        #region 功能参数——2级钢筋——两端锚固长度
-        /// <summary>
-        /// Type 0 means 5 times the diameter. Any other type, including 2 and the unset -1, gives
-        /// 12.
-        /// </summary>
-        public int HookLength_Multiple_Top { get => HookLengthType_Top == 0 ? 5 : 12; }
-        public int HookLength_Multiple_Bottom { get => HookLengthType_Bottom == 0 ? 5 : 12; }
-        public int HookLength_Multiple_Left { get => HookLengthType_Left == 0 ? 5 : 12; }
-        public int HookLength_Multiple_Right { get => HookLengthType_Right == 0 ? 5 : 12; }
+                // A NaN thickness means the pick has no value for that layer, so the current
+                // thickness is kept.
+                if (!double.IsNaN(CurrentPickInfo.YZThickness))
+                {
+                    SetValue(YZThicknessProperty, CurrentPickInfo.YZThickness, false);
+                }
 
-        /// <summary>
-        /// 锚固长度——左
-        /// </summary>
-        public double HookLength_Left
-        {
-            get { return (double)GetValue(HookLength_LeftProperty); }
-            set { SetValue(HookLength_LeftProperty, value, true, true); }
-        }
-        /// <summary>
-        /// 锚固长度——右
-        /// </summary>
-        public double HookLength_Right
-        {
-            get { return (double)GetValue(HookLength_RightProperty); }
-            set { SetValue(HookLength_RightProperty, value, true, true); }
-        }
-        /// <summary>
-        /// 锚固长度——上
-        /// </summary>
-        public double HookLength_Top
-        {
-            get { return (double)GetValue(HookLength_TopProperty); }
-            set { SetValue(HookLength_TopProperty, value, true, true); }
-        }
-        /// <summary>
-        /// 锚固长度——下
-        /// </summary>
-        public double HookLength_Bottom
-        {
-            get { return (double)GetValue(HookLength_BottomProperty); }
-            set { SetValue(HookLength_BottomProperty, value, true, true); }
-        }
-        /// <summary>
-        /// 锚固长度选择方式——上
-        /// </summary>
-        public int HookLengthType_Top
-        {
-            get { return (int)GetValue(HookLengthType_TopProperty); }
-            set
-            {
-                SetValue(HookLengthType_TopProperty, value, true, true);
-            }
-        }
-        /// <summary>
-        /// 锚固长度选择方式——下
-        /// </summary>
-        public int HookLengthType_Bottom
-        {
-            get { return (int)GetValue(HookLengthType_BottomProperty); }
-            set
-            {
-                SetValue(HookLengthType_BottomProperty, value, true, true);
-            }
-        }
-        /// <summary>
-        /// 锚固长度选择方式——左
-        /// </summary>
-        public int HookLengthType_Left
-        {
-            get { return (int)GetValue(HookLengthType_LeftProperty); }
-            set
-            {
-                SetValue(HookLengthType_LeftProperty, value, true, true);
-            }
-        }
-        /// <summary>
-        /// 锚固长度选择方式——右
-        /// </summary>
-        public int HookLengthType_Right
-        {
-            get { return (int)GetValue(HookLengthType_RightProperty); }
-            set
-            {
-                SetValue(HookLengthType_RightProperty, value, true, true);
-            }
-        }
-        public void InitHookLenght()
-        {
-            // -1 marks a type that has never been set. The type is then inferred from the stored
-            // length: 5 * diameter gives 0, 12 * diameter gives 1, and anything else gives 2.
-            if (HookLengthType_Top == -1)//是-1表示没有赋值过
-            {
-                // Top and bottom compare against the level 1 diameter, and left and right against
-                // level 2. The 0.00328 tolerance is about 1 mm if lengths are in Revit's internal
-                // feet.
-                if (HookLength_Top.IsAlmostEqualTo(Level1_Diameter * 5, 0.00328))
+                if (!double.IsNaN(CurrentPickInfo.DHThickness))
                 {
-                    // Stored without notification or flagging, so inferring a type does not count
-                    // as a user edit.
-                    SetValue(HookLengthType_TopProperty, 0, false, false);
+                    SetValue(DHThicknessProperty, CurrentPickInfo.DHThickness, false);
                 }
-                else if (HookLength_Top.IsAlmostEqualTo(Level1_Diameter * 12, 0.00328))
-                {
-                    SetValue(HookLengthType_TopProperty, 1, false, false);
-                }
-                else
-                {
-                    SetValue(HookLengthType_TopProperty, 2, false, false);
-                }
-            }
-            if (HookLengthType_Bottom == -1)
-            {
-                if (HookLength_Bottom.IsAlmostEqualTo(Level1_Diameter * 5, 0.00328))
-                {
-                    SetValue(HookLengthType_BottomProperty, 0, false, false);
-                }
-                else if (HookLength_Bottom.IsAlmostEqualTo(Level1_Diameter * 12, 0.00328))
-                {
-                    SetValue(HookLengthType_BottomProperty, 1, false, false);
-                }
-                else
-                {
-                    SetValue(HookLengthType_BottomProperty, 2, false, false);
-                }
-            }
-            if (HookLengthType_Left == -1)
-            {
-                if (HookLength_Left.IsAlmostEqualTo(Level2_Diameter * 5, 0.00328))
-                {
-                    SetValue(HookLengthType_LeftProperty, 0, false, false);
-                }
-                else if (HookLength_Left.IsAlmostEqualTo(Level2_Diameter * 12, 0.00328))
-                {
-                    SetValue(HookLengthType_LeftProperty, 1, false, false);
-                }
-                else
-                {
-                    SetValue(HookLengthType_LeftProperty, 2, false, false);
-                }
-            }
-            if (HookLengthType_Right == -1)
-            {
-                if (HookLength_Right.IsAlmostEqualTo(Level2_Diameter * 5, 0.00328))
-                {
-                    SetValue(HookLengthType_RightProperty, 0, false, false);
-                }
-                else if (HookLength_Right.IsAlmostEqualTo(Level2_Diameter * 12, 0.00328))
-                {
-                    SetValue(HookLengthType_RightProperty, 1, false, false);
-                }
-                else
-                {
-                    SetValue(HookLengthType_RightProperty, 2, false, false);
-                }
-            }
-        }
-        #endregion
 
-        #region 功能参数——点筋
-        /// <summary>
-        /// 定位方式
-        /// </summary>
-        public int Point_Type
-        {
-            get { return (int)GetValue(Point_TypeProperty); }
-            set { SetValue(Point_TypeProperty, value, true, true); }
-        }
-        /// <summary>
-        /// 文本类型：点的个数
-        /// </summary>
-        public int PointCount
-        {
-            get { return (int)GetValue(PointCountProperty); }
-            set { SetValue(PointCountProperty, value, true, true); }
-        }
-        /// <summary>
-        /// 成倍字符串
-        /// </summary>
-        public int PointMultiple
-        {
-            get { return (int)GetValue(PointMultipleProperty); }
-            set { SetValue(PointMultipleProperty, value, true, true); }
-        }
-        /// <summary>
-        /// 第一个点距左侧距离
-        /// </summary>
-        public double PointDistanceToLeft
-        {
-            get { return (double)GetValue(PointDistanceToLeftProperty); }
-            set { SetValue(PointDistanceToLeftProperty, value, true, true); }
-        }
-        /// <summary>
-        /// 手动自动
-        /// </summary>
-        public int Point_LocationMode
-        {
-            get { return (int)GetValue(Point_LocationModeProperty); }
-            set
-            {
-                WantToModify(() =>
+                // Any mode other than 4 keeps the current edge distances and sets one truss per
+                // started 600 of inner width, plus one. For example, width 1200 with edge
+                // distances of 200 and 200 gives ceil(800 / 600) + 1 = 3.
+                int isDistanceEquel2 = this.IsDistanceEquel;
+                int truss_Count2 = this.Truss_Count;
+                if (isDistanceEquel2 != 4)
                 {
-                    // Clear the auto points and publish the empty string first, so every mode
-                    // other than 3 ends with no auto points.
-                    Points_Auto.Clear();
-                    Transform_PointAutoString();//没点了转成字符串
-
-                    if (value == 2)
+                    truss_Count2 = (int)Math.Ceiling((this.ActualWidth - this.Truss_Distance1Down - this.Truss_Distance1Up) / 600) + 1;
+                }
+                //如果是平均间距主筋数
+                else if (isDistanceEquel2 == 4)
+                {
+                    // This counts the whole Level2 spacings between B1 and the top distance, less
+                    // one. For example, (1200 - 50 - 100) / 150 = 7, so the count is 6. It also
+                    // caps the search loops below.
+                    double level2Count = Math.Ceiling((ActualWidth - Level4_Distance_Top - B1) / Level2_Distance) - 1;//第2道前固定距离的间距个数
+                    // An edge distance counts as acceptable only when it lies from 200 to 300
+                    // inclusive.
+                    Func<double, bool> checkDis = (double dis) =>
                     {
-                        double span = ActualSpan;
-                        int multiple = PointMultiple;
-                        double length = PointDistanceToLeft;
-                        // This reads the mode stored before this change, not the incoming value,
-                        // because the new mode is only written at the end of the block.
-                        if (Point_LocationMode == 0)
-                        {
-                            // Snap the first point to a 200 grid measured from
-                            // Truss_Distance_Left1. Example: span 2700, multiple 2,
-                            // Truss_Distance_Left1 100 gives (1350 - 100) / 200 = 6.25, so cycle =
-                            // 6.
-                            var cycle = (int)Math.Floor((span / multiple - Truss_Distance_Left1) / 200d);
-                            // Round the cycle to the nearest one: a remainder under 100 keeps the
-                            // cycle and 100 or more adds one. In the example the remainder is 1250
-                            // - 1200 = 50, so cycle stays 6 and the first point is 6 * 200 + 100 =
-                            // 1300.
-                            cycle = span / multiple - Truss_Distance_Left1 - cycle * 200 < 100 ? cycle : cycle + 1;
-                            //第一个位置 = 1个周期 * 200 + 起始位置  周期数 = floor((总跨度 / 待布置的根数 - 起始位置)/200)
-                            length = cycle * 200 + Truss_Distance_Left1;
-                        }
-                        else if (Point_LocationMode == 1)
-                        {
-                            length = Math.Floor(span / multiple);
-                        }
-                        // Written without change notification, so setting the position here does
-                        // not re-enter the property setters while WantToModify is running.
-                        SetValue(PointDistanceToLeftProperty, length, false, false);
-                    }
-                    else if (value == 3)
+                        if (dis >= 200 && dis <= 300) return true;
+                        return false;
+                    };
+                    // This returns the value from initValue unless it is NaN. In that case it
+                    // rounds distance to a whole number of Level2 spacings, at least one, and
+                    // subtracts minusDis.
+                    Func<Func<double>, double, double, double> calcDis = (Func<double> initValue, double distance, double minusDis) =>
                     {
-                        var pointlist = GetHangingPoints().ToList();
-                        var trusslist = GetTrusses();
-                        // A point is tied to the truss whose start Y exactly equals the point's Y.
-                        // If none matches, the point gets truss id 0.
-                        Func<IBeePCChild_HangingPoint_Floor, int> FindId = (point =>
+                        double retValue = initValue();
+                        if (double.IsNaN(retValue))
                         {
-                            var Y = point.BeePCXYZ.Y;
-                            var truss = trusslist.Where(item => item.BeePCLine.XYZ1.Y == Y).ToList().FirstOrDefault();
-                            if (truss == null)
-                                return 0;
-                            return truss.ID;
-                        });
-                        foreach (var item in pointlist)
-                        {
-                            // IndexOf returns the first equal item, so the ids 100, 101 and so on
-                            // follow list order only while the list holds no equal entries.
-                            var index = pointlist.IndexOf(item);
-                            var trussID = FindId(item);
-                            // Auto point ids start at 100.
-                            Points_Auto.Add(new PointEntTemp(this, 100 + index, item.BeePCXYZ.XYZ.X, item.BeePCXYZ.XYZ.Y, trussID));
+                            int weishu = (int)Math.Round(distance / Level2_Distance, MidpointRounding.AwayFromZero);
+                            return (weishu <= 0 ? 1 : weishu) * Level2_Distance - minusDis;
                         }
-
-                        Transform_PointAutoString();
-                    }
-                    // The mode is stored last, so the branches above still see the previous mode.
-                    SetValue(Point_LocationModeProperty, value, false, false);
-                });
-            }
+                        return retValue;
+                    };
+                    //第一道主筋的下边距
+                    this.Truss_Distance1Down = calcDis(() =>
+                    {
+                        double retDis = this.B1;
+                        // An edge distance under 200 is pushed out one Level2 spacing at a time
+                        // until it is acceptable. For example, B1 = 100 with a spacing of 150
+                        // becomes 250. A distance over 300, or one where no step fits, is kept as
+                        // it is.
+                        if (!checkDis(retDis) && retDis < 200)
+                        {
+                            for (int i = 1; i < level2Count; i++)
+                            {
+                                if (checkDis(B1 + i * Level2_Distance))
+                                {
+                                    retDis = B1 + i * Level2_Distance;
+                                    break;
+                                }
+                            }
+                        }
+                        return retDis;
+                    }, double.NaN, 0);
+                    //第一道主筋的上边距
+                    double up1 = this.ActualWidth - Level2_Distance * (Math.Ceiling((ActualWidth - Level4_Distance_Top - B1) / Level2_Distance) - 1) - B1;//第2道前固定距离的间距个数
+                    this.Truss_Distance1Up = calcDis(() =>
+                    {
+                        double retDis = up1;
+                        if (!checkDis(retDis) && retDis < 200)
+                        {
+                            for (int i = 1; i < level2Count; i++)
+                            {
+                                if (checkDis(up1 + i * Level2_Distance))
+                                {
+                                    retDis = up1 + i * Level2_Distance;
+                                    break;
+                                }
+                            }
+                        }
+                        return retDis;
+                    }, double.NaN, 0);
+                    // The count is recomputed from the adjusted edge distances with the same rule
+                    // of one truss per 600.
+                    truss_Count2 = (int)Math.Ceiling((this.ActualWidth - this.Truss_Distance1Up - this.Truss_Distance1Down) / 600) + 1;
+                }
+                //如果桁架主筋个数总计超过了6个
+                if (truss_Count2 > 6)
+                {
+                    truss_Count2 = 6;
+                }
+                SetValue(Truss_CountProperty, truss_Count2, false);//自动计算主筋数
+                // SetTruss and the IsRule_TrussDistanceH handler run after the count is stored, so
+                // they see the new count.
+                SetTruss(true);
+                OnIsRule_TrussDistanceHChanged(IsRule_TrussDistanceH);
+            });
+            // Raised again after the batch, because ActualWidth and ActualSpan may now equal the
+            // pick and change the result.
+            OnPropertyChanged("IsCanRepalaceFloor");
         }
         /// <summary>
-        /// 自动生成的点的字符串
+        /// 是否能进行典型替换
         /// </summary>
-        public string Points_AutoString
-        {
-            get { return (string)GetValue(Points_AutoStringProperty); }
-            set { SetValue(Points_AutoStringProperty, value, true, true); }
-        }
-        /// <summary>
-        /// 绑定动态改变的值
-        /// </summary>
-        public int PointCount_Auto
+        public bool IsCanRepalaceFloor
         {
             get
             {
-                return Points_Auto.Count;
-            }
-            set
-            {
-                // Counts below 2 are ignored, and so is any count outside mode 3, but the string
-                // is still rebuilt and the count change is still raised.
-                if (value >= 2)
-                {
-                    if (Point_LocationMode != 3)
-                        return;
-
-                    // Points are added or removed only at the end of the list.
-                    var changedNumber = Math.Abs(value - PointCount_Auto);
-                    if (value > PointCount_Auto)
-                    {
-                        var lastDistance = Points_Auto.Last().DistanceToLeft;
-                        for (int i = 0; i < changedNumber; i++)
-                        {
-                            // New points share the remaining span beyond the last point evenly, in
-                            // rounded steps. Example: last point at 1000, span 3000, two added
-                            // give 1000 + round(2000 / 3 * 1) = 1667, then 1000 + round(2000 / 3 *
-                            // 2) = 2333. Each step measures from the last point before adding.
-                            Points_Auto.Add(new PointEntTemp(this,
-                                                                Points_Auto.Last().Id + 1,
-                                                                lastDistance + Math.Round((ActualSpan - lastDistance) / (changedNumber + 1) * (i + 1)),
-                                                                Points_Auto.Last().DistanceToBottom,
-                                                                Points_Auto.Last().TrussId
-                                                            ));
-                        }
-                    }
-                    else if (value < PointCount_Auto)
-                    {
-                        for (int i = 0; i < changedNumber; i++)
-                        {
-                            Points_Auto.RemoveAt(Points_Auto.Count - 1);
-                        }
-                    }
-                }
-                Transform_PointAutoString();
+                var p = CurrentPickInfo;
+                return p != null && p.ElementId != null && p.Width == ActualWidth && p.Span == ActualSpan;
             }
         }
         /// <summary>
-        /// Joins the auto points with "|". An empty list gives an empty string. The PointCount_Auto
-        /// change is raised here so bound views refresh after any edit to the list.
+        /// 获取楼板名称
         /// </summary>
-        public void Transform_PointAutoString()
+        /// <returns></returns>
+        protected override string GetName()
         {
-            var stemp = "";
-            if (Points_Auto.Count > 0)
+            StringBuilder sName = new StringBuilder();
+            if (FloorType == (int)FloorTypes.DB2_Straight || FloorType == (int)FloorTypes.DB2_Oblique)
             {
-                foreach (var item in Points_Auto)
-                {
-                    stemp += item.ToString() + "|";
-                }
-                // Drop the trailing "|" after the last point.
-                stemp = stemp.Substring(0, stemp.Count() - 1);
+                sName.Append("DBS1-");
             }
-            Points_AutoString = stemp;
-            OnPropertyChanged("PointCount_Auto");
-        }
-        /// <summary>
-        /// 加强筋直径
-        /// </summary>
-        public double PointStrongRebar_Diameter
-        {
-            get { return (double)GetValue(PointStrongRebar_DiameterProperty); }
-            set { SetValue(PointStrongRebar_DiameterProperty, value, true, true); }
-        }
-        /// <summary>
-        /// 加强筋级别
-        /// </summary>
-        public string PointStrongRebar_Level
-        {
-            get { return (string)GetValue(PointStrongRebar_LevelProperty); }
-            set { SetValue(PointStrongRebar_LevelProperty, value, true, true); }
-        }
-        /// <summary>
-        /// 加强筋长度
-        /// </summary>
-        public double PointStrongRebar_Length
-        {
-            get { return (double)GetValue(PointStrongRebar_LengthProperty); }
-            set { SetValue(PointStrongRebar_LengthProperty, value, true, true); }
-        }
-        #endregion
-
-        #region 功能参数——环筋
-        /// <summary>
-        /// 距上端距离
-        /// </summary>
-        public double Ring_DistanceToUp
-        {
-            get { return (double)GetValue(Ring_DistanceToUpProperty); }
-            set { SetValue(Ring_DistanceToUpProperty, value, true, true); }
-        }
-        /// <summary>
-        /// 距下端距离
-        /// </summary>
-        public double Ring_DistanceToDown
-        {
-            get { return (double)GetValue(Ring_DistanceToDownProperty); }
-            set { SetValue(Ring_DistanceToDownProperty, value, true, true); }
-        }
-        /// <summary>
-        /// 距左端距离
-        /// </summary>
-        public double Ring_DistanceToLeft
-        {
-            get { return (double)GetValue(Ring_DistanceToLeftProperty); }
-            set { SetValue(Ring_DistanceToLeftProperty, value, true, true); }
-        }
-        /// <summary>
-        /// 距右端距离
-        /// </summary>
-        public double Ring_DistanceToRight
-        {
-            get { return (double)GetValue(Ring_DistanceToRightProperty); }
-            set { SetValue(Ring_DistanceToRightProperty, value, true, true); }
-        }
-        /// <summary>
-        /// 距中缝
-        /// </summary>
-        public double Ring_DistanceToLeft_Middle
-        {
-            get { return (double)GetValue(Ring_DistanceToLeft_MiddleProperty); }
-            set { SetValue(Ring_DistanceToLeft_MiddleProperty, value, true, true); }
-        }
-        /// <summary>
-        /// 距上端
-        /// </summary>
-        public double Ring_DistanceToUp_Middle
-        {
-            get { return (double)GetValue(Ring_DistanceToUp_MiddleProperty); }
-            set { SetValue(Ring_DistanceToUp_MiddleProperty, value, true, true); }
-        }
-        /// <summary>
-        /// 加强筋直径
-        /// </summary>
-        public double Ring_Diameter
-        {
-            get { return (double)GetValue(Ring_DiameterProperty); }
-            set { SetValue(Ring_DiameterProperty, value, true, true); }
-        }
-        #endregion
-
-        #region 功能参数——钢桁架
-        /// <summary>
-        /// 上层第1个方框管高度
-        /// </summary>
-        public double Truss_Hollow1UP
-        {
-            get { return (double)GetValue(Truss_Hollow1UPProperty); }
-            set { SetValue(Truss_Hollow1UPProperty, value, true, true); }
-        }
-        /// <summary>
-        /// 上层第2个方框管高度
-        /// </summary>
-        public double Truss_Hollow2UP
-        {
-            get { return (double)GetValue(Truss_Hollow2UPProperty); }
-            set { SetValue(Truss_Hollow2UPProperty, value, true, true); }
-        }
-        /// <summary>
-        /// 上层第3个方框管高度
-        /// </summary>
-        public double Truss_Hollow3UP
-        {
-            get { return (double)GetValue(Truss_Hollow3UPProperty); }
-            set { SetValue(Truss_Hollow3UPProperty, value, true, true); }
-        }
-        /// <summary>
-        /// 下层第1个方框管高度
-        /// </summary>
-        public double Truss_Hollow1Down
-        {
-            get { return (double)GetValue(Truss_Hollow1DownProperty); }
-            set { SetValue(Truss_Hollow1DownProperty, value, true, true); }
-        }
-        /// <summary>
-        /// 下层第2个方框管高度
-        /// </summary>
-        public double Truss_Hollow2Down
-        {
-            get { return (double)GetValue(Truss_Hollow2DownProperty); }
-            set { SetValue(Truss_Hollow2DownProperty, value, true, true); }
-        }
-        /// <summary>
-        /// 下层第3个方框管高度
-        /// </summary>
-        public double Truss_Hollow3Down
-        {
-            get { return (double)GetValue(Truss_Hollow3DownProperty); }
-            set { SetValue(Truss_Hollow3DownProperty, value, true, true); }
-        }
-        /// <summary>
-        /// 桁架筋 层范围随钢筋 是否复选
-        /// </summary>
-        public bool IsTrussReplaceRangeLevel2
-        {
-            get { return (int)GetValue(IsTrussReplaceRangeLevel2Property) == 1; }
-            set
+            else if (FloorType == (int)FloorTypes.DB3)
             {
-                WantToModify(() =>
-                {
-                    // Store the flag as 1 or 0. Turning it on also turns replacement on, but
-                    // turning it off leaves replacement as it was.
-                    SetValue(IsTrussReplaceRangeLevel2Property, value ? 1 : 0, false, false);
-                    if (value)
-                    {
-                        SetValue(IsTrussReplaceLevel2Property, 1, false, true);//1-启用替换 0-关闭替换
-                    }
-                    // Raised before the recalculation so dependent flags are current when the
-                    // heights change.
-                    OnPropertyChanged("IsCanTrussReplaceLevel2");
-                    CalcTruss_Hollow();
-                });
-                OnPropertyChanged("IsTrussReplaceRangeLevel2");
+                sName.Append("DBS2-");
             }
-        }
-        /// <summary>
-        /// 桁架弯弧高度替代2层钢筋
-        /// </summary>
-        public void CalcTruss_Hollow()
-        {
-            var list = GetTrusses();
-            var o2_diameter = Level2_Diameter;
-            // Number of level 2 bar spacings between B1 and the top edge. Example: width 1200, B1
-            // 50, Level4_Distance_Top 50, spacing 200 gives ceil(1100 / 200) = 6.
-            var count = (int)Math.Ceiling((ActualWidth - B1 - Level4_Distance_Top) / (Level2_Distance));
-            List<double> Level2_YList = new List<double>();
-            // i runs from -1 to count, giving count + 2 Y values. The two ends take the edge
-            // positions only when that side is visible; otherwise they continue the B1 + spacing *
-            // i grid.
-            for (int i = -1; i <= count; i++)
+            else if (FloorType == (int)FloorTypes.DBD)
             {
-                double midY;
-                if (i == -1 && Level2_Visible_Down == 1)
-                {
-                    midY = Level4_Distance_Bottom;
-                }
-                else if (i == count && Level2_Visible_Up == 1)
-                {
-                    midY = ActualWidth - Level4_Distance_Top;
-                }
-                else
-                {
-                    midY = B1 + Level2_Distance * i;
-                }
-                Level2_YList.Add(midY);
+                sName.Append("DBD");
             }
-            Action initAll = () =>
+            else if (FloorType == (int)FloorTypes.DBSa)
             {
-                SetValue(Truss_Hollow1DownProperty, o2_diameter, false, false);
-                SetValue(Truss_Hollow2DownProperty, o2_diameter, false, false);
-                SetValue(Truss_Hollow3DownProperty, o2_diameter, false, false);
-                SetValue(Truss_Hollow1UPProperty, o2_diameter, false, false);
-                SetValue(Truss_Hollow2UPProperty, o2_diameter, false, false);
-                SetValue(Truss_Hollow3UPProperty, o2_diameter, false, false);
-            };
-            // A bar counts as near a truss when its centre lies within half the truss width plus
-            // half the bar diameter of the truss line. Only the farthest such bar sets the height.
-            Action<RevitParamProperty, IBeePCChild_Truss> setTrussForLevel2Range = (porp, truss) => {
-                var trussY = truss.BeePCLine.XYZ1.Y;
-                var Truss_Hollow = o2_diameter;
-                var up = trussY + TrussWidth / 2 + o2_diameter / 2;
-                var down = trussY - TrussWidth / 2 - o2_diameter / 2;
-                var nearList = Level2_YList.Where(y => down <= y && y <= up).ToList();
-                if (nearList.Count > 0)
-                {
-                    var distance = nearList.Max(y => Math.Abs(y - trussY));
-                    if (distance > TrussWidth / 2)
-                    {
-                        // The bar reaches past the truss edge. Example: TrussWidth 80, diameter
-                        // 10, distance 42 gives 80 - (5 - 2) = 77.
-                        Truss_Hollow = TrussWidth - (o2_diameter / 2 - (distance - (TrussWidth / 2)));
-                    }
-                    else if ((TrussWidth / 2 - o2_diameter / 2) <= distance && distance <= TrussWidth / 2)
-                    {
-                        // The bar straddles the truss edge. Example: width 80, diameter 10,
-                        // distance 37 gives 37 * 2 + 10 = 84.
-                        Truss_Hollow = distance * 2 + o2_diameter;
-                    }
-                    else
-                    {
-                        // A bar fully inside the truss width gives the truss width itself.
-                        Truss_Hollow = TrussWidth;
-                    }
-                }
-                SetValue(porp, Truss_Hollow, false, false);
-            };
-            // Replace mode only sets the height to 0 when a bar lies within half a diameter of the
-            // truss line but not exactly on it. Otherwise the diameter set by initAll stays.
-            Action<RevitParamProperty, IBeePCChild_Truss> setTrussForLevel2Replace = (porp, truss) => {
-                var trussY = truss.BeePCLine.XYZ1.Y;
-                var up = trussY + o2_diameter / 2;
-                var down = trussY - o2_diameter / 2;
-                var nearList = Level2_YList.Where(y => down <= y && y <= up).ToList();
-                if (nearList.Count > 0)
-                {
-                    var distance = nearList.Max(y => Math.Abs(y - trussY));
-                    if (distance != 0)
-                    {
-                        SetValue(porp, 0d, false, false);
-                    }
-                }
-            };
-            // Every height is reset to the level 2 diameter first, so trusses that are not handled
-            // below keep that value.
-            initAll();
-            // Truss ids are taken as consecutive from the first one. Each height slot maps to a
-            // truss counted back from the last id.
-            int Truss_ID_Start = list.Select(item => item.ID).First();
-            int Truss_Count = this.Truss_Count;
-            // Range mode takes priority and returns early, so replace mode only applies when range
-            // mode is off.
-            if (IsTrussReplaceRangeLevel2)
-            {
-                //给下侧的6个
-                if (Truss_Count >= 2)
-                {
-                    // Slot order alternates from the last truss: 1Down, 1UP, 2Down, 2UP, 3Down,
-                    // 3UP. With fewer trusses the later slots keep the diameter.
-                    setTrussForLevel2Range(Truss_Hollow1DownProperty, list.FirstOrDefault(it => it.ID == Truss_ID_Start + Truss_Count - 1));
-                    setTrussForLevel2Range(Truss_Hollow1UPProperty, list.FirstOrDefault(it => it.ID == Truss_ID_Start + Truss_Count - 2));
-                }
-                if (Truss_Count >= 3)
-                {
-                    setTrussForLevel2Range(Truss_Hollow2DownProperty, list.FirstOrDefault(it => it.ID == Truss_ID_Start + Truss_Count - 3));
-                }
-                if (Truss_Count >= 4)
-                {
-                    setTrussForLevel2Range(Truss_Hollow2UPProperty, list.FirstOrDefault(it => it.ID == Truss_ID_Start + Truss_Count - 4));
-                }
-                if (Truss_Count >= 5)
-                {
-                    setTrussForLevel2Range(Truss_Hollow3DownProperty, list.FirstOrDefault(it => it.ID == Truss_ID_Start + Truss_Count - 5));
-                }
-                if (Truss_Count >= 6)
-                {
-                    setTrussForLevel2Range(Truss_Hollow3UPProperty, list.FirstOrDefault(it => it.ID == Truss_ID_Start + Truss_Count - 6));
-                }
-                return;
+                sName.Append("DBSa");
             }
-            if (IsTrussReplaceLevel2 == 1)
+            // Thicknesses are divided by 10 and sizes by 100, then truncated rather than rounded.
+            sName.Append((int)(YZThickness / 10) + "" + (int)(DHThickness / 10) + "-");
+            sName.Append((int)(MarkSpan / 100) + "" + (int)(MarkWidth / 100) + "-");
+            // The lookup key is the four rounded Level1 and Level2 diameters and spacings, joined
+            // with "-".
+            string baseCode = ((int)Math.Round(Level1_Diameter)) + "-" + ((int)Math.Round(Level1_Distance)) + "-" + ((int)Math.Round(Level2_Diameter)) + "-" + ((int)Math.Round(Level2_Distance));
+            // Single-direction codes apply only to DBD. Double-direction codes apply to types
+            // strictly between DBD and MaXP.
+            if (FloorType == (int)FloorTypes.DBD && FloorViewModel.SingleFloorCodeDic.ContainsKey(baseCode))
             {
-                if (Truss_Count >= 2)
-                {
-                    setTrussForLevel2Replace(Truss_Hollow1DownProperty, list.FirstOrDefault(it => it.ID == Truss_ID_Start + Truss_Count - 1));
-                    setTrussForLevel2Replace(Truss_Hollow1UPProperty, list.FirstOrDefault(it => it.ID == Truss_ID_Start + Truss_Count - 2));
-                }
-                if (Truss_Count >= 3)
-                {
-                    setTrussForLevel2Replace(Truss_Hollow2DownProperty, list.FirstOrDefault(it => it.ID == Truss_ID_Start + Truss_Count - 3));
-                }
-                if (Truss_Count >= 4)
-                {
-                    setTrussForLevel2Replace(Truss_Hollow2UPProperty, list.FirstOrDefault(it => it.ID == Truss_ID_Start + Truss_Count - 4));
-                }
-                if (Truss_Count >= 5)
-                {
-                    setTrussForLevel2Replace(Truss_Hollow3DownProperty, list.FirstOrDefault(it => it.ID == Truss_ID_Start + Truss_Count - 5));
-                }
-                if (Truss_Count >= 6)
-                {
-                    setTrussForLevel2Replace(Truss_Hollow3UPProperty, list.FirstOrDefault(it => it.ID == Truss_ID_Start + Truss_Count - 6));
-                }
+                sName.Append(FloorViewModel.SingleFloorCodeDic[baseCode]);
             }
-        }
-        /// <summary>
-        /// 根据桁架的疏密以及上下是否对称来初始化两个参数
-        /// </summary>
-        private void InitTrussLocation()
-        {
-            // With four or more trusses the second pair must also match for the layout to count as
-            // symmetrical. Otherwise only the first pair is compared.
-            if (Truss_Count >= 4)
+            else if (FloorType > (int)FloorTypes.DBD && FloorType < (int)FloorTypes.MaXP && FloorViewModel.DoubleFloorCodeDic.ContainsKey(baseCode))
             {
-                isSymmetrical = Truss_Distance1Up.IsAlmostEqualTo(Truss_Distance1Down, 0.00328) && Truss_Distance2Up.IsAlmostEqualTo(Truss_Distance2Down, 0.00328);
+                sName.Append(FloorViewModel.DoubleFloorCodeDic[baseCode]);
             }
             else
             {
-                isSymmetrical = Truss_Distance1Up.IsAlmostEqualTo(Truss_Distance1Down, 0.00328);
+                //没有找到构造代码的时候，将默认的截断掉
+                sName.Remove(sName.Length - 1, 1);
             }
-        }
-        /// <summary>
-        /// 桁架个数
-        /// </summary>
-        public int Truss_Count
-        {
-            get { return (int)GetValue(Truss_CountProperty); }
-            set
+            // CiGeMa1 is treated as zero within 0.001. Only a non-zero value adds the rounded
+            // suffix.
+            if (!Level1_CiGeMa1.IsAlmostEqualTo(0, 0.001))
             {
-                // A new truss count drops the cached trusses and unlinks every auto point from its
-                // truss, because truss ids are rebuilt from the count.
-                beePCChildEntTrussDic.Clear();
-                Points_Auto.ToList().ForEach(item => item.TrussId = null);
-                SetValue(Truss_CountProperty, value, true, true);
+                sName.Append("-" + (int)Math.Round(Level1_CiGeMa1));
+            }
+            return sName.ToString();
+        }
+        /// <summary>
+        /// “包含跨度宽度”的全称
+        /// </summary>
+        public string FullName
+        {
+            get
+            {
+                StringBuilder sName = new StringBuilder();
+                if (FloorType == (int)FloorTypes.DB2_Straight || FloorType == (int)FloorTypes.DB2_Oblique)
+                {
+                    sName.Append("DBS1-");
+                }
+                else if (FloorType == (int)FloorTypes.DB3)
+                {
+                    sName.Append("DBS2-");
+                }
+                else if (FloorType == (int)FloorTypes.DBD)
+                {
+                    sName.Append("DBD-");
+                }
+                else if (FloorType == (int)FloorTypes.DBSa)
+                {
+                    sName.Append("DBSa-");
+                }
+                sName.Append((int)this.ActualSpan);
+                sName.Append("*");
+                sName.Append((int)this.ActualWidth);
+                return sName.ToString();
             }
         }
+        #region 下拉列表数据集
         /// <summary>
-        /// 左侧第一根钢桁架与构件的下侧距离，不包含保护层
+        /// 楼板类型
         /// </summary>
-        public double Truss_Distance1Down
+        public List<string> FloorTypeNames { get; } = new List<string>() { "单向板", "双向板(直筋)" };
+
+        /// <summary>
+        /// 是否抗震
+        /// </summary>
+        public List<string> AseismaticLevels { get; } = new List<string>() { "一级抗震", "二级抗震", "三级抗震", "四级抗震", "非抗震" };
+        /// <summary>
+        /// Visibility pattern code for the third bars. The code 4 is kept whenever no known Level1
+        /// and Level3 combination matches.
+        /// </summary>
+        private int level3_Visible = 4;
+        /// <summary>
+        /// 第3道主筋钢筋级数设置
+        /// </summary>
+        public List<string> Level3_Settings { get; } = new List<string>() { "<随1#筋>", "C6" };
+        /// <summary>
+        /// Visibility pattern code for the fourth bars, set in the same way as level3_Visible.
+        /// </summary>
+        private int level4_Visible = 4;
+        /// <summary>
+        /// 钢筋级数代号与牌号的对应关系
+        /// </summary>
+        public readonly Dictionary<string, string> RebarLevelDic = new Dictionary<string, string>() { { "A", "HPB300" }, { "B", "HRB335" }, { "C", "HRB400" }, { "D", "HRB500" }, { "E", "CRB550" }, };
+        /// <summary>
+        /// 第4道主筋钢筋级数设置
+        /// </summary>
+        public List<string> Level4_Settings { get; } = new List<string>() { "<随2#筋>", "C6" };
+        /// <summary>
+        /// 楼板吊筋弯钩方式
+        /// </summary>
+        public List<Tuple<string, int>> HookAngleTypes { get; } = new List<Tuple<string, int>>()
         {
-            get { return (double)GetValue(Truss_Distance1DownProperty); }
-            set { SetValue(Truss_Distance1DownProperty, value, true, true); }
+             new Tuple<string, int>("无弯钩",0),
+             new Tuple<string, int>("90°弯钩",1),
+             new Tuple<string, int>("135°弯钩",2),
+        };
+        /// <summary>
+        /// 楼板吊筋弯钩长度
+        /// </summary>
+        public List<Tuple<string, int>> HookLengthTypes { get; } = new List<Tuple<string, int>>()
+        {
+             new Tuple<string, int>("5d",0),
+             new Tuple<string, int>("12d",1),
+             new Tuple<string, int>("自定义",2),
+        };
+        /// <summary>
+        /// 自动生成的楼板吊点
+        /// </summary>
+        public List<PointEntTemp> Points_Auto { get; set; } = new List<PointEntTemp>();
+        /// <summary>
+        /// 是否对称(点位置：距边)
+        /// </summary>
+        bool isSymmetrical = true;
+        #endregion
+        #region beePCChildEntTrussDic字典和移动控件的对应关系
+        /// <summary>
+        /// Links the truss move controls to their keys.
+        /// </summary>
+        public Dictionary<int, MoveEvent> beePCChildEntTrussDic = new Dictionary<int, MoveEvent>();
+        #endregion
+        /// <summary>
+        /// The last count is kept separately for ordinary points and for handle rings, so that
+        /// switching the point type can restore each one.
+        /// </summary>
+        private int preview_PointCount = 2;
+        private int preview_RingCount = 4;
+        #region 构造函数
+        public FloorFamilySymbolEnt(FamilySymbol fs) : base(fs, null)
+        {
+            this.ShowMode = (int)PlanShowMode.Floor;
+            SetLevel1Level();
+            SetLevel2Level();
+            SetLevel3Level();
+            Level1_DUpProperty.Description = "拼缝定位线距离";
+            Level1_DDownProperty.Description = "拼缝定位线距离";
+            Level2_DLeftProperty.Description = "拼缝定位线距离";
+            Level2_DRightProperty.Description = "拼缝定位线距离";
         }
-        /// <summary>
-        /// 左侧第二根钢桁架与构件的下侧距离，不包含保护层
-        /// </summary>
-        public double Truss_Distance2Down
+
+        public FloorFamilySymbolEnt(FamilySymbol fs, FloorFamilyEnt familyEnt) : base(fs, familyEnt)
         {
-            get { return (double)GetValue(Truss_Distance2DownProperty); }
-            set { SetValue(Truss_Distance2DownProperty, value, true, true); }
-        }
-        /// <summary>
-        /// 左侧第三根钢桁架与构件的下侧距离，不包含保护层
-        /// </summary>
-        public double Truss_Distance3Down
-        {
-            get { return (double)GetValue(Truss_Distance3DownProperty); }
-            set { SetValue(Truss_Distance3DownProperty, value, true, true); }
-        }
-        /// <summary>
-        /// 左侧第三根钢桁架与构件的上侧距离，不包含保护层
-        /// </summary>
-        public double Truss_Distance3Up
-        {
-            get { return (double)GetValue(Truss_Distance3UpProperty); }
-            set { SetValue(Truss_Distance3UpProperty, value, true, true); }
-        }
-        /// <summary>
-        /// 左侧第一根钢桁架与构件的上侧距离，不包含保护层
-        /// </summary>
-        public double Truss_Distance1Up
-        {
-            get { return (double)GetValue(Truss_Distance1UpProperty); }
-            set { SetValue(Truss_Distance1UpProperty, value, true, true); }
+            this.ShowMode = (int)PlanShowMode.Floor;
+            SetLevel1Level();
+            SetLevel2Level();
+            SetLevel3Level();
+            Level1_DUpProperty.Description = "拼缝定位线距离";
+            Level1_DDownProperty.Description = "拼缝定位线距离";
+            Level2_DLeftProperty.Description = "拼缝定位线距离";
+            Level2_DRightProperty.Description = "拼缝定位线距离";
         }
         #endregion
+        /// <summary>
+        /// 根据构件类型判断哪些参数需要更改
+        /// </summary>
+        protected override void OnInit_FamilySymbol()
+        {
+            InitHookLenght();
+            WantToModify(() =>
+            {
+                this.InitLevel1();
+                this.InitLevel2();
+            });
+            //点预留洞口位置
+            if (this.Point_LocationMode == -1)
+            {
+                // The location mode comes from the element's schema entry. An empty entry gives 0,
+                // and any other text must parse as an integer, or int.Parse throws.
+                string pho = RevitExpand.ReadSchemaPFromElement(this.Fs, "Point_IsReadOnly");
+                if (string.IsNullOrEmpty(pho))
+                {
+                    SetValue(Point_LocationModeProperty, 0, false);
+                }
+                else
+                {
+                    SetValue(Point_LocationModeProperty, int.Parse(pho), false);
+                }
+            }
+            //点预留洞口距离左侧支座
+            if (PointDistanceToLeft.IsAlmostEqualTo(-1, 0.00328))
+            {
+                SetValue(PointDistanceToLeftProperty, 400d, false);
+            }
+            if (Point_Type == (int)PointTypes.HandleRing)
+            {
+                this.preview_RingCount = this.PointCount;
+            }
+            else
+            {
+                this.preview_PointCount = this.PointCount;
+            }
+            //抗震等级
+            if (this.AseismaticLevel == "-1")
+            {
+                SetValue(AseismaticLevelProperty, "非抗震", false);
+            }
+            //第1道主筋的钢筋级数设置
+            if (this.Level1_Level == "-1")
+            {
+                SetValue(Level1_LevelProperty, "HRB400", false);
+                SetValue(Level1_Level_aProperty, "HRB400", false);
+                SetValue(Level1_Level_bProperty, "HRB400", false);
+                SetValue(Level1_Level_cProperty, "HRB400", false);
+                SetValue(Level1_Level_dProperty, "HRB400", false);
+            }
+            //第2道主筋的钢筋级数设置
+            if (this.Level2_Level == "-1")
+            {
+                SetValue(Level2_LevelProperty, "HRB400", false);
+                SetValue(Level2_Level_aProperty, "HRB400", false);
+                SetValue(Level2_Level_bProperty, "HRB400", false);
+                SetValue(Level2_Level_cProperty, "HRB400", false);
+                SetValue(Level2_Level_dProperty, "HRB400", false);
+            }
+            //第3道主筋的钢筋级数设置
+            if (this.Level3_Level == "-1")
+            {
+                SetValue(Level3_LevelProperty, "HRB400", false);
+                SetValue(Level3_Level_aProperty, "HRB400", false);
+            }
+            //第4道主筋的钢筋级数设置
+            if (this.Level4_Level == "-1")
+            {
+                SetValue(Level4_LevelProperty, "HRB400", false);
+                SetValue(Level4_Level_aProperty, "HRB400", false);
+            }
+            // The third bar setting shows the follow marker when its grade and diameter equal the
+            // first bar's. Otherwise it is the grade letter plus the diameter, for example HRB400
+            // with 8 gives "C8". A grade missing from RebarLevelDic gives "".
+            if (this.Level3_Setting == "-1")
+            {
+                if (this.Level3_Level == this.Level1_Level && this.Level3_Diameter.IsAlmostEqualTo(this.Level1_Diameter, 0.00328))
+                {
+                    SetValue(Level3_SettingProperty, this.Level3_Settings[0], false);
+                }
+                else
+                {
+                    string level3 = "";
+                    foreach (var st in RebarLevelDic)
+                    {
+                        if (st.Value == this.Level3_Level.ToString())
+                        {
+                            level3 = st.Key + this.Level3_Diameter;
+                            break;
+                        }
+                    }
+                    SetValue(Level3_SettingProperty, level3, false);
+                }
+            }
+            // Same rule as the third bar setting, compared against the second bar.
+            if (this.Level4_Setting == "-1")
+            {
+                if (this.Level4_Level == this.Level2_Level && this.Level4_Diameter.IsAlmostEqualTo(this.Level2_Diameter, 0.00328))
+                {
+                    SetValue(Level4_SettingProperty, this.Level4_Settings[0], false);
+                }
+                else
+                {
+                    string level4 = "";
+                    foreach (var st in RebarLevelDic)
+                    {
+                        if (st.Value == this.Level4_Level.ToString())
+                        {
+                            level4 = st.Key + this.Level4_Diameter;
+                            break;
+                        }
+                    }
+                    SetValue(Level4_SettingProperty, level4, false);
+                }
+            }
+            //桁架主筋
+            var K = this.ActualWidth - this.Truss_Distance1Down - this.Truss_Distance1Up;
+            // An unset spacing mode is inferred from the stored distances. The first test that
+            // matches wins, giving 0, then 3, then 4, with 1 as the fallback.
+            if (this.IsDistanceEquel == -1)
+            {
+                //平均间距a为：根据数量和跨度得出模糊的等分间距
+                Func<bool> fun1 = () =>
+                {
+                    if (this.Truss_Count == 3)
+                    {
+                        if (this.Truss_Distance2Down.IsAlmostEqualTo(K / 2, 0.00328))
+                        {
+                            return true;
+                        }
+                    }
+                    else if (this.Truss_Count == 4)
+                    {
+                        if (this.Truss_Distance2Down.IsAlmostEqualTo(this.Truss_Distance2Up, 0.00328) && this.Truss_Distance2Down.IsAlmostEqualTo(K / 3, 0.00328))
+                        {
+                            return true;
+                        }
+                    }
+                    else if (this.Truss_Count == 5)
+                    {
+                        if (this.Truss_Distance2Down.IsAlmostEqualTo(this.Truss_Distance2Up, 0.00328) && this.Truss_Distance2Down.IsAlmostEqualTo(this.Truss_Distance3Down, 0.00328) && this.Truss_Distance2Down.IsAlmostEqualTo(K / 4, 0.00328))
+                        {
+                            return true;
+                        }
+                    }
+                    else if (this.Truss_Count == 6)
+                    {
+                        if (this.Truss_Distance2Down.IsAlmostEqualTo(this.Truss_Distance2Up, 0.00328) && this.Truss_Distance2Down.IsAlmostEqualTo(this.Truss_Distance3Down, 0.00328) && this.Truss_Distance3Down.IsAlmostEqualTo(this.Truss_Distance3Up, 0.00328) && this.Truss_Distance2Down.IsAlmostEqualTo(K / 5, 0.00328))
+                        {
+                            return true;
+                        }
+                    }
+                    return false;
+                };
+                //平均间距b为：根据数量和间距取近似钢筋间距
+                Func<bool> fun2 = () =>
+                {
+                    int a = 5;
+                    if (this.Truss_Distance2Down % 5 != 0)
+                    {
+                        return false;
+                    }
+                    if (this.Truss_Count == 2 && Math.Abs(this.Truss_Distance2Down - this.Truss_Distance2Up) <= a * 2)
+                    {
+                        return true;
+                    }
+                    if (this.Truss_Count == 3)
+                    {
+                        if (Math.Abs(this.Truss_Distance2Down - (K - this.Truss_Distance2Down)) <= a * 2)
+                        {
+                            return true;
+                        }
+                    }
+                    else if (this.Truss_Count == 4)
+                    {
+                        if (this.Truss_Distance2Down.IsAlmostEqualTo(this.Truss_Distance2Up, 0.00328) && Math.Abs((K - this.Truss_Distance2Down * 2) - this.Truss_Distance2Down) <= a * 2)
+                        {
+                            return true;
+                        }
+                    }
+                    else if (this.Truss_Count == 5)
+                    {
+                        if (this.Truss_Distance2Down.IsAlmostEqualTo(this.Truss_Distance2Up, 0.00328) && this.Truss_Distance2Down % 5 == 0 && this.Truss_Distance3Down % 5 == 0 && Math.Abs((K - this.Truss_Distance2Down * 2) - this.Truss_Distance3Down - this.Truss_Distance2Down) <= a * 2)
+                        {
+                            return true;
+                        }
+                    }
+                    else if (this.Truss_Count == 6)
+                    {
+                        if (this.Truss_Distance2Down.IsAlmostEqualTo(this.Truss_Distance2Up, 0.00328) && this.Truss_Distance2Down.IsAlmostEqualTo(this.Truss_Distance3Down, 0.00328) && this.Truss_Distance3Down.IsAlmostEqualTo(this.Truss_Distance3Up, 0.00328) && this.Truss_Distance2Down.IsAlmostEqualTo(K / 4, 0.00328))
+                        {
+                            return true;
+                        }
+                    }
+                    return false;
+                };
+                //平均间距d为：根据数量和间距取钢筋间距L2
+                Func<bool> func3 = () =>
+                {
+                    if (this.Truss_Count == 3)
+                    {
+                        if (this.Truss_Distance2Down % this.Level2_Distance == 0 && (K - this.Truss_Distance2Down) % this.Level2_Distance == 0)
+                        {
+                            return true;
+                        }
+                    }
+                    else if (this.Truss_Count == 4)
+                    {
+                        if (this.Truss_Distance2Down % this.Level2_Distance == 0 && this.Truss_Distance2Up % this.Level2_Distance == 0 && (K - this.Truss_Distance2Down - this.Truss_Distance2Up) % this.Level2_Distance == 0)
+                        {
+                            return true;
+                        }
+                    }
+                    else if (this.Truss_Count == 5)
+                    {
+                        if (this.Truss_Distance2Down % this.Level2_Distance == 0 && this.Truss_Distance2Up % this.Level2_Distance == 0 && this.Truss_Distance3Down % this.Level2_Distance == 0 && (K - this.Truss_Distance2Down - this.Truss_Distance2Up - this.Truss_Distance3Down) % this.Level2_Distance == 0)
+                        {
+                            return true;
+                        }
+                    }
+                    else if (this.Truss_Count == 6)
+                    {
+                        if (this.Truss_Distance2Down % this.Level2_Distance == 0 && this.Truss_Distance2Up % this.Level2_Distance == 0 && this.Truss_Distance3Down % this.Level2_Distance == 0 && this.Truss_Distance3Up % this.Level2_Distance == 0 && (K - this.Truss_Distance2Down - this.Truss_Distance2Up - this.Truss_Distance3Down - this.Truss_Distance3Up) % this.Level2_Distance == 0)
+                        {
+                            return true;
+                        }
+                    }
+                    return false;
+                };
+
+                if (fun1())
+                {
+                    SetValue(IsDistanceEquelProperty, 0, false);
+                }
+                else if (fun2())
+                {
+                    SetValue(IsDistanceEquelProperty, 3, false);
+                }
+                else if (func3())
+                {
+                    SetValue(IsDistanceEquelProperty, 4, false);
+                }
+                else
+                {
+                    SetValue(IsDistanceEquelProperty, 1, false);
+                }
+            }
+            if (this.PointMultiple == -1)
+            {
+                SetValue(PointMultipleProperty, 5, false);
+            }
+            if (this.PointStrongRebar_Level == "-1")
+            {
+                SetValue(PointStrongRebar_LevelProperty, "HRB400", false);
+            }
+            if (this.PointStrongRebar_Diameter.IsAlmostEqualTo(-1, 0.00328))
+            {
+                SetValue(PointStrongRebar_DiameterProperty, 8.00, false);
+            }
+            if (PointStrongRebar_Length.IsAlmostEqualTo(-1, 0.00328))
+            {
+                SetValue(PointStrongRebar_LengthProperty, 280d, false);
+            }
+            // InitTruss runs before the left and right distance defaults, which copy
+            // Truss_Distance_Left2 and Truss_Distance_Right2.
+            this.InitTruss();
+            if (this.IsRule_TrussDistanceH == -1)
+            {
+                SetValue(IsRule_TrussDistanceHProperty, 1, false);
+            }
+            if (this.Truss_Distance_Left.IsAlmostEqualTo(-1, 0.00328))
+            {
+                SetValue(Truss_Distance_LeftProperty, this.Truss_Distance_Left2, false);
+            }
+            if (this.Truss_Distance_Right.IsAlmostEqualTo(-1, 0.00328))
+            {
+                SetValue(Truss_Distance_RightProperty, this.Truss_Distance_Right2, false);
+            }
+            if (this.Truss_Distance_Rule.IsAlmostEqualTo(-1, 0.00328))
+            {
+                SetValue(Truss_Distance_RuleProperty, 50d, false);
+            }
+            //根据复用的字符串，快速重建自动点集合
+            if (this.Points_AutoString == "-1")
+            {
+                SetValue(Points_AutoStringProperty, "", false);
+            }
+            else if (!string.IsNullOrEmpty(this.Points_AutoString))
+            {
+                // A bad record ends parsing. The points added before it are kept, and the error is
+                // swallowed.
+                try
+                {
+                    string[] autoStrs = this.Points_AutoString.Split('|');
+                    foreach (var p in autoStrs)
+                    {
+                        var pp = p.Split(',');
+                        this.Points_Auto.Add(new PointEntTemp(this, int.Parse(pp[0]), double.Parse(pp[1]), double.Parse(pp[2]), int.Parse(pp[3])));
+                    }
+                }
+                catch
+                {
+                }
+            }
+            if (C1.IsAlmostEqualTo(-1, 0.00328))
+            {
+                C1 = 0.00;
+            }
+            if (C2.IsAlmostEqualTo(-1, 0.00328))
+            {
+                C2 = 0.00;
+            }
+            // The hollow truss values are recalculated last, after every default above is in
+            // place.
+            CalcTruss_Hollow();
+        }
+
+        /// <summary>
+        /// 设置初始值之后
+        /// </summary>
+        protected override void OnSetDefaultValues_FamilySymbol()
+        {
+            base.OnSetDefaultValues_FamilySymbol();
+            this.CalcTruss_Hollow();
+
+        }
+        TrussRebarCodeEnt selectedTrussRebarCodeEnt;
+        /// <summary>
+        /// 按规则显示之后
+        /// </summary>
+        protected override void OnAdjustToRule_AfterInit()
+        {
+            base.OnAdjustToRule_AfterInit();
+            //第3道主筋可见性
+            if (this.Level1_Visible_Left == 1 && this.Level1_Visible_Right == 1 && this.Level3_Visible_Left == 0 && this.Level3_Visible_Right == 0)
+            {
+                this.level3_Visible = 0;
+            }
+            else if (this.Level1_Visible_Left == 0 && this.Level1_Visible_Right == 0 && this.Level3_Visible_Left == 1 && this.Level3_Visible_Right == 1)
+            {
+                this.level3_Visible = 1;
+            }
+            else if (this.Level1_Visible_Left == 0 && this.Level1_Visible_Right == 1 && this.Level3_Visible_Left == 1 && this.Level3_Visible_Right == 0)
+            {
+                this.level3_Visible = 2;
+            }
+            else if (this.Level1_Visible_Left == 1 && this.Level1_Visible_Right == 0 && this.Level3_Visible_Left == 0 && this.Level3_Visible_Right == 1)
+            {
+                this.level3_Visible = 3;
+            }
+            //第4道主筋可见性
+            if (this.Level2_Visible_Down == 1 && this.Level2_Visible_Up == 1 && this.Level4_Visible_Bottom == 0 && this.Level4_Visible_Top == 0)
+            {
+                this.level4_Visible = 0;
+            }
+            else if (this.Level2_Visible_Down == 0 && this.Level2_Visible_Up == 0 && this.Level4_Visible_Bottom == 1 && this.Level4_Visible_Top == 1)
+            {
+                this.level4_Visible = 1;
+            }
+            else if (this.Level2_Visible_Down == 0 && this.Level2_Visible_Up == 1 && this.Level4_Visible_Bottom == 1 && this.Level4_Visible_Top == 0)
+            {
+                // For the fourth bars, codes 2 and 3 are swapped compared with the third bar
+                // mapping. The same order appears in OnRestoreToDefaultValues_FamilySymbol.
+                this.level4_Visible = 3;
+            }
+            else if (this.Level2_Visible_Down == 1 && this.Level2_Visible_Up == 0 && this.Level4_Visible_Bottom == 0 && this.Level4_Visible_Top == 1)
+            {
+                this.level4_Visible = 2;
+            }
+            this.InitTrussLocation();
+        }
+        /// <summary>
+        /// 粘贴参数后
+        /// </summary>
+        protected override void OnPasteValues_FamilySymbol(IEnumerable<KeyValuePair<string, object>> pairs)
+        {
+            base.OnPasteValues_FamilySymbol(pairs);
+
+
+            // The entry is found by name in Truss_Refer. If nothing matches, it stays null and no
+            // sizes are copied.
+            selectedTrussRebarCodeEnt = TrussRebarCodeEnts.FirstOrDefault(p => p.CodeName == this.Truss_Refer);
+            if (selectedTrussRebarCodeEnt != null)
+            {
+                selectedTrussRebarCodeEnt.TrussXianSpace = this.TrussXianSpace;
+                selectedTrussRebarCodeEnt.TrussWidth = this.TrussWidth;
+                selectedTrussRebarCodeEnt.TrussHeight = this.TrussHeight;
+                selectedTrussRebarCodeEnt.FuRebarDiameter = this.TrussFuRebarDiameter;
+                selectedTrussRebarCodeEnt.ShangXuanRebarDiameter = this.TrussRebarDiameter_Top;
+                selectedTrussRebarCodeEnt.XiaXuanRebarDiameter = this.TrussRebarDiameter_Bottom;
+            }
+            //重新生成点集合
+            if (!string.IsNullOrEmpty(this.Points_AutoString))
+            {
+                // The list is cleared first so that pasted records replace the old points rather
+                // than adding to them.
+                this.Points_Auto.Clear();
+                try
+                {
+                    string[] autoStrs = this.Points_AutoString.Split('|');
+                    foreach (var p in autoStrs)
+                    {
+                        var pp = p.Split(',');
+                        this.Points_Auto.Add(new PointEntTemp(this, int.Parse(pp[0]), double.Parse(pp[1]), double.Parse(pp[2]), int.Parse(pp[3])));
+
+                    }
+                }
+                catch
+                {
+                }
+            }
+            this.WantToModify(() =>
+            {
+                this.UpdateLevel1();
+                this.UpdateLevel2();
+
+            });
+            this.CalcTruss_Hollow();
+        }
+        /// <summary>
+        /// 还原参数之后
+        /// </summary>
+        protected override void OnRestoreToDefaultValues_FamilySymbol()
+        {
+            base.OnRestoreToDefaultValues_FamilySymbol();
+
+            selectedTrussRebarCodeEnt = TrussRebarCodeEnts.FirstOrDefault(p => p.CodeName == this.Truss_Refer);
+            if (selectedTrussRebarCodeEnt != null)
+            {
+                selectedTrussRebarCodeEnt.TrussXianSpace = this.TrussXianSpace;
+                selectedTrussRebarCodeEnt.TrussWidth = this.TrussWidth;
+                selectedTrussRebarCodeEnt.TrussHeight = this.TrussHeight;
+                selectedTrussRebarCodeEnt.FuRebarDiameter = this.TrussFuRebarDiameter;
+                selectedTrussRebarCodeEnt.ShangXuanRebarDiameter = this.TrussRebarDiameter_Top;
+                selectedTrussRebarCodeEnt.XiaXuanRebarDiameter = this.TrussRebarDiameter_Bottom;
+            }
+
+            //重新生成点集合
+            if (!string.IsNullOrEmpty(this.Points_AutoString))
+            {
+                this.Points_Auto.Clear();
+                try
+                {
+                    string[] autoStrs = this.Points_AutoString.Split('|');
+                    foreach (var p in autoStrs)
+                    {
+                        var pp = p.Split(',');
+                        this.Points_Auto.Add(new PointEntTemp(this, int.Parse(pp[0]), double.Parse(pp[1]), double.Parse(pp[2]), int.Parse(pp[3])));
+
+                    }
+                }
+                catch
+                {
+                }
+            }
+            //第3道主筋可见性
+            if (this.Level1_Visible_Left == 1 && this.Level1_Visible_Right == 1 && this.Level3_Visible_Left == 0 && this.Level3_Visible_Right == 0)
+            {
+                this.level3_Visible = 0;
+            }
+            else if (this.Level1_Visible_Left == 0 && this.Level1_Visible_Right == 0 && this.Level3_Visible_Left == 1 && this.Level3_Visible_Right == 1)
+            {
+                this.level3_Visible = 1;
+            }
+            else if (this.Level1_Visible_Left == 0 && this.Level1_Visible_Right == 1 && this.Level3_Visible_Left == 1 && this.Level3_Visible_Right == 0)
+            {
+                this.level3_Visible = 2;
+            }
+            else if (this.Level1_Visible_Left == 1 && this.Level1_Visible_Right == 0 && this.Level3_Visible_Left == 0 && this.Level3_Visible_Right == 1)
+            {
+                this.level3_Visible = 3;
+            }
+            //第4道主筋可见性
+            if (this.Level2_Visible_Down == 1 && this.Level2_Visible_Up == 1 && this.Level4_Visible_Bottom == 0 && this.Level4_Visible_Top == 0)
+            {
+                this.level4_Visible = 0;
+            }
+            else if (this.Level2_Visible_Down == 0 && this.Level2_Visible_Up == 0 && this.Level4_Visible_Bottom == 1 && this.Level4_Visible_Top == 1)
+            {
+                this.level4_Visible = 1;
+            }
+            else if (this.Level2_Visible_Down == 0 && this.Level2_Visible_Up == 1 && this.Level4_Visible_Bottom == 1 && this.Level4_Visible_Top == 0)
+            {
+                this.level4_Visible = 3;
+            }
+            else if (this.Level2_Visible_Down == 1 && this.Level2_Visible_Up == 0 && this.Level4_Visible_Bottom == 0 && this.Level4_Visible_Top == 1)
+            {
+                this.level4_Visible = 2;
+            }
+            this.WantToModify(() =>
+            {
+                this.UpdateLevel1();
+                this.UpdateLevel2();
+
+            });
+            this.CalcTruss_Hollow();
+        }
+        /// <summary>
+        /// 撤销历史参数值
+        /// </summary>
+        protected override void OnRevokeHistory_FamilySymbol()
+        {
+            base.OnRevokeHistory_FamilySymbol();
+
+            selectedTrussRebarCodeEnt = TrussRebarCodeEnts.FirstOrDefault(p => p.CodeName == this.Truss_Refer);
+            if (selectedTrussRebarCodeEnt != null)
+            {
+                selectedTrussRebarCodeEnt.TrussXianSpace = this.TrussXianSpace;
+                selectedTrussRebarCodeEnt.TrussWidth = this.TrussWidth;
+                selectedTrussRebarCodeEnt.TrussHeight = this.TrussHeight;
+                selectedTrussRebarCodeEnt.FuRebarDiameter = this.TrussFuRebarDiameter;
+                selectedTrussRebarCodeEnt.ShangXuanRebarDiameter = this.TrussRebarDiameter_Top;
+                selectedTrussRebarCodeEnt.XiaXuanRebarDiameter = this.TrussRebarDiameter_Bottom;
+            }
+
+            //重新生成点集合
+            if (!string.IsNullOrEmpty(this.Points_AutoString))
+            {
+                this.Points_Auto.Clear();
+                try
+                {
+                    string[] autoStrs = this.Points_AutoString.Split('|');
+                    foreach (var p in autoStrs)
+                    {
+                        var pp = p.Split(',');
+                        this.Points_Auto.Add(new PointEntTemp(this, int.Parse(pp[0]), double.Parse(pp[1]), double.Parse(pp[2]), int.Parse(pp[3])));
+
+                    }
+                }
+                catch
+                {
+                }
+            }
+            this.WantToModify(() =>
+            {
+                this.UpdateLevel1();
+                this.UpdateLevel2();
+
+            });
+            this.CalcTruss_Hollow();
+        }
+        /// <summary>
+        /// 自定义相似性
+        /// </summary>
+        protected override bool OnIsSimilarTo(KeyValuePair<RevitParamProperty, RevitParamValue> ori, KeyValuePair<string, object> dst)
+        {
+            //没有主筋的参数不做重置限制
+            if ((ori.Key.RevitParamName == Truss_Distance3UpProperty.RevitParamName && this.Truss_Count < 6) ||
+                (ori.Key.RevitParamName == Truss_Distance3DownProperty.RevitParamName && this.Truss_Count < 5) ||
+                (ori.Key.RevitParamName == Truss_Distance2UpProperty.RevitParamName && this.Truss_Count < 4) ||
+                (ori.Key.RevitParamName == Truss_Distance2DownProperty.RevitParamName && this.Truss_Count < 3))
+            {
+                return true;
+            }
+            return base.OnIsSimilarTo(ori, dst);
+        }
+        /// <summary>
+        /// 写入参数值
+        /// </summary>
+        protected override void OnWriteParamValues_FamilySymbol()
+        {
+            base.OnWriteParamValues_FamilySymbol();
+
+            //写入桁架构造信息
+            WriteTrussCode(TrussRebarCodeEnts);
+        }
     }
 }

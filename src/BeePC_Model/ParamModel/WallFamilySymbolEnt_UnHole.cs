@@ -1,1300 +1,1056 @@
+using Autodesk.Revit.DB;
+using BeePC_Model.ParamModel.Base;
+using BeePC_Model.ParamModel.Interface;
+using BeePC_ResourceLibrary.CommonLibrary;
+using Newtonsoft.Json;
+using System;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+
 namespace BeePC_Model.ParamModel
 {
-    using Autodesk.Revit.DB;
-    using BeePC_ResourceLibrary.CommonLibrary;
-    using System;
-    using System.Collections.Generic;
-    using System.Linq;
-
     public partial class WallFamilySymbolEnt_UnHole : WallFamilySymbolEnt, IBeePCHost_Wall_UnHole
     {
-        public double Hoist_2_A
+        /// <summary>
+        /// The order of these labels is tied to Anti, which maps the first four by text to 1–4 and
+        /// anything else to 1.
+        /// </summary>
+        public override List<string> AseismaticLevels { get; } = new List<string>
+        {
+            "一级抗震","二级抗震","三级抗震","四级抗震","非抗震"
+        };
+        /// <summary>
+        /// Holds the nested ring family type references for the panel; it is only declared here.
+        /// </summary>
+        IEnumerable<NestedFamilyTypeReference> rings;
+        /// <summary>
+        /// Index 0 is the default written by IniExpendProperty when the stored sleeve type is the
+        /// "-1" placeholder.
+        /// </summary>
+        public List<string> Sleeve_Types { get; } = new List<string> 
+        { 
+            "半灌浆","全灌浆"
+        };
+        /// <summary>
+        /// Lower and upper sleeve product lists are kept apart so each connection can be selected
+        /// on its own.
+        /// </summary>
+        ObservableCollection<SleeveProductEnt> sleeveProductEnts = new ObservableCollection<SleeveProductEnt>();
+        ObservableCollection<SleeveProductEnt> sleeveProductEnts_Up = new ObservableCollection<SleeveProductEnt>();
+        /// <summary>
+        /// 环筋
+        /// </summary>
+        public List<RingEnt> RingEnts { get; set; } = new List<RingEnt>();
+
+        /// <summary>
+        /// 竖向钢筋（H形竖向筋）下端箍筋处弯钩长度 = 12 * d
+        /// </summary>
+        public int Relation_HookLength_RebarV_Bottom { get; } = 12;
+        /// <summary>
+        /// 竖向钢筋（H形竖向筋）上端箍筋处弯钩长度 = 12 * d
+        /// </summary>
+        public int Relation_HookLength_RebarV_Top { get; } = 12;
+        public List<string> Hooping_Types { get; } = new List<string>
+        {
+            "封闭箍","135度","直筋"
+        };
+        /// <summary>
+        /// Offered choices for the number of horizontal hoops in the sleeve zone.
+        /// </summary>
+        public List<int> Sleeve_HoopingH_Counts { get; } = new List<int>  { 1, 2, 3, 4 };
+        /// <summary>
+        /// 拉筋长度 = 5 * d
+        /// </summary>
+        public int Relation_HookLength_Hooping { get; } = 5;
+        /// <summary>
+        /// 水平筋图号3La、3Lb、3Lc弯折段长度 = 5 * d
+        /// </summary>
+        public int Relation_HookLength_Lacing { get; } = 5;
+
+        /// <summary>
+        /// All state is read from the family symbol's stored parameters through the base class.
+        /// </summary>
+        public WallFamilySymbolEnt_UnHole(FamilySymbol fs, WallFamilyEnt familyEnt) : base (fs, familyEnt) { }
+
+        /// <summary>
+        /// 外墙名称前缀
+        /// </summary>
+        public override string WallNamePrefix
         {
             get
             {
-                return Distance_HangingPoint_Left;
+                // Lengths are truncated to whole hundreds, not rounded. For example, L = 3000 and
+                // H = 2850 give "NQ-3028-".
+                StringBuilder sb = new StringBuilder();
+                sb.Append($"NQ-");
+                sb.Append($"{(int)(L / 100d)}");
+                sb.Append($"{(int)(H / 100d)}");
+                sb.Append("-");
+                return sb.ToString();
             }
-            set
+        }
+
+        /// <summary>
+        /// 初始化族类型对象后的回调
+        /// </summary>
+        protected override void OnInit_FamilySymbol()
+        {
+            // Base initialisation must run first so the property dictionary is filled before the
+            // -1 placeholders below are read and replaced.
+            base.OnInit_FamilySymbol();
+            IniExpendProperty();
+            // Hoisting setup runs after the extended defaults, so it sees the resolved
+            // lifting-point flags.
+            InitHoist();//初始化吊装系统
+        }
+
+        /// <summary>
+        /// 应用体系主数据成功后的回调
+        /// </summary>
+        protected override void OnAdjustToRule_AfterInit()
+        {
+            // Sleeve products are built only after the base has applied the system master data,
+            // because their choices depend on it.
+            base.OnAdjustToRule_AfterInit();
+            InitSleeveProductEnt();
+        }
+
+        /// <summary>
+        ///判断内部是否更改
+        /// </summary>
+        protected override bool OnJudgeIsChnaged_FamilySymbol(JudgeIsChnagedTypeENUM judgeIsChnagedType)
+        {
+            // Validation happens only on Apply. Other judge types fall through and report "not
+            // changed".
+            if (judgeIsChnagedType == JudgeIsChnagedTypeENUM.Apply)
             {
-                // With Hoist_IsAssignCore nonzero the right point is moved with the left one, so
-                // that B (core to left point) always equals C (core to right point). Example:
-                // Hoist_Core_Left 1000, Hoist_Core_Right 1200, value 300 gives B = 700 and right
-                // point 1200 - 700 = 500.
-                WantToModify(() => {
-                    // With no core assigned, only the left point changes. C is then just whatever
-                    // Hoist_Core_Right minus the right point gives.
-                    if (Hoist_IsAssignCore == 0)
+                var message = "";
+                // Missing choices are collected first, so the user gets one message that lists all
+                // of them.
+                if (string.IsNullOrEmpty(Selected_Sleeve_Type))
+                    message = message + $"    套筒选型\r\n";
+                // The upper sleeve is required only when WallTopType is 0, the mode whose upper
+                // connection uses a sleeve.
+                if (string.IsNullOrEmpty(Selected_Sleeve_Type_Up) && WallTopType == 0)
+                    message = message + $"    上层套筒选型\r\n";
+                if (message != "")
+                {
+                    message = message + "需要以上参数设置后才可使用";
+                    throw new Exception(message);
+                }
+
+                // The saved nut (Hoist_Type 3) or sling (Hoist_Type 2) must still be one of the
+                // current embedded-part products. Entries with no family symbol are skipped so the
+                // Id comparison never reads a null.
+                if (Hoist_Type == 3 && FamilyEnt.WallViewModel.HoistProductEnts.FirstOrDefault(p => p.Fs != null && p.Fs.Id == Nut_ElementId) == null)
+                {
+                    message = "当前内埋式螺母未在预埋件选型中，需重新选择";
+                    throw new Exception(message);
+                }
+                if (Hoist_Type == 2 && FamilyEnt.WallViewModel.HoistProductEnts.FirstOrDefault(p => p.Fs != null && p.Fs.Id == Sling_ElementId) == null)
+                {
+                    message = "当前吊钉未在预埋件选型中，需重新选择";
+                    throw new Exception(message);
+                }
+            }
+            // Always false; this override reports problems only by throwing.
+            return false;
+        }
+
+        /// <summary>
+        /// 初始化扩展属性
+        /// </summary>
+        private void IniExpendProperty()
+        {
+            // Throughout this method, -1 or "-1" marks a value the stored family data never set.
+            // Each block writes a default without raising change notifications, so loading does
+            // not count as an edit.
+            if (AseismaticLevel == "-1")
+            {
+                this.SetValue(AseismaticLevelProperty, "三级抗震", false, false);
+            }
+
+            if (IsRoughFace == -1)
+            {
+                this.SetValue(IsRoughFaceProperty, 1, false, false);
+            }
+
+            if (IsKeySlot == -1)
+            {
+                this.SetValue(IsKeySlotProperty, 0, false, false);
+            }
+
+            if (ConcreteStrength == "-1")
+            {
+                this.SetValue(ConcreteStrengthProperty, "C30", false, false);
+            }
+
+            // Works out which preset the stored left outstanding length matches. Preset k means b2
+            // = factor * La + 10 - b1, with factors 0.6, 0.8, 1.0 and 1.2 for presets 0–3. Any
+            // other value becomes 4, a custom length.
+            if (HoopingH_OutType_Left == -1)
+            {
+                // 210 is kept as La when the anchorage lookup throws, for example on a
+                // grade/strength/diameter combination it does not know.
+                double La = 210;
+                try
+                {
+                    // Grade four and non-seismic use the plain anchorage length La. Other grades
+                    // use the seismic LaE, which takes the grade number from Anti.
+                    if (AseismaticLevel == "四级抗震" || AseismaticLevel == "非抗震")
                     {
-                        SetValue(WallFamilySymbolEnt_UnHole.Distance_HangingPoint_LeftProperty, value, true, true);
-                    }
-                    else if(CommonExpand.IsGreaterThan(Hoist_Core_Left,value) || CommonExpand.IsGreaterThan(Hoist_Core_Right, Hoist_Core_Right - (Hoist_Core_Left - value)))
-                    {
-                        SetValue(WallFamilySymbolEnt_UnHole.Distance_HangingPoint_LeftProperty, value, false, false);
-                        SetValue(WallFamilySymbolEnt_UnHole.Distance_HangingPoint_RightProperty, Hoist_Core_Right - (Hoist_Core_Left - value), false, false);
+                        La = AnchorageLengthUtils.Instance.GetLength_La(Rebar_Level_H, ConcreteStrength, Rebar_Diameter_H);
                     }
                     else
                     {
-                        BeePCMessageBox.Show("输入值过大");
+                        La = AnchorageLengthUtils.Instance.GetLength_LaE(Rebar_Level_H, ConcreteStrength, Rebar_Diameter_H, Anti);
                     }
-                });
+                }
+                catch { }
+                // b1 is half the tie diameter, except for hooping type 3, where it is 0. Example:
+                // La = 300 and d = 8 give b1 = 4, and the presets are 186, 246, 306 and 366.
+                double b1 = Hooping_Type_Left == 3 ? 0 : Rebar_Diameter_3d / 2d;
+                if (HoopingH_b2_Left.IsAlmostEqualTo(0.6 * La + 10d - b1))
+                    this.SetValue(HoopingH_OutType_LeftProperty, 0, false, false);
+                else if (HoopingH_b2_Left.IsAlmostEqualTo(0.8 * La + 10d - b1))
+                    this.SetValue(HoopingH_OutType_LeftProperty, 1, false, false);
+                else if (HoopingH_b2_Left.IsAlmostEqualTo(La + 10d - b1))
+                    this.SetValue(HoopingH_OutType_LeftProperty, 2, false, false);
+                else if (HoopingH_b2_Left.IsAlmostEqualTo(1.2 * La + 10d - b1))
+                    this.SetValue(HoopingH_OutType_LeftProperty, 3, false, false);
+                else
+                    this.SetValue(HoopingH_OutType_LeftProperty, 4, false, false);
             }
-        }
-        public double Hoist_2_B
-        {
-            get
+            // Same matching as the left side, using the right-side hooping type and b2.
+            if (HoopingH_OutType_Right == -1)
             {
-                return Hoist_Core_Left - Distance_HangingPoint_Left;
-            }
-        }
-        public double Hoist_2_C
-        {
-            get
-            {
-                return Hoist_Core_Right - Distance_HangingPoint_Right;
-            }
-        }
-        public double Hoist_2_D
-        {
-            get
-            {
-                return Distance_HangingPoint_Right;
-            }
-            set
-            {
-                WantToModify(() => {
-                    if (Hoist_IsAssignCore == 0)
+                double La = 210;
+                try
+                {
+                    if (AseismaticLevel == "四级抗震" || AseismaticLevel == "非抗震")
                     {
-                        SetValue(WallFamilySymbolEnt_UnHole.Distance_HangingPoint_RightProperty, value, false, false);
-                    }
-                });
-            }
-        }
-
-
-
-
-
-        public double Hoist_3_A
-        {
-            get
-            {
-                return Distance_HangingPoint_Left;
-            }
-            set
-            {
-                WantToModify(() => {
-                    if (Hoist_IsAssignCore == 0)
-                    {
-                        // The sum Left + Left1 (the middle point) is held fixed, so moving the
-                        // left point only changes Left1. Example: Left 300, Left1 500, value 200
-                        // gives Left1 600. Values at or past the middle point are ignored
-                        // silently.
-                        if (CommonExpand.IsLessThan(value, Distance_HangingPoint_Left + Distance_HangingPoint_Left1))
-                        {
-                            // Left1 must be written before Left, because the expression reads the
-                            // current Left.
-                            SetValue(WallFamilySymbolEnt_UnHole.Distance_HangingPoint_Left1Property, Distance_HangingPoint_Left + Distance_HangingPoint_Left1 - value, false, false);
-                            SetValue(WallFamilySymbolEnt_UnHole.Distance_HangingPoint_LeftProperty, value, false, false);
-                        }
+                        La = AnchorageLengthUtils.Instance.GetLength_La(Rebar_Level_H, ConcreteStrength, Rebar_Diameter_H);
                     }
                     else
                     {
-                        if(CommonExpand.IsGreaterThan(Hoist_Core_Left, value) || CommonExpand.IsGreaterThan(Hoist_Core_Right, Hoist_Core_Right - (Hoist_Core_Left - value)))
-                        {
-                            // Same fixed-middle rule as above, plus the right point mirrored about
-                            // the core as in the two-point layout.
-                            SetValue(WallFamilySymbolEnt_UnHole.Distance_HangingPoint_Left1Property, Distance_HangingPoint_Left + Distance_HangingPoint_Left1 - value, false, false);
-                            SetValue(WallFamilySymbolEnt_UnHole.Distance_HangingPoint_LeftProperty, value, false, false);
-                            SetValue(WallFamilySymbolEnt_UnHole.Distance_HangingPoint_RightProperty, Hoist_Core_Right - (Hoist_Core_Left - value), false, false);
-                        }
-                        else
-                        {
-                            BeePCMessageBox.Show("输入值过大");
-                        }
+                        La = AnchorageLengthUtils.Instance.GetLength_LaE(Rebar_Level_H, ConcreteStrength, Rebar_Diameter_H, Anti);
                     }
-                });
+                }
+                catch { }
+                double b1 = Hooping_Type_Right == 3 ? 0 : Rebar_Diameter_3d / 2d;
+                
+                if (HoopingH_b2_Right.IsAlmostEqualTo(0.6 * La + 10d - b1))
+                    this.SetValue(HoopingH_OutType_RightProperty, 0, false, false);
+                else if (HoopingH_b2_Right.IsAlmostEqualTo(0.8 * La + 10d - b1))
+                    this.SetValue(HoopingH_OutType_RightProperty, 1, false, false);
+                else if (HoopingH_b2_Right.IsAlmostEqualTo(La + 10d - b1))
+                    this.SetValue(HoopingH_OutType_RightProperty, 2, false, false);
+                else if (HoopingH_b2_Right.IsAlmostEqualTo(1.2 * La + 10d - b1))
+                    this.SetValue(HoopingH_OutType_RightProperty, 3, false, false);
+                else
+                    this.SetValue(HoopingH_OutType_RightProperty, 4, false, false);
             }
-        }
-        public double Hoist_3_B
-        {
-            get
+            // The lifting points count as tied to the centre of gravity only when every distance
+            // equals the value computed from the core for that point count. Example: core left
+            // 1500 and a1 1000 with two points give a left distance of round(1500 - 600) = 900.
+            if (Hoist_IsAssignCore == -1)
             {
-                return Math.Min(Hoist_Core_Left - Distance_HangingPoint_Left, Distance_HangingPoint_Left1);
-            }
-            set
-            {
-                if (Hoist_IsAssignCore == 0)
+                if (DDCount == 2
+                    && Distance_HangingPoint_Left.IsAlmostEqualTo(Math.Round(Hoist_Core_Left - 0.6 * Hoist_Core_a1))
+                    && Distance_HangingPoint_Right.IsAlmostEqualTo(Math.Round(Hoist_Core_Right - 0.6 * Hoist_Core_a1))
+                    )
                 {
-                    SetValue(WallFamilySymbolEnt_UnHole.Distance_HangingPoint_Left1Property, value, false, false);
+                    this.SetValue(Hoist_IsAssignCoreProperty, 1, false, false);
+                }
+                else if (DDCount == 3
+                    && Distance_HangingPoint_Left.IsAlmostEqualTo(Math.Round(Hoist_Core_Left - 0.7 * Hoist_Core_a1))
+                    && Distance_HangingPoint_Right.IsAlmostEqualTo(Math.Round(Hoist_Core_Right - 0.7 * Hoist_Core_a1))
+                    && Distance_HangingPoint_Left1.IsAlmostEqualTo(Math.Round(Hoist_Core_Left - Distance_HangingPoint_Left))
+                    )
+                {
+                    this.SetValue(Hoist_IsAssignCoreProperty, 1, false, false);
+                }
+
+                else if (DDCount == 4
+                    && Distance_HangingPoint_Left.IsAlmostEqualTo(Math.Round(Hoist_Core_Left - 0.8 * Hoist_Core_a1))
+                    && Distance_HangingPoint_Right.IsAlmostEqualTo(Math.Round(Hoist_Core_Right - 0.8 * Hoist_Core_a1))
+                    && Distance_HangingPoint_Left1.IsAlmostEqualTo(Math.Round(Hoist_Core_Left - 0.2 * Hoist_Core_a1 - Distance_HangingPoint_Left))
+                    && Distance_HangingPoint_Right1.IsAlmostEqualTo(Math.Round(Hoist_Core_Right - 0.2 * Hoist_Core_a1 - Distance_HangingPoint_Right))
+                    )
+                {
+                    this.SetValue(Hoist_IsAssignCoreProperty, 1, false, false);
                 }
                 else
                 {
-                    // The middle point (Left + Left1) stays where it is. The left point is moved
-                    // to keep it there, and the right point is placed value inside
-                    // Hoist_Core_Right. Left is written first because it reads the current Left1.
-                    if (CommonExpand.IsGreaterThan(Hoist_Core_Left, value))
-                    {
-                        SetValue(WallFamilySymbolEnt_UnHole.Distance_HangingPoint_LeftProperty, Distance_HangingPoint_Left + Distance_HangingPoint_Left1 - value, false, false);
-                        SetValue(WallFamilySymbolEnt_UnHole.Distance_HangingPoint_Left1Property, value, false, false);
-                        SetValue(WallFamilySymbolEnt_UnHole.Distance_HangingPoint_RightProperty, Hoist_Core_Right - value, false, false);
-                    }
-                    else
-                    {
-                        BeePCMessageBox.Show("输入值过大");
-                    }
+                    this.SetValue(Hoist_IsAssignCoreProperty, 0, false, false);
                 }
             }
-        }
-        public double Hoist_3_C
-        {
-            get
+
+            // Read straight from the dictionary because no typed accessor for this flag is used
+            // here. Equals(-1) matches only a boxed int.
+            if (this.propertyValueDic[IsThroughKeySlotProperty].Value.Equals(-1))
             {
-                // Math.Abs is used because the middle point may fall on either side of
-                // Hoist_Core_Left.
-                return Math.Abs(Distance_HangingPoint_Left + Distance_HangingPoint_Left1 - Hoist_Core_Left);
+                this.SetValue(IsThroughKeySlotProperty, 0, false, false);
             }
-        }
-        public double Hoist_3_D
-        {
-            get
+
+            // Derives the top type from the pair of top and bottom out-types: 1/1 gives 2, 2/2
+            // gives 3, 1/2 gives 1, and every other pair gives 0, the sleeve-connected top.
+            if (WallTopType == -1)
             {
-                return Math.Min(Hoist_Core_Right - Distance_HangingPoint_Right, L - Distance_HangingPoint_Left - Distance_HangingPoint_Left1- Distance_HangingPoint_Right);
-            }
-            set
-            {
-                if (Hoist_IsAssignCore == 0)
+                if (RebarV_3a_Top1_OutType== 1 && RebarV_3a_Top2_OutType == 1)//间甩
                 {
-                    // Left1 is solved so that Left + Left1 + value + Right adds up to L.
-                    SetValue(WallFamilySymbolEnt_UnHole.Distance_HangingPoint_Left1Property, L - Distance_HangingPoint_Left - value - Distance_HangingPoint_Right, false, false);
+                    this.SetValue(WallTopTypeProperty, 2, false, false);
+                }
+                else if (RebarV_3a_Top1_OutType == 2 && RebarV_3a_Top2_OutType == 2)//内等高
+                {
+                    this.SetValue(WallTopTypeProperty, 3, false, false);
+                }
+                else if (RebarV_3a_Top1_OutType == 1 && RebarV_3a_Top2_OutType == 2)//内外错
+                {
+                    this.SetValue(WallTopTypeProperty, 1, false, false);
                 }
                 else
                 {
-                    SetValue(WallFamilySymbolEnt_UnHole.Distance_HangingPoint_Left1Property, L - Distance_HangingPoint_Left - value - Distance_HangingPoint_Right, false, false);
+                    this.SetValue(WallTopTypeProperty, 0, false, false);
                 }
             }
-        }
-        public double Hoist_3_E
-        {
-            get
-            {
-                return Distance_HangingPoint_Right;
-            }
-            set
-            {
-                WantToModify(() => {
-                    if (Hoist_IsAssignCore == 0)
-                    {
-                        SetValue(WallFamilySymbolEnt_UnHole.Distance_HangingPoint_RightProperty, value, false, false);
-                    }
-                });
-            }
-        }
 
-
-
-
-        public double Hoist_4_A
-        {
-            get
+            // The lock is set only when both hook lengths equal 5 × the H tie diameter. Example: d
+            // = 8 gives 40 on each side.
+            if (IsLock_HookLength_Hooping == - 1)
             {
-                return Distance_HangingPoint_Left;
-            }
-            set
-            {
-                WantToModify(() => {
-                    if (Hoist_IsAssignCore == 0)
-                    {
-                        if (CommonExpand.IsLessThan(value, Distance_HangingPoint_Left + Distance_HangingPoint_Left1))
-                        {
-                            SetValue(WallFamilySymbolEnt_UnHole.Distance_HangingPoint_Left1Property, Distance_HangingPoint_Left + Distance_HangingPoint_Left1 - value, false, false);
-                            SetValue(WallFamilySymbolEnt_UnHole.Distance_HangingPoint_LeftProperty, value, false, false);
-                        }
-                    }
-                    else
-                    {
-                        if (CommonExpand.IsGreaterThan(Hoist_Core_Left, value) || CommonExpand.IsGreaterThan(Hoist_Core_Right, Hoist_Core_Right - (Hoist_Core_Left - value)))
-                        {
-                            // adj is taken before Distance_HangingPoint_Left is overwritten.
-                            // Computing it after the first SetValue would always give 0.
-                            var adj = value- Distance_HangingPoint_Left;
-                            // The outer points shift by adj and the inner spans absorb it, so Left
-                            // + Left1 and Right + Right1 stay fixed while the right point mirrors
-                            // the left. Example: Left 300, Left1 500, value 350 gives adj 50,
-                            // Left1 450, Right1 minus 50, Right plus 50.
-                            SetValue(WallFamilySymbolEnt_UnHole.Distance_HangingPoint_LeftProperty, value, false, false);
-                            SetValue(WallFamilySymbolEnt_UnHole.Distance_HangingPoint_Left1Property, Distance_HangingPoint_Left1 - adj, false, false);
-                            SetValue(WallFamilySymbolEnt_UnHole.Distance_HangingPoint_Right1Property, Distance_HangingPoint_Right1 - adj, false, false);
-                            SetValue(WallFamilySymbolEnt_UnHole.Distance_HangingPoint_RightProperty, Distance_HangingPoint_Right + adj, false, false);
-                        }
-                        else
-                        {
-                            BeePCMessageBox.Show("输入值过大");
-                        }
-                    }
-                });
-            }
-        }
-        public double Hoist_4_B
-        {
-            get
-            {
-                return Distance_HangingPoint_Left1;
-            }
-            set
-            {
-                WantToModify(() => {
-                    if (Hoist_IsAssignCore == 0)
-                    {
-                        // The first inner point must stay inside Hoist_Core_Left. A value that
-                        // reaches the core is rejected with the too-large message.
-                        if (CommonExpand.IsLessThan(value + Distance_HangingPoint_Left, Hoist_Core_Left))
-                        {
-                            SetValue(WallFamilySymbolEnt_UnHole.Distance_HangingPoint_Left1Property, value, false, false);
-                        }
-                        else
-                        {
-                            BeePCMessageBox.Show("输入值过大");
-                        }
-                    }
-                    else
-                    {
-                        // With a core assigned, Left1 and Right1 are kept equal, and each side
-                        // must stay inside its own core.
-                        if (CommonExpand.IsLessThan(value + Distance_HangingPoint_Left, Hoist_Core_Left) && CommonExpand.IsLessThan(value + Distance_HangingPoint_Right, Hoist_Core_Right))
-                        {
-                            SetValue(WallFamilySymbolEnt_UnHole.Distance_HangingPoint_Left1Property, value, false, false);
-                            SetValue(WallFamilySymbolEnt_UnHole.Distance_HangingPoint_Right1Property, value, false, false);
-                        }
-                        else
-                        {
-                            BeePCMessageBox.Show("输入值过大");
-                        }
-                    }
-                });
-            }
-        }
-        public double Hoist_4_C
-        {
-            get
-            {
-                return Hoist_Core_Left - Distance_HangingPoint_Left-Distance_HangingPoint_Left1;
-            }
-        }
-        public double Hoist_4_D
-        {
-            get
-            {
-                return Hoist_Core_Right - Distance_HangingPoint_Right - Distance_HangingPoint_Right1;
-            }
-        }
-        public double Hoist_4_E
-        {
-            get
-            {
-                return Distance_HangingPoint_Right1;
-            }
-            set
-            {
-                WantToModify(() => {
-                    if (Hoist_IsAssignCore == 0)
-                    {
-                        SetValue(Distance_HangingPoint_Right1Property, value, false, false);
-                    }
-                });
-            }
-        }
-        public double Hoist_4_F
-        {
-            get
-            {
-                return Distance_HangingPoint_Right;
-            }
-            set
-            {
-                WantToModify(() => {
-                    if (Hoist_IsAssignCore == 0)
-                    {
-                        // Right + Right1 is held fixed, so the inner right point does not move.
-                        // Right1 is written first because it reads the current Right.
-                        SetValue(Distance_HangingPoint_Right1Property, Distance_HangingPoint_Right+Distance_HangingPoint_Right1 - value,false, false);
-                        SetValue(Distance_HangingPoint_RightProperty, value, false, false);
-                    }
-                });
-            }
-        }
-
-
-
-
-
-
-
-
-        public double Ring_Weight
-        {
-            get
-            {
-                // The ring is matched by diameter within CommonExpand.DoubleDifValue. When no
-                // entry matches, the capacity is 0, so every ring check fails.
-                var e = RingEnts.FirstOrDefault(p => CommonExpand.IsAlmostEqualTo(p.Diameter, Ring_Diameter, CommonExpand.DoubleDifValue));
-                if (e == null)
-                    return 0;
-
-                // Any level other than exactly "HPB300", including null, reads the Q235B load.
-                if (Ring_SelectedLevel == "HPB300")
-                    return e.Load_HPB300;
-                else
-                    return e.Load_Q235B;
-            }
-        }
-        public string Ring_WeightCalc
-        {
-            get
-            {
-                // The check is strict: capacity × DDCount must exceed Weight × ratio. Example: 20
-                // × 4 = 80 against 50 × 1.5 = 75 passes, while an exact tie fails.
-                if (CommonExpand.IsGreaterThan(Ring_Weight * DDCount, Weight * Ring_AdjustRatio))
+                if (HookLength_Hooping_Left.IsAlmostEqualTo(Rebar_Diameter_H * Relation_HookLength_Hooping)
+                    && HookLength_Hooping_Right.IsAlmostEqualTo(Rebar_Diameter_H * Relation_HookLength_Hooping))
                 {
-                    return "验算通过";
+                    this.SetValue(IsLock_HookLength_HoopingProperty, 1, false, false);
                 }
                 else
                 {
-                    return "验算不通过";
+                    this.SetValue(IsLock_HookLength_HoopingProperty, 0, false, false);
                 }
             }
-        }
-        public string Ring_WeightCalcInfo
-        {
-            get
+            // All three bend lengths must equal 5 × the LJ diameter for the lock to be set.
+            if (IsLock_HookLength_Lacing == -1)
             {
-                if (CommonExpand.IsGreaterThan(Ring_Weight * DDCount, Weight * Ring_AdjustRatio))
+                if (HookLength_3La.IsAlmostEqualTo(Rebar_Diameter_LJ * Relation_HookLength_Lacing)
+                    && HookLength_3Lb.IsAlmostEqualTo(Rebar_Diameter_LJ * Relation_HookLength_Lacing)
+                    && HookLength_3Lc.IsAlmostEqualTo(Rebar_Diameter_LJ * Relation_HookLength_Lacing))
                 {
-                    return Ring_Weight + "*"+ DDCount + ">"+ Weight + "*" + Ring_AdjustRatio + "    验算通过";
-                }
-                else
-                {
-                    // A tie also lands here and is printed with "<".
-                    return Ring_Weight + "*" + DDCount + "<" + Weight + "*" + Ring_AdjustRatio + "    验算不通过";
-                }
-            }
-        }
-        public IEnumerable<string> Ring_Levels
-        {
-            get
-            {
-                var rtn = new List<string>();
-                var e = RingEnts.FirstOrDefault(p => CommonExpand.IsAlmostEqualTo(p.Diameter, Ring_Diameter, CommonExpand.DoubleDifValue));
-                if (e == null)
-                    return rtn;
-
-                // Only grades with a nonzero load for this diameter are offered, so the list can
-                // be empty.
-                if (!CommonExpand.IsAlmostEqualTo(e.Load_HPB300, 0))
-                {
-                    rtn.Add("HPB300");
-                }
-                if (!CommonExpand.IsAlmostEqualTo(e.Load_Q235B, 0))
-                {
-                    rtn.Add("Q235B");
-                }
-
-                return rtn;
-            }
-        }
-        public IEnumerable<double> Ring_Diameters
-        {
-            get
-            {
-                return RingEnts.Select(p => p.Diameter);
-            }
-        }
-        public int Ring_SelectedType
-        {
-            get
-            {
-                return (int)GetValue(Ring_SelectedTypeProperty);
-            }
-            set
-            {
-                SetValue(Ring_SelectedTypeProperty, value, true, true);
-            }
-        }
-        public string Ring_SelectedLevel
-        {
-            get
-            {
-                return (string)GetValue(Ring_SelectedLevelProperty);
-            }
-            set
-            {
-                // Null or empty is ignored, so clearing the selection in the list keeps the last
-                // grade.
-                if (!string.IsNullOrEmpty(value))
-                {
-                    SetValue(Ring_SelectedLevelProperty, value, true, true);
-                }
-            }
-        }
-        public double Ring_AdjustRatio
-        {
-            get
-            {
-                return (double)GetValue(Ring_AdjustRatioProperty);
-            }
-            set
-            {
-                SetValue(Ring_AdjustRatioProperty, value, true, true);
-            }
-        }
-        /// <summary>
-        /// 吊环直径
-        /// </summary>
-        public double Ring_Diameter
-        {
-            get
-            {
-                return (double)GetValue(Ring_DiameterProperty);
-            }
-            set
-            {
-                SetValue(Ring_DiameterProperty, value, true, true);
-            }
-        }
-        public double Ring_Length_H
-        {
-            get
-            {
-                return (double)GetValue(Ring_Length_HProperty);
-            }
-            set
-            {
-                SetValue(Ring_Length_HProperty, value, true, true);
-            }
-        }
-        public double Ring_Height_Top
-        {
-            get
-            {
-                return (double)GetValue(Ring_Height_TopProperty);
-            }
-            set
-            {
-                SetValue(Ring_Height_TopProperty, value, true, true);
-            }
-        }
-        public double Ring_TurnDiameter
-        {
-            get
-            {
-                return (double)GetValue(Ring_TurnDiameterProperty);
-            }
-            set
-            {
-                SetValue(Ring_TurnDiameterProperty, value, true, true);
-            }
-        }
-        public double Ring_Height_Bottom
-        {
-            get
-            {
-                return (double)GetValue(Ring_Height_BottomProperty);
-            }
-            set
-            {
-                SetValue(Ring_Height_BottomProperty, value, true, true);
-            }
-        }
-        public double Ring_TurnDiameter_Bottom
-        {
-            get
-            {
-                return (double)GetValue(Ring_TurnDiameter_BottomProperty);
-            }
-            set
-            {
-                SetValue(Ring_TurnDiameter_BottomProperty, value, true, true);
-            }
-        }
-        public double Ring_HookLength_Bottom
-        {
-            get
-            {
-                return (double)GetValue(Ring_HookLength_BottomProperty);
-            }
-            set
-            {
-                SetValue(Ring_HookLength_BottomProperty, value, true, true);
-            }
-        }
-
-
-
-
-
-
-
-        public double Nut_Weight
-        {
-            get
-            {
-                // The product is matched by the symbol id stored in Nut_ElementId. Without a
-                // match, or when ColumnValue8 is not numeric, the capacity is 0 and the check
-                // fails.
-                var HoistProductEnt = FamilyEnt.WallViewModel.HoistProductEnts.FirstOrDefault(p => p.Fs != null && p.Fs.Id == Nut_ElementId);
-                if (HoistProductEnt == null)
-                    return 0;
-
-                if (double.TryParse(HoistProductEnt.ProductInfo.ColumnValue8, out var rtn))
-                {
-                    return rtn;
-                }
-                return 0;
-            }
-        }
-        public string Nut_WeightCalc
-        {
-            get
-            {
-                if (CommonExpand.IsGreaterThan(Nut_Weight * DDCount, Weight * Nut_AdjustRatio))
-                {
-                    return "验算通过";
+                    this.SetValue(IsLock_HookLength_LacingProperty, 1, false, false);
                 }
                 else
                 {
-                    return "验算不通过";
+                    this.SetValue(IsLock_HookLength_LacingProperty, 0, false, false);
                 }
             }
-        }
-        public string Nut_WeightCalcInfo
-        {
-            get
+            if (IsLock_HookLength_RebarV_Bottom == -1)
             {
-                if (CommonExpand.IsGreaterThan(Nut_Weight * DDCount, Weight * Nut_AdjustRatio))
+                // The stored hook length is compared with (12 - 3) × d, not 12 × d. Example: d =
+                // 16 gives 144.
+                if (RebarV_3a_Top2_HookLength.IsAlmostEqualTo(Rebar_Diameter_3a * (Relation_HookLength_RebarV_Bottom - 3)))
                 {
-                    return Nut_Weight + "*" + DDCount + ">" + Weight + "*" + Nut_AdjustRatio + "    验算通过";
-                }
-                else
-                {
-                    return Nut_Weight + "*" + DDCount + "<" + Weight + "*" + Nut_AdjustRatio + "    验算不通过";
-                }
-            }
-        }
-        public double Nut_AdjustRatio
-        {
-            get
-            {
-                return (double)GetValue(Nut_AdjustRatioProperty);
-            }
-            set
-            {
-                SetValue(Nut_AdjustRatioProperty, value, true, true);
-            }
-        }
-        public override ElementId Nut_ElementId
-        {
-            get
-            {
-                return (ElementId)GetValue(Nut_ElementIdProperty);
-            }
-            set
-            {
-                // A null from the binding is ignored while the currently stored element still
-                // exists in the document. Otherwise null is stored as InvalidElementId, never as
-                // null.
-                if (value == null && Fs.Document.GetElement(Nut_ElementId) != null)
-                {
-                    return;
-                }
-                SetValue(Nut_ElementIdProperty, value == null ? ElementId.InvalidElementId : value, true, true);
-            }
-        }
-
-
-        /// <summary>
-        /// 吊钩重量+吊钩与吊环之间卸扣重量+主钢丝绳重量（1件）
-        /// </summary>
-        public double Sling_Weight
-        {
-            get
-            {
-                // Same lookup as the nut, but the load is read from ColumnValue10. No match or a
-                // non-numeric value gives 0.
-                var HoistProductEnt = FamilyEnt.WallViewModel.HoistProductEnts.FirstOrDefault(p => p.Fs != null && p.Fs.Id == Sling_ElementId);
-                if (HoistProductEnt == null)
-                    return 0;
-
-                if (double.TryParse(HoistProductEnt.ProductInfo.ColumnValue10, out var rtn))
-                {
-                    return rtn;
-                }
-                return 0;
-            }
-        }
-        public string Sling_WeightCalc
-        {
-            get
-            {
-                if (CommonExpand.IsGreaterThan(Sling_Weight * DDCount, Weight * Sling_AdjustRatio))
-                {
-                    return "验算通过";
+                    this.SetValue(IsLock_HookLength_RebarV_BottomProperty, 1, false, false);
                 }
                 else
                 {
-                    return "验算不通过";
+                    this.SetValue(IsLock_HookLength_RebarV_BottomProperty, 0, false, false);
                 }
             }
-        }
-        public string Sling_WeightCalcInfo
-        {
-            get
+            if (IsLock_HookLength_RebarV_Top == -1)
             {
-                if (CommonExpand.IsGreaterThan(Sling_Weight * DDCount, Weight * Sling_AdjustRatio))
+                if (RebarV_3a_Top1_HookLength.IsAlmostEqualTo(Rebar_Diameter_3a * (Relation_HookLength_RebarV_Top - 3)))
                 {
-                    return Sling_Weight + "*" + DDCount + ">" + Weight + "*" + Sling_AdjustRatio + "    验算通过";
+                    this.SetValue(IsLock_HookLength_RebarV_TopProperty, 1, false, false);
                 }
                 else
                 {
-                    return Sling_Weight + "*" + DDCount + "<" + Weight + "*" + Sling_AdjustRatio + "    验算不通过";
+                    this.SetValue(IsLock_HookLength_RebarV_TopProperty, 0, false, false);
                 }
             }
-        }
-        public double Sling_AdjustRatio
-        {
-            get
+
+            // Defaults to the first offered type, half grout.
+            if (Sleeve_Type == "-1")
             {
-                return (double)GetValue(Sling_AdjustRatioProperty);
-            }
-            set
-            {
-                SetValue(Sling_AdjustRatioProperty, value, true, true);
+                this.SetValue(Sleeve_TypeProperty, Sleeve_Types[0], false, false);
             }
         }
-        public override ElementId Sling_ElementId
+
+        /// <summary>
+        /// 整墙标高（默认值为 0）
+        /// </summary>
+        public double H
         {
-            get
+            // The stored parameter is unboxed straight to double, so it must hold a double.
+            get { return (double)GetValue(cgProperty); }
+            set { SetValue(cgProperty, value); }
+        }
+        /// <summary>
+        /// 内叶板顶部至墙顶部距离
+        /// </summary>
+        public double TopDis1
+        {
+            get { return (double)GetValue(wdis1Property); }
+            set { SetValue(wdis1Property, value); }
+        }
+        /// <summary>
+        /// 外叶板顶部至墙顶部距离
+        /// </summary>
+        public double TopDis2
+        {
+            get { return (double)GetValue(wdis2Property); }
+            set { SetValue(wdis2Property, value); }
+        }
+        /// <summary>
+        /// 墙板厚度
+        /// </summary>
+        public double Thickness
+        {
+            get { return (double)GetValue(thicknessProperty); }
+            set { SetValue(thicknessProperty, value); }
+        }
+        /// <summary>
+        /// 墙身高度 = H – 墙顶高度
+        /// </summary>
+        public double Hq
+        {
+            // Derived from H. A value assigned here is not stored; it is turned back into H.
+            get { return H - TopDis1 - TopDis2 - PedestalThickness; }
+            set 
             {
-                return (ElementId)GetValue(Sling_ElementIdProperty);
-            }
-            set
-            {
-                // Same null rule as Nut_ElementId.
-                if (value == null && Fs.Document.GetElement(Sling_ElementId) != null)
+                // H is written first so that Hq, read on the next line, already reflects the new
+                // height when the 3C length is recomputed.
+                WantToModify(() =>
                 {
-                    return;
+                    SetValue(cgProperty, TopDis2 + TopDis1 + value + PedestalThickness, false, false);
+                    // The 3C bar spans the wall body less the bottom offset at each end. Example:
+                    // Hq 2800 and offset 50 give 2700.
+                    SetValue(Rebar_3CLProperty, Hq - RebarDisXAxisToBottom * 2d, false, false);
+                });
+                
+            }
+        }
+        /// <summary>
+        /// 钢筋布置的起点到下部的距离
+        /// </summary>
+        public double BottomDis
+        {
+            // Fixed at 20. Assigning only raises a change notification.
+            get { return 20d; }
+            set { OnPropertyChanged("BottomDis"); }
+        }
+        /// <summary>
+        /// 墙底部底座厚度
+        /// </summary>
+        public double PedestalThickness
+        {
+            get { return (double)GetValue(PedestalThicknessProperty); }
+            set { SetValue(PedestalThicknessProperty, value); }
+        }
+        /// <summary>
+        /// 连接套套筒埋深 =31d +10， 对应螺母埋深尺寸
+        /// </summary>
+        public double Nutdepth 
+        {  
+            // Read-only alias of the lower sleeve depth L2.
+            get {  return Sleeve_Depth_L2; } 
+        }
+        /// <summary>
+        /// 整墙长度（默认值为 0）
+        /// </summary>
+        public double L
+        {
+            get { return (double)GetValue(LengthProperty); }
+            set { SetValue(LengthProperty, value); }
+        }
+        /// <summary>
+        /// 轴网内间距的个数：个数通用计算如下：（整墙长度l – 3C/2*2） / 竖向钢筋间距向下取整
+        /// </summary>
+        public int N3a
+        {
+            get
+            {
+                // Example: L 3000, edge distances 100 + 100 and spacing 200 give distance 2800 and
+                // count 14. A spacing of 0 makes the division infinite, and the cast then gives an
+                // undefined count.
+                var distance = L - (DisLeft3C + DisRight3C);
+                var count = (int)(distance / Rebar_Dis_YAxis);
+                var residue = distance - count * Rebar_Dis_YAxis;
+
+                // When removal is checked and the spacing divides the distance exactly, one
+                // spacing is dropped, so the 14 above becomes 13.
+                if (RebarRemoveChecked == 1 && residue.IsAlmostEqualTo(0))
+                {
+                    return count - 1;
                 }
-                WantToModify(() => {
-                    SetValue(Sling_ElementIdProperty, value == null ? ElementId.InvalidElementId : value, true, true);
-
-
-                    // The lookup uses Sling_ElementId after the new id was written above, so it
-                    // finds the newly chosen product.
-                    var HoistProductEnt = FamilyEnt.WallViewModel.HoistProductEnts.FirstOrDefault(p => p.Fs != null && p.Fs.Id == Sling_ElementId);
-                    if (HoistProductEnt != null)
+                else
+                {
+                    return count;
+                }
+                
+            }
+        }
+        /// <summary>
+        /// A1 = （整墙长度L - (N3a-1)*竖向钢筋间距 - 左右3C边距）/2
+        /// </summary>
+        public double A1
+        {
+            // The leftover length is split evenly between both ends. Example: L 3000 with N3a 14
+            // gives (3000 - 2600 - 200) / 2 = 100. With N3a 13 it gives 200.
+            get { return (L - (N3a - 1) * Rebar_Dis_YAxis - (DisLeft3C + DisRight3C)) / 2d; }
+        }
+        /// <summary>
+        /// 套筒承载力剩余值
+        /// </summary>
+        public double SurplusValue { get; private set; }
+        /// <summary>
+        /// 墙板厚度
+        /// </summary>
+        public double BanThickness 
+        {
+            // Panel thickness here means the sum of the two top distances, not Thickness.
+            get { return TopDis2 + TopDis1; }
+            set {
+                WantToModify(() =>
+                {
+                    // Only the inner distance changes, so TopDis2 is kept and the sum equals the
+                    // new value.
+                    SetValue(wdis1Property, value - TopDis2, false, false);
+                    SetValue(Rebar_3CLProperty, Hq - RebarDisXAxisToBottom * 2d, false, false);
+                    // A changed thickness changes the upper sleeve choice, which exists only for
+                    // top type 0.
+                    if (WallTopType == 0)
                     {
-                        //本单位卸扣直径
-                        SetValue(Hoist_QrLeftProperty, Convert.ToDouble(HoistProductEnt.ProductInfo.ColumnValue6), false, false);
-                        SetValue(Hoist_QrRightProperty, Convert.ToDouble(HoistProductEnt.ProductInfo.ColumnValue6), false, false);
+                        LinkSet_SleeveProduct_Up();
                     }
-
-
-
-                    // Sling_Weight and Sling_WeightCalc are computed, not stored, so they are
-                    // raised here by hand.
-                    OnPropertyChanged(nameof(Sling_Weight));
-                    OnPropertyChanged(nameof(Sling_WeightCalc));
                 });
+                
             }
         }
 
-
-
+        /// <summary>
+        /// 抗震等级
+        /// </summary>
+        public override string AseismaticLevel
+        {
+            get { return (string)GetValue(AseismaticLevelProperty); }
+            set { SetValue(AseismaticLevelProperty, value); }
+        }
 
         /// <summary>
-        /// 0 否  1是
+        /// 抗震等级所对应的数字
         /// </summary>
-        public int IsKeySlot
+        public int Anti
         {
             get
             {
-                return (int)GetValue(IsKeySlotProperty);
-            }
-            set
-            {
-                SetValue(IsKeySlotProperty, value, true, true);
-                // Only a warning: the key slot is still switched on when the first vertical bar
-                // column sits closer than 50 to either end.
-                if (value == 1)
+                // Unknown text, including "非抗震", falls back to 1.
+                if (AseismaticLevel == "一级抗震")
                 {
-                    if (DisLeft3C < 50 || DisRight3C < 50)
+                    return 1;
+                }
+                else if (AseismaticLevel == "二级抗震")
+                {
+                    return 2;
+                }
+                else if (AseismaticLevel == "三级抗震")
+                {
+                    return 3;
+                }
+                else if (AseismaticLevel == "四级抗震")
+                {
+                    return 4;
+                }
+                return 1;
+            }
+        }
+
+        /// <summary>
+        /// 竖向剔凿
+        /// </summary>
+        public int RebarRemoveChecked
+        {
+            get { return (int)GetValue(RebarRemoveCheckedProperty); }
+            set { SetValue(RebarRemoveCheckedProperty, value); }
+        }
+
+        public override double Weight
+        {
+            get
+            {
+                // 2.5 is the default unit weight. It is kept when the document was never saved,
+                // when the service cannot be loaded, or when the project value cannot be parsed.
+                double d1 = 2.5;
+                if (!string.IsNullOrEmpty(Fs.Document.PathName))
+                {
+                    try
                     {
-                        BeePCMessageBox.Show("键槽端第一列纵筋宜调整为距边50，避免端部拉筋伸入键槽内");
+                        // The service assembly is loaded by reflection from the running plugin
+                        // folder. Any failure along the chain is swallowed and the default is
+                        // kept.
+                        var assembly = Assembly.LoadFrom(Path.Combine(RelatePathManager.CurrentDllPath, "BeePC_Service.dll"));
+                        var obj = assembly.CreateInstance("BeePC_Service.DBFactoryService", false, BindingFlags.CreateInstance, null, new object[] { Fs.Document }, null, null);
+                        var dataApp = obj.GetType().GetProperty("IProjectSet").GetGetMethod().Invoke(obj, null);
+                        // Asks the project settings for the unit weight entry. A null result makes
+                        // double.Parse throw, which the catch turns into the default.
+                        var result = dataApp.GetType().GetMethod("GetProjectInfo").Invoke(dataApp, new object[] { "容重" }) as string;
+                        d1 = double.Parse(result);
+
+                    }
+                    catch
+                    {
+
                     }
                 }
+                // Converts millimetres to metres and rounds to 3 places. Example: Hq 2800, L 3000,
+                // Thickness 200 and 2.5 give 4.2.
+                return Math.Round(Hq / 1000d * L / 1000d * Thickness / 1000 * d1, 3);
             }
         }
         /// <summary>
-        /// 与墙体厚度的差值
+        /// 内叶板竖向钢筋(H形竖向筋)上端甩出长度
         /// </summary>
-        public double KeySlotThicknessDif
+        public double Rebar_VerticalOut_3a_Top
         {
-            get
-            {
-                return (double)GetValue(KeySlotThicknessDifProperty);
-            }
-            set
-            {
-                SetValue(KeySlotThicknessDifProperty, value, true, true);
-            }
+            get { return (double)GetValue(VerticalOut3aTopProperty); }
+            set { SetValue(VerticalOut3aTopProperty, value); }
         }
         /// <summary>
-        /// 槽端高度
+        /// 内叶板竖向钢筋(H形竖向筋)下端甩出长度
         /// </summary>
-        public double KeySlotWidth
+        public double Rebar_VerticalOut_3a_Bottom
         {
-            get
-            {
-                return (double)GetValue(KeySlotWidthProperty);
-            }
-            set
-            {
-                SetValue(KeySlotWidthProperty, value, true, true);
-            }
+            get { return (double)GetValue(VerticalOut3aBottomProperty); }
+            set { SetValue(VerticalOut3aBottomProperty, value); }
         }
         /// <summary>
-        /// 槽口高度
+        /// 竖向钢筋（H形竖向筋）顶部甩筋方式
         /// </summary>
-        public double KeySlotHeight
+        public int RebarV_3a_Top1_OutType
         {
-            get
-            {
-                return (double)GetValue(KeySlotHeightProperty);
-            }
-            set
-            {
-                SetValue(KeySlotHeightProperty, value, true, true);
-            }
+            // The "Top1" property is backed by the top out-type parameter.
+            get { return (int)GetValue(RebarV_3a_Top_OutTypeProperty); }
+            set { SetValue(RebarV_3a_Top_OutTypeProperty, value); }
         }
         /// <summary>
-        /// 对应面板高度
+        /// 竖向钢筋（H形竖向筋）底部甩筋方式
         /// </summary>
-        public double KeySlotStepDis
+        public int RebarV_3a_Top2_OutType
         {
-            get
-            {
-                return (double)GetValue(KeySlotStepDisProperty);
-            }
-            set
-            {
-                SetValue(KeySlotStepDisProperty, value, true, true);
-            }
+            // Despite the "Top2" name, this property is backed by the bottom out-type parameter.
+            get { return (int)GetValue(RebarV_3a_Bottom_OutTypeProperty); }
+            set { SetValue(RebarV_3a_Bottom_OutTypeProperty, value); }
         }
         /// <summary>
-        /// 距底高度
+        /// 竖向钢筋（H形竖向筋）顶部端部方向弯钩长度
         /// </summary>
-        public double KeySlotDisBottom
+        public double RebarV_3a_Top1_HookLength
         {
-            get
-            {
-                return (double)GetValue(KeySlotDisBottomProperty);
-            }
-            set
-            {
-                SetValue(KeySlotDisBottomProperty, value, true, true);
-            }
+            get { return (double)GetValue(RebarV_3a_Top1_HookLengthProperty); }
+            set { SetValue(RebarV_3a_Top1_HookLengthProperty, value); }
         }
         /// <summary>
-        /// 槽端宽度
+        /// 竖向钢筋（H形竖向筋）底部端部方向弯钩长度
         /// </summary>
-        public double KeySlotDepth
+        public double RebarV_3a_Top2_HookLength
         {
-            get
-            {
-                return (double)GetValue(KeySlotDepthProperty);
-            }
-            set
-            {
-                SetValue(KeySlotDepthProperty, value, true, true);
-            }
+            get { return (double)GetValue(RebarV_3a_Top2_HookLengthProperty); }
+            set { SetValue(RebarV_3a_Top2_HookLengthProperty, value); }
         }
         /// <summary>
-        /// 是否通槽
+        /// 内叶板非连接处竖向钢筋上部预留长度
         /// </summary>
-        public int IsThroughKeySlot
+        public double Rebar_3f_Cut_Top
         {
-            get
-            {
-                return (int)GetValue(IsThroughKeySlotProperty);
-            }
+            get { return (double)GetValue(Rebar_3f_Cut_TopProperty); }
+            set { SetValue(Rebar_3f_Cut_TopProperty, value); }
+        }
+        /// <summary>
+        /// 内叶板非连接处竖向钢筋下部预留长度
+        /// </summary>
+        public double Rebar_3f_Cut_Bottom
+        {
+            get { return (double)GetValue(Rebar_3f_Cut_BottomProperty); }
+            set { SetValue(Rebar_3f_Cut_BottomProperty, value); }
+        }
+        /// <summary>
+        /// 内叶板非连接处竖向钢筋上部预留长度 + 保护层厚度
+        /// </summary>
+        public double Rebar_3f_Cut_Top_Calc 
+        {
+            get { return Rebar_3f_Cut_Top + ProtectiveLayerThickness; }
+            // Stores the value without the cover, so the getter gives back what was set. Example:
+            // setting 50 with a cover of 20 stores 30.
+            set { SetValue(Rebar_3f_Cut_TopProperty, value - ProtectiveLayerThickness); }
+        }
+        /// <summary>
+        /// 内叶板非连接处竖向钢筋下部预留长度 + 保护层厚度
+        /// </summary>
+        public double Rebar_3f_Cut_Bottom_Calc 
+        {
+            get { return Rebar_3f_Cut_Bottom + ProtectiveLayerThickness; }
+            set { SetValue(Rebar_3f_Cut_BottomProperty, value - ProtectiveLayerThickness); }
+        }
+        /// <summary>
+        /// 内叶板水平钢筋（U形水平筋）左端弯钩长度
+        /// </summary>
+        public double HookLength_Hooping_Left
+        {
+            get { return (double)GetValue(HookLength_Hooping_LeftProperty); }
+            set { SetValue(HookLength_Hooping_LeftProperty, value); }
+        }
+        /// <summary>
+        /// 内叶板水平钢筋（U形水平筋）右端端部弯钩长度
+        /// </summary>
+        public double HookLength_Hooping_Right
+        {
+            get { return (double)GetValue(HookLength_Hooping_RightProperty); }
+            set { SetValue(HookLength_Hooping_RightProperty, value); }
+        }
+        /// <summary>
+        /// 内叶板组合钢筋小弯折段长度
+        /// </summary>
+        public double HookLength_3La
+        {
+            get { return (double)GetValue(HookLength_3LaProperty); }
+            set { SetValue(HookLength_3LaProperty, value); }
+        }
+        /// <summary>
+        /// 内叶板组合钢筋大弯折段长度
+        /// </summary>
+        public double HookLength_3Lb
+        {
+            get { return (double)GetValue(HookLength_3LbProperty); }
+            set { SetValue(HookLength_3LbProperty, value); }
+        }
+        /// <summary>
+        /// 内叶板组合钢筋小弯折段长度
+        /// </summary>
+        public double HookLength_3Lc
+        {
+            get { return (double)GetValue(HookLength_3LcProperty); }
+            set { SetValue(HookLength_3LcProperty, value); }
+        }
+        /// <summary>
+        /// 图号3d和3e的间距
+        /// </summary>
+        public double Dis3dto3e
+        {
+            get { return (double)GetValue(Dis3dto3eProperty); }
+            set { SetValue(Dis3dto3eProperty, value); }
+        }
+        /// <summary>
+        /// 两个图号3e之间的间距
+        /// </summary>
+        public double Dis3eto3e
+        {
+            get { return (double)GetValue(Dis3eto3eProperty); }
+            set { SetValue(Dis3eto3eProperty, value); }
+        }
+        /// <summary>
+        /// 左至两个图号3e之间的间距
+        /// </summary>
+        public double Dis3eto3e1
+        {
+            get { return (double)GetValue(Dis3eto3e1Property); }
+            set { SetValue(Dis3eto3e1Property, value); }
+        }
+        /// <summary>
+        /// 右至两个图号3e之间的间距
+        /// </summary>
+        public double Dis3eto3e2
+        {
+            get { return (double)GetValue(Dis3eto3e2Property); }
+            set { SetValue(Dis3eto3e2Property, value); }
+        }
+        /// <summary>
+        /// 3EB2分布筋左端切赔段长度
+        /// </summary>
+        public double Rebar_3EB2_Length_Left
+        {
+            // Backed by the parameters Rebar3EB2_Left and Rebar3EB2_Right, which carry no
+            // "Property" suffix.
+            get { return (double)GetValue(Rebar3EB2_Left); }
+            set { SetValue(Rebar3EB2_Left, value); }
+        }
+        /// <summary>
+        /// 3EB2分布筋右端切赔段长度
+        /// </summary>
+        public double Rebar_3EB2_Length_Right
+        {
+            get { return (double)GetValue(Rebar3EB2_Right); }
+            set { SetValue(Rebar3EB2_Right, value); }
+        }
+        /// <summary>
+        /// EC水平筋根数
+        /// </summary>
+        public int Rebar3eCount
+        {
+            get { return (int)GetValue(Rebar3eCountProperty); }
+            set { SetValue(Rebar3eCountProperty, value); }
+        }
+        /// <summary>
+        /// EC水平筋第二组是否布置
+        /// </summary>
+        public int Second3EVisible
+        {
+            get { return (int)GetValue(Second3EVisibleProperty); }
+            set { SetValue(Second3EVisibleProperty, value); }
+        }
+        /// <summary>
+        /// 第一组EC水平筋起始位置钢筋底部至结构底部
+        /// </summary>
+        public double Rebar_Dis_3e_Bottom
+        {
+            get { return (double)GetValue(DisBottom3EProperty); }
+            set { SetValue(DisBottom3EProperty, value); }
+        }
+        /// <summary>
+        /// 左侧3C分布筋距离结构左边距离
+        /// </summary>
+        public double DisLeft3C
+        {
+            get { return (double)GetValue(DisLeft3CProperty); }
+            set { SetValue(DisLeft3CProperty, value); }
+        }
+        /// <summary>
+        /// 右侧3C分布筋距离结构左边距离
+        /// </summary>
+        public double DisRight3C
+        {
+            get { return (double)GetValue(DisRight3CProperty); }
+            set { SetValue(DisRight3CProperty, value); }
+        }
+        /// <summary>
+        /// 拉筋垂直间距
+        /// </summary>
+        public int LacingRebar_VerticalCount
+        { 
+            get { return (int)GetValue(VerticalProperty); }
+            set { SetValue(VerticalProperty, value); }
+        }
+        /// <summary>
+        /// 加密区高度
+        /// </summary>
+        public double EncryptedHeight
+        {
+            get { return (double)GetValue(EncryptedHeightProperty); }
+            set { SetValue(EncryptedHeightProperty, value); }
+        }
+        /// <summary>
+        /// X轴上钢筋间距
+        /// </summary>
+        public double Rebar_Dis_YAxis
+        {
+            get { return (double)GetValue(RebarDisYAxisProperty); }
+            set { SetValue(RebarDisYAxisProperty, value); }
+        }
+        /// <summary>
+        /// X轴距离最下部钢筋间距
+        /// </summary>
+        public double RebarDisXAxisToBottom
+        {
+            get { return (double)GetValue(RebarDisXAxisToBottomProperty); }
+            set { SetValue(RebarDisXAxisToBottomProperty, value); }
+        }
+        /// <summary>
+        /// 構件接縫內豎向鋼筋的間距
+        /// </summary>
+        public double Rebar_Dis_YHalfAxis { get => Rebar_Dis_YAxis; set => Rebar_Dis_YAxis = value; }
+        /// <summary>
+        /// 拉筋直径与3d的间距
+        /// </summary>
+        public double Rebar_Dis_3d
+        {
+            get { return (double)GetValue(RebarDis3dProperty); }
+            set { SetValue(RebarDis3dProperty, value); }
+        }
+        /// <summary>
+        /// 拉筋头直径与3d的间距
+        /// </summary>
+        public double Rebar_Dis_3d_top
+        {
+            get { return (double)GetValue(RebarDis3dTopProperty); }
+            set { SetValue(RebarDis3dTopProperty, value); }
+        }
+        /// <summary>
+        /// 内叶板-HF竖向钢筋直径
+        /// </summary>
+        public double Rebar_Diameter_3a
+        {
+            // The 3a diameter is stored in the upper sleeve rebar diameter parameter, so the two
+            // always agree.
+            get { return (double)GetValue(Sleeve_Rebar_Diameter_UpProperty); }
+            set { SetValue(Sleeve_Rebar_Diameter_UpProperty, value); }
+        }
+        /// <summary>
+        /// 拉筋左头位置距离主筋外表面距离
+        /// </summary>
+        public double Rebar_Position_3a
+        {
+            // Built on Rebar_Position_3b, so a change to the cover, the 3e diameter or the 3b
+            // diameter moves it as well.
+            get { return Rebar_Diameter_3a / 2d + Rebar_Position_3b + Rebar_Diameter_3d + Rebar_Diameter_3b / 2d; }
+        }
+        /// <summary>
+        /// 图号3b的位置
+        /// </summary>
+        public double Rebar_Position_3b
+        {
+            // Cover plus the 3e bar plus half of the 3b bar. Example: 20 + 8 + 5 = 33.
+            get { return ProtectiveLayerThickness + Rebar_Diameter_3e + Rebar_Diameter_3b / 2d; }
+        }
+        /// <summary>
+        /// 保护层厚度
+        /// </summary>
+        public double ProtectiveLayerThickness
+        {
+            get { return (double)GetValue(ProtectiveLayerThicknessProperty); }
+            set { SetValue(ProtectiveLayerThicknessProperty, value); }
+        }
+        /// <summary>
+        /// 拉筋-U外部钢筋直径
+        /// </summary>
+        public double Rebar_Diameter_3b
+        {
+            get { return (double)GetValue(Rebar_Diameter_3bProperty); }
+            set { SetValue(Rebar_Diameter_3bProperty, value); }
+        }
+        /// <summary>
+        /// 水平钢筋vc直径
+        /// </summary>
+        public double Rebar_Diameter_3c
+        {
+            get { return (double)GetValue(Rebar_Diameter_3cProperty); }
+            set { SetValue(Rebar_Diameter_3cProperty, value); }
+        }
+        /// <summary>
+        /// 拉筋直径
+        /// </summary>
+        public double Rebar_Diameter_3d
+        {
+            get { return (double)GetValue(Rebar_Diameter_3dProperty); }
+            set { SetValue(Rebar_Diameter_3dProperty, value); }
+        }
+        /// <summary>
+        /// 水平钢筋EC直径
+        /// </summary>
+        public double Rebar_Diameter_3e
+        {
+            get { return (double)GetValue(Rebar_Diameter_3eProperty); }
+            set { SetValue(Rebar_Diameter_3eProperty, value); }
+        }
+        /// <summary>
+        /// 预留孔洞补强筋直径
+        /// </summary>
+        public double Rebar_Diameter_3f
+        {
+            get { return (double)GetValue(Rebar_Diameter_3fProperty); }
+            set { SetValue(Rebar_Diameter_3fProperty, value); }
+        }
+        /// <summary>
+        /// H形拉筋直径
+        /// </summary>
+        public double Rebar_Diameter_H
+        {
+            // The 3d, 3e and 3f diameters are set together through this property. Reading it
+            // returns 3d only.
+            get { return Rebar_Diameter_3d; }
             set
             {
                 WantToModify(() =>
                 {
-                    SetValue(IsThroughKeySlotProperty, value, false, false);
-                    // Slot width is reset from Thickness each time: twice the thickness for a
-                    // through slot, half of it otherwise. Example: Thickness 200 gives 400 or 100.
-                    if (value == 1)
+                    SetValue(Rebar_Diameter_3dProperty, value, false, false);
+                    SetValue(Rebar_Diameter_3eProperty, value, false, false);
+                    SetValue(Rebar_Diameter_3fProperty, value, false, false);
+                    // The hook lengths are recomputed only when the hook length lock is set.
+                    // Because 3d is already written at this point, the new value is used: 8 × 5 =
+                    // 40.
+                    if (IsLock_HookLength_Hooping == 1)
                     {
-                        SetValue(KeySlotWidthProperty, Thickness * 2, false, false);
-                    }
-                    else
-                    {
-                        SetValue(KeySlotWidthProperty, Thickness / 2, false, false);
-                    }
-                });
-            }
-        }
-
-
-        /// <summary>
-        /// 面板高度
-        /// </summary>
-        public double FactStepDis
-        {
-            // The stored value includes the slot height. Example: KeySlotStepDis 300 with
-            // KeySlotHeight 50 shows 250, and entering 250 stores 300.
-            get => KeySlotStepDis - KeySlotHeight;
-            set
-            {
-                WantToModify(() =>
-                {
-                    SetValue(KeySlotStepDisProperty, value + KeySlotHeight, false, false);
-                });
-            }
-        }
-        /// <summary>
-        /// 距底高度
-        /// </summary>
-        public double FactBottomDis
-        {
-            // The stored value is measured to the slot centre, and the shown one to its lower
-            // edge. Example: stored 500 with height 60 shows 470.
-            get => KeySlotDisBottom - KeySlotHeight / 2;
-            set
-            {
-                WantToModify(() =>
-                {
-                    SetValue(KeySlotDisBottomProperty, value + KeySlotHeight / 2, false, false);
-                });
-            }
-        }
-
-
-
-
-
-
-
-
-        /// <summary>
-        /// 0 全平整  1凹槽  2前凸  3 后凸
-        /// </summary>
-        public int IsRoughFace
-        {
-            get
-            {
-                return (int)GetValue(IsRoughFaceProperty);
-            }
-            set
-            {
-                SetValue(IsRoughFaceProperty, value, true, true);
-            }
-        }
-        public double LeftGrooveThickness
-        {
-            get
-            {
-                return (double)GetValue(LeftGrooveThicknessProperty);
-            }
-            set
-            {
-                // Setting the left groove also sets the right one to the same value. The right
-                // side can still be set on its own afterwards.
-                RightGrooveThickness = value;
-                SetValue(LeftGrooveThicknessProperty, value, true, true);
-            }
-        }
-        public double LeftGrooveWidth
-        {
-            get
-            {
-                return (double)GetValue(LeftGrooveWidthProperty);
-            }
-            set
-            {
-                // Same mirroring as the groove thickness.
-                RightGrooveWidth = value;
-                SetValue(LeftGrooveWidthProperty, value, true, true);
-            }
-        }
-        public double RightGrooveThickness
-        {
-            get
-            {
-                return (double)GetValue(RightGrooveThicknessProperty);
-            }
-            set
-            {
-                SetValue(RightGrooveThicknessProperty, value, true, true);
-            }
-        }
-        public double RightGrooveWidth
-        {
-            get
-            {
-                return (double)GetValue(RightGrooveWidthProperty);
-            }
-            set
-            {
-                SetValue(RightGrooveWidthProperty, value, true, true);
-            }
-        }
-        public double GrooveThickness
-        {
-            get
-            {
-                return LeftGrooveThickness;
-            }
-            set
-            {
-                LeftGrooveThickness = value;
-                RightGrooveThickness = value;
-                SetValue(null, value, true, true);
-            }
-        }
-        public double GrooveWidth
-        {
-            get => LeftGrooveWidth;
-            set
-            {
-                LeftGrooveWidth = value;
-                RightGrooveWidth = value;
-                SetValue(null, value, true, true);
-            }
-        }
-        public int WallTopType
-        {
-            get
-            {
-                return (int)GetValue(WallTopTypeProperty);
-            }
-            set
-            {
-                SetValue(WallTopTypeProperty, value, true, true);
-            }
-        }
-        /// <summary>
-        /// 3a竖向钢筋顶层弯折锚固
-        /// </summary>
-        public double RebarV_OutLength
-        {
-            get
-            {
-                // Reads 0 whenever WallTopType is not 0, whatever is stored.
-                if (WallTopType != 0)
-                {
-                    return 0;
-                }
-                return Rebar_VerticalOut_3a_Top;
-            }
-            set
-            {
-                WantToModify(() =>
-                {
-                    // The old value is captured before either write. Both ends then get the same
-                    // change, new = stored - before + value.
-                    var val = value;
-                    var before = RebarV_OutLength;
-                    SetRebarV_OutLength_Top(val, before);
-                    SetRebarV_OutLength_Bottom(val, before);
-                });
-            }
-        }
-        public double RebarV_OutLength_Top
-        {
-            get
-            {
-                // When the top hook type is nonzero, 2.5d is added to the stored length. Example:
-                // stored 400 with d 10 reads 425, and setting 425 leaves 400 stored.
-                return Rebar_VerticalOut_3a_Top + (RebarV_3a_Top1_OutType == 0 ? 0 : Rebar_Diameter_3a * 2.5);
-            }
-            set
-            {
-                WantToModify(() =>
-                {
-                    var val = value;
-                    var before = RebarV_OutLength_Top;
-                    SetRebarV_OutLength_Top(val, before);
-                });
-            }
-        }
-        public double RebarV_OutLength_Bottom
-        {
-            get
-            {
-                return Rebar_VerticalOut_3a_Bottom + (RebarV_3a_Top2_OutType == 0 ? 0 : Rebar_Diameter_3a * 2.5);
-            }
-            set
-            {
-                WantToModify(() =>
-                {
-                    var val = value;
-                    var before = RebarV_OutLength_Bottom;
-                    SetRebarV_OutLength_Bottom(val, before);
-                });
-            }
-        }
-        private void SetRebarV_OutLength_Top(double val, double beforeval)
-        {
-            // Only the difference between the new and old shown values is applied, so the 2.5d
-            // hook allowance stays outside the stored number.
-            SetValue(WallFamilySymbolEnt_UnHole.VerticalOut3aTopProperty, Rebar_VerticalOut_3a_Top - beforeval + val, false, false);
-            // For top type 1 the bottom projection follows the top. Its own old value, including
-            // its own hook allowance, is re-read first so the two shown lengths end equal.
-            if (WallTopType == 1)
-            {
-                beforeval = RebarV_OutLength_Bottom;
-                SetValue(WallFamilySymbolEnt_UnHole.VerticalOut3aBottomProperty, Rebar_VerticalOut_3a_Bottom - beforeval + val, false, false);
-            }
-        }
-        private void SetRebarV_OutLength_Bottom(double val, double beforeval)
-        {
-            SetValue(WallFamilySymbolEnt_UnHole.VerticalOut3aBottomProperty, Rebar_VerticalOut_3a_Bottom - beforeval + val, false, false);
-        }
-
-        public string HookLength_RebarV_Bottom_Locked
-        {
-            get
-            {
-                // This string is display only. The empty setter lets a two-way binding write back
-                // without effect.
-                return Relation_HookLength_RebarV_Bottom + "d";
-            }
-            set
-            {
-            }
-        }
-        /// <summary>
-        /// 钢筋深入本圈梁
-        /// </summary>
-        public int IsLock_HookLength_RebarV_Bottom
-        {
-            get
-            {
-                return (int)GetValue(IsLock_HookLength_RebarV_BottomProperty);
-            }
-            set
-            {
-                WantToModify(() =>
-                {
-                    SetValue(IsLock_HookLength_RebarV_BottomProperty, value, true, true);
-                    if (value == 1)
-                    {
-                        // While locked, the stored hook is d × (ratio - 3), so the shown total
-                        // reads ratio × d. Example: ratio 12 with d 10 stores 90 and shows 120.
-                        SetValue(RebarV_3a_Top2_HookLengthProperty, Rebar_Diameter_3a * (Relation_HookLength_RebarV_Bottom - 3), false, false);
-                    }
-                });
-            }
-        }
-        public double HookLength_RebarV_Bottom
-        {
-            get
-            {
-                // The stored length excludes the first 3d, and this property adds it back.
-                return RebarV_3a_Top2_HookLength + 3 * Rebar_Diameter_3a;
-            }
-            set
-            {
-                WantToModify(() =>
-                {
-                    // The value must exceed 3d, otherwise the stored part would be zero or
-                    // negative. Example: d 12, entering 200 stores 164, and entering 36 is
-                    // refused.
-                    if (CommonExpand.IsLessThanEqualTo(value, 3 * Rebar_Diameter_3a))
-                    {
-                        BeePCMessageBox.Show("该长度需要大于3d");
-                    }
-                    else
-                    {
-                        SetValue(RebarV_3a_Top2_HookLengthProperty, (value - 3 * Rebar_Diameter_3a), false, false);
+                        SetValue(HookLength_Hooping_LeftProperty, Rebar_Diameter_H * Relation_HookLength_Hooping, false, false);
+                        SetValue(HookLength_Hooping_RightProperty, Rebar_Diameter_H * Relation_HookLength_Hooping, false, false);
                     }
                 });
             }
         }
-
-
-
-
-
-
-
-
-        public string HookLength_RebarV_Top_Locked
+        /// <summary>
+        /// LJ组合拉筋小弯折段长度处夹筋直径
+        /// </summary>
+        public double Rebar_Diameter_3La
         {
-            get
-            {
-                return Relation_HookLength_RebarV_Top + "d";
-            }
-            set
-            {
-            }
+            get { return (double)GetValue(Rebar_Diameter_3LaProperty); }
+            set { SetValue(Rebar_Diameter_3LaProperty, value); }
         }
         /// <summary>
-        /// 钢筋深入本圈梁
+        /// LJ组合拉筋大弯折段长度处夹筋直径
         /// </summary>
-        public int IsLock_HookLength_RebarV_Top
+        public double Rebar_Diameter_3Lb
         {
-            get
-            {
-                return (int)GetValue(IsLock_HookLength_RebarV_TopProperty);
-            }
+            get { return (double)GetValue(Rebar_Diameter_3LbProperty); }
+            set { SetValue(Rebar_Diameter_3LbProperty, value); }
+        }
+        /// <summary>
+        /// LJ组合拉筋小弯折段长度处夹筋直径
+        /// </summary>
+        public double Rebar_Diameter_3Lc
+        {
+            get { return (double)GetValue(Rebar_Diameter_3LcProperty); }
+            set { SetValue(Rebar_Diameter_3LcProperty, value); }
+        }
+        /// <summary>
+        /// LJ组合拉筋直径
+        /// </summary>
+        public double Rebar_Diameter_LJ
+        {
+            // Reading returns 3La only. Assigning writes 3La, 3Lb and 3Lc together.
+            get { return Rebar_Diameter_3La; }
             set
             {
                 WantToModify(() =>
                 {
-                    SetValue(IsLock_HookLength_RebarV_TopProperty, value, true, true);
-                    if (value == 1)
+                    SetValue(Rebar_Diameter_3LaProperty, value, false, false);
+                    SetValue(Rebar_Diameter_3LbProperty, value, false, false);
+                    SetValue(Rebar_Diameter_3LcProperty, value, false, false);
+                    // As with the H tie, the bend lengths are reset only when the lacing hook lock
+                    // is set, and they use the diameter just stored.
+                    if (IsLock_HookLength_Lacing == 1)
                     {
-                        // Same lock rule as the bottom hook.
-                        SetValue(RebarV_3a_Top1_HookLengthProperty, Rebar_Diameter_3a * (Relation_HookLength_RebarV_Top - 3), false, false);
+                        SetValue(HookLength_3LaProperty, Rebar_Diameter_LJ * Relation_HookLength_Lacing, false, false);
+                        SetValue(HookLength_3LbProperty, Rebar_Diameter_LJ * Relation_HookLength_Lacing, false, false);
+                        SetValue(HookLength_3LcProperty, Rebar_Diameter_LJ * Relation_HookLength_Lacing, false, false);
                     }
                 });
+                
             }
         }
-        public double HookLength_RebarV_Top
-        {
-            get
-            {
-                return RebarV_3a_Top1_HookLength + 3 * Rebar_Diameter_3a;
-            }
-            set
-            {
-                WantToModify(() =>
-                {
-                    // Same 3d rule as the bottom hook.
-                    if (CommonExpand.IsLessThanEqualTo(value, 3 * Rebar_Diameter_3a))
-                    {
-                        BeePCMessageBox.Show("该长度需要大于3d");
-                    }
-                    else
-                    {
-                        SetValue(RebarV_3a_Top1_HookLengthProperty, (value - 3 * Rebar_Diameter_3a), false, false);
-                    }
-                });
-            }
-        }
-
-
-
-
-
 
         /// <summary>
-        /// 类型
+        /// 内叶板-HF竖向钢筋间强度等级
         /// </summary>
-        public int Hooping_Type_Left
+        public string Rebar_Level_3a
         {
-            get
-            {
-                return (int)GetValue(Hooping_Type_LeftProperty);
-            }
-            set
-            {
-                SetValue(Hooping_Type_LeftProperty, value, true, true);
-            }
-        }
-        public string Hooping_TypeStr_Left
-        {
-            // The stored type is 1-based while the list is 0-based. A stored 0 throws on read.
-            get => Hooping_Types[Hooping_Type_Left - 1];
-            set
-            {
-                // A text not in the list gives IndexOf -1, which stores 0.
-                Hooping_Type_Left = Hooping_Types.IndexOf(value) + 1;
-            }
+            get { return (string)GetValue(Rebar_Level_3aProperty); }
+            set { SetValue(Rebar_Level_3aProperty, value); }
         }
         /// <summary>
-        /// 类型
+        /// 拉筋-U外部钢筋强度等级
         /// </summary>
-        public int Hooping_Type_Right
+        public string Rebar_Level_3b
         {
-            get
-            {
-                return (int)GetValue(Hooping_Type_RightProperty);
-            }
-            set
-            {
-                SetValue(Hooping_Type_RightProperty, value, true, true);
-            }
-        }
-        public string Hooping_TypeStr_Right
-        {
-            get => Hooping_Types[Hooping_Type_Right - 1];
-            set
-            {
-                Hooping_Type_Right = Hooping_Types.IndexOf(value) + 1;
-            }
-        }
-
-
-
-
-
-
-
-
-        /// <summary>
-        /// 类型
-        /// </summary>
-        public int HoopingH_OutType_Left
-        {
-            get
-            {
-                return (int)GetValue(HoopingH_OutType_LeftProperty);
-            }
-            set
-            {
-                SetValue(HoopingH_OutType_LeftProperty, value, true, true);
-            }
-        }
-        public string HoopingH_OutTypeStr_Left
-        {
-            // The out type is 0-based, unlike Hooping_Type.
-            get => HoopingH_OutTypes[HoopingH_OutType_Left];
-            set
-            {
-                // Unknown text is ignored, so the stored type keeps its last valid index.
-                if (HoopingH_OutTypes.IndexOf(value) == -1)
-                    return;
-
-                HoopingH_OutType_Left = HoopingH_OutTypes.IndexOf(value);
-            }
+            get { return (string)GetValue(Rebar_Level_3bProperty); }
+            set { SetValue(Rebar_Level_3bProperty, value); }
         }
         /// <summary>
-        /// 类型
+        /// 水平钢筋vc级别笋
         /// </summary>
-        public int HoopingH_OutType_Right
+        public string Rebar_Level_3c
         {
-            get
-            {
-                return (int)GetValue(HoopingH_OutType_RightProperty);
-            }
-            set
-            {
-                SetValue(HoopingH_OutType_RightProperty, value, true, true);
-            }
-        }
-        public string HoopingH_OutTypeStr_Right
-        {
-            get => HoopingH_OutTypes[HoopingH_OutType_Right];
-            set
-            {
-                // Same rule as the left out type.
-                if (HoopingH_OutTypes.IndexOf(value) == -1)
-                    return;
-
-                HoopingH_OutType_Right = HoopingH_OutTypes.IndexOf(value);
-            }
+            get { return (string)GetValue(Rebar_Level_3cProperty); }
+            set { SetValue(Rebar_Level_3cProperty, value); }
         }
     }
 }
