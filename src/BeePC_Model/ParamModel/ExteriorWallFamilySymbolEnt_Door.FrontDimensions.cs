@@ -906,9 +906,9 @@ namespace BeePC_Model.ParamModel
                         if (!Hole_X1.IsAlmostEqualTo(0))
                         {
                             IEnumerable<IBeePCChild_RebarV_Wall> Rebars9 = this.GetRebarVs_3d_Left(1);
-                            // The whole block is skipped when no 3d left bars are returned.
+                            // There is no count > 0 guard here or in the Hole_X2 block, so an
+                            // empty result throws at ElementAt(count - 1).
                             int count = Rebars9.Count();
-                            if (count > 0)
                             {
                                 //中间线
                                 list.Add(
@@ -1184,8 +1184,7 @@ namespace BeePC_Model.ParamModel
                         {
                             IEnumerable<IBeePCChild_RebarV_Wall> Rebars9 = this.GetRebarVs_3d_Right(1);
                             int count = Rebars9.Count();
-                            if (count > 0)
-                            {
+
                             //中间线
                             list.Add(
                             new BeePCChildEnt_Dimension(this,
@@ -1249,7 +1248,6 @@ namespace BeePC_Model.ParamModel
                                     d2, RebarV_3d_SpaceProperty, RebarV_3d_Space, DimensionTextLocationModeENUM.Bottom)
                             { Prefix = "(", Suffix = ")" }
                               );
-                            }
                         }
 
                         #endregion
