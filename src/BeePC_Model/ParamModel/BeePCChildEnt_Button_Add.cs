@@ -70,9 +70,6 @@ namespace BeePC_Model.ParamModel
             {
                 return;
             }
-            // SetText runs before the change, so Text shows the label for the value as it was read
-            // here.
-            SetText();
             var value = (int)GetValue(RevitParam);
             if(value== MaxNum)
             {
@@ -82,6 +79,8 @@ namespace BeePC_Model.ParamModel
             {
                 SetValue(RevitParam, ++value);
             }
+            // SetText runs after the change, so Text shows the step the next click will take.
+            SetText();
         }
 
 
