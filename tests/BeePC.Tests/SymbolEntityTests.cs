@@ -428,6 +428,15 @@ namespace BeePC.Tests
         }
 
         [Fact]
+        public void ExteriorWall_Sleeves_ReportTheWallSleeveMode()
+        {
+            var sleeves = ExteriorWall().GetTaoTongS();
+
+            Assert.NotEmpty(sleeves);
+            Assert.All(sleeves, p => Assert.Equal(BeePC_Model.ParamModel.Interface.BeePCChildModeEnum.Wall_TAOTONG, p.BeePCChildModeEnum));
+        }
+
+        [Fact]
         public void ExteriorWall_LacingHooks_FollowTheDiameter_OnlyWhileLocked()
         {
             ExteriorWallFamilySymbolEnt_UnHole ent = ExteriorWall();

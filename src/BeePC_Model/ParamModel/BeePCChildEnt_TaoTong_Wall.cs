@@ -10,9 +10,9 @@ namespace BeePC_Model.ParamModel
     public class BeePCChildEnt_TaoTong_Wall : BeePCChildEnt_Base_HaveID, IBeePCChild_TaoTong_Wall
     {
         /// <summary>
-        /// Never assigned here, so BeePCChildModeEnum returns the enum's default value.
+        /// A wall sleeve always reports the wall sleeve mode.
         /// </summary>
-        private BeePCChildModeEnum _childeMode;
+        private BeePCChildModeEnum _childeMode = BeePCChildModeEnum.Wall_TAOTONG;
         /// <summary>
         /// Assigned from the constructor argument; the host is also passed to the base class.
         /// </summary>
