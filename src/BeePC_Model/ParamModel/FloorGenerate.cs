@@ -1,6 +1,7 @@
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
@@ -871,7 +872,7 @@ namespace BeePC_Model.ParamModel
             /// threads. Writes happen under the lock, and only non-empty crossing lists are cached,
             /// so empty pairs are recomputed each time.
             /// </summary>
-            private static Dictionary<string, List<BeePoint>> _crossedPoints = new Dictionary<string, List<BeePoint>>();
+            private static ConcurrentDictionary<string, List<BeePoint>> _crossedPoints = new ConcurrentDictionary<string, List<BeePoint>>();
             private static Dictionary<string, bool> _hasCrossed = new Dictionary<string, bool>();
 
             public BeeFaces(List<BeeFace> faces, double edgeradius = 0.0)
@@ -920,7 +921,7 @@ namespace BeePC_Model.ParamModel
                         List<BeePoint> result = face1.GetCrossedPoints(face2, edgeradius);
                         if (result != null && result.Count > 0)
                         {
-                            _crossedPoints.Add(key, result);
+                            _crossedPoints.TryAdd(key, result);
                         }
                         return result;
                     }
