@@ -2472,15 +2472,11 @@ namespace BeePC_Model.ParamModel
                 var temp = new BeeFaces(beefaces, edgeradius);
                 // Deduplication uses the order-independent ID built from the sorted face IDs. The
                 // same ring reached from another start face or in the other direction counts once.
-                // The check is repeated inside the lock because parallel searches share
-                // _faceresult.
-                if (!_faceresult.ContainsWithID(temp))
+                // The check runs inside the lock because parallel searches share _faceresult.
+                lock (this)
                 {
-                    lock (this)
-                    {
-                        if (!_faceresult.ContainsWithID(temp))
-                            _faceresult.Add(temp);
-                    }
+                    if (!_faceresult.ContainsWithID(temp))
+                        _faceresult.Add(temp);
                 }
             }
         }
