@@ -2340,20 +2340,24 @@ namespace BeePC_Model.ParamModel
                     if (!beefaces.CurveIsValid())
                         continue;
 
-                    transaction = new Transaction(doc, "一键成板");
-                    // The failure handler must be attached before Start. Warnings are removed
-                    // silently, and the listed errors delete the offending element instead of
-                    // stopping the commit.
-                    BeeFaceFailureHandler.SetFailedHandlerBeforeTransaction(new BeeFaceFailureHandler(), transaction);
-                    transaction.Start();
+                    // Disposing a transaction that is still open rolls it back, so a failure for
+                    // one ring leaves no open transaction behind.
+                    using (transaction = new Transaction(doc, "一键成板"))
+                    {
+                        // The failure handler must be attached before Start. Warnings are removed
+                        // silently, and the listed errors delete the offending element instead of
+                        // stopping the commit.
+                        BeeFaceFailureHandler.SetFailedHandlerBeforeTransaction(new BeeFaceFailureHandler(), transaction);
+                        transaction.Start();
 
-                    CurveArray ca = beefaces.Curve;
+                        CurveArray ca = beefaces.Curve;
 
-                    // Passing FloorIndex == 1 as the last argument makes the floor structural only
-                    // for that option value.
-                    Floor floor = doc.Create.NewFloor(ca, _model.CurrentFloorType, _model.CurrentLevel, _model.FloorIndex == 1);
-                    floor.get_Parameter(BuiltInParameter.FLOOR_HEIGHTABOVELEVEL_PARAM).Set(0);
-                    transaction.Commit();
+                        // Passing FloorIndex == 1 as the last argument makes the floor structural only
+                        // for that option value.
+                        Floor floor = doc.Create.NewFloor(ca, _model.CurrentFloorType, _model.CurrentLevel, _model.FloorIndex == 1);
+                        floor.get_Parameter(BuiltInParameter.FLOOR_HEIGHTABOVELEVEL_PARAM).Set(0);
+                        transaction.Commit();
+                    }
                 }
                 catch (Exception ex)
                 {
