@@ -1044,8 +1044,13 @@ namespace BeePC_Model.ParamModel
                 {
                     BeeFace face = faces[i];
                     BeeFace nextface = (i == length - 1) ? faces[0] : faces[i + 1];
-                    face.SetNextFace(null, nextface, edgeradius);
-                    points.Add(face.NextFaceCrossedCenterPoint);
+                    // Rings tested on other threads share faces, so the write and the read are
+                    // made under the face's lock.
+                    lock (face)
+                    {
+                        face.SetNextFace(null, nextface, edgeradius);
+                        points.Add(face.NextFaceCrossedCenterPoint);
+                    }
                 }
                 var rect = GetOutRect(points);
                 if (rect == Rect.Empty)
