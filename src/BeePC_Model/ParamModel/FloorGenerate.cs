@@ -1109,11 +1109,12 @@ namespace BeePC_Model.ParamModel
             }
 
             /// <summary>
-            /// Links are symmetric and added per pair. Calling this again on the same faces adds
-            /// duplicate links.
+            /// Links are symmetric and added per pair. Earlier links of the faces are cleared
+            /// first, so a later pass over the same faces rebuilds them from this list only.
             /// </summary>
             public static void UpdateLinkFace(List<BeeFace> faces, double edgeradius)
             {
+                faces.ForEach((face) => face.LinkFaces.Clear());
                 int length = faces.Count;
                 for (int i = 0; i < length; i++)
                 {
