@@ -199,7 +199,7 @@ namespace BeePC_Model.ParamModel
             // distances [150, 300], the spans are 150, 150 and 600 - 300 - 100 = 200.
             for (int g = 0; g <= this.B_Rebar_Count; g++)
             {
-                if (g == 0)
+                if (g == 0 && g != this.B_Rebar_Count)
                 {
                     // The first span runs from the corner bar to the first intermediate bar. Its
                     // length is the cumulative distance itself.
@@ -208,8 +208,9 @@ namespace BeePC_Model.ParamModel
                 else if (g == this.B_Rebar_Count)
                 {
                     // The last span closes to the opposite corner bar. It is derived from B, so it
-                    // is registered without a name and is not tied to an editable parameter.
-                    listDimension.Add(new BeePCChildEnt_Dimension(this, new Autodesk.Revit.DB.XYZ(X1 + this.Corner_DistanceToEdge + _B_Rebar_Distances_ToLeft[g - 1], Y2, Y1), new Autodesk.Revit.DB.XYZ(X2 - this.Corner_DistanceToEdge, Y2, Y1), i, RevitParamProperty.Register_Double(null,null,-100000,100000), (this.B - _B_Rebar_Distances_ToLeft[g - 1] - this.Corner_DistanceToEdge * 2), DimensionTextLocationModeENUM.Bottom));
+                    // is registered without a name and is not tied to an editable parameter. With
+                    // no intermediate bar it is the only span, from corner bar to corner bar.
+                    listDimension.Add(new BeePCChildEnt_Dimension(this, new Autodesk.Revit.DB.XYZ(X1 + this.Corner_DistanceToEdge + (g == 0 ? 0 : _B_Rebar_Distances_ToLeft[g - 1]), Y2, Y1), new Autodesk.Revit.DB.XYZ(X2 - this.Corner_DistanceToEdge, Y2, Y1), i, RevitParamProperty.Register_Double(null,null,-100000,100000), (this.B - (g == 0 ? 0 : _B_Rebar_Distances_ToLeft[g - 1]) - this.Corner_DistanceToEdge * 2), DimensionTextLocationModeENUM.Bottom));
                 }
                 else
                 {
