@@ -234,14 +234,14 @@ namespace BeePC_Model.ParamModel
             // bottom corner bar, and the last span is derived from H.
             for (int p = 0; p <= this.H_Rebar_Count; p++)
             {
-                if (p == 0)
+                if (p == 0 && p != this.H_Rebar_Count)
                 {
                     listDimension.Add(new BeePCChildEnt_Dimension(this, new Autodesk.Revit.DB.XYZ(X2, Y2 + this.Corner_DistanceToEdge, Y1), new Autodesk.Revit.DB.XYZ(X2, Y2 + this.Corner_DistanceToEdge + _H_Rebar_Distances_ToBottom[p], Y1), i3, RevitParamProperty.Register_Double("H" + (p + 1) + "_Calc","h"+(p+1),-100000,100000), _H_Rebar_Distances_ToBottom[p], DimensionTextLocationModeENUM.Right));
 
                 }
                 else if (p == this.H_Rebar_Count)
                 {
-                    listDimension.Add(new BeePCChildEnt_Dimension(this, new Autodesk.Revit.DB.XYZ(X2, Y2 + this.Corner_DistanceToEdge + _H_Rebar_Distances_ToBottom[p - 1], Y1), new Autodesk.Revit.DB.XYZ(X2, Y3 - this.Corner_DistanceToEdge, Y1), i3, RevitParamProperty.Register_Double(null,null,-100000,100000), (this.H - _H_Rebar_Distances_ToBottom[p - 1] - this.Corner_DistanceToEdge * 2), DimensionTextLocationModeENUM.Right));
+                    listDimension.Add(new BeePCChildEnt_Dimension(this, new Autodesk.Revit.DB.XYZ(X2, Y2 + this.Corner_DistanceToEdge + (p == 0 ? 0 : _H_Rebar_Distances_ToBottom[p - 1]), Y1), new Autodesk.Revit.DB.XYZ(X2, Y3 - this.Corner_DistanceToEdge, Y1), i3, RevitParamProperty.Register_Double(null,null,-100000,100000), (this.H - (p == 0 ? 0 : _H_Rebar_Distances_ToBottom[p - 1]) - this.Corner_DistanceToEdge * 2), DimensionTextLocationModeENUM.Right));
                 }
                 else
                 {
