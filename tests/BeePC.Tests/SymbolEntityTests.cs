@@ -4,6 +4,7 @@ using Autodesk.Revit.DB.Structure;
 using BeePC_BaseModel.Enum;
 using BeePC_Model.ParamModel;
 using BeePC_Model.ParamModel.Base;
+using BeePC_Model.PCDataModel;
 using BeePC_ResourceLibrary.RevitLibrary;
 using BeePC_Service;
 using System;
@@ -320,6 +321,18 @@ namespace BeePC.Tests
             ent.HoopingH_2GdL_Distance_ToTop_Left = 200;
 
             Assert.Equal(new double[] { -730, -530, -330 }, ent.GetHoopingHs_2GdL_Left().Select(p => Math.Round(p.Min.Z, 6)));
+        }
+
+        /// <summary>The data model's right 3c spacing is the right one: 150 mm on the right, 200 on the left.</summary>
+        [Fact]
+        public void ExteriorWallDoorDataModel_Right3cSpacing_IsTheRightSpacing()
+        {
+            ExteriorWallFamilySymbolEnt_Door ent = ExteriorWallDoor();
+            ent.RebarV_3c_Space_Right = 150;
+            var model = new ExteriorWallDataModelHole(Place(ent.Fs.Document, ent.Fs), ent);
+
+            Assert.Equal(Ft(150), model.DisStep3CR, 9);
+            Assert.Equal(Ft(200), model.DisStep3CL, 9);
         }
 
         /// <summary>

@@ -158,10 +158,7 @@ namespace BeePC_Model.PCDataModel
 
         public double DisStep3CL => RoutineMathod.MMToFeet(ExteriorWallHole.RebarV_3c_Space_Left);
 
-        /// <summary>
-        /// Reads the same left spacing value as DisStep3CL.
-        /// </summary>
-        public double DisStep3CR => RoutineMathod.MMToFeet(ExteriorWallHole.RebarV_3c_Space_Left);
+        public double DisStep3CR => RoutineMathod.MMToFeet(ExteriorWallHole.RebarV_3c_Space_Right);
 
         public double DisStep3D => RoutineMathod.MMToFeet(ExteriorWallHole.RebarV_3d_Space);
 
