@@ -1116,7 +1116,7 @@ namespace BeePC_Model.ParamModel
         #endregion
 
         #region HoopingH_2GdL_IsOut_Left/Right 外突与否 - 左侧/右侧
-        [OutputParam("HoopingH_2GdL_IsOut", UnitType.UT_Undefined)]
+        [OutputParam("HoopingH_2GdL_IsOut_Left", UnitType.UT_Undefined)]
         public int HoopingH_2GdL_IsOut_Left
         {
             get
