@@ -7,6 +7,7 @@ using BeePC_Model.IxvirioUIModel;
 using BeePC_Model.ParamModel;
 using BeePC_Model.ParamModel.Attached;
 using BeePC_Model.PCDataModel;
+using BeePC_Model.PCDataModel.BaseRaberData;
 using BeePC_Model.PCDataModel.DetailTable;
 using BeePC_Model.PCDataModel.GjDataModel;
 using BeePC_ResourceLibrary.RevitLibrary;
@@ -266,6 +267,20 @@ namespace BeePC.Tests
             BeamDataModel beam = new BeamDataModel(Fi(doc, 100), BeamEnt(Fi(doc, 100)));
 
             Assert.Equal(Ft(30 * Math.Tan(Math.PI / 6)), beam.RightKeyWay.Single().Distance, 9);
+        }
+
+        /// <summary>
+        /// 桁架筋的复制带上左右伸出长度和钢筋层
+        /// </summary>
+        [Fact]
+        public void BanHjRebarClone_KeepsTheExtensionLengthsAndLevel()
+        {
+            var bar = new BanHjRebar { ExpendLen_Left = Ft(100), ExpendLen_Right = Ft(150), RebarLevel = "2" };
+
+            var copy = (BanHjRebar)bar.Clone();
+
+            Assert.Equal(new[] { Ft(100), Ft(150) }, new[] { copy.ExpendLen_Left, copy.ExpendLen_Right });
+            Assert.Equal("2", copy.RebarLevel);
         }
 
         /// <summary>

@@ -19,7 +19,7 @@ namespace BeePC_Model.PCDataModel.BaseRaberData
 
         public double ExpendLen_Right { get; set; }
         /// <summary>
-        /// The extension lengths are not copied, so the clone has them at their defaults.
+        /// Copies every value, the extension lengths and level included.
         /// </summary>
         public override object Clone()
         {
@@ -28,6 +28,8 @@ namespace BeePC_Model.PCDataModel.BaseRaberData
                 Dia = this.Dia,
                 Distance_Left = this.Distance_Left,
                 Distance_Right = this.Distance_Right,
+                ExpendLen_Left = this.ExpendLen_Left,
+                ExpendLen_Right = this.ExpendLen_Right,
                 Name = this.Name,
                 RebarLevel = this.RebarLevel,
                 RaberEp = this.RaberEp,
