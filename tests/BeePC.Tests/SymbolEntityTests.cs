@@ -355,6 +355,27 @@ namespace BeePC.Tests
             Assert.Equal(bars.Count, bars.Select(p => Math.Round(p.BeePCLine.XYZ1.Y, 3) + "/" + Math.Round(p.BeePCLine.XYZ1.Z, 3)).Distinct().Count());
         }
 
+        /// <summary>The shipped inner wall without opening (无洞口内墙), built without a view model.</summary>
+        private static WallFamilySymbolEnt_UnHole Wall()
+        {
+            Family family = Load(out Document doc, "无洞口内墙");
+            WallFamilyEnt walls = new WallFamilyEnt(doc, family, "无洞口内墙", null);
+            Assert.True(doc.InvokeTransaction("墙布置", walls.Init), TransactionUtils.LastError?.ToString());
+            return (WallFamilySymbolEnt_UnHole)walls.Single();
+        }
+
+        [Fact]
+        public void Wall_First3dToSleeve_ReadsBackTheDistanceSet()
+        {
+            WallFamilySymbolEnt_UnHole ent = Wall();
+            ExteriorWallFamilySymbolEnt_UnHole exterior = ExteriorWall();
+            ent.RebarDisFirst3dToSleeve = 30;
+            exterior.RebarDisFirst3dToSleeve = 30;
+
+            Assert.Equal(30, ent.RebarDisFirst3dToSleeve, 6);
+            Assert.Equal(30, exterior.RebarDisFirst3dToSleeve, 6);
+        }
+
         [Fact]
         public void NameMark_SuffixesTypesWithTheSameName_a_b_AndStoresIt()
         {

@@ -168,7 +168,7 @@ namespace BeePC_Model.ParamModel
 
         public double RebarDisFirst3dToSleeve
         {
-            get { return this.Sleeve_Height - Rebar_Dis_3e_Bottom; }
+            get { return Rebar_Dis_3d_3e + Rebar_Dis_3e_Bottom - this.Sleeve_Height; }
             set { Rebar_Dis_3d_3e = this.Sleeve_Height - Rebar_Dis_3e_Bottom + value; }
         }
 

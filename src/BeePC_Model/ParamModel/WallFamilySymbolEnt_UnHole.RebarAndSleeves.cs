@@ -208,9 +208,9 @@ namespace BeePC_Model.ParamModel
         /// </summary>
         public double RebarDisFirst3dToSleeve
         {
-            // Example: with a sleeve height of 320 and a 3e bottom distance of 50, the result is
-            // 270. The getter does not depend on Rebar_Dis_3d_3e.
-            get { return Sleeve_Height - Rebar_Dis_3e_Bottom; }//Sleeve_Height是套筒高度   Rebar_Dis_3e_Bottom是3e底距
+            // Example: with a 3d-3e spacing of 300, a sleeve height of 320 and a 3e bottom
+            // distance of 50, the result is 300 + 50 - 320 = 30, the inverse of the setter.
+            get { return Rebar_Dis_3d_3e + Rebar_Dis_3e_Bottom - Sleeve_Height; }//Sleeve_Height是套筒高度   Rebar_Dis_3e_Bottom是3e底距
             set
             {
                 // The setter treats value as an extra offset above (Sleeve_Height -
