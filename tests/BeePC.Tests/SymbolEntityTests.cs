@@ -376,6 +376,21 @@ namespace BeePC.Tests
             Assert.Equal(30, exterior.RebarDisFirst3dToSleeve, 6);
         }
 
+        /// <summary>The core line sits at mid-height of the wall body, below the slab thickness and the adjustment height.</summary>
+        [Fact]
+        public void WallCoreLine_StandsBelowTheSlabAndTheAdjustment_AtHalfTheBody()
+        {
+            WallFamilySymbolEnt_UnHole ent = Wall();
+            ExteriorWallFamilySymbolEnt_UnHole exterior = ExteriorWall();
+            ent.TopDis1 = 130;
+            ent.TopDis2 = 20;
+            exterior.TopDis1 = 130;
+            exterior.TopDis2 = 20;
+
+            Assert.Equal(-150 - ent.Hq / 2, ent.GetCoreLine().XYZ.Z, 6);
+            Assert.Equal(-150 - exterior.H_Actual / 2, exterior.GetCoreLine().XYZ.Z, 6);
+        }
+
         [Fact]
         public void NameMark_SuffixesTypesWithTheSameName_a_b_AndStoresIt()
         {

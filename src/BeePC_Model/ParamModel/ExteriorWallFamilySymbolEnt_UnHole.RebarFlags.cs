@@ -373,9 +373,9 @@ namespace BeePC_Model.ParamModel
 
         public IBeePCChild_CoreLine GetCoreLine()
         {
-            // The Z is -2*TopDis1 - H_Actual/2. For example, TopDis1 50 and H_Actual 3000 give
-            // -1600.
-            return new BeePCChildEnt_CoreLine(this, new XYZ(Hoist_Core_Left, 0.0, -TopDis1 - TopDis1 - H_Actual / 2.0));
+            // The Z is -TopDis1 - TopDis2 - H_Actual/2. For example, TopDis1 130, TopDis2 20 and
+            // H_Actual 3000 give -1650.
+            return new BeePCChildEnt_CoreLine(this, new XYZ(Hoist_Core_Left, 0.0, -TopDis1 - TopDis2 - H_Actual / 2.0));
         }
 
         public IEnumerable<IBeePCChild_TipEx> Get_TipExs()

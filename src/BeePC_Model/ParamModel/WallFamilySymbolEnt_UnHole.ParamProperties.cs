@@ -822,7 +822,7 @@ namespace BeePC_Model.ParamModel
         /// </summary>
         public IBeePCChild_CoreLine GetCoreLine()
         {
-            return new BeePCChildEnt_CoreLine(this, new XYZ(Hoist_Core_Left, 0, -TopDis1 - TopDis1 - Hq / 2));
+            return new BeePCChildEnt_CoreLine(this, new XYZ(Hoist_Core_Left, 0, -TopDis1 - TopDis2 - Hq / 2));
         }
 
         /// <summary>
