@@ -233,6 +233,22 @@ namespace BeePC.Tests
         }
 
         /// <summary>
+        /// 可调单筋、双筋读回旋转角度：主体手向因舍入差一点转满一圈 (1, −1e-9, 0)，钢筋手向正为 −X（未转），读回约 0 而不是约 −2π
+        /// </summary>
+        [Fact]
+        public void AdjustRebar_ReadsAZeroRotation_WhenTheHostAngleIsJustUnderAFullTurn()
+        {
+            Document doc = Open(new { Id = 10, Class = "Family", Name = "可调钢筋" }, new { Id = 11, Class = "FamilySymbol", FamilyId = 10, Name = "可调钢筋" },
+                new { Id = 100, Class = "FamilyInstance", SymbolId = 11, LevelId = 1, HandOrientation = new[] { 1, -1e-9, 0 }, FacingOrientation = new[] { 1e-9, 1, 0 } },
+                new { Id = 101, Class = "FamilyInstance", SymbolId = 11, HostId = 100, HandOrientation = new[] { -1.0, 0, 0 }, FacingOrientation = new[] { 0, -1.0, 0 },
+                    Parameters = new[] { "钢筋直径", "钢筋长度", "钢筋中心距", "上钢筋平直段长度", "下钢筋平直段长度", "上钢筋弯勾角度", "下钢筋弯勾角度" }.Select(n => P(n, 0)).Append(new { Name = "钢筋类型", Value = 0 }).ToArray() });
+            var fs = (FamilySymbol)doc.GetElement(new ElementId(11));
+
+            Assert.Equal(0, new BeePCAdjustSymbol_Rebar_Double(fs).GetInstanceParams(Fi(doc, 101))["旋转角度"], 6);
+            Assert.Equal(0, new BeePCAdjustSymbol_Rebar_Single(fs).GetInstanceParams(Fi(doc, 101))["旋转角度"], 6);
+        }
+
+        /// <summary>
         /// 同类型、同切断的两根梁编号相同；切断宽度不同、附属构件数不同或类型不同时不同
         /// </summary>
         [Fact]
