@@ -444,6 +444,24 @@ namespace BeePC.Tests
         }
 
         /// <summary>
+        /// A beam balcony with three rows in each side beam (length 1200, edges 50, spacing 200, stirrups of 6): the open
+        /// stirrups step by twice the spacing, one diameter past the closed ones: 56, 456, 856, then the top one at 1156.
+        /// </summary>
+        [Fact]
+        public void BalconySideBeamOpenStirrups_StepByTwiceTheSpacing()
+        {
+            BalconyFloorFamilySymbolEnt ent = Balcony(2, fs =>
+            {
+                fs.GetParameters("封边左钢筋排数").First().Set(3);
+                fs.GetParameters("封边右钢筋排数").First().Set(3);
+            });
+            double[] expected = { -1144, -744, -344, -44 };
+
+            Assert.Equal(expected, ent.GetRebars_Hooping_Left(2).Select(h => Math.Round(h.Min.Y, 6)));
+            Assert.Equal(expected, ent.GetRebars_Hooping_Right(2).Select(h => Math.Round(h.Min.Y, 6)));
+        }
+
+        /// <summary>
         /// The door-type exterior wall (一个洞口外墙板: outer leaf 3000 wide, b1 = b2 = 50, opening 1000 … 2000): at a
         /// spacing of 100 the 2900 between the end bars divide evenly; the right group stands at 2050 … 2950, the end bar once.
         /// </summary>
